@@ -1,0 +1,16 @@
+using OblaVo.Bacchus.Common.Windows.ListDetails;
+using OblaVo.Bacchus.Common.Windows;
+using DevExpress.XtraBars;
+using OblaVo.Bacchus.BusinessObjects.Action;
+
+namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
+{
+    /// <summary>
+    /// Occurrence list view whose popup menu is settable, so a controller can assign the menu shown
+    /// on the occurrence grid.
+    /// </summary>
+    public interface IOccurrencesListView : IListView
+    {
+        PopupMenu OccurrencePopupMenu { get; set; }
+    }
+}

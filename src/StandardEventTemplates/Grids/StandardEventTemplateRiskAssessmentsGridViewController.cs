@@ -1,0 +1,20 @@
+using OblaVo.Bacchus.Common.Windows.ListDetails;
+using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+
+namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates.Grids
+{
+	/// <summary>
+	/// Grid controller for standard event template risk assessments; all behaviour comes from
+	/// GridViewController.
+	/// </summary>
+	public class StandardEventTemplateRiskAssessmentsGridViewController : GridViewController
+	{
+		public StandardEventTemplateRiskAssessmentsGridViewController(IGridView gridView)
+			: base(gridView)
+		{
+		}
+	}
+}
