@@ -13,9 +13,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences
     {
         #region member variables
         private OccurrenceIncidentAction mIncidentAction;
-        private Common.Windows.EditControllers.PersonLookupController mOwnerController;
-        private Common.UI.DevX.DateTimeEditController mTargetDateController;
-        private Common.UI.DevX.DateTimeEditController mClosedDateController;
+        private OblaVo.Bacchus.Common.Windows.EditControllers.PersonLookupController mOwnerController;
+        private OblaVo.Bacchus.Common.UI.DevX.DateTimeEditController mTargetDateController;
+        private OblaVo.Bacchus.Common.UI.DevX.DateTimeEditController mClosedDateController;
         private bool mFocusResponse;
         private bool mReadOnly;
         #endregion
@@ -118,8 +118,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         internal void BindAction(OccurrenceIncidentAction incidentAction)
         {
             //  Bind controls to the entity
-            mTargetDateController = new Common.UI.DevX.DateTimeEditController(mTargetDateEdit);
-            mClosedDateController = new Common.UI.DevX.DateTimeEditController(mClosedDateEdit);
+            mTargetDateController = new OblaVo.Bacchus.Common.UI.DevX.DateTimeEditController(mTargetDateEdit);
+            mClosedDateController = new OblaVo.Bacchus.Common.UI.DevX.DateTimeEditController(mClosedDateEdit);
 
             mIncidentAction = incidentAction;
 
@@ -164,16 +164,16 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             {
                 // Target date, closed date and the remaining fields each have their own securable
                 // command, so a user may edit some fields and not others.
-                mTargetDateEdit.Properties.ReadOnly = !Common.Security.AuthorisationManager.Instance.IsAllowed
-                    (Security.Common.SecurableCommandID.IncidentActionTargetDateEdit, mIncidentAction);
+                mTargetDateEdit.Properties.ReadOnly = !OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed
+                    (OblaVo.Bacchus.Security.Common.SecurableCommandID.IncidentActionTargetDateEdit, mIncidentAction);
 
-                mClosedDateEdit.Properties.ReadOnly = !Common.Security.AuthorisationManager.Instance.IsAllowed
-                    (Security.Common.SecurableCommandID.IncidentActionClosedDateEdit, mIncidentAction);
+                mClosedDateEdit.Properties.ReadOnly = !OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed
+                    (OblaVo.Bacchus.Security.Common.SecurableCommandID.IncidentActionClosedDateEdit, mIncidentAction);
 
                 mOwnerPersonLookupEdit.Properties.ReadOnly
                     = mActionDetailsMemoEdit.Properties.ReadOnly
-                    = mActionResponseMemoEdit.Properties.ReadOnly = !Common.Security.AuthorisationManager.Instance.IsAllowed
-                    (Security.Common.SecurableCommandID.IncidentActionResponseEdit, mIncidentAction);
+                    = mActionResponseMemoEdit.Properties.ReadOnly = !OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed
+                    (OblaVo.Bacchus.Security.Common.SecurableCommandID.IncidentActionResponseEdit, mIncidentAction);
 
                 // Even with permission, the response memo and closed date stay read-only until the
                 // parent stage's workflow status is Complete; this check must come after the
@@ -236,7 +236,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         private void AddEditActionDialog_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
-            Common.ApplicationHelp.DisplayHelpForKeyword(
+            OblaVo.Bacchus.Common.ApplicationHelp.DisplayHelpForKeyword(
                 this,
                 "Help_File/Incidents module/MANAGING INCIDENT STAGE ACTIONS.htm");
         }

@@ -5,7 +5,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
     /// <summary>
     /// ApplyTemplatePrompt.
     /// </summary>
-    public partial class ApplyTemplatePrompt : Common.Windows.Core.BaseDialog
+    public partial class ApplyTemplatePrompt : OblaVo.Bacchus.Common.Windows.Core.BaseDialog
     {
         #region Constructors
 

@@ -6,7 +6,7 @@ using OblaVo.Bacchus.Common.Customisation;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
 {
-    public partial class ConfirmDeleteOccurrencePrompt : Common.Windows.Deletion.ConfirmDeletePrompt
+    public partial class ConfirmDeleteOccurrencePrompt : OblaVo.Bacchus.Common.Windows.Deletion.ConfirmDeletePrompt
     {
 
         public ConfirmDeleteOccurrencePrompt()

@@ -16,7 +16,6 @@ using OblaVo.Bacchus.Common.Windows.Utilities;
 using OblaVo.Bacchus.Windows.Common.Consts;
 using OblaVo.Bacchus.Common.Reporting.Common;
 using OblaVo.Bacchus.Windows.Reports.Occurrences;
-using OblaVo.Bacchus.Windows.Occurrences.IncidentRateFilters;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
 {

@@ -17,7 +17,6 @@ using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.NewCommonInterfaces;
 using OblaVo.Bacchus.Windows.Occurrences.Command_Logic;
 using OblaVo.Bacchus.Windows.Occurrences.Factories;
-using OblaVo.Bacchus.Windows.Occurrences.OccurrencesModule;
 using OblaVo.CommonStructures;
 using OblaVo.Filters;
 using OblaVo.Filters.Conditions;
@@ -128,7 +127,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // is replaced, so legacy lookups can still be passed through.
             mGetLegacyWindowDelegate = host.GetLegacyWindowDelegate;
             host.GetNewWindowDelegate = GetWindow;
-            host.NewWindowManager = Common.Windows.WindowManagement.WindowManager.Instance;
+            host.NewWindowManager = OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance;
             mGetWizardDelegate = host.GetWizardDelegate;
 
             EventChannels.Subscribe(ListDefinitionChannelName, this);
@@ -298,7 +297,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // The kind of additionalData selects the lookup: an int is a window ID, a bool asks
             // only whether a window exists, and null asks for a window by key; any other value
             // returns null.
-            if (additionalData is int) return Common.Windows.WindowManagement.WindowManager.Instance.GetWindow(formKey, (int)additionalData);
+            if (additionalData is int) return OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.GetWindow(formKey, (int)additionalData);
 
             if (additionalData is bool)
             {
@@ -308,7 +307,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             ICommonDataForm window = null;
             if (additionalData == null)
             {
-                window = Common.WindowManager.Instance.GetWindow(formKey);
+                window = OblaVo.Bacchus.Common.WindowManager.Instance.GetWindow(formKey);
             }
             return window;
         }

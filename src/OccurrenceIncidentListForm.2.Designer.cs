@@ -48,20 +48,20 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         }
 
 
-        public System.Collections.Generic.Dictionary<int, Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData> AddRemoveFolderCommandsDict
+        public System.Collections.Generic.Dictionary<int, OblaVo.Bacchus.Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData> AddRemoveFolderCommandsDict
         {
             get
             {
                 if (this.mAddRemoveRelatedItemInfo == null)
                 {
-                    this.mAddRemoveRelatedItemInfo = new System.Collections.Generic.Dictionary<int, Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData>();
-                    this.mAddRemoveRelatedItemInfo.Add(1, new Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData(this.mAddRecordsItem,
+                    this.mAddRemoveRelatedItemInfo = new System.Collections.Generic.Dictionary<int, OblaVo.Bacchus.Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData>();
+                    this.mAddRemoveRelatedItemInfo.Add(1, new OblaVo.Bacchus.Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData(this.mAddRecordsItem,
                                                                                                                                this.mRemoveRecordsFromMyFoldersItem, this.mCommandManager));
                     this.mAddRemoveRelatedItemInfo.Add(2,
-                                                        new Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData(this.mStageAddRecordsToFolderItem,
+                                                        new OblaVo.Bacchus.Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData(this.mStageAddRecordsToFolderItem,
                                                                                                                                this.mStageRemoveRecordsFromFolderItem, this.mStageRegisterCommandManager));
                     this.mAddRemoveRelatedItemInfo.Add(3,
-                                                        new Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData(this.mActionFolderAddRecordsItem,
+                                                        new OblaVo.Bacchus.Common.Windows.Folders.VirtualFolderAddRemoveCommandsSetupData(this.mActionFolderAddRecordsItem,
                                                                                                                                this.mActionFolderRemoveRecordsItem, this.mActionRegisterCommandManager));
                 }
                 return this.mAddRemoveRelatedItemInfo;
@@ -92,12 +92,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         #region IListFormOccurrence Members
 
 
-        public Common.Windows.Folders.IFoldersView VirtualFoldersView
+        public OblaVo.Bacchus.Common.Windows.Folders.IFoldersView VirtualFoldersView
         {
             get { return this.mVirtualFoldersView; }
         }
 
-        public Common.Windows.Folders.IFoldersView SearchFoldersView
+        public OblaVo.Bacchus.Common.Windows.Folders.IFoldersView SearchFoldersView
         {
             get { return this.mSearchFoldersView; }
         }
@@ -127,13 +127,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         #region IFolderDataProvider Members
 
-        OblaVo.Filters.Conditions.Condition Common.Windows.Folders.IFolderDataProvider.SearchCondition
+        OblaVo.Filters.Conditions.Condition OblaVo.Bacchus.Common.Windows.Folders.IFolderDataProvider.SearchCondition
         {
             get { return mListFormController.SearchCondition; }
             set { mListFormController.SearchCondition = value; }
         }
 
-        public Common.UI.BusinessObjectSelection CurrentSelection
+        public OblaVo.Bacchus.Common.UI.BusinessObjectSelection CurrentSelection
         {
             get { return mListFormController.GetCurrentSelection(); }
         }
@@ -185,7 +185,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             }
         }
 
-        public Common.Windows.Core.IViewsListCache ViewsListCache
+        public OblaVo.Bacchus.Common.Windows.Core.IViewsListCache ViewsListCache
         {
             get { return OccurrenceIncidentsModule.OccurrenceIncidentsModuleListCache; }
         }

@@ -1,7 +1,7 @@
 namespace OblaVo.Bacchus.Windows.Occurrences
 {
     using System;
-    using Common.Windows.ListDetails;
+    using OblaVo.Bacchus.Common.Windows.ListDetails;
 
     public partial class OccurrenceIncidentListForm : BaseListForm
     {

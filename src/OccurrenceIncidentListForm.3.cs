@@ -5,17 +5,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using Gael.SQL;
-using Bacchus.Administration;
-using OblaVo.Bacchus.BusinessObjects.Incidents;
 using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.BusinessObjects.Common;
-using BusinessObjects;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using Bacchus.BusinessObjects;
-using Bacchus.Administration.Client;
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.BasicControls;
 using OblaVo.Bacchus.Common.Windows.ImportExport;
@@ -26,11 +20,8 @@ using OblaVo.Bacchus.Common.Windows.Attachments;
 using OblaVo.Bacchus.Common.Windows.Notes;
 using OblaVo.Bacchus.Common.Windows.Folders;
 using OblaVo.Bacchus.BusinessObjects.CoreCommon;
-using Gael.Cuzero.Bacchus.Business;
-using Gael.Cuzero.Bacchus.Business.Incidents;
 using OblaVo.Bacchus.Common.Windows.Commands;
 using OblaVo.Bacchus.Windows.Occurrences;
-using NewCommonClient.Security;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
 {

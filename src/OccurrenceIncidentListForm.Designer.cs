@@ -2,7 +2,7 @@ using DevExpress.XtraLayout;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
 {
-    public partial class OccurrenceIncidentListForm : Common.Windows.ListDetails.BaseListForm, BusinessObjects.Common.IReportDataProvider, BusinessObjects.Common.IListGrid, IIncidentListForm, Common.Windows.ListDetails.IListForm, System.Windows.Forms.IWin32Window, Common.Windows.Folders.IFolderDataProvider, Common.Windows.Views.ICurrentViewProvider
+    public partial class OccurrenceIncidentListForm : OblaVo.Bacchus.Common.Windows.ListDetails.BaseListForm, BusinessObjects.Common.IReportDataProvider, BusinessObjects.Common.IListGrid, IIncidentListForm, OblaVo.Bacchus.Common.Windows.ListDetails.IListForm, System.Windows.Forms.IWin32Window, OblaVo.Bacchus.Common.Windows.Folders.IFolderDataProvider, OblaVo.Bacchus.Common.Windows.Views.ICurrentViewProvider
     {
 
         #region Methods
@@ -10,8 +10,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         private void InitViews()
         {
             mNavBarControl = new DevExpress.XtraNavBar.NavBarControl();
-            mVirtualFoldersView = new Common.Windows.Folders.FoldersView();
-            mSearchFoldersView = new Common.Windows.Folders.FoldersView();
+            mVirtualFoldersView = new OblaVo.Bacchus.Common.Windows.Folders.FoldersView();
+            mSearchFoldersView = new OblaVo.Bacchus.Common.Windows.Folders.FoldersView();
 
             Views.IIncidentListView incidentView = new Views.IncidentListView()
                                                {
@@ -66,9 +66,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
             mNavBarControl = new DevExpress.XtraNavBar.NavBarControl();
             TaskPaneView = new Views.IncidentTaskPaneView(this,
-                                                      new Common.Windows.ListDetails.Taskpane.Filter.FilterView(new Views.IncidentListFilterPane()),
-                                                      new Common.Windows.ListDetails.Taskpane.Filter.FilterView(new Views.IncidentStageListFilterPane()),
-                                                      new Common.Windows.ListDetails.Taskpane.Filter.FilterView(new Views.IncidentActionListFilterPane()),
+                                                      new OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter.FilterView(new Views.IncidentListFilterPane()),
+                                                      new OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter.FilterView(new Views.IncidentStageListFilterPane()),
+                                                      new OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter.FilterView(new Views.IncidentActionListFilterPane()),
                                                       new Views.IncidentMyActionsView(),
                                                       mSearchFoldersView,
                                                       mVirtualFoldersView);
@@ -129,12 +129,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         #endregion
         #region IParentWorkSpace Members
 
-        public override void AddListView(Common.Windows.Core.IAppView listView)
+        public override void AddListView(OblaVo.Bacchus.Common.Windows.Core.IAppView listView)
         {
             // Do Nothing
         }
 
-        public override void AddTaskPaneView(Common.Windows.Core.IAppView taskPane)
+        public override void AddTaskPaneView(OblaVo.Bacchus.Common.Windows.Core.IAppView taskPane)
         {
             // Do Nothing
         }
@@ -144,18 +144,18 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         /// <summary>
         /// Creates the occurrence Form controller
         /// </summary>
-        protected override Common.Windows.Core.AppControllerBase CreateFormController()
+        protected override OblaVo.Bacchus.Common.Windows.Core.AppControllerBase CreateFormController()
         {
-            this.mListFormController = new Controllers.IncidentListFormController(this, this, new Common.Customisation.TokenCustomiser());
+            this.mListFormController = new Controllers.IncidentListFormController(this, this, new OblaVo.Bacchus.Common.Customisation.TokenCustomiser());
 
-            this.mListFormController.ViewTypeChanged += new System.EventHandler<Common.Windows.ListDetails.ViewTypeEventArgs>(this.RegisterChanged);
+            this.mListFormController.ViewTypeChanged += new System.EventHandler<OblaVo.Bacchus.Common.Windows.ListDetails.ViewTypeEventArgs>(this.RegisterChanged);
             return this.mListFormController;
         }
 
         #endregion
 
         #region event handlers
-        private void RegisterChanged(object sender, Common.Windows.ListDetails.ViewTypeEventArgs e)
+        private void RegisterChanged(object sender, OblaVo.Bacchus.Common.Windows.ListDetails.ViewTypeEventArgs e)
         {
             this.mViewRepositoryLookup.DataSource = mListFormController.GetUserViewsList();
             this.mRegisterEdit.EditValue = e.ActiveViewType;
@@ -166,7 +166,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         /// <summary>
         /// Occurs when selection has changed
         /// </summary>
-        public override void SetSelection(Common.UI.BusinessObjectSelection selection)
+        public override void SetSelection(OblaVo.Bacchus.Common.UI.BusinessObjectSelection selection)
         {
             this.mCommandManager.Selection = selection;
         }
@@ -302,7 +302,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         bool BusinessObjects.Common.IReportDataProvider.EnableDesign
         {
-            get { return Common.Security.AuthorisationManager.Instance.IsAllowed(Security.Common.SecurableCommandID.AllowEditIncidentListLayouts); }
+            get { return OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed(OblaVo.Bacchus.Security.Common.SecurableCommandID.AllowEditIncidentListLayouts); }
         }
 
         BusinessObjects.CommonTypes.ModuleKey BusinessObjects.Common.IReportDataProvider.ModuleKey
@@ -368,9 +368,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             {
                 var customCriteria = ListController.ListViewController.SearchCondition;
 
-                if (customCriteria.LookupValues is Common.Customisation.BusinessObjectDataProvider)
+                if (customCriteria.LookupValues is OblaVo.Bacchus.Common.Customisation.BusinessObjectDataProvider)
                 {
-                    customCriteria.LookupValues = new Common.Windows.Core.BusinessObjectDataProvider2();
+                    customCriteria.LookupValues = new OblaVo.Bacchus.Common.Windows.Core.BusinessObjectDataProvider2();
                 }
 
                 return (string.IsNullOrEmpty(customCriteria.Description)) ? ListFormName : customCriteria.ToString();
@@ -393,7 +393,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                         }
                     default:
                         {
-                            return Common.Customisation.TokenCustomiser.ResolveTokens("{Incidents} List");
+                            return OblaVo.Bacchus.Common.Customisation.TokenCustomiser.ResolveTokens("{Incidents} List");
                         }
                 }
             }
@@ -501,12 +501,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         private void mHelpMenuItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Common.ApplicationHelp.DisplayHelpForKeyword(this, "/Help_File/Incidents module/Navigating_Incident_Registers.htm");
+            OblaVo.Bacchus.Common.ApplicationHelp.DisplayHelpForKeyword(this, "/Help_File/Incidents module/Navigating_Incident_Registers.htm");
         }
 
         private void mHelpContentsAndIndexMenuItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Common.ApplicationHelp.DisplayHelpContents(this);
+            OblaVo.Bacchus.Common.ApplicationHelp.DisplayHelpContents(this);
         }
 
         private void mExitItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -539,12 +539,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             private set;
         }
 
-        public Common.Windows.Folders.ISearchFolderProvider SearchFolderProvider
+        public OblaVo.Bacchus.Common.Windows.Folders.ISearchFolderProvider SearchFolderProvider
         {
             get;
             private set;
         }
-        public Common.Windows.Folders.IVirtualFolderProvider VirtualFolderProvider
+        public OblaVo.Bacchus.Common.Windows.Folders.IVirtualFolderProvider VirtualFolderProvider
         {
             get;
             private set;
@@ -554,7 +554,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         private void mSelectRegisterCommand_Execute(object sender, CommandsCore.CommandEventArgs e)
         {
-            Common.Windows.ListDetails.RegisterInfo selectedRegister = this.mRegisterLookUpEdit.GetDataSourceRowByKeyValue(this.mRegisterEdit.EditValue) as Common.Windows.ListDetails.RegisterInfo;
+            OblaVo.Bacchus.Common.Windows.ListDetails.RegisterInfo selectedRegister = this.mRegisterLookUpEdit.GetDataSourceRowByKeyValue(this.mRegisterEdit.EditValue) as OblaVo.Bacchus.Common.Windows.ListDetails.RegisterInfo;
             this.mListFormController.ActivateViewType(selectedRegister.ViewType);
 
             UpdateRegisterCommandVisibility(this.mStageRegisterCompleteActionCommand);

@@ -297,7 +297,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         /// </summary>
         public static string DisplayName
         {
-            get { return Common.Customisation.ClientCustomisationCache.Instance.GetLabel("Modules.Occurrences"); }
+            get { return OblaVo.Bacchus.Common.Customisation.ClientCustomisationCache.Instance.GetLabel("Modules.Occurrences"); }
         }
 
         #endregion

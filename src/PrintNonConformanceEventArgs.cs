@@ -1,4 +1,5 @@
 using System;
+using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.UI;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
@@ -9,5 +10,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences
     public class PrintNonConformanceEventArgs : EventArgs
     {
         public BusinessObjectSelection Selection { get; set; }
+
+        /// <summary>
+        /// Gets or sets the non conformance.
+        /// </summary>
+        public OccurrenceStagedNonConformance NonConformance { get; set; }
     }
 }

@@ -3,10 +3,10 @@ using System.Windows.Forms;
 namespace OblaVo.Bacchus.Windows.Occurrences
 {
   using CommandsCore;
-  using Common;
-  using Common.UI;
-  using Common.Windows.ListDetails;
-  using Common.Windows.Core;
+  using OblaVo.Bacchus.Common;
+  using OblaVo.Bacchus.Common.UI;
+  using OblaVo.Bacchus.Common.Windows.ListDetails;
+  using OblaVo.Bacchus.Common.Windows.Core;
 
   /// <summary>
   /// Summary description for RiskAssessmentMatrixListForm.

@@ -11,5 +11,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences
     {
         public int StageTypeID { get; set; }
         public OccurrenceIncidentStage Stage { get; set; }
+
+        /// <summary>
+        /// Gets or sets the incident.
+        /// </summary>
+        public OccurrenceIncident Incident { get; set; }
     }
 }

@@ -12,39 +12,12 @@ using OblaVo.Bacchus.BusinessObjects.Action;
 namespace OblaVo.Bacchus.Windows.Occurrences
 {
     /// <summary>
-    /// Argument passed into the StageSaveRequired event.
-    /// </summary>
-    public class StageSaveEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Gets or sets the stage.
-        /// </summary>
-        public OccurrenceIncidentStage Stage { get; set; }
-
-        /// <summary>
-        /// Gets or sets the incident.
-        /// </summary>
-        public OccurrenceIncident Incident { get; set; }
-    }
-    
-    /// <summary>
     /// Stage Save Required Handler.
     /// </summary>
     /// <param name="sender">The object which called the save action event.</param>
     /// <param name="e">The arguments that uniquely identify the object being saved.</param>
     /// <returns>A boolean value indicating the result of the save action.</returns>
     public delegate bool StageSaveRequiredHandler(object sender, StageSaveEventArgs e);
-
-    /// <summary>
-    /// Argument passed into the PrintNonConformance event.
-    /// </summary>
-    public class PrintNonConformanceEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Gets or sets the non conformance.
-        /// </summary>
-        public OccurrenceStagedNonConformance NonConformance { get; set; }
-    }
 
     /// <summary>
     /// Defines the interface required by the Incident Creation Confirmation Form.

@@ -18,7 +18,6 @@ using OblaVo.Bacchus.Common.Windows.Search;
 using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.Core.Components;
 using OblaVo.Bacchus.Windows.Common;
-using OblaVo.Bacchus.Windows.Occurrences.Wizards;
 using OblaVo.Filters.Conditions;
 using OblaVo.Gael.Gext;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;

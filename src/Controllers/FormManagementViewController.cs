@@ -12,6 +12,7 @@ using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.Windows.Concurrency;
 using OblaVo.Bacchus.Common.Windows.Rules;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
+using OblaVo.Bacchus.Windows.Occurrences.QuickAdd;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.Filters.Conditions;
 using OblaVo.Filters.Controls;

@@ -21,9 +21,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
     using OblaVo.Bacchus.Common.Windows.WindowManagement;
     using OblaVo.Bacchus.CommandsCore;
     using OblaVo.Bacchus.NewCommonInterfaces;
-    using OblaVo.Bacchus.Windows.Occurrences.Common;
     using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
-    using OblaVo.Bacchus.Windows.Occurrences.Strings;
     using OblaVo.Bacchus.Windows.Occurrences.Views;
     using OblaVo.Filters.Conditions;
     using OblaVo.Filters.Controls;

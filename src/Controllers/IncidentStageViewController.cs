@@ -33,7 +33,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 
 using OblaVo.Bacchus.Windows.Occurrences.Views;
-using OblaVo.Bacchus.Windows.Occurrences.Stages;
 using OblaVo.Bacchus.Windows.Occurrences.StageData;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers

@@ -44,7 +44,6 @@ using OblaVo.Bacchus.Common.Windows.Wizards.Config;
 using OblaVo.Bacchus.Core.Components;
 using OblaVo.Bacchus.Security.Common;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
-using OblaVo.Bacchus.Windows.Occurrences.Sharing;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.Windows.Defs.UI;

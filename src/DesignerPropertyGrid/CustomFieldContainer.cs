@@ -137,6 +137,46 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid
 			ApplyProperty(propertyName,value);
 		}
 
+		/// <summary>
+		/// A value stored on the element wins; otherwise the value is read from the element itself
+		/// or from its layout item, so the grid always shows what the canvas shows.
+		/// </summary>
+		public override object GetProperty(string propertyName)
+		{
+			FormFieldProperty stored = mUIElement.FormFieldPropertyList.PropertyByName(propertyName);
+			if (stored != null)
+				return stored.Value;
+
+			CheckArray chk = mLayoutControlItem.Control as CheckArray;
+			switch (propertyName)
+			{
+				case "Field Name":
+					return mUIElement.FieldName;
+				case "Data Type":
+					return mUIElement.DataType;
+				case "Control Type":
+					return mUIElement.ControlType;
+				case "For Office Use?":
+					return mUIElement.OfficeUseOnly.ToString();
+				case "Confidential?":
+					return mUIElement.IsConfidential.ToString();
+				case "Label":
+					return mUIElement.DefaultLabel;
+				case "Label Justification":
+					return mLayoutControlItem.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Near ? "Left" : "Right";
+				case "Label Width":
+					return mLayoutControlItem.TextSize.Width.ToString();
+				case "Multi-Select?":
+					return (chk != null && chk.MultiSelect).ToString();
+				case "Force Single Line":
+					return (chk != null && chk.UseSingleLine).ToString();
+				case "Free re-sizing?":
+					return (mLayoutControlItem.SizeConstraintsType == SizeConstraintsType.Default).ToString();
+			}
+			// "Default" and any other unset property have no value until one is stored.
+			return null;
+		}
+
 		#region Private Methods
 
 		private string GetListIdentifier(int listID)

@@ -16,11 +16,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
         /// Shared with the command manager and the controller. It is filled from the grid's
         /// selected rows and read by Remove and by command enabling.
         /// </summary>
-        Common.UI.BusinessObjectSelection mSelection = new Common.UI.BusinessObjectSelection();
+        OblaVo.Bacchus.Common.UI.BusinessObjectSelection mSelection = new OblaVo.Bacchus.Common.UI.BusinessObjectSelection();
         public IncidentTemplateClassificationView()
         {
             InitializeComponent();
-			Common.UI.DevX.SimpleXtraGridController.SetupGrid(mClassificationsGridControl);
+			OblaVo.Bacchus.Common.UI.DevX.SimpleXtraGridController.SetupGrid(mClassificationsGridControl);
         }
         public override void Activate(bool makeActive)
         {
@@ -51,12 +51,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
             this.mClassificationsBS.ResetBindings(false);
 			// Rows may have been removed while events were off, so the selection is rebuilt from
 			// the grid's current state.
-			Common.UI.DevX.XtraGridUtils.TransferViewToSelection(mClassificationsGridView, mSelection, new DevExpress.Data.SelectionChangedEventArgs());
+			OblaVo.Bacchus.Common.UI.DevX.XtraGridUtils.TransferViewToSelection(mClassificationsGridView, mSelection, new DevExpress.Data.SelectionChangedEventArgs());
         }
         internal DevExpress.XtraBars.BarListItem ClassificationListsItem { get { return this.mClassificationListStringList; } }
 		private void mClassificationsGridView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
 		{
-			Common.UI.DevX.XtraGridUtils.TransferViewToSelection(sender, mSelection, e);
+			OblaVo.Bacchus.Common.UI.DevX.XtraGridUtils.TransferViewToSelection(sender, mSelection, e);
 		}
         #region CommandHandlers
         private void CommandExecute(object sender, OblaVo.Bacchus.CommandsCore.CommandEventArgs e)

@@ -72,7 +72,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
         #endregion // Workspace Lifecycle
 
         #region Command Dispatch
-        public override void ExecuteCommand(OblaVo.Bacchus.CommandsCore.Command command, Common.UI.BusinessObjectSelection selection)
+        public override void ExecuteCommand(OblaVo.Bacchus.CommandsCore.Command command, OblaVo.Bacchus.Common.UI.BusinessObjectSelection selection)
         {
             // Suspend first and resume in finally so bindings and selection are restored even if a
             // command fails.
@@ -92,7 +92,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
                 this.mView.ResumeBindings();
             }
         }
-        public override void UpdateCommand(OblaVo.Bacchus.CommandsCore.Command command, Common.UI.BusinessObjectSelection selection)
+        public override void UpdateCommand(OblaVo.Bacchus.CommandsCore.Command command, OblaVo.Bacchus.Common.UI.BusinessObjectSelection selection)
         {
             switch (command.ID)
             {
@@ -128,7 +128,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
 
         }
 
-        private void RemoveClassifications(Common.UI.BusinessObjectSelection selection)
+        private void RemoveClassifications(OblaVo.Bacchus.Common.UI.BusinessObjectSelection selection)
         {
             using (OblaVo.Bacchus.Common.Windows.Deletion.ConfirmDeletePrompt dialog
                 = new OblaVo.Bacchus.Common.Windows.Deletion.ConfirmDeletePrompt(Strings.SDeleteClassificationDialogTitle, Strings.SDeleteIncidentClassificationLabel))

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Controls;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;
 using OblaVo.Bacchus.Common.Windows.Launchpad;
 using OblaVo.Bacchus.NewCommonInterfaces;
-using OblaVo.QPulse.Windows.Occurrences;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 {

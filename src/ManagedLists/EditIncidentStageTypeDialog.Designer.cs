@@ -1,7 +1,7 @@
 namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
 {
     [BusinessObjects.Attributes.ManagedListEditorAttribute( typeof( BusinessObjects.Occurrences.OccurrenceIncidentStageType ) )]
-    public class EditIncidentStageTypeDialog : Common.Windows.ManagedLists.EditManagedListItemDialog
+    public class EditIncidentStageTypeDialog : OblaVo.Bacchus.Common.Windows.ManagedLists.EditManagedListItemDialog
     {
         /// <summary>
         /// Required designer variable.

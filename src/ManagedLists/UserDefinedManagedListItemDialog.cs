@@ -154,7 +154,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
 
         private void UserDefinedManagedListItemDialog_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
-            Common.ApplicationHelp.DisplayHelpForKeyword(this, "Help_File/Administration/Adding_And_Editing_List_Items.htm");
+            OblaVo.Bacchus.Common.ApplicationHelp.DisplayHelpForKeyword(this, "Help_File/Administration/Adding_And_Editing_List_Items.htm");
         }
 
         protected override void Dispose(bool disposing)

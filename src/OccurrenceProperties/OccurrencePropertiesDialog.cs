@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties
 {
-    public partial class OccurrencePropertiesDialog : Common.Windows.PropertyPages.BasePropertiesDialog
+    public partial class OccurrencePropertiesDialog : OblaVo.Bacchus.Common.Windows.PropertyPages.BasePropertiesDialog
     {
         /// <summary>
         /// This constructor neither processes tokens nor sets the icon, so the title stays
@@ -58,7 +58,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties
             {
                 /* TabPage index 0 */
                 new AttachmentsPropertyPage(this.EditObject,
-                    ((((Occurrence)this.EditObject).IncidentStatusID != 2) && Common.Security.AuthorisationManager.Instance.IsAllowed(Security.Common.SecurableCommandID.McrResource_Incident_tab_Attachments, this.EditObject)),
+                    ((((Occurrence)this.EditObject).IncidentStatusID != 2) && OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed(OblaVo.Bacchus.Security.Common.SecurableCommandID.McrResource_Incident_tab_Attachments, this.EditObject)),
                     BusinessObjects.CommonTypes.ModuleKey.Occurrences),
                 
                 /* TabPage index 1 */

@@ -14,7 +14,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties
     /// a right-click menu on the empty-text label that can add an attachment or open the attachment
     /// and additional-information dialogs.
     /// </summary>
-    public class OccurrencePropertiesList : Common.Windows.PropertySections.PropertiesList
+    public class OccurrencePropertiesList : OblaVo.Bacchus.Common.Windows.PropertySections.PropertiesList
     {
         private System.Windows.Forms.Form mParentForm;
         private OblaVo.Bacchus.Common.Windows.Attachments.AttachmentsSection mOccurrenceAttachmentsSection;
@@ -29,7 +29,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties
             // out once when ResumeLayout runs.
             this.SuspendLayout();
 
-            mOccurrenceAttachmentsSection = new Common.Windows.Attachments.AttachmentsSection();
+            mOccurrenceAttachmentsSection = new OblaVo.Bacchus.Common.Windows.Attachments.AttachmentsSection();
 
             this.Controls.Add(mOccurrenceAttachmentsSection);
             mOccurrenceAttachmentsSection.AttachmentLinkClick += new OblaVo.Bacchus.Common.Windows.Attachments.AttachmentLinkClickEventHandler(mOccurrenceAttachmentsSection_AttachmentLinkClick);

@@ -8,7 +8,7 @@ using S = OblaVo.Bacchus.Windows.Occurrences.Strings;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties
 {
-    public class OccurrencePropertyFieldsList : Common.Windows.PropertySections.PropertyFieldsList
+    public class OccurrencePropertyFieldsList : OblaVo.Bacchus.Common.Windows.PropertySections.PropertyFieldsList
     {
         #region " Population "
 

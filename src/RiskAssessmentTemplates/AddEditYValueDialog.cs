@@ -10,7 +10,7 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates
 {
-	public partial class AddEditYValueDialog : Common.Windows.Core.BaseDialog
+	public partial class AddEditYValueDialog : OblaVo.Bacchus.Common.Windows.Core.BaseDialog
 	{
     RiskAssessmentMatrix mMatrix;
 
@@ -18,7 +18,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates
 		{
 			InitializeComponent();
 			mMatrix = matrix;
-      Icon = OccurrencesControls.OccurrenceModuleResources.IncidentsIcon;
+      Icon = OccurrenceModuleResources.IncidentsIcon;
 		}
 
     private void BindObject()
@@ -136,7 +136,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates
 
 		private void AddEditYValueDialog_HelpRequested(object sender, EventArgs e)
 		{
-			Common.ApplicationHelp.DisplayHelpForKeyword(this, "Help_File/Incidents module/MANAGING RISK ASSESSMENT MATRICES.htm");
+			OblaVo.Bacchus.Common.ApplicationHelp.DisplayHelpForKeyword(this, "Help_File/Incidents module/MANAGING RISK ASSESSMENT MATRICES.htm");
 		}
 	}
 }

@@ -17,7 +17,6 @@ using OblaVo.Bacchus.Common.Windows.Deletion;
 using OblaVo.Bacchus.Common;
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
-using OblaVo.Bacchus.Windows.Occurrences.Classifications.MainForm;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 {

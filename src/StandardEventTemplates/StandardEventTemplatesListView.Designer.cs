@@ -8,11 +8,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 	using DevExpress.XtraGrid.Columns;
 	using DevExpress.XtraGrid.Views.Grid;
 	using OblaVo.Bacchus.Common.Windows.ListDetails;
-	using Grids = OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
+	using ListGrids = OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
 
 	public class StandardEventTemplatesListView : BaseListView, IStandardEventTemplatesListView
 	{
-		private Grids.IGridView mStandardEventTemplatesView;
+		private ListGrids.IGridView mStandardEventTemplatesView;
 		private IContainer components;
         private DevExpress.XtraGrid.GridControl mStandardEventsGridControl;
         private DevExpress.XtraGrid.Views.Grid.GridView mStandardEventsGridView;
@@ -31,13 +31,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 
         #region IGridView Members
 
-        public Grids.IGridView StandardEventTemplatesGridView
+        public ListGrids.IGridView StandardEventTemplatesGridView
         {
             get
             {
                 if (mStandardEventTemplatesView == null)
                 {
-                    mStandardEventTemplatesView = new Grids.GridViewWrapper(mStandardEventsGridView, StandardEventsPopup, Selection, false, null);
+                    mStandardEventTemplatesView = new ListGrids.GridViewWrapper(mStandardEventsGridView, StandardEventsPopup, Selection, false, null);
                 }
                 return mStandardEventTemplatesView;
             }

@@ -22,7 +22,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
     /// A list screen for classification lists; archived rows are shown grey and italic through a
     /// hidden IsArchived column.
     /// </summary>
-    public class ClassificationListManagementView : Common.Windows.ListDetails.BaseListView
+    public class ClassificationListManagementView : OblaVo.Bacchus.Common.Windows.ListDetails.BaseListView
     {
         public ClassificationListManagementView()
         {

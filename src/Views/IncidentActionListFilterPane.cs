@@ -13,7 +13,7 @@ using OblaVo.Bacchus.Windows.Resources;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {
-	public class IncidentActionListFilterPane : FilterPane
+	public partial class IncidentActionListFilterPane : FilterPane
 	{
 		#region Constructor
 

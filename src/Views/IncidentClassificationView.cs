@@ -21,7 +21,6 @@ using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.Metadata;
 using OblaVo.Bacchus.Windows.Administration;
 using OblaVo.Bacchus.Windows.Occurrences.Extensibility;
-using OblaVo.Bacchus.Windows.Occurrences.Extensibility.Interfaces;
 using OblaVo.Bacchus.Common;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Common.Windows;
@@ -34,7 +33,6 @@ using OblaVo.Bacchus.CommandsCore;
 using System.Collections.Generic;
 using OblaVo.Bacchus.Windows.Administration.FilterViews;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Windows.Occurrences.ApplicationSettings;
 using OblaVo.Bacchus.Windows.ApplicationSettings;
 using OblaVo.Bacchus.Common.Windows.Core;
 

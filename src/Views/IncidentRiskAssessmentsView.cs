@@ -9,12 +9,12 @@ using DevExpress.Utils;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {
-	public partial class IncidentRiskAssessmentsView : Common.Windows.Core.AppViewBase
+	public partial class IncidentRiskAssessmentsView : OblaVo.Bacchus.Common.Windows.Core.AppViewBase
 	{
 		public IncidentRiskAssessmentsView()
 		{
 			InitializeComponent();
-			Common.UI.DevX.SimpleXtraGridController.SetupGrid(mAssessmentsGrid);
+			OblaVo.Bacchus.Common.UI.DevX.SimpleXtraGridController.SetupGrid(mAssessmentsGrid);
 
 			Utilities.DateTimeFormatter f = new Utilities.DateTimeFormatter();
 
@@ -66,8 +66,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 			}
 		}
 
-		Common.UI.BusinessObjectSelection mIncidentSelection = new OblaVo.Bacchus.Common.UI.BusinessObjectSelection();
-		public Common.UI.BusinessObjectSelection IncidentSelection
+		OblaVo.Bacchus.Common.UI.BusinessObjectSelection mIncidentSelection = new OblaVo.Bacchus.Common.UI.BusinessObjectSelection();
+		public OblaVo.Bacchus.Common.UI.BusinessObjectSelection IncidentSelection
 		{
 			get
 			{
@@ -75,7 +75,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 			}
 		}
 
-		Common.UI.BusinessObjectSelection mAssessmentSelection = new OblaVo.Bacchus.Common.UI.BusinessObjectSelection();
+		OblaVo.Bacchus.Common.UI.BusinessObjectSelection mAssessmentSelection = new OblaVo.Bacchus.Common.UI.BusinessObjectSelection();
 
 		void BindView()
 		{
@@ -102,12 +102,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 
 			// List-change events were off while suspended, so the assessment selection is rebuilt
 			// from the grid after the reset to match the current rows.
-			Common.UI.DevX.XtraGridUtils.TransferViewToSelection( mAssessmentsView, mAssessmentSelection, new DevExpress.Data.SelectionChangedEventArgs() );
+			OblaVo.Bacchus.Common.UI.DevX.XtraGridUtils.TransferViewToSelection( mAssessmentsView, mAssessmentSelection, new DevExpress.Data.SelectionChangedEventArgs() );
 		}
 
 		private void mAssessmentsView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
 		{
-			Common.UI.DevX.XtraGridUtils.TransferViewToSelection(sender, mAssessmentSelection, e);
+			OblaVo.Bacchus.Common.UI.DevX.XtraGridUtils.TransferViewToSelection(sender, mAssessmentSelection, e);
 		}
 
 		private void ExecuteHandler(object sender, CommandsCore.CommandEventArgs e)
@@ -115,13 +115,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 			// Creating an assessment needs the owning incident as its target, so that command
 			// alone gets the incident selection; edit, delete and go-to-finding act on the
 			// selected assessment rows.
-			Common.UI.BusinessObjectSelection s = (e.Command.ID == CommandsCore.CommandLogicID.CreateOccurrenceIncidentRiskAssessment) ? mIncidentSelection : mAssessmentSelection;
+			OblaVo.Bacchus.Common.UI.BusinessObjectSelection s = (e.Command.ID == CommandsCore.CommandLogicID.CreateOccurrenceIncidentRiskAssessment) ? mIncidentSelection : mAssessmentSelection;
 			Controller.ExecuteCommand(e.Command, s);
 		}
 
 		private void UpdateHandler(object sender, CommandsCore.CommandEventArgs e)
 		{
-			Common.UI.BusinessObjectSelection s = (e.Command.ID == CommandsCore.CommandLogicID.CreateOccurrenceIncidentRiskAssessment) ? mIncidentSelection : mAssessmentSelection;
+			OblaVo.Bacchus.Common.UI.BusinessObjectSelection s = (e.Command.ID == CommandsCore.CommandLogicID.CreateOccurrenceIncidentRiskAssessment) ? mIncidentSelection : mAssessmentSelection;
 			Controller.UpdateCommand(e.Command, s);
 		}
 
@@ -193,7 +193,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 
         private void mAssessmentsView_ShowGridMenu(object sender, PopupMenuShowingEventArgs e)
         {
-            Common.UI.DevX.XtraGridUtils.ShowPopupMenu( sender, e, mRiskAssessmentGridPopupMenu );
+            OblaVo.Bacchus.Common.UI.DevX.XtraGridUtils.ShowPopupMenu( sender, e, mRiskAssessmentGridPopupMenu );
         }
 	}
 }

@@ -8,7 +8,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {
-	public partial class IncidentStageAttachmentView : Common.Windows.Core.AppViewBase
+	public partial class IncidentStageAttachmentView : OblaVo.Bacchus.Common.Windows.Core.AppViewBase
 	{
 		#region Member Variables ////////////////////////////////////////////////////
 

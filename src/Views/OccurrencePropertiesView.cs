@@ -91,7 +91,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 
             SimpleXtraGridController.SetupGrid(mNotesGrid);
 
-            mCreatedOnDateTimeColumn.DisplayFormat.Format = new Common.Windows.Notes.NoteDateColumnFormatter();
+            mCreatedOnDateTimeColumn.DisplayFormat.Format = new OblaVo.Bacchus.Common.Windows.Notes.NoteDateColumnFormatter();
 
             // Selection must be attached before any command Update runs, since Edit and Delete
             // read mSelection.Count.

@@ -30,7 +30,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
         {
             // The export-employee permission decides whether the dialog is opened with all columns
             // available.
-            bool ExportAllCols = AuthorisationManager.Instance.IsAllowed((Bacchus.Security.Common.SecurableCommandID)Security.Common.SecurableCommandID.ExportEmployee);
+            bool ExportAllCols = AuthorisationManager.Instance.IsAllowed((Bacchus.Security.Common.SecurableCommandID)OblaVo.Bacchus.Security.Common.SecurableCommandID.ExportEmployee);
             using (var exportDialog = new ImportExportUI.ExportDialog(ExportAllCols))
             {
                 exportDialog.HelpRequested += exportDialog_HelpRequested;
@@ -380,12 +380,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
             return IdentityUtils.GetCurrentUserSessionID();
         }
 
-        public  Security.Common.ClientType GetCurrentUserClientType()
+        public  OblaVo.Bacchus.Security.Common.ClientType GetCurrentUserClientType()
         {
             return IdentityUtils.GetCurrentUserClientType();
         }
 
-        public  Security.Common.ServiceCallerArgs GetServiceCallerArgs()
+        public  OblaVo.Bacchus.Security.Common.ServiceCallerArgs GetServiceCallerArgs()
         {
             return IdentityUtils.GetServiceCallerArgs();
         }

@@ -16,8 +16,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
     /// </summary>
     public static void OpenOccurrenceMRUItem(IWin32Window parent, string name)
     {
-      Common.Windows.MRU.MRUCollection mruCollection = WindowManager.Instance.GetMRUList(typeof(Occurrence));
-      foreach (Common.Windows.MRU.MRUEntry entry in mruCollection)
+      OblaVo.Bacchus.Common.Windows.MRU.MRUCollection mruCollection = WindowManager.Instance.GetMRUList(typeof(Occurrence));
+      foreach (OblaVo.Bacchus.Common.Windows.MRU.MRUEntry entry in mruCollection)
       {
         if (entry.DisplayName == name)
           {
@@ -60,8 +60,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
 
     public static void OpenIncidentMRUItem(IWin32Window parent, string name)
     {
-      Common.Windows.MRU.MRUCollection mruCollection = WindowManager.Instance.GetMRUList(typeof(OccurrenceIncident));
-      foreach (Common.Windows.MRU.MRUEntry entry in mruCollection)
+      OblaVo.Bacchus.Common.Windows.MRU.MRUCollection mruCollection = WindowManager.Instance.GetMRUList(typeof(OccurrenceIncident));
+      foreach (OblaVo.Bacchus.Common.Windows.MRU.MRUEntry entry in mruCollection)
       {
         if (entry.DisplayName == name)
         {

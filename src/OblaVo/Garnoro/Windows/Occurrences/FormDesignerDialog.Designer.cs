@@ -1,4 +1,4 @@
-namespace OblaVo.Garnoro.Windows.Occurrences {
+namespace OblaVo.Bacchus.Windows.Occurrences {
     partial class FormDesignerDialog {
 
         /// <summary>

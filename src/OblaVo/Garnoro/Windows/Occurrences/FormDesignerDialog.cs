@@ -5,16 +5,16 @@ using Csla.Core;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using OblaVo.Garnoro.BusinessObjects.Core;
-using OblaVo.Garnoro.BusinessObjects.Occurrences;
-using OblaVo.Garnoro.Common.Windows.Controls.Themes;
-using OblaVo.Garnoro.Common.Windows.Core;
-using OblaVo.Garnoro.Common.Windows.WindowManagement;
-using OblaVo.Garnoro.Windows.Occurrences.DesignerPropertyGrid;
-using OblaVo.Garnoro.Windows.Occurrences.Views;
-using FieldContainer = OblaVo.Garnoro.Windows.Occurrences.DesignerPropertyGrid.FieldContainer;
+using OblaVo.Bacchus.BusinessObjects.Core;
+using OblaVo.Bacchus.BusinessObjects.Occurrences;
+using OblaVo.Bacchus.Common.Windows.Controls.Themes;
+using OblaVo.Bacchus.Common.Windows.Core;
+using OblaVo.Bacchus.Common.Windows.WindowManagement;
+using OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid;
+using OblaVo.Bacchus.Windows.Occurrences.Views;
+using FieldContainer = OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid.FieldContainer;
 
-namespace OblaVo.Garnoro.Windows.Occurrences
+namespace OblaVo.Bacchus.Windows.Occurrences
 {
   /// <summary>
   /// Form designer dialog - allows designing a form for the occurrences module

@@ -1,4 +1,4 @@
-namespace OblaVo.Garnoro.Windows.Occurrences.Views
+namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {
     using DevExpress.Data;
 
@@ -16,7 +16,13 @@ namespace OblaVo.Garnoro.Windows.Occurrences.Views
         Attachments,
         Occurrences,
         Classifications,
-        RiskAssessments
+        RiskAssessments,
+
+        /// <summary>
+        /// The main grid of a register, the first tab; the same value as Incidents, so a tag of
+        /// another register's first tab compares equal to it.
+        /// </summary>
+        Main = Incidents
     }
 
     public delegate void ViewSelectionChangedHandler(object sender, SelectionChangedEventArgs e);

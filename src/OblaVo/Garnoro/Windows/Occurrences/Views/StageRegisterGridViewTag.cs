@@ -1,4 +1,4 @@
-namespace OblaVo.Garnoro.Windows.Occurrences.Views
+namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {
     /// <summary>
     /// Tags for the stage register tabs; names overlap with the incidents register tags but the two

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OblaVo.Garnoro.CommandsCore;
-using OblaVo.Garnoro.Common.UI;
-using OblaVo.Garnoro.BusinessObjects.Occurrences;
-using OblaVo.Garnoro.BusinessObjects.Common;
-using OblaVo.Garnoro.BusinessObjects.Core;
-using OblaVo.Garnoro.Common.Security;
-using OblaVo.Garnoro.Security.Common;
-using OblaVo.Garnoro.Windows.Occurrences.Views;
+using OblaVo.Bacchus.CommandsCore;
+using OblaVo.Bacchus.Common.UI;
+using OblaVo.Bacchus.BusinessObjects.Occurrences;
+using OblaVo.Bacchus.BusinessObjects.Common;
+using OblaVo.Bacchus.BusinessObjects.Core;
+using OblaVo.Bacchus.Common.Security;
+using OblaVo.Bacchus.Security.Common;
+using OblaVo.Bacchus.Windows.Occurrences.Views;
 
-namespace OblaVo.Garnoro.Windows.Occurrences.Controllers.Command_Helpers
+namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
 {
     /// <summary>
     /// Handles commands for incident stage register controllers.

@@ -1,7 +1,7 @@
-namespace OblaVo.Garnoro.Windows.Occurrences.Views.Grids
+namespace OblaVo.Bacchus.Windows.Occurrences.Views.Grids
 {
-    using OblaVo.Garnoro.BusinessObjects.Occurrences;
-    using OblaVo.Garnoro.Common.Windows.ListDetails.Grids;
+    using OblaVo.Bacchus.BusinessObjects.Occurrences;
+    using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
 
     /// <summary>
     /// Lets the occurrences grid grow or shrink its columns at run time, one column per summary

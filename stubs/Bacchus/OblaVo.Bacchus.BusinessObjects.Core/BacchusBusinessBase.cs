@@ -1,0 +1,757 @@
+// Stand-in for the application's business objects: the base of every editable business object, saved to the in-memory store.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Csla.Validation;
+using OblaVo.ActiveObjects;
+using OblaVo.Observer;
+
+namespace OblaVo.Bacchus.BusinessObjects.Core
+{
+    /// <summary>What the store needs of an object: its table and ID.</summary>
+    public interface IStoreItem
+    {
+        string StoreTable { get; }
+        int StoreID { get; set; }
+        void AcceptSaved();
+        object StoreParent { get; set; }
+    }
+
+    /// <summary>
+    /// Base of the application's editable objects: an ID, observers, rule helpers and the
+    /// DataPortal_* methods that write the object graph to the in-memory store.
+    /// </summary>
+    [Serializable]
+    public abstract class BacchusBusinessBase<T> : Csla.BusinessBase<T>, IBacchusGenericBusinessBase, IStoreItem, OblaVo.Bacchus.Security.Common.ISecurable
+        where T : BacchusBusinessBase<T>
+    {
+        protected int mID = -1;
+        [NonSerialized]
+        private List<IObserver> mObservers;
+        private object mParent;
+        private readonly BrokenRulesCollection mWarnings = new BrokenRulesCollection();
+        private readonly List<UpdatedObject> mUpdatedObjects = new List<UpdatedObject>();
+        private ArrayList mManagedDeletePaths = new ArrayList();
+
+        protected BacchusBusinessBase()
+        {
+        }
+
+        #region Identity
+
+        /// <summary>The ID; -1 until the object is first saved.</summary>
+        public virtual int ID
+        {
+            get { return mID; }
+        }
+
+        /// <summary>The parent's ID, -1 when none.</summary>
+        public virtual int ParentID
+        {
+            get
+            {
+                IBacchusGenericBusinessBase parent = mParent as IBacchusGenericBusinessBase;
+                return parent == null ? -1 : parent.ID;
+            }
+        }
+
+        /// <summary>A name the user recognises the object by.</summary>
+        public virtual string FriendlyName
+        {
+            get { return GetType().Name + " " + ID; }
+        }
+
+        public virtual bool IsReadOnly
+        {
+            get { return false; }
+        }
+
+        string IStoreItem.StoreTable
+        {
+            get { return StoreTable; }
+        }
+
+        int IStoreItem.StoreID
+        {
+            get { return mID; }
+            set { mID = value; }
+        }
+
+        object IStoreItem.StoreParent
+        {
+            get { return mParent; }
+            set { mParent = value; }
+        }
+
+        /// <summary>Name of the store table of this type.</summary>
+        protected virtual string StoreTable
+        {
+            get { return typeof(T).Name; }
+        }
+
+        /// <summary>The object (or list) this child belongs to.</summary>
+        protected object OwnerObject
+        {
+            get { return mParent; }
+        }
+
+        internal void SetStoreParent(object parent)
+        {
+            mParent = parent;
+        }
+
+        /// <summary>The list that holds this child, if any.</summary>
+        public virtual IBacchusBusinessListBase ParentCollection
+        {
+            get { return mParent as IBacchusBusinessListBase; }
+        }
+
+        /// <summary>The nearest owner of the given type up the parent chain.</summary>
+        protected TOwner FindOwner<TOwner>() where TOwner : class
+        {
+            object current = mParent;
+            while (current != null)
+            {
+                TOwner owner = current as TOwner;
+                if (owner != null)
+                {
+                    return owner;
+                }
+                IStoreItem item = current as IStoreItem;
+                IBacchusBusinessListBase list = current as IBacchusBusinessListBase;
+                current = item != null ? item.StoreParent : list != null ? list.Parent : null;
+            }
+            return null;
+        }
+
+        #endregion
+
+        #region Property helpers
+
+        /// <summary>Sets a field and reports the change when the value differs.</summary>
+        protected bool SetField<V>(ref V field, V value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<V>.Default.Equals(field, value))
+            {
+                return false;
+            }
+            field = value;
+            PropertyHasChanged(propertyName);
+            Notify(propertyName);
+            Notify("IsDirty");
+            return true;
+        }
+
+        /// <summary>Sets a string field (null read as empty).</summary>
+        protected bool SetField(ref string field, string value, [CallerMemberName] string propertyName = null)
+        {
+            return SetField<string>(ref field, value ?? String.Empty, propertyName);
+        }
+
+        #endregion
+
+        #region Security
+
+        private OblaVo.Bacchus.Security.Common.SecurableCommandID[] mExtendedSecurityInfo;
+
+        /// <summary>Commands the object itself is secured by (none unless set).</summary>
+        public OblaVo.Bacchus.Security.Common.SecurableCommandID[] ExtendedSecurityInfo
+        {
+            get { return mExtendedSecurityInfo ?? new OblaVo.Bacchus.Security.Common.SecurableCommandID[0]; }
+            set { mExtendedSecurityInfo = value; }
+        }
+
+        /// <summary>True when the object secures the command itself.</summary>
+        public bool HasSecurableCommand(OblaVo.Bacchus.Security.Common.SecurableCommandID command)
+        {
+            return Array.IndexOf(ExtendedSecurityInfo, command) >= 0;
+        }
+
+        /// <summary>Records are visible to the signed-in user (the security stand-in allows everything).</summary>
+        public virtual bool CanView
+        {
+            get { return true; }
+        }
+
+        #endregion
+
+        #region Observers
+
+        public void Register(IObserver observer)
+        {
+            if (mObservers == null)
+            {
+                mObservers = new List<IObserver>();
+            }
+            if (observer != null && !mObservers.Contains(observer))
+            {
+                mObservers.Add(observer);
+            }
+        }
+
+        public void Unregister(IObserver observer)
+        {
+            if (mObservers != null)
+            {
+                mObservers.Remove(observer);
+            }
+        }
+
+        /// <summary>Tells the observers that a property changed.</summary>
+        protected void Notify(string name)
+        {
+            if (mObservers == null)
+            {
+                return;
+            }
+            foreach (IObserver observer in mObservers.ToArray())
+            {
+                observer.Notification(this, new ObserverEventArgs(name));
+            }
+        }
+
+        #endregion
+
+        #region Rules
+
+        /// <summary>Adds a rule that a text property is not empty.</summary>
+        protected void AddRequiredRule(string propertyName, string description)
+        {
+            ValidationRules.AddRule(delegate(object target, RuleArgs e)
+            {
+                object value = target.GetType().GetProperty(e.PropertyName).GetValue(target, null);
+                if (value == null || (value is string && ((string)value).Trim().Length == 0) || (value is int && (int)value <= 0 && !(value is bool)))
+                {
+                    e.Description = description;
+                    return false;
+                }
+                return true;
+            }, propertyName);
+        }
+
+        /// <summary>Adds a rule from a test and its message.</summary>
+        protected void AddRule(string propertyName, Func<bool> isValid, string description)
+        {
+            ValidationRules.AddRule(delegate(object target, RuleArgs e)
+            {
+                if (isValid())
+                {
+                    return true;
+                }
+                e.Description = description;
+                return false;
+            }, propertyName);
+        }
+
+        public virtual bool CheckAllRules()
+        {
+            ValidationRules.CheckRules();
+            foreach (object child in OwnedChildren())
+            {
+                IBacchusGenericBusinessBase bo = child as IBacchusGenericBusinessBase;
+                if (bo != null && !bo.IsDeleted)
+                {
+                    bo.CheckAllRules();
+                }
+            }
+            return IsValid;
+        }
+
+        public void ClearAllRules()
+        {
+            BrokenRulesCollection.Clear();
+        }
+
+        public virtual bool CheckAllWarnings()
+        {
+            return mWarnings.Count == 0;
+        }
+
+        public void ClearAllWarnings()
+        {
+            mWarnings.Clear();
+        }
+
+        public bool ContainsWarnings
+        {
+            get { return mWarnings.Count > 0; }
+        }
+
+        /// <summary>Broken rules of the object and its children.</summary>
+        public BrokenRulesCollection GetAllBrokenRules()
+        {
+            BrokenRulesCollection all = new BrokenRulesCollection();
+            AddMyBrokenRules(all);
+            return all;
+        }
+
+        public virtual void AddMyBrokenRules(BrokenRulesCollection rulesCollection)
+        {
+            rulesCollection.AddRange(BrokenRulesCollection);
+            foreach (object child in OwnedChildren())
+            {
+                IBacchusGenericBusinessBase bo = child as IBacchusGenericBusinessBase;
+                if (bo != null && !bo.IsDeleted)
+                {
+                    bo.AddMyBrokenRules(rulesCollection);
+                }
+            }
+        }
+
+        public BrokenRulesCollection GetAllWarnings()
+        {
+            BrokenRulesCollection all = new BrokenRulesCollection();
+            AddMyWarnings(all);
+            return all;
+        }
+
+        public virtual void AddMyWarnings(BrokenRulesCollection warningsColl)
+        {
+            warningsColl.AddRange(mWarnings);
+        }
+
+        /// <summary>Warnings of this object (rules that do not stop a save).</summary>
+        public BrokenRulesCollection MyWarningsCollection
+        {
+            get { return mWarnings; }
+        }
+
+        /// <summary>Broken rules of this object alone.</summary>
+        public BrokenRulesCollection ErrorCollection
+        {
+            get { return BrokenRulesCollection; }
+        }
+
+        public BrokenRule GetConcurrencyRule()
+        {
+            foreach (BrokenRule rule in BrokenRulesCollection)
+            {
+                if (rule.RuleName.IndexOf("Concurrency", StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    return rule;
+                }
+            }
+            return null;
+        }
+
+        public BrokenRule GetAllSignatureRules()
+        {
+            foreach (BrokenRule rule in GetAllBrokenRules())
+            {
+                if (rule.RuleName.IndexOf("Signature", StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    return rule;
+                }
+            }
+            return null;
+        }
+
+        public void RemoveRule(BrokenRule rule)
+        {
+            BrokenRulesCollection.Remove(rule);
+        }
+
+        #endregion
+
+        #region State
+
+        public void SetUnDeleted()
+        {
+            bool wasNew = IsNew;
+            MarkNew();
+            if (!wasNew)
+            {
+                MarkOld();
+                MarkDirty();
+            }
+        }
+
+        public void SetNew()
+        {
+            MarkNew();
+        }
+
+        public void SetOld()
+        {
+            MarkOld();
+        }
+
+        /// <summary>Marks the object a child of another object.</summary>
+        public void MarkChild()
+        {
+            MarkAsChild();
+        }
+
+        /// <summary>Undoes all pending edits.</summary>
+        public void RollbackObject()
+        {
+            while (EditLevel > 0)
+            {
+                CancelEdit();
+            }
+        }
+
+        public void DeletePromoteChildren()
+        {
+            Delete();
+        }
+
+        public void DeleteWithChildren()
+        {
+            Delete();
+        }
+
+        public virtual Hashtable OwnedCollections
+        {
+            get
+            {
+                Hashtable owned = new Hashtable();
+                foreach (FieldInfo info in StoreFields(GetType()))
+                {
+                    object value = info.GetValue(this);
+                    if (value is IBacchusBusinessListBase)
+                    {
+                        owned[info.Name] = value;
+                    }
+                }
+                return owned;
+            }
+        }
+
+        public virtual Hashtable OwnedObjects
+        {
+            get
+            {
+                Hashtable owned = new Hashtable();
+                foreach (FieldInfo info in StoreFields(GetType()))
+                {
+                    object value = info.GetValue(this);
+                    if (value is IBacchusGenericBusinessBase && info.Name != "mParent")
+                    {
+                        owned[info.Name] = value;
+                    }
+                }
+                return owned;
+            }
+        }
+
+        public virtual SignatureData SignatureData
+        {
+            get { return null; }
+        }
+
+        /// <summary>Managed files to delete when the object is deleted.</summary>
+        public virtual ArrayList ManagedDeletePaths
+        {
+            get { return mManagedDeletePaths; }
+            set { mManagedDeletePaths = value ?? new ArrayList(); }
+        }
+
+        public void AddUpdatedObject(UpdatedObject obj)
+        {
+            mUpdatedObjects.Add(obj);
+        }
+
+        IBacchusGenericBusinessBase IBacchusGenericBusinessBase.Clone()
+        {
+            return Clone();
+        }
+
+        /// <summary>Copies the values (not the identity) of another object of the same type.</summary>
+        public virtual bool CopyFrom(IBacchusGenericBusinessBase item)
+        {
+            T source = item as T;
+            if (source == null)
+            {
+                return false;
+            }
+            T copy = (T)Csla.Core.ObjectCloner.Clone(source);
+            foreach (FieldInfo info in StoreFields(GetType()))
+            {
+                if (info.Name == "mID" || info.Name == "mParent" || info.Name == "mObservers")
+                {
+                    continue;
+                }
+                info.SetValue(this, info.GetValue(copy));
+            }
+            foreach (object child in OwnedChildren())
+            {
+                AdoptChild(child);
+            }
+            MarkDirty();
+            return true;
+        }
+
+        /// <summary>Makes this object the parent of a child object or list.</summary>
+        protected void AdoptChild(object child)
+        {
+            IStoreItem item = child as IStoreItem;
+            if (item != null)
+            {
+                item.StoreParent = this;
+            }
+            IStoreList list = child as IStoreList;
+            if (list != null)
+            {
+                list.SetOwner(this);
+            }
+        }
+
+        #endregion
+
+        #region Store
+
+        /// <summary>Child objects and lists held in fields of this object.</summary>
+        protected IEnumerable<object> OwnedChildren()
+        {
+            foreach (FieldInfo info in StoreFields(GetType()))
+            {
+                if (info.Name == "mParent")
+                {
+                    continue;
+                }
+                object value = info.GetValue(this);
+                if (value is IStoreList || (value is IStoreItem && value != mParent))
+                {
+                    yield return value;
+                }
+            }
+        }
+
+        static readonly Dictionary<Type, FieldInfo[]> mFieldCache = new Dictionary<Type, FieldInfo[]>();
+
+        static FieldInfo[] StoreFields(Type type)
+        {
+            lock (mFieldCache)
+            {
+                FieldInfo[] fields;
+                if (!mFieldCache.TryGetValue(type, out fields))
+                {
+                    List<FieldInfo> list = new List<FieldInfo>();
+                    for (Type t = type; t != null && t.Assembly == typeof(ObjectStore).Assembly; t = t.BaseType)
+                    {
+                        list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+                    }
+                    fields = list.ToArray();
+                    mFieldCache[type] = fields;
+                }
+                return fields;
+            }
+        }
+
+        /// <summary>Gives IDs to this object and its new children.</summary>
+        protected void AssignIds()
+        {
+            AssignIds(this, new HashSet<object>(ReferenceEqualityComparer.Instance));
+        }
+
+        static void AssignIds(object node, HashSet<object> visited)
+        {
+            if (node == null || !visited.Add(node))
+            {
+                return;
+            }
+            IStoreItem item = node as IStoreItem;
+            if (item != null)
+            {
+                if (item.StoreID <= 0)
+                {
+                    item.StoreID = ObjectStore.NextId(item.StoreTable);
+                }
+                BacchusBusinessBaseHelper.Children(node, c => AssignIds(c, visited));
+                return;
+            }
+            IStoreList list = node as IStoreList;
+            if (list != null)
+            {
+                foreach (object child in (IEnumerable)list)
+                {
+                    AssignIds(child, visited);
+                }
+            }
+        }
+
+        /// <summary>After a save: this object and its children are clean and old.</summary>
+        public virtual void AcceptSaved()
+        {
+            MarkOld();
+            foreach (object child in OwnedChildren())
+            {
+                IStoreItem item = child as IStoreItem;
+                if (item != null)
+                {
+                    item.AcceptSaved();
+                }
+                IStoreList list = child as IStoreList;
+                if (list != null)
+                {
+                    list.AcceptSaved();
+                }
+            }
+        }
+
+        /// <summary>Called before the object is written: set computed values, numbers, dates.</summary>
+        protected virtual void OnSaving()
+        {
+        }
+
+        /// <summary>Called after the object was written.</summary>
+        protected virtual void OnSaved()
+        {
+        }
+
+        /// <summary>Called before the object is removed from the store.</summary>
+        protected virtual void OnDeleting()
+        {
+        }
+
+        protected override void DataPortal_Insert()
+        {
+            WriteToStore();
+        }
+
+        protected override void DataPortal_Update()
+        {
+            if (IsDeleted)
+            {
+                DataPortal_DeleteSelf();
+                return;
+            }
+            WriteToStore();
+        }
+
+        protected override void DataPortal_DeleteSelf()
+        {
+            OnDeleting();
+            if (mID > 0)
+            {
+                ObjectStore.Remove(StoreTable, mID);
+            }
+            MarkNew();
+        }
+
+        private void WriteToStore()
+        {
+            OnSaving();
+            AssignIds();
+            AcceptSaved();
+            ObjectStore.Put(StoreTable, mID, this);
+            OnSaved();
+        }
+
+        /// <summary>Removes the stored row with the ID of this type.</summary>
+        protected static void DeleteFromStore(string table, int id)
+        {
+            ObjectStore.Remove(table, id);
+        }
+
+        /// <summary>Fetches the stored object with the ID through the data portal; its ID stays -1 when there is none.</summary>
+        protected static T FetchByID(int id)
+        {
+            return Csla.DataPortal.Fetch<T>(new Csla.SingleCriteria<T, int>(id));
+        }
+
+        /// <summary>Creates a new object through the data portal.</summary>
+        protected static T CreateNew()
+        {
+            return Csla.DataPortal.Create<T>();
+        }
+
+        /// <summary>Fresh copies of all stored objects of this type.</summary>
+        protected static List<T> FetchAllFromStore()
+        {
+            List<T> items = ObjectStore.All<T>(typeof(T).Name);
+            foreach (T item in items)
+            {
+                item.AfterFetch();
+            }
+            return items;
+        }
+
+        /// <summary>Loads the stored object named by a SingleCriteria of its ID.</summary>
+        protected override void DataPortal_Fetch(object criteria)
+        {
+            Csla.SingleCriteria<T, int> byId = criteria as Csla.SingleCriteria<T, int>;
+            if (byId == null)
+            {
+                throw new ArgumentException("Unknown criteria for " + typeof(T).Name, "criteria");
+            }
+            LoadFromStore(byId.Value);
+        }
+
+        /// <summary>Copies the stored row with the ID into this object; false when there is none.</summary>
+        protected bool LoadFromStore(int id)
+        {
+            T stored = ObjectStore.Get<T>(StoreTable, id);
+            if (stored == null)
+            {
+                mID = -1;
+                return false;
+            }
+            foreach (FieldInfo info in StoreFields(GetType()))
+            {
+                if (info.Name == "mObservers" || info.Name == "mParent" || info.IsNotSerialized)
+                {
+                    continue;
+                }
+                info.SetValue(this, info.GetValue(stored));
+            }
+            foreach (object child in OwnedChildren())
+            {
+                AdoptChild(child);
+            }
+            AfterFetch();
+            return true;
+        }
+
+        /// <summary>Called on a copy just taken from the store.</summary>
+        protected virtual void AfterFetch()
+        {
+            mObservers = null;
+            ValidationRules.CheckRules();
+        }
+
+        #endregion
+    }
+
+    /// <summary>Identity comparison for graph walks.</summary>
+    internal sealed class ReferenceEqualityComparer : IEqualityComparer<object>
+    {
+        public static readonly ReferenceEqualityComparer Instance = new ReferenceEqualityComparer();
+
+        bool IEqualityComparer<object>.Equals(object x, object y)
+        {
+            return ReferenceEquals(x, y);
+        }
+
+        int IEqualityComparer<object>.GetHashCode(object obj)
+        {
+            return RuntimeHelpers.GetHashCode(obj);
+        }
+    }
+
+    /// <summary>Walks the child objects and lists held in fields of a store item.</summary>
+    internal static class BacchusBusinessBaseHelper
+    {
+        public static void Children(object node, Action<object> visit)
+        {
+            for (Type t = node.GetType(); t != null && t.Assembly == typeof(ObjectStore).Assembly; t = t.BaseType)
+            {
+                foreach (FieldInfo info in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (info.Name == "mParent")
+                    {
+                        continue;
+                    }
+                    object value = info.GetValue(node);
+                    if (value is IStoreList || value is IStoreItem)
+                    {
+                        visit(value);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,292 @@
+// Stand-in for the application's business objects: standard events (used to close occurrences) with classifications and risk assessments.
+using System;
+using System.Collections.Generic;
+using OblaVo.Bacchus.BusinessObjects.Core;
+using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;
+using OblaVo.Filters.Conditions;
+
+namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
+{
+    /// <summary>A standard event: what an incident that closes an occurrence is classified and assessed with.</summary>
+    [Serializable]
+    public class StandardEventTemplate : BacchusBusinessBase<StandardEventTemplate>
+    {
+        private string mName = String.Empty;
+        private string mDescription = String.Empty;
+        private StandardEventTemplateClassificationsCollection mClassifications = new StandardEventTemplateClassificationsCollection();
+        private StandardEventTemplateRiskAssessmentsCollection mRiskAssessments = new StandardEventTemplateRiskAssessmentsCollection();
+
+        protected StandardEventTemplate()
+        {
+            AdoptChild(mClassifications);
+            AdoptChild(mRiskAssessments);
+        }
+
+        public static StandardEventTemplate NewStandardEventTemplate()
+        {
+            StandardEventTemplate template = CreateNew();
+            template.ValidationRules.CheckRules();
+            return template;
+        }
+
+        public static StandardEventTemplate GetStandardEventTemplate(int id)
+        {
+            return FetchByID(id);
+        }
+
+        internal static List<StandardEventTemplate> AllTemplates()
+        {
+            return FetchAllFromStore();
+        }
+
+        protected override void AddBusinessRules()
+        {
+            AddRequiredRule("Name", "A standard event needs a name.");
+        }
+
+        public override string FriendlyName
+        {
+            get { return mName; }
+        }
+
+        public string Name
+        {
+            get { return mName; }
+            set { SetField(ref mName, value); }
+        }
+
+        public string Description
+        {
+            get { return mDescription; }
+            set { SetField(ref mDescription, value); }
+        }
+
+        public StandardEventTemplateClassificationsCollection Classifications
+        {
+            get { return mClassifications; }
+        }
+
+        public StandardEventTemplateRiskAssessmentsCollection RiskAssessments
+        {
+            get { return mRiskAssessments; }
+        }
+
+        public override bool IsDirty
+        {
+            get { return base.IsDirty || mClassifications.IsDirty || mRiskAssessments.IsDirty; }
+        }
+
+        public override bool IsValid
+        {
+            get { return base.IsValid && mClassifications.IsValid && mRiskAssessments.IsValid; }
+        }
+    }
+
+    /// <summary>A classification item a standard event applies.</summary>
+    [Serializable]
+    public class StandardEventTemplateClassification : BacchusBusinessBase<StandardEventTemplateClassification>
+    {
+        private int mClassificationItemID = -1;
+        private string mName = String.Empty;
+        private string mCode = String.Empty;
+        private string mCalculatedPath = String.Empty;
+        private int mListTypeID = -1;
+
+        public StandardEventTemplateClassification()
+        {
+            MarkAsChild();
+        }
+
+        internal void Init(ClassificationItem item)
+        {
+            mClassificationItemID = item.ID;
+            mName = item.Name;
+            mCode = item.Code;
+            mCalculatedPath = item.CalculatedPath;
+            mListTypeID = item.ListTypeID;
+        }
+
+        public int ClassificationItemID
+        {
+            get { return mClassificationItemID; }
+        }
+
+        public string Name
+        {
+            get { return mName; }
+        }
+
+        public string Code
+        {
+            get { return mCode; }
+        }
+
+        public string CalculatedPath
+        {
+            get { return mCalculatedPath; }
+        }
+
+        public int ListTypeID
+        {
+            get { return mListTypeID; }
+        }
+
+        public override string FriendlyName
+        {
+            get { return mName; }
+        }
+    }
+
+    /// <summary>The classifications of a standard event.</summary>
+    [Serializable]
+    public class StandardEventTemplateClassificationsCollection : BacchusBusinessListBase<StandardEventTemplateClassificationsCollection, StandardEventTemplateClassification>
+    {
+        public StandardEventTemplateClassificationsCollection()
+        {
+            MarkAsChild();
+        }
+
+        public StandardEventTemplateClassification AddNewStandardEventTemplateClassification(ClassificationItem item)
+        {
+            StandardEventTemplateClassification classification = new StandardEventTemplateClassification();
+            classification.Init(item);
+            Add(classification);
+            return classification;
+        }
+
+        public StandardEventTemplateClassification ItemByID(int id)
+        {
+            return FindByID(id);
+        }
+
+        public int IndexOfID(int id)
+        {
+            return IndexOf(FindByID(id));
+        }
+    }
+
+    /// <summary>A risk assessment a standard event adds.</summary>
+    [Serializable]
+    public class StandardEventTemplateRiskAssessment : RiskAssessmentBase<StandardEventTemplateRiskAssessment>
+    {
+        public StandardEventTemplateRiskAssessment()
+        {
+        }
+    }
+
+    /// <summary>The risk assessments of a standard event.</summary>
+    [Serializable]
+    public class StandardEventTemplateRiskAssessmentsCollection : BacchusBusinessListBase<StandardEventTemplateRiskAssessmentsCollection, StandardEventTemplateRiskAssessment>
+    {
+        public StandardEventTemplateRiskAssessmentsCollection()
+        {
+            MarkAsChild();
+        }
+
+        public StandardEventTemplateRiskAssessment AddNewStandardEventTemplateRiskAssessment()
+        {
+            StandardEventTemplateRiskAssessment assessment = new StandardEventTemplateRiskAssessment();
+            Add(assessment);
+            assessment.CheckAllRules();
+            return assessment;
+        }
+
+        public StandardEventTemplateRiskAssessment ItemByID(int id)
+        {
+            return FindByID(id);
+        }
+
+        public int IndexOfID(int id)
+        {
+            return IndexOf(FindByID(id));
+        }
+    }
+
+    /// <summary>The standard events (the list form's rows).</summary>
+    [Serializable]
+    public class StandardEventTemplatesList : BacchusBusinessListBase<StandardEventTemplatesList, StandardEventTemplate>, IBacchusRootListBase
+    {
+        [field: NonSerialized]
+        public event EventHandler DataLoaded;
+
+        private StandardEventTemplatesList()
+        {
+        }
+
+        public static StandardEventTemplatesList NewStandardEventTemplatesList()
+        {
+            return new StandardEventTemplatesList();
+        }
+
+        public static StandardEventTemplatesList GetStandardEventTemplatesList(Condition condition)
+        {
+            StandardEventTemplatesList list = new StandardEventTemplatesList();
+            List<StandardEventTemplate> templates = StandardEventTemplate.AllTemplates().FindAll(t => condition == null || condition.Evaluate(t));
+            templates.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
+            list.Load(templates);
+            return list;
+        }
+
+        /// <summary>Adds the rows of a fetched page (not those already there) and raises DataLoaded.</summary>
+        public void ApplyList(StandardEventTemplatesList fetched)
+        {
+            Load(new List<StandardEventTemplate>(fetched).FindAll(item => FindByID(item.ID) == null));
+            EventHandler handler = DataLoaded;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    /// <summary>A standard event (read only).</summary>
+    [Serializable]
+    public class ROStandardEventTemplate
+    {
+        internal ROStandardEventTemplate(StandardEventTemplate template)
+        {
+            ID = template.ID;
+            Name = template.Name;
+            Description = template.Description;
+        }
+
+        public int ID { get; private set; }
+        public string Name { get; private set; }
+        public string Description { get; private set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+
+    /// <summary>The standard events by name.</summary>
+    [Serializable]
+    public class StandardEventTemplatesLookupList : BacchusReadOnlyListBase<StandardEventTemplatesLookupList, ROStandardEventTemplate>
+    {
+        private StandardEventTemplatesLookupList()
+        {
+        }
+
+        public static StandardEventTemplatesLookupList GetStandardEventTemplatesLookupList()
+        {
+            List<StandardEventTemplate> templates = StandardEventTemplate.AllTemplates();
+            templates.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
+            StandardEventTemplatesLookupList list = new StandardEventTemplatesLookupList();
+            list.Fill(templates.ConvertAll(t => new ROStandardEventTemplate(t)));
+            return list;
+        }
+
+        public ROStandardEventTemplate ItemByID(int id)
+        {
+            foreach (ROStandardEventTemplate item in this)
+            {
+                if (item.ID == id)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,871 @@
+// Stand-in for the application's business objects: the registers (occurrences, incidents, stages, actions) fetched by condition, and report proxies.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Alsavia.SQL.Metadata;
+using OblaVo.Bacchus.BusinessObjects.Common;
+using OblaVo.Bacchus.BusinessObjects.Core;
+using OblaVo.Filters.Conditions;
+
+namespace OblaVo.Bacchus.BusinessObjects.Occurrences
+{
+    /// <summary>Paging of fetched rows.</summary>
+    internal static class Paging
+    {
+        public static List<X> Page<X>(List<X> all, int pageIndex, int pageSize)
+        {
+            if (pageSize <= 0)
+            {
+                return all;
+            }
+            List<X> page = new List<X>();
+            for (int i = pageIndex * pageSize; i < all.Count && i < (pageIndex + 1) * pageSize; i++)
+            {
+                page.Add(all[i]);
+            }
+            return page;
+        }
+    }
+
+    /// <summary>The occurrences register: occurrences that meet a condition (newest first).</summary>
+    [Serializable]
+    public class OccurrencesList : BacchusBusinessListBase<OccurrencesList, Occurrence>, IBacchusRootListBase
+    {
+        private OccurrencesList()
+        {
+        }
+
+        public static OccurrencesList NewOccurrencesList()
+        {
+            return new OccurrencesList();
+        }
+
+        public static OccurrencesList GetOccurrencesList(Condition condition)
+        {
+            OccurrencesList list = new OccurrencesList();
+            list.Load(Fetch(condition));
+            return list;
+        }
+
+        /// <summary>A page of the occurrences that meet the condition.</summary>
+        public static OccurrencesList PageOccurrencesList(Condition condition, int pageIndex, int pageSize)
+        {
+            OccurrencesList list = new OccurrencesList();
+            list.Load(Paging.Page(Fetch(condition), pageIndex, pageSize));
+            return list;
+        }
+
+        private static List<Occurrence> Fetch(Condition condition)
+        {
+            List<Occurrence> all = Occurrence.AllOccurrences();
+            Dictionary<int, int> statuses = new Dictionary<int, int>();
+            foreach (Occurrence occurrence in all)
+            {
+                if (occurrence.IncidentID > 0 && !statuses.ContainsKey(occurrence.IncidentID))
+                {
+                    OccurrenceIncident incident = OccurrenceIncident.FindStored(occurrence.IncidentID);
+                    statuses[occurrence.IncidentID] = incident == null ? -1 : incident.StatusID;
+                }
+                int status;
+                occurrence.IncidentStatusID = occurrence.IncidentID > 0 && statuses.TryGetValue(occurrence.IncidentID, out status) ? status : -1;
+                occurrence.SetOld();
+            }
+            List<Occurrence> found = all.FindAll(o => condition == null || condition.Evaluate(o));
+            found.Sort((a, b) => b.ReportedDateTime.CompareTo(a.ReportedDateTime));
+            return found;
+        }
+
+        /// <summary>Adds the occurrences of a fetched page (not those already there).</summary>
+        public void ApplyList(OccurrencesList page)
+        {
+            Load(new List<Occurrence>(page).FindAll(o => FindByID(o.ID) == null));
+        }
+
+        public Occurrence ItemByID(int id)
+        {
+            return FindByID(id);
+        }
+    }
+
+    /// <summary>The incidents register: incidents that meet a condition (newest first).</summary>
+    [Serializable]
+    public class OccurrenceIncidentsList : BacchusBusinessListBase<OccurrenceIncidentsList, OccurrenceIncident>, IBacchusRootListBase
+    {
+        private OccurrenceIncidentsList()
+        {
+        }
+
+        public static OccurrenceIncidentsList NewOccurrenceIncidentsList()
+        {
+            return new OccurrenceIncidentsList();
+        }
+
+        public static OccurrenceIncidentsList GetOccurrenceIncidentsList(Condition condition)
+        {
+            OccurrenceIncidentsList list = new OccurrenceIncidentsList();
+            list.Load(Fetch(condition));
+            return list;
+        }
+
+        /// <summary>A page of the incidents that meet the condition.</summary>
+        public static OccurrenceIncidentsList PageOccurrenceIncidentsList(Condition condition, int pageIndex, int pageSize)
+        {
+            OccurrenceIncidentsList list = new OccurrenceIncidentsList();
+            list.Load(Paging.Page(Fetch(condition), pageIndex, pageSize));
+            return list;
+        }
+
+        private static List<OccurrenceIncident> Fetch(Condition condition)
+        {
+            List<OccurrenceIncident> found = OccurrenceIncident.AllIncidents().FindAll(i => condition == null || condition.Evaluate(i));
+            found.Sort((a, b) => b.DateCreated.CompareTo(a.DateCreated));
+            return found;
+        }
+
+        public void ApplyList(OccurrenceIncidentsList page)
+        {
+            Load(new List<OccurrenceIncident>(page).FindAll(i => FindByID(i.ID) == null));
+        }
+
+        public OccurrenceIncident ItemByID(int id)
+        {
+            return FindByID(id);
+        }
+    }
+
+    /// <summary>An incident in lists (read only).</summary>
+    [Serializable]
+    public class ROOccurrenceIncidentInfo
+    {
+        internal ROOccurrenceIncidentInfo(OccurrenceIncident incident)
+        {
+            ID = incident.ID;
+            Number = incident.Number;
+            Title = incident.Title;
+            StatusID = incident.StatusID;
+            OwnerPersonID = incident.OwnerPersonID;
+            OwnerPersonName = incident.OwnerPersonName;
+            DateCreated = incident.DateCreated;
+        }
+
+        public int ID { get; private set; }
+        public string Number { get; private set; }
+        public string Title { get; private set; }
+        public int StatusID { get; private set; }
+        public int OwnerPersonID { get; private set; }
+        public string OwnerPersonName { get; private set; }
+        public DateTime DateCreated { get; private set; }
+
+        public bool Closed
+        {
+            get { return StatusID == OccurrenceIncident.StatusClosed; }
+        }
+
+        public override string ToString()
+        {
+            return Number + " " + Title;
+        }
+    }
+
+    /// <summary>An action in the stage register (read only).</summary>
+    [Serializable]
+    public class ROIncidentStageActionInfo
+    {
+        internal ROIncidentStageActionInfo(OccurrenceIncidentAction action, OccurrenceIncidentStage stage, OccurrenceIncident incident)
+        {
+            ID = action.ID;
+            StageID = stage.ID;
+            IncidentID = incident.ID;
+            Number = action.ShortNumber;
+            Description = action.Description;
+            OwnerPersonID = action.OwnerPersonID;
+            OwnerPersonName = action.OwnerPersonName;
+            TargetDate = action.TargetDate;
+            ClosedDate = action.ClosedDate;
+            Closed = action.Closed;
+            CanClose = !action.Closed && !stage.Closed && !incident.Closed;
+            CanDelete = !stage.Closed && !incident.Closed;
+        }
+
+        public int ID { get; private set; }
+        public int StageID { get; private set; }
+        public int IncidentID { get; private set; }
+        public string Number { get; private set; }
+        public string Description { get; private set; }
+        public int OwnerPersonID { get; private set; }
+        public string OwnerPersonName { get; private set; }
+        public string TargetDate { get; private set; }
+        public string ClosedDate { get; private set; }
+        public bool Closed { get; private set; }
+        public bool CanClose { get; private set; }
+        public bool CanDelete { get; private set; }
+    }
+
+    /// <summary>A finding in the stage register (read only).</summary>
+    [Serializable]
+    public class ROOccurrenceIncidentFindingInfo
+    {
+        internal ROOccurrenceIncidentFindingInfo(OccurrenceIncidentFinding finding, OccurrenceIncidentStage stage, OccurrenceIncident incident)
+        {
+            ID = finding.ID;
+            StageID = stage.ID;
+            IncidentID = incident.ID;
+            FindingType = finding.FindingType;
+            Number = finding.FindingNumber;
+            Description = finding.Description;
+            RaisedByPersonName = finding.RaisedByPersonName;
+            RaisedDate = finding.RaisedDate;
+            OccurrenceIncidentNonConformance nc = finding as OccurrenceIncidentNonConformance;
+            NonConformanceID = nc == null ? -1 : nc.NonConformanceID;
+        }
+
+        public int ID { get; private set; }
+        public int StageID { get; private set; }
+        public int IncidentID { get; private set; }
+        public FindingType FindingType { get; private set; }
+        public string Number { get; private set; }
+        public string Description { get; private set; }
+        public string RaisedByPersonName { get; private set; }
+        public string RaisedDate { get; private set; }
+        public int NonConformanceID { get; private set; }
+    }
+
+    /// <summary>A team member in the stage register (read only).</summary>
+    [Serializable]
+    public class ROIncidentStageTeamMemberInfo
+    {
+        internal ROIncidentStageTeamMemberInfo(TeamMember member, ROIncidentStageTeamMemberInfoList parent, bool canRemove)
+        {
+            ID = member.ID;
+            StageID = parent.Parent.ID;
+            IncidentID = parent.Parent.IncidentID;
+            PersonID = member.PersonID;
+            PersonName = member.PersonName;
+            DepartmentOrganisation = member.DepartmentOrganisation;
+            Note = member.Note;
+            Parent = parent;
+            CanRemoveTeamMember = canRemove;
+        }
+
+        public int ID { get; private set; }
+        public int StageID { get; private set; }
+        public int IncidentID { get; private set; }
+        public int PersonID { get; private set; }
+        public string PersonName { get; private set; }
+        public string DepartmentOrganisation { get; private set; }
+        public string Note { get; private set; }
+
+        /// <summary>The team list the member is in (its Parent is the stage row).</summary>
+        public ROIncidentStageTeamMemberInfoList Parent { get; private set; }
+
+        public bool CanRemoveTeamMember { get; private set; }
+    }
+
+    /// <summary>The team of a stage row.</summary>
+    [Serializable]
+    public class ROIncidentStageTeamMemberInfoList : List<ROIncidentStageTeamMemberInfo>
+    {
+        internal ROIncidentStageTeamMemberInfoList(ROIncidentStageInfo parent)
+        {
+            Parent = parent;
+        }
+
+        /// <summary>The stage row.</summary>
+        public ROIncidentStageInfo Parent { get; private set; }
+    }
+
+    /// <summary>A stage in the stage register (read only), with its actions, findings and team.</summary>
+    [Serializable]
+    public class ROIncidentStageInfo
+    {
+        private readonly List<ROIncidentStageActionInfo> mActions = new List<ROIncidentStageActionInfo>();
+        private readonly List<ROOccurrenceIncidentFindingInfo> mFindings = new List<ROOccurrenceIncidentFindingInfo>();
+        private readonly ROIncidentStageTeamMemberInfoList mTeamMembers;
+
+        internal ROIncidentStageInfo(OccurrenceIncidentStage stage, OccurrenceIncident incident)
+        {
+            mTeamMembers = new ROIncidentStageTeamMemberInfoList(this);
+            ID = stage.ID;
+            IncidentID = incident.ID;
+            IncidentNumber = incident.Number;
+            IncidentTitle = incident.Title;
+            StageTypeID = stage.StageTypeID;
+            StageTypeName = stage.StageTypeName;
+            Description = stage.Description;
+            OwnerPersonID = stage.OwnerPersonID;
+            OwnerPersonName = stage.OwnerPersonName;
+            TargetDate = stage.TargetDate;
+            ClosedDate = stage.ClosedDate;
+            Closed = stage.Closed;
+            WorkflowStatus = stage.WorkflowStatus;
+            CanCloseStage = !stage.Closed && !incident.Closed && !stage.HasOutstandingActions && stage.WorkflowStatus != CommonTypes.WorkflowStatus.None;
+            CanReOpenStage = stage.Closed && !incident.Closed;
+            foreach (OccurrenceIncidentAction action in stage.Actions)
+            {
+                mActions.Add(new ROIncidentStageActionInfo(action, stage, incident));
+            }
+            foreach (OccurrenceIncidentFinding finding in stage.Findings)
+            {
+                mFindings.Add(new ROOccurrenceIncidentFindingInfo(finding, stage, incident));
+            }
+            foreach (TeamMember member in stage.TeamMembers)
+            {
+                mTeamMembers.Add(new ROIncidentStageTeamMemberInfo(member, mTeamMembers, !stage.Closed && !incident.Closed));
+            }
+        }
+
+        public int ID { get; private set; }
+        public int IncidentID { get; private set; }
+        public string IncidentNumber { get; private set; }
+        public string IncidentTitle { get; private set; }
+        public int StageTypeID { get; private set; }
+        public string StageTypeName { get; private set; }
+        public string Description { get; private set; }
+        public int OwnerPersonID { get; private set; }
+        public string OwnerPersonName { get; private set; }
+        public string TargetDate { get; private set; }
+        public string ClosedDate { get; private set; }
+        public bool Closed { get; private set; }
+        public CommonTypes.WorkflowStatus WorkflowStatus { get; private set; }
+        public bool CanCloseStage { get; private set; }
+        public bool CanReOpenStage { get; private set; }
+
+        public List<ROIncidentStageActionInfo> IncidentStageChildActions
+        {
+            get { return mActions; }
+        }
+
+        public List<ROOccurrenceIncidentFindingInfo> IncidentStageChildFindings
+        {
+            get { return mFindings; }
+        }
+
+        public ROIncidentStageTeamMemberInfoList IncidentStageChildTeamMembers
+        {
+            get { return mTeamMembers; }
+        }
+
+        public int StageActionsCount
+        {
+            get { return mActions.Count; }
+        }
+
+        public int StageFindingsCount
+        {
+            get { return mFindings.Count; }
+        }
+
+        public int StageTeamMembersCount
+        {
+            get { return mTeamMembers.Count; }
+        }
+
+        public void LoadActions() { }
+        public void LoadFindings() { }
+        public void LoadTeamMembers() { }
+    }
+
+    /// <summary>The stage register: stages of all incidents that meet a condition.</summary>
+    [Serializable]
+    public class ROIncidentStageInfoList : BacchusReadOnlyListBase<ROIncidentStageInfoList, ROIncidentStageInfo>
+    {
+        private ROIncidentStageInfoList()
+        {
+        }
+
+        public static ROIncidentStageInfoList NewROIncidentStageInfoList()
+        {
+            return new ROIncidentStageInfoList();
+        }
+
+        public static ROIncidentStageInfoList GetROIncidentStageInfoList(Condition condition)
+        {
+            ROIncidentStageInfoList list = new ROIncidentStageInfoList();
+            list.Fill(Fetch(condition));
+            return list;
+        }
+
+        /// <summary>A page of the stages that meet the condition.</summary>
+        public static ROIncidentStageInfoList PageROIncidentStageInfoList(Condition condition, int pageIndex, int pageSize)
+        {
+            ROIncidentStageInfoList list = new ROIncidentStageInfoList();
+            list.Fill(Paging.Page(Fetch(condition), pageIndex, pageSize));
+            return list;
+        }
+
+        private static List<ROIncidentStageInfo> Fetch(Condition condition)
+        {
+            List<ROIncidentStageInfo> found = new List<ROIncidentStageInfo>();
+            foreach (OccurrenceIncident incident in OccurrenceIncident.AllIncidents())
+            {
+                foreach (OccurrenceIncidentStage stage in incident.Stages)
+                {
+                    if (condition == null || condition.Evaluate(stage))
+                    {
+                        found.Add(new ROIncidentStageInfo(stage, incident));
+                    }
+                }
+            }
+            return found;
+        }
+
+        /// <summary>Adds the stages of a fetched page (not those already there).</summary>
+        public void MergeList(ROIncidentStageInfoList page)
+        {
+            List<ROIncidentStageInfo> items = new List<ROIncidentStageInfo>(this);
+            foreach (ROIncidentStageInfo item in page)
+            {
+                if (!items.Exists(i => i.ID == item.ID))
+                {
+                    items.Add(item);
+                }
+            }
+            Fill(items);
+        }
+    }
+
+    /// <summary>An action in the action register (read only).</summary>
+    [Serializable]
+    public class ROIncidentActionInfo
+    {
+        internal ROIncidentActionInfo(OccurrenceIncidentAction action, OccurrenceIncidentStage stage, OccurrenceIncident incident)
+        {
+            ID = action.ID;
+            StageID = stage.ID;
+            IncidentID = incident.ID;
+            IncidentNumber = incident.Number;
+            IncidentTitle = incident.Title;
+            StageTypeName = stage.StageTypeName;
+            Number = action.ShortNumber;
+            Description = action.Description;
+            OwnerPersonID = action.OwnerPersonID;
+            OwnerPersonName = action.OwnerPersonName;
+            TargetDate = action.TargetDate;
+            ClosedDate = action.ClosedDate;
+            ResponseDetails = action.ResponseDetails;
+            Closed = action.Closed;
+            CanCompleteAction = !action.Closed && !stage.Closed && !incident.Closed;
+        }
+
+        public int ID { get; private set; }
+        public int StageID { get; private set; }
+        public int IncidentID { get; private set; }
+        public string IncidentNumber { get; private set; }
+        public string IncidentTitle { get; private set; }
+        public string StageTypeName { get; private set; }
+        public string Number { get; private set; }
+        public string Description { get; private set; }
+        public int OwnerPersonID { get; private set; }
+        public string OwnerPersonName { get; private set; }
+        public string TargetDate { get; private set; }
+        public string ClosedDate { get; private set; }
+        public string ResponseDetails { get; private set; }
+        public bool Closed { get; private set; }
+        public bool CanCompleteAction { get; private set; }
+    }
+
+    /// <summary>The action register: actions of all incidents that meet a condition.</summary>
+    [Serializable]
+    public class ROIncidentActionInfoList : BacchusReadOnlyListBase<ROIncidentActionInfoList, ROIncidentActionInfo>
+    {
+        private ROIncidentActionInfoList()
+        {
+        }
+
+        public static ROIncidentActionInfoList NewROIncidentActionInfoList()
+        {
+            return new ROIncidentActionInfoList();
+        }
+
+        public static ROIncidentActionInfoList GetROIncidentActionInfoList(Condition condition)
+        {
+            ROIncidentActionInfoList list = new ROIncidentActionInfoList();
+            list.Fill(Fetch(condition));
+            return list;
+        }
+
+        /// <summary>A page of the actions that meet the condition.</summary>
+        public static ROIncidentActionInfoList PageROIncidentActionInfoList(Condition condition, int pageIndex, int pageSize)
+        {
+            ROIncidentActionInfoList list = new ROIncidentActionInfoList();
+            list.Fill(Paging.Page(Fetch(condition), pageIndex, pageSize));
+            return list;
+        }
+
+        private static List<ROIncidentActionInfo> Fetch(Condition condition)
+        {
+            List<ROIncidentActionInfo> found = new List<ROIncidentActionInfo>();
+            foreach (OccurrenceIncident incident in OccurrenceIncident.AllIncidents())
+            {
+                foreach (OccurrenceIncidentStage stage in incident.Stages)
+                {
+                    foreach (OccurrenceIncidentAction action in stage.Actions)
+                    {
+                        if (condition == null || condition.Evaluate(action))
+                        {
+                            found.Add(new ROIncidentActionInfo(action, stage, incident));
+                        }
+                    }
+                }
+            }
+            return found;
+        }
+
+        /// <summary>Adds the actions of a fetched page (not those already there).</summary>
+        public void MergeList(ROIncidentActionInfoList page)
+        {
+            List<ROIncidentActionInfo> items = new List<ROIncidentActionInfo>(this);
+            foreach (ROIncidentActionInfo item in page)
+            {
+                if (!items.Exists(i => i.ID == item.ID))
+                {
+                    items.Add(item);
+                }
+            }
+            Fill(items);
+        }
+    }
+
+    /// <summary>An occurrence for grids and reports: its properties and its form's field values.</summary>
+    public class OccurrenceProxy
+    {
+        private readonly Occurrence mOccurrence;
+
+        public OccurrenceProxy(Occurrence occurrence)
+            : this(occurrence, false)
+        {
+        }
+
+        /// <summary>A proxy of a matching occurrence: GridSortOrder is 2 on the same day as the event, 1 a day off, 0 two or more.</summary>
+        public OccurrenceProxy(Occurrence occurrence, DateTime eventTime)
+            : this(occurrence, false)
+        {
+            int days = occurrence == null ? 2 : Math.Abs((occurrence.ReportedDateTime.Date - eventTime.Date).Days);
+            GridSortOrder = 2 - Math.Min(2, days);
+        }
+
+        /// <summary>A copy of another proxy.</summary>
+        public OccurrenceProxy(OccurrenceProxy other, bool forReport)
+            : this(other == null ? null : other.Occurrence, forReport)
+        {
+            GridSortOrder = other == null ? 0 : other.GridSortOrder;
+        }
+
+        /// <summary>A proxy; forReport marks rows made for report data.</summary>
+        public OccurrenceProxy(Occurrence occurrence, bool forReport)
+        {
+            mOccurrence = occurrence;
+            ForReport = forReport;
+        }
+
+        public Occurrence Occurrence
+        {
+            get { return mOccurrence; }
+        }
+
+        public bool ForReport { get; private set; }
+
+        /// <summary>Order of matching rows (set by the matching grid).</summary>
+        public int GridSortOrder { get; set; }
+
+        /// <summary>The value of a form field of the occurrence.</summary>
+        public object GetFieldValue(string elementName)
+        {
+            return mOccurrence == null ? null : mOccurrence.GetFieldValue(elementName);
+        }
+    }
+
+    /// <summary>Occurrence proxies with the columns (properties and form fields) they show.</summary>
+    public class OccurrenceProxyList : BindingList<OccurrenceProxy>, ITypedList
+    {
+        private readonly PropertyDescriptorCollection mProperties;
+
+        public OccurrenceProxyList(PropertyDescriptor[] properties)
+        {
+            mProperties = new PropertyDescriptorCollection(properties ?? new PropertyDescriptor[0]);
+        }
+
+        /// <summary>Adds a proxy of each occurrence.</summary>
+        public void AddOccurrences(IEnumerable occurrences)
+        {
+            foreach (Occurrence occurrence in occurrences)
+            {
+                Add(new OccurrenceProxy(occurrence));
+            }
+        }
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            return mProperties;
+        }
+
+        public string GetListName(PropertyDescriptor[] listAccessors)
+        {
+            return "Occurrence";
+        }
+    }
+
+    /// <summary>A property of Occurrence read through an occurrence proxy.</summary>
+    public class OccurrencePropertyDescriptorWrapper : PropertyDescriptor
+    {
+        private readonly PropertyDescriptor mInner;
+
+        public OccurrencePropertyDescriptorWrapper(PropertyDescriptor inner)
+            : base(inner.Name, AttributesOf(inner))
+        {
+            mInner = inner;
+        }
+
+        private static Attribute[] AttributesOf(PropertyDescriptor inner)
+        {
+            Attribute[] attributes = new Attribute[inner.Attributes.Count];
+            inner.Attributes.CopyTo(attributes, 0);
+            return attributes;
+        }
+
+        private object Target(object component)
+        {
+            OccurrenceProxy proxy = component as OccurrenceProxy;
+            if (proxy != null && !(mInner is OccurrenceProxyUIElementPropertyDescriptor))
+            {
+                return proxy.Occurrence;
+            }
+            return component;
+        }
+
+        public override Type ComponentType
+        {
+            get { return typeof(OccurrenceProxy); }
+        }
+
+        public override bool IsReadOnly
+        {
+            get { return true; }
+        }
+
+        public override Type PropertyType
+        {
+            get { return mInner.PropertyType; }
+        }
+
+        public override string DisplayName
+        {
+            get { return mInner.DisplayName; }
+        }
+
+        public override bool CanResetValue(object component)
+        {
+            return false;
+        }
+
+        public override object GetValue(object component)
+        {
+            object target = Target(component);
+            return target == null ? null : mInner.GetValue(target);
+        }
+
+        public override void ResetValue(object component)
+        {
+        }
+
+        public override void SetValue(object component, object value)
+        {
+            mInner.SetValue(Target(component), value);
+        }
+
+        public override bool ShouldSerializeValue(object component)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>A form field of the occurrence behind a proxy, as a column.</summary>
+    public class OccurrenceProxyUIElementPropertyDescriptor : PropertyDescriptor
+    {
+        private readonly DataKind mDataKind;
+
+        public OccurrenceProxyUIElementPropertyDescriptor(string elementName, DataKind dataKind, Attribute[] attributes)
+            : base(elementName, attributes)
+        {
+            mDataKind = dataKind;
+        }
+
+        public DataKind DataKind
+        {
+            get { return mDataKind; }
+        }
+
+        public override Type ComponentType
+        {
+            get { return typeof(OccurrenceProxy); }
+        }
+
+        public override bool IsReadOnly
+        {
+            get { return true; }
+        }
+
+        public override Type PropertyType
+        {
+            get
+            {
+                switch (mDataKind)
+                {
+                    case DataKind.Decimal: return typeof(decimal);
+                    case DataKind.Integer: return typeof(int);
+                    case DataKind.Bit: return typeof(bool);
+                    case DataKind.DateTime: return typeof(DateTime);
+                    default: return typeof(string);
+                }
+            }
+        }
+
+        public override bool CanResetValue(object component)
+        {
+            return false;
+        }
+
+        public override object GetValue(object component)
+        {
+            OccurrenceProxy proxy = component as OccurrenceProxy;
+            Occurrence occurrence = proxy != null ? proxy.Occurrence : component as Occurrence;
+            if (occurrence == null)
+            {
+                return null;
+            }
+            BaseDataField field = occurrence.DataFieldList.GetDataFieldByName(Name);
+            if (field == null)
+            {
+                return null;
+            }
+            ReferenceListDataField reference = field as ReferenceListDataField;
+            return reference != null ? reference.GetReferenceListItems() : field.Value;
+        }
+
+        public override void ResetValue(object component)
+        {
+        }
+
+        public override void SetValue(object component, object value)
+        {
+            OccurrenceProxy proxy = component as OccurrenceProxy;
+            if (proxy != null && proxy.Occurrence != null)
+            {
+                BaseDataField field = proxy.Occurrence.DataFieldList.GetDataFieldByName(Name);
+                if (field != null)
+                {
+                    field.Value = value;
+                }
+            }
+        }
+
+        public override bool ShouldSerializeValue(object component)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>An incident for reports: the incident and its main occurrence.</summary>
+    public class OccurrenceIncidentProxy
+    {
+        public OccurrenceIncidentProxy(OccurrenceIncident incident)
+        {
+            OccurrenceIncident = incident;
+        }
+
+        public OccurrenceIncident OccurrenceIncident { get; private set; }
+
+        public Occurrence MainOccurrence
+        {
+            get { return OccurrenceIncident == null ? null : OccurrenceIncident.GetMainOccurrence(); }
+        }
+    }
+
+    /// <summary>Incident proxies with the incident's properties and the main occurrence's columns.</summary>
+    public class OccurrenceIncidentTypedList : OblaVo.CommonStructures.TypedList
+    {
+        private readonly PropertyDescriptorCollection mProperties;
+
+        public OccurrenceIncidentTypedList(Type itemType, PropertyDescriptor[] occurrenceProperties)
+            : base(itemType)
+        {
+            List<PropertyDescriptor> properties = new List<PropertyDescriptor>();
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(typeof(OccurrenceIncident)))
+            {
+                properties.Add(new IncidentPropertyDescriptor(property));
+            }
+            foreach (PropertyDescriptor property in occurrenceProperties ?? new PropertyDescriptor[0])
+            {
+                if (!properties.Exists(p => p.Name == property.Name))
+                {
+                    properties.Add(new MainOccurrencePropertyDescriptor(property));
+                }
+            }
+            mProperties = new PropertyDescriptorCollection(properties.ToArray());
+        }
+
+        public override PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            return mProperties;
+        }
+
+        public override string GetListName(PropertyDescriptor[] listAccessors)
+        {
+            return "OccurrenceIncident";
+        }
+
+        /// <summary>An incident property read through a proxy.</summary>
+        private sealed class IncidentPropertyDescriptor : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor mInner;
+
+            public IncidentPropertyDescriptor(PropertyDescriptor inner)
+                : base(inner.Name, null)
+            {
+                mInner = inner;
+            }
+
+            public override Type ComponentType { get { return typeof(OccurrenceIncidentProxy); } }
+            public override bool IsReadOnly { get { return true; } }
+            public override Type PropertyType { get { return mInner.PropertyType; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+
+            public override object GetValue(object component)
+            {
+                OccurrenceIncidentProxy proxy = component as OccurrenceIncidentProxy;
+                return proxy == null || proxy.OccurrenceIncident == null ? null : mInner.GetValue(proxy.OccurrenceIncident);
+            }
+        }
+
+        /// <summary>A column of the main occurrence read through an incident proxy.</summary>
+        private sealed class MainOccurrencePropertyDescriptor : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor mInner;
+
+            public MainOccurrencePropertyDescriptor(PropertyDescriptor inner)
+                : base(inner.Name, null)
+            {
+                mInner = inner;
+            }
+
+            public override Type ComponentType { get { return typeof(OccurrenceIncidentProxy); } }
+            public override bool IsReadOnly { get { return true; } }
+            public override Type PropertyType { get { return mInner.PropertyType; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+
+            public override object GetValue(object component)
+            {
+                OccurrenceIncidentProxy proxy = component as OccurrenceIncidentProxy;
+                Occurrence main = proxy == null ? null : proxy.MainOccurrence;
+                return main == null ? null : mInner.GetValue(new OccurrenceProxy(main));
+            }
+        }
+    }
+}

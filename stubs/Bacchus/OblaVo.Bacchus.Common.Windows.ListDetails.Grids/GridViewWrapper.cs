@@ -1,0 +1,388 @@
+// Stand-in for the host application's framework: a DevExpress grid view wrapped for the grid controllers.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using OblaVo.Bacchus.Common.UI;
+using OblaVo.Bacchus.Common.Windows.Core;
+
+namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
+{
+    /// <summary>
+    /// Wraps a GridView: copies its selected rows into a BusinessObjectSelection, shows the popup
+    /// menu on right-click, raises DoubleClicked for a double-click on a row and passes the
+    /// master-detail events on with itself as sender.
+    /// </summary>
+    public class GridViewWrapper : IGridView
+    {
+        private readonly GridView mView;
+        private readonly BusinessObjectSelection mSelection;
+        private readonly bool mIsDetailView;
+        private readonly bool mMultiSelectAcrossDetails;
+        private readonly object mTag;
+        private readonly Dictionary<int, bool> mEnabledRelations = new Dictionary<int, bool>();
+        private PopupMenu mPopupMenu;
+        private int mDefaultRelationIndex;
+
+        public GridViewWrapper(GridView view, PopupMenu popupMenu, BusinessObjectSelection selection)
+            : this(view, popupMenu, selection, false, false, null)
+        {
+        }
+
+        public GridViewWrapper(GridView view, PopupMenu popupMenu, BusinessObjectSelection selection, bool isDetailView, object tag)
+            : this(view, popupMenu, selection, isDetailView, false, tag)
+        {
+        }
+
+        public GridViewWrapper(GridView view, PopupMenu popupMenu, BusinessObjectSelection selection, bool isDetailView, bool multiSelectAcrossDetails)
+            : this(view, popupMenu, selection, isDetailView, multiSelectAcrossDetails, null)
+        {
+        }
+
+        public GridViewWrapper(GridView view, PopupMenu popupMenu, BusinessObjectSelection selection, bool isDetailView, bool multiSelectAcrossDetails, object tag)
+        {
+            if (view == null)
+            {
+                throw new ArgumentNullException("view");
+            }
+            mView = view;
+            mPopupMenu = popupMenu;
+            mSelection = selection ?? new BusinessObjectSelection();
+            mIsDetailView = isDetailView;
+            mMultiSelectAcrossDetails = multiSelectAcrossDetails;
+            mTag = tag;
+            AllowOnlyOneMasterRowExpanded = true;
+
+            mView.SelectionChanged += View_SelectionChanged;
+            mView.FocusedRowChanged += View_FocusedRowChanged;
+            mView.PopupMenuShowing += View_PopupMenuShowing;
+            mView.DoubleClick += View_DoubleClick;
+            mView.MasterRowGetRelationCount += View_MasterRowGetRelationCount;
+            mView.MasterRowGetRelationName += View_MasterRowGetRelationName;
+            mView.MasterRowEmpty += View_MasterRowEmpty;
+            mView.MasterRowGetChildList += View_MasterRowGetChildList;
+            mView.MasterRowExpanding += View_MasterRowExpanding;
+            mView.CustomColumnSort += View_CustomColumnSort;
+            mView.LayoutUpgrade += View_LayoutUpgrade;
+        }
+
+        public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
+
+        public event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;
+
+        public event MasterRowEmptyEventHandler MasterRowEmpty;
+
+        public event MasterRowGetChildListEventHandler MasterRowGetChildList;
+
+        public event MasterRowCanExpandEventHandler MasterRowExpanding;
+
+        public event CustomColumnSortEventHandler CustomColumnSort;
+
+        public event EventHandler<LayoutUpgradeEventArgs> LayoutUpgrade;
+
+        public event GridDoubleClickedEventHandler DoubleClicked;
+
+        public event EventHandler SelectionChanged;
+
+        public GridView GridView
+        {
+            get { return mView; }
+        }
+
+        public object Tag
+        {
+            get { return mTag; }
+        }
+
+        public BusinessObjectSelection Selection
+        {
+            get { return mSelection; }
+        }
+
+        public PopupMenu PopupMenu
+        {
+            get { return mPopupMenu; }
+            set { mPopupMenu = value; }
+        }
+
+        public bool IsDetailView
+        {
+            get { return mIsDetailView; }
+        }
+
+        /// <summary>True when a selection in this detail view keeps the rows selected in other views.</summary>
+        public bool MultiSelectAcrossDetails
+        {
+            get { return mMultiSelectAcrossDetails; }
+        }
+
+        public bool AllowOnlyOneMasterRowExpanded { get; set; }
+
+        public int DefaultRelationIndex
+        {
+            get { return mDefaultRelationIndex; }
+            set { mDefaultRelationIndex = value; }
+        }
+
+        public int DataRowCount
+        {
+            get { return mView.DataRowCount; }
+        }
+
+        public object GetRow(int rowHandle)
+        {
+            return mView.GetRow(rowHandle);
+        }
+
+        public T GetRowBusinessObject<T>(int rowHandle) where T : class
+        {
+            object row = mView.GetRow(rowHandle);
+            T result = row as T;
+            if (result != null || row == null)
+            {
+                return result;
+            }
+            foreach (PropertyInfo property in row.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (property.GetIndexParameters().Length == 0 && typeof(T).IsAssignableFrom(property.PropertyType))
+                {
+                    result = property.GetValue(row, null) as T;
+                    if (result != null)
+                    {
+                        return result;
+                    }
+                }
+            }
+            return null;
+        }
+
+        public void SelectAll()
+        {
+            mView.SelectAll();
+            TransferSelection();
+        }
+
+        public void ClearSelection()
+        {
+            mView.ClearSelection();
+            TransferSelection();
+        }
+
+        /// <summary>Selects the first row when nothing is selected.</summary>
+        public void SelectDefaultRow()
+        {
+            if (mView.GetSelectedRows().Length == 0 && mView.DataRowCount > 0)
+            {
+                mView.FocusedRowHandle = 0;
+                mView.SelectRow(0);
+            }
+            TransferSelection();
+        }
+
+        public void CustomizeColumns()
+        {
+            mView.ColumnsCustomization();
+        }
+
+        /// <summary>Shows (or hides) the nested view of a relation below the master rows.</summary>
+        public void ShowNestedView(int relationIndex, bool enable, bool expandAll)
+        {
+            mEnabledRelations[relationIndex] = enable;
+            if (enable)
+            {
+                mDefaultRelationIndex = relationIndex;
+            }
+            else if (mDefaultRelationIndex == relationIndex)
+            {
+                mDefaultRelationIndex = -1;
+                foreach (KeyValuePair<int, bool> pair in mEnabledRelations)
+                {
+                    if (pair.Value)
+                    {
+                        mDefaultRelationIndex = pair.Key;
+                        break;
+                    }
+                }
+            }
+            mView.OptionsDetail.EnableMasterViewMode = mDefaultRelationIndex >= 0;
+        }
+
+        public bool IsNestedViewEnabled(int relationIndex)
+        {
+            bool enabled;
+            return mEnabledRelations.TryGetValue(relationIndex, out enabled) && enabled;
+        }
+
+        /// <summary>The object behind a row: a proxy's wrapped object when the row is a proxy.</summary>
+        internal static object UnwrapRow(object row)
+        {
+            if (row == null)
+            {
+                return null;
+            }
+            if (row is OblaVo.Bacchus.BusinessObjects.Core.IBacchusGenericBusinessBase)
+            {
+                return row;
+            }
+            foreach (PropertyInfo property in row.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (property.GetIndexParameters().Length == 0
+                    && typeof(OblaVo.Bacchus.BusinessObjects.Core.IBacchusGenericBusinessBase).IsAssignableFrom(property.PropertyType)
+                    && property.PropertyType.Name == row.GetType().Name.Replace("Proxy", string.Empty))
+                {
+                    return property.GetValue(row, null) ?? row;
+                }
+            }
+            return row;
+        }
+
+        /// <summary>Copies the view's selected rows into the selection.</summary>
+        public void TransferSelection()
+        {
+            mSelection.BeginUpdate();
+            try
+            {
+                mSelection.Clear();
+                int[] rows = mView.GetSelectedRows();
+                if (rows.Length == 0 && mView.FocusedRowHandle >= 0 && !mView.IsGroupRow(mView.FocusedRowHandle))
+                {
+                    rows = new[] { mView.FocusedRowHandle };
+                }
+                foreach (int handle in rows)
+                {
+                    if (mView.IsGroupRow(handle))
+                    {
+                        continue;
+                    }
+                    object row = mView.GetRow(handle);
+                    if (row != null && !mSelection.Contains(row))
+                    {
+                        mSelection.Add(row);
+                    }
+                }
+            }
+            finally
+            {
+                mSelection.EndUpdate();
+            }
+            EventHandler handler = SelectionChanged;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
+
+        private void View_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
+        {
+            TransferSelection();
+        }
+
+        private void View_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
+        {
+            if (mView.GetSelectedRows().Length == 0)
+            {
+                TransferSelection();
+            }
+        }
+
+        private void View_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
+        {
+            if (mPopupMenu == null || mView.GridControl == null)
+            {
+                return;
+            }
+            Point point = mView.GridControl.PointToScreen(e.Point);
+            mPopupMenu.ShowPopup(point);
+        }
+
+        private void View_DoubleClick(object sender, EventArgs e)
+        {
+            GridDoubleClickedEventHandler handler = DoubleClicked;
+            if (handler == null)
+            {
+                return;
+            }
+            int handle = mView.FocusedRowHandle;
+            if (mView.GridControl != null)
+            {
+                GridHitInfo info = mView.CalcHitInfo(mView.GridControl.PointToClient(Control.MousePosition));
+                if (info.InRow)
+                {
+                    handle = info.RowHandle;
+                }
+                else if (info.InColumn)
+                {
+                    return;
+                }
+            }
+            if (handle < 0 || mView.IsGroupRow(handle))
+            {
+                return;
+            }
+            handler(this, new DoubleClickEventArgs(handle, mView.GetRow(handle)));
+        }
+
+        private void View_MasterRowGetRelationCount(object sender, MasterRowGetRelationCountEventArgs e)
+        {
+            if (MasterRowGetRelationCount != null)
+            {
+                MasterRowGetRelationCount(this, e);
+            }
+        }
+
+        private void View_MasterRowGetRelationName(object sender, MasterRowGetRelationNameEventArgs e)
+        {
+            if (MasterRowGetRelationName != null)
+            {
+                MasterRowGetRelationName(this, e);
+            }
+        }
+
+        private void View_MasterRowEmpty(object sender, MasterRowEmptyEventArgs e)
+        {
+            if (MasterRowEmpty != null)
+            {
+                MasterRowEmpty(this, e);
+            }
+        }
+
+        private void View_MasterRowGetChildList(object sender, MasterRowGetChildListEventArgs e)
+        {
+            if (MasterRowGetChildList != null)
+            {
+                MasterRowGetChildList(this, e);
+            }
+        }
+
+        private void View_MasterRowExpanding(object sender, MasterRowCanExpandEventArgs e)
+        {
+            if (MasterRowExpanding != null)
+            {
+                MasterRowExpanding(this, e);
+            }
+        }
+
+        private void View_CustomColumnSort(object sender, CustomColumnSortEventArgs e)
+        {
+            if (CustomColumnSort != null)
+            {
+                CustomColumnSort(this, e);
+            }
+        }
+
+        private void View_LayoutUpgrade(object sender, DevExpress.Utils.LayoutUpgadeEventArgs e)
+        {
+            EventHandler<LayoutUpgradeEventArgs> handler = LayoutUpgrade;
+            if (handler != null)
+            {
+                handler(this, new LayoutUpgradeEventArgs(e.PreviousVersion));
+            }
+        }
+    }
+}

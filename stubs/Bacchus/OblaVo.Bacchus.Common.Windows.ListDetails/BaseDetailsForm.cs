@@ -1,0 +1,135 @@
+// Stand-in for the host application's framework: the details window of one business object.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using OblaVo.Bacchus.BusinessObjects.Core;
+using OblaVo.Bacchus.Common.Windows.Controls.Alerts;
+using OblaVo.Bacchus.Common.Windows.Core;
+
+namespace OblaVo.Bacchus.Common.Windows.ListDetails
+{
+    /// <summary>
+    /// Base of the details windows: shows the object its BaseDetailsFormController edits, marks it as
+    /// modified, and asks whether to save the changes when it closes with a modified object.
+    /// </summary>
+    public class BaseDetailsForm : BaseForm
+    {
+        protected IBacchusGenericBusinessBase mEditObject;
+        private bool mClosingAfterSave;
+
+        public BaseDetailsForm()
+        {
+        }
+
+        /// <summary>The form's controller as details controller.</summary>
+        [Browsable(false)]
+        public BaseDetailsFormController DetailsFormController
+        {
+            get { return FormController as BaseDetailsFormController; }
+        }
+
+        /// <summary>The object shown.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IBacchusGenericBusinessBase EditObject
+        {
+            get { return mEditObject; }
+        }
+
+        /// <summary>The bar that shows the object's alerts (null when the form has none).</summary>
+        [Browsable(false)]
+        public virtual AlertPanel AlertPanel
+        {
+            get { return null; }
+        }
+
+        /// <summary>True while the caption marks the object as modified.</summary>
+        [Browsable(false)]
+        public bool ShowsModified { get; private set; }
+
+        /// <summary>Called by the controller when it edits another object.</summary>
+        internal void SetEditObject(IBacchusGenericBusinessBase editObject)
+        {
+            BeforeEditObjectChange();
+            mEditObject = editObject;
+            AfterEditObjectChange();
+            UpdateBusinessObjectStatusIndicator();
+        }
+
+        /// <summary>Called before the object shown changes.</summary>
+        protected virtual void BeforeEditObjectChange()
+        {
+            AlertPanel alerts = AlertPanel;
+            if (alerts != null)
+            {
+                alerts.DataSource = null;
+            }
+        }
+
+        /// <summary>Called after the object shown changed.</summary>
+        protected virtual void AfterEditObjectChange()
+        {
+            AlertPanel alerts = AlertPanel;
+            if (alerts != null)
+            {
+                alerts.DataSource = mEditObject;
+            }
+        }
+
+        /// <summary>Shows whether the object has unsaved changes (a trailing " *" in the caption).</summary>
+        public virtual void UpdateBusinessObjectStatusIndicator()
+        {
+            bool modified = mEditObject != null && mEditObject.IsDirty;
+            string text = Text ?? string.Empty;
+            if (text.EndsWith(" *"))
+            {
+                text = text.Substring(0, text.Length - 2);
+            }
+            Text = modified ? text + " *" : text;
+            ShowsModified = modified;
+        }
+
+        /// <summary>Removes the data bindings of the form's editors.</summary>
+        public virtual void ClearBindings()
+        {
+            BaseDetailsFormController controller = DetailsFormController;
+            if (controller != null)
+            {
+                controller.ClearBindings();
+            }
+        }
+
+        /// <summary>Asks whether to save the changes: Yes, No or Cancel.</summary>
+        public virtual DialogResult ShowSavePrompt()
+        {
+            string name = mEditObject != null && !string.IsNullOrEmpty(mEditObject.FriendlyName) ? mEditObject.FriendlyName : Text;
+            return MessageBox.Show(this, "Do you want to save the changes to " + name + "?", Text,
+                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>Closes the window once the current event has been handled.</summary>
+        public void BeginClose()
+        {
+            mClosingAfterSave = true;
+            if (IsHandleCreated && !IsDisposed)
+            {
+                BeginInvoke(new MethodInvoker(Close));
+            }
+            else if (!IsDisposed)
+            {
+                Close();
+            }
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            BaseDetailsFormController controller = DetailsFormController;
+            if (!e.Cancel && !mClosingAfterSave && controller != null && !controller.ConfirmLeaveObject())
+            {
+                e.Cancel = true;
+            }
+            mClosingAfterSave = false;
+            base.OnFormClosing(e);
+        }
+    }
+}

@@ -1,0 +1,132 @@
+// Stand-in for the host application's framework: the client's cache of lookup lists by name.
+using System;
+using System.Collections.Generic;
+using OblaVo.Bacchus.CommonTypes;
+using OblaVo.Bacchus.Core.Components.Interfaces;
+
+namespace OblaVo.Bacchus.Core.Components
+{
+    /// <summary>Names of the lists that were refreshed.</summary>
+    public class LookupListsUpdatedEventArgs : EventArgs
+    {
+        public LookupListsUpdatedEventArgs(string[] listNames)
+        {
+            ListNames = listNames;
+        }
+
+        public string[] ListNames { get; private set; }
+    }
+
+    /// <summary>
+    /// Lookup lists by name: fetched once through LookupListFactory (or added by a caller) and then shared.
+    /// UpdateLists drops the named lists so the next GetList fetches them again, and raises ListsUpdated.
+    /// </summary>
+    public class LookupListCache
+    {
+        private static readonly LookupListCache sInstance = new LookupListCache();
+        private readonly Dictionary<string, ICachableLookupList> mLists = new Dictionary<string, ICachableLookupList>(StringComparer.OrdinalIgnoreCase);
+
+        public static LookupListCache Instance
+        {
+            get { return sInstance; }
+        }
+
+        /// <summary>Raised after UpdateLists; sender is whoever asked for the update.</summary>
+        public event EventHandler<LookupListsUpdatedEventArgs> ListsUpdated;
+
+        /// <summary>The list of that name; fetched on first use. Null when no list has the name.</summary>
+        public ICachableLookupList GetList(string listName)
+        {
+            lock (mLists)
+            {
+                ICachableLookupList list;
+                if (mLists.TryGetValue(listName, out list))
+                {
+                    return list;
+                }
+            }
+            ICachableLookupList fetched = LookupListFactory.Instance.GetLookupList(listName) as ICachableLookupList;
+            if (fetched != null)
+            {
+                lock (mLists)
+                {
+                    mLists[listName] = fetched;
+                }
+            }
+            return fetched;
+        }
+
+        public bool ContainsList(string listName)
+        {
+            lock (mLists)
+            {
+                return listName != null && mLists.ContainsKey(listName);
+            }
+        }
+
+        /// <summary>Adds (or replaces) a list under a name.</summary>
+        public void AddList(ICachableLookupList list, string listName)
+        {
+            if (list == null || listName == null)
+            {
+                throw new ArgumentNullException(list == null ? "list" : "listName");
+            }
+            lock (mLists)
+            {
+                mLists[listName] = list;
+            }
+        }
+
+        /// <summary>The item of a list whose ID property equals id, or null.</summary>
+        public object GetItemByID(string listName, int id)
+        {
+            ICachableLookupList list = GetList(listName);
+            if (list == null)
+            {
+                return null;
+            }
+            foreach (object item in list)
+            {
+                System.Reflection.PropertyInfo property = item != null ? item.GetType().GetProperty("ID") : null;
+                if (property != null && Equals(Convert.ToInt32(property.GetValue(item, null)), id))
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Drops the named lists so they are fetched again, and tells the listeners.</summary>
+        public void UpdateLists(object sender, string[] listNames)
+        {
+            if (listNames == null)
+            {
+                return;
+            }
+            lock (mLists)
+            {
+                foreach (string name in listNames)
+                {
+                    if (name != null)
+                    {
+                        mLists.Remove(name);
+                    }
+                }
+            }
+            EventHandler<LookupListsUpdatedEventArgs> handler = ListsUpdated;
+            if (handler != null)
+            {
+                handler(sender, new LookupListsUpdatedEventArgs(listNames));
+            }
+        }
+
+        /// <summary>Empties the cache.</summary>
+        public void Clear()
+        {
+            lock (mLists)
+            {
+                mLists.Clear();
+            }
+        }
+    }
+}
