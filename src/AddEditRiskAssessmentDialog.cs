@@ -11,7 +11,6 @@ using OblaVo.Bacchus.Common;
 using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
 using OblaVo.Bacchus.Common.Windows.Core;
-using OblaVo.Bacchus.Common.Windows.GaelControls;
 using OblaVo.Bacchus.Common.UI.DevX;
 
 namespace OblaVo.Bacchus.Windows.Occurrences

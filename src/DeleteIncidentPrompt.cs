@@ -3,19 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Consts;
 using OblaVo.Bacchus.Common.Customisation;
-using OblaVo.Bacchus.Common.CustomisationControls;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
-using OblaVo.Bacchus.Common.Windows.Events;
 using OblaVo.Bacchus.Common.Windows.UIVisitors;
 using OblaVo.Bacchus.Common.Windows.Utilities;
-using OblaVo.Bacchus.Windows.Common.Consts;
-using OblaVo.Bacchus.Common.Reporting.Common;
-using OblaVo.Bacchus.Windows.Reports.Occurrences;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
 {

@@ -8,7 +8,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common;
 using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.Common.UI.DevX;
-using OblaVo.Bacchus.Common.Utils.CSLA;
 using OblaVo.Bacchus.Common.Windows.Core;
 
 namespace OblaVo.Bacchus.Windows.Occurrences

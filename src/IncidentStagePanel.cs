@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 using DevExpress.Utils;
 
-using OblaVo.Bacchus.DataServices;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;
-using OblaVo.Bacchus.BusinessObjects.Common.Customisation;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Windows.Occurrences.Views;

@@ -14,7 +14,6 @@ using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.CommonTypes;
-using OblaVo.Bacchus.CommonTypes.Core;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.CommonStructures;
 using OblaVo.Bacchus.Common;

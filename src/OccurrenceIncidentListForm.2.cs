@@ -8,19 +8,12 @@ using DevExpress.XtraEditors;
 using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Occurrences.Interfaces;
-using OblaVo.Bacchus.Common.Printing;
 using OblaVo.Bacchus.Common.Windows.Commands;
-using OblaVo.Bacchus.Common.Windows.Details;
 using OblaVo.Bacchus.Common.Windows.Folders;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.Views;
-using OblaVo.Bacchus.Windows.Common.Output;
-using OblaVo.Bacchus.Windows.Metadata;
 using OblaVo.Bacchus.Windows.OccurrencesControls;
-using OblaVo.Bacchus.Windows.OccurrencesControls.Commands;
 using OblaVo.Bacchus.Common.Customisation;
-using OblaVo.Bacchus.Common.Occurrences;
 using NotifiableCollection = OblaVo.Bacchus.BusinessObjects.Common.NotifiableCollection;
 
 

@@ -11,7 +11,6 @@ using OblaVo.Bacchus.BusinessObjects.CommonTypes;
 using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Folders;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.Legacy;
 using OblaVo.CommonStructures;
 using OblaVo.Filters.Conditions;
 using OblaVo.Common.Windows.CSLA;

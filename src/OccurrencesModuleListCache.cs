@@ -8,7 +8,6 @@ using OblaVo.Bacchus.BusinessObjects.CoreCommon;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Folders;
-using OblaVo.Bacchus.BusinessObjects.CommonTypes.Locking;
 using OblaVo.Bacchus.NewCommonInterfaces;
 
 namespace OblaVo.Bacchus.Windows.Occurrences

@@ -5,9 +5,7 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents;
 using Csla.Validation;
 using Alsavia.Threading;
-using Alsavia.Tools.Logging;
 using OblaVo.Bacchus.BusinessObjects.Core;
-using OblaVo.Bacchus.BusinessObjects.Action;
 
 namespace OblaVo.Bacchus.Windows.Occurrences
 {

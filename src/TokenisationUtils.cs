@@ -7,7 +7,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
     /// <summary>
     /// Provides utilities to work with token substitution of the {OccurrenceIncident} token.
     /// </summary>
-    public class TokenisationUtils
+    public static class TokenisationUtils
     {
         private const string IncidentToken = "{OccurrenceIncident}";
         private const string IncidentNodePath = "OccurrenceIncident";
@@ -16,7 +16,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         /// Puts the incident token before the label with a space, then resolves it, so "Report"
         /// becomes the customised incident text followed by " Report".
         /// </summary>
-        public static string AppendTokenizedIncidentToLabel(string label)
+        public static string AppendTokenizedIncidentToLabel(this string label)
         {
             label = string.Format("{0} {1}", IncidentToken, label);
             return TokenCustomiser.ResolveTokens(label);

@@ -3,7 +3,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Common.UI;
-using OblaVo.Bacchus.Common.Localisation;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Command_Logic
 {

@@ -4,7 +4,6 @@ using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Security.Common;
-using OblaVo.Bacchus.Common.CustomCollections;
 
 using CSLA;
 

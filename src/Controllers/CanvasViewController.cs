@@ -19,7 +19,6 @@ using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
-using OblaVo.Bacchus.Common.Windows.WindowsClient;
 using OblaVo.Bacchus.Core.Components;
 using OblaVo.Bacchus.Security.Common;
 using OblaVo.Bacchus.Windows.Occurrences.Views;

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.Administration;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Collections;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Windows.BatchOperations;
-using OblaVo.Bacchus.Common.Windows.BatchOperations.Command_Helpers;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using System.Windows.Forms;

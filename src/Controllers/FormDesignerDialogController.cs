@@ -6,7 +6,6 @@ using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows;
 using DevExpress.XtraBars;
 using OblaVo.Bacchus.BusinessObjects.Core;
-using OblaVo.Bacchus.Common.Windows.BusinessObjects;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Windows.Concurrency;

@@ -5,7 +5,6 @@ using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows;
-using OblaVo.Bacchus.Common.Windows.BusinessObjects;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.CommandsCore;

@@ -1,7 +1,6 @@
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows;
 using DevExpress.XtraBars;
-using OblaVo.Bacchus.BusinessObjects.Action;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

@@ -6,7 +6,6 @@ using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Common.UI;
-using OblaVo.Bacchus.Common.Windows.AuthorisationManagement;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
 using OblaVo.Bacchus.CommandsCore;

@@ -14,7 +14,6 @@ using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Bacchus.Common.Windows.Operations;
 using OblaVo.Bacchus.Common.Windows.WindowManagement;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Core.Components;

@@ -19,8 +19,6 @@ using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Security.Common;
 
 using OblaVo.Bacchus.CommandsCore;
-using OblaVo.Bacchus.Common.Features.Ribbon;
-using OblaVo.Bacchus.Reports.CommonUI;
 
 using DevExpress.XtraBars;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common;
-using OblaVo.Bacchus.Common.Localisation;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Core;

@@ -17,12 +17,9 @@ using OblaVo.Bacchus.Common.Security;
 
 using OblaVo.Bacchus.CommandsCore;
 
-using OblaVo.Bacchus.ModuleInitialisation;
 
 using OblaVo.Bacchus.Core.Components;
 
-using OblaVo.Bacchus.Common.Windows.AppMessages;
-using OblaVo.Bacchus.Common.AppMessages;
 
 using OblaVo.Bacchus.Common.Windows.Rules;
 using OblaVo.Bacchus.Common.Windows.Misc;

@@ -6,7 +6,6 @@ using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter;
 using OblaVo.Bacchus.Common.Windows.Misc;
 using OblaVo.Bacchus.Core.Components;
 using OblaVo.Bacchus.CommandsCore;
-using OblaVo.Bacchus.StaticWrappers;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 
 using OblaVo.Filters.Controls;

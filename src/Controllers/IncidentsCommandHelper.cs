@@ -8,7 +8,6 @@ using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Events;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Notes;
@@ -17,10 +16,8 @@ using OblaVo.Bacchus.Common.Windows.Workflow;
 using OblaVo.Bacchus.Security.Common;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
 using OblaVo.Bacchus.Windows.Occurrences.IncidentProperties;
-using OblaVo.Extensibility.Actions;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Filters.Conditions;
-using OblaVo.Shared.Attachment.Common;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

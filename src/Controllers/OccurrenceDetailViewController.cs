@@ -9,7 +9,6 @@ using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Common;
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Core.Components;

@@ -9,7 +9,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane;
 using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.Core.Components;
-using OblaVo.Bacchus.Utilities.Extensions;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.CSLAUtils.ReferenceListCache;
 using Csla;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Bacchus.Common.Windows.AppConfiguration;
 using OblaVo.Bacchus.Common.Windows.File_Management;
 using OblaVo.Bacchus.Common.Windows.ClientFileProviders;
 using System.Windows.Forms;

@@ -1,19 +1,13 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using OblaVo.Bacchus.BusinessObjects.Administration.Application;
-using OblaVo.Bacchus.BusinessObjects.Administration.Enumerations;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.Review;
-using OblaVo.Bacchus.Common.CommonStructures;
-using OblaVo.Bacchus.Common.Reports.ReportBars;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Analysis;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
-using OblaVo.Bacchus.Common.Threading;
 using AdministrationBusinessObjects = OblaVo.Bacchus.BusinessObjects.Administration;
 using IncidentBusinessObjects = OblaVo.Bacchus.BusinessObjects.Occurrences;
 

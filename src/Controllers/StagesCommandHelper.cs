@@ -6,7 +6,6 @@ using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Concurrency;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.Notes;
-using OblaVo.Bacchus.CommonUI.UI.Reports;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

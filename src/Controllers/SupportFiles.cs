@@ -1,12 +1,10 @@
 using DevExpress.XtraBars;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
-using OblaVo.Bacchus.BusinessObjects.Administration.Application;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.Core;
 using Csla.Validation;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Bacchus.BusinessObjects.Action;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

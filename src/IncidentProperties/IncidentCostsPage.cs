@@ -13,12 +13,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentProperties
     using OblaVo.Bacchus.Common.Windows.BindableComponents;
     using OblaVo.Bacchus.Common.Windows.EditControllers;
     using OblaVo.Bacchus.Common.Windows.PropertyPages;
-    using OblaVo.Bacchus.Common.Windows.Forms.PropertyPages;
     using OblaVo.Bacchus.Core.Components;
     using OblaVo.Bacchus.Core.Components.Interfaces;
     using OblaVo.Bacchus.Security.Common;
     using OblaVo.CSLAUtils.ReferenceListCache;
-    using OblaVo.GaelFramework.Common;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;

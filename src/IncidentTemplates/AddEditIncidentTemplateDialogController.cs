@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.Core;
-using OblaVo.Bacchus.Common.Windows.Documentation;
 using OblaVo.Bacchus.Common.Windows.Assignment;
 using OblaVo.Bacchus.Common.Windows.Deletion;
 using OblaVo.Bacchus.Common.Windows.Concurrency;

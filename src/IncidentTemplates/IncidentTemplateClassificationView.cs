@@ -3,8 +3,6 @@ using System;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using OblaVo.Bacchus.BusinessObjects.Staff;
-using OblaVo.Bacchus.BusinessObjects.Authorisation;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 #endregion // Using - never modify this code

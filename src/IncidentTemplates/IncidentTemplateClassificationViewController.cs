@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OblaVo.Bacchus.BusinessObjects.Staff;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
 {

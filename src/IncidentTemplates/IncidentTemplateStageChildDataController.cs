@@ -1,5 +1,4 @@
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Templates;
-using OblaVo.Bacchus.BusinessObjects.Security.VersionedSecurable;
 using OblaVo.Bacchus.Windows.Occurrences.StageData;
 using OblaVo.Bacchus.Common.Windows.Core;
 

@@ -4,7 +4,6 @@ using OblaVo.Bacchus.BusinessObjects.CommonTypes;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Bacchus.Windows.Common;
 using OblaVo.Filters.Controls;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Templates;
 using OblaVo.Bacchus.Common.Windows.Deletion;

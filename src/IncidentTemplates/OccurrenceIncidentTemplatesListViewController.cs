@@ -7,7 +7,6 @@ using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Templates;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Observer.Common;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
 {

@@ -18,7 +18,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Windows.ManagedLists;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.CommonTypes;
-using OblaVo.Bacchus.Core.Exceptions;
 using OblaVo.Filters.Conditions;
 
 

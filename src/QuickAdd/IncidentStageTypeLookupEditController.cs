@@ -1,5 +1,4 @@
 using OblaVo.Bacchus.Common.UI.DevX;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.Legacy;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using OblaVo.Bacchus.Common.Customisation;

@@ -1,6 +1,5 @@
 using System.Linq;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.ClassificationSchemes;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.UI;

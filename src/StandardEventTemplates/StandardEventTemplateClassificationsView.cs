@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
 
 using OblaVo.Bacchus.BusinessObjects;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents;

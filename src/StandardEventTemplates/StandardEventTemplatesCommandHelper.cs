@@ -2,7 +2,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 {
 	using OblaVo.Bacchus.BusinessObjects.Core;
 	using OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents;
-	using OblaVo.Bacchus.Common.Services;
 	using OblaVo.Bacchus.Common.UI;
 	using OblaVo.Bacchus.CommandsCore;
 	using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;

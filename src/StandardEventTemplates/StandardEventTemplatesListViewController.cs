@@ -10,7 +10,6 @@ using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
 using OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates.Grids;
-using OblaVo.Bacchus.Windows.Security;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers;
 using OblaVo.Bacchus.Windows.Occurrences;
 

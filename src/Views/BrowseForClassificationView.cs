@@ -7,6 +7,7 @@ using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
+using OblaVo.Bacchus.Windows.OccurrencesControls;
 using TreeListNode = DevExpress.XtraTreeList.Nodes.TreeListNode;
 
 

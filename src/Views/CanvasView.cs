@@ -16,7 +16,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
     using DevExpress.XtraDataLayout;
     using DevExpress.XtraEditors;
     using DevExpress.XtraLayout;
-    using DevExpress.XtraLayout.Customization;
     using DevExpress.XtraLayout.Dragging;
     using DevExpress.XtraLayout.Utils;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.Windows;
-using OblaVo.Bacchus.Common.Interfaces;
 using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;

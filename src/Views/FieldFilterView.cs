@@ -24,11 +24,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
             }
         }
 
-        protected override Conditions.Condition GetCondition()
+        protected override OblaVo.Filters.Conditions.Condition GetCondition()
         {
             // All parts are combined with AND, so a field must match category, keyword and archive
             // state together.
-            Conditions.Conjunction condition = new Conditions.Conjunction();
+            OblaVo.Filters.Conditions.Conjunction condition = new OblaVo.Filters.Conditions.Conjunction();
             condition.Insert(0, mKeywordFilter.Condition);
             condition.Insert(0, mFieldCategoryFilter.Condition);
 
@@ -36,7 +36,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
             // this condition.
             if (!mShowArchived.Checked)
             {
-                Conditions.Condition archived = new Conditions.SimpleCondition("UIElement.Archived", Conditions.Operator.NotEquals, true);
+                OblaVo.Filters.Conditions.Condition archived = new OblaVo.Filters.Conditions.SimpleCondition("UIElement.Archived", OblaVo.Filters.Conditions.Operator.NotEquals, true);
                 condition.Insert(0, archived);
             }
 

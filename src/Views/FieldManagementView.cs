@@ -16,10 +16,6 @@ using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.UI.DevX;	
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.CommandsCore.DataAccess;
-using OblaVo.Bacchus.Common.Core;
-using OblaVo.Bacchus.Common.Reflection;
-using OblaVo.Bacchus.Common.Reflection.DevX;
 
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views

@@ -18,16 +18,16 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
             SearchButtonCaption = "&Apply";
         }
 
-        protected override Conditions.Condition GetCondition()
+        protected override OblaVo.Filters.Conditions.Condition GetCondition()
         {
-            Conditions.Conjunction condition = new Conditions.Conjunction();
+            OblaVo.Filters.Conditions.Conjunction condition = new OblaVo.Filters.Conditions.Conjunction();
             condition.Insert(0, mKeywordFilter.Condition);
 
             // Unless the box is ticked, rows whose ReportForm.Archived is true are excluded;
             // NotEquals true also keeps rows where the flag is false.
             if (!mShowArchived.Checked)
             {
-                Conditions.Condition archived = new Conditions.SimpleCondition("ReportForm.Archived", Conditions.Operator.NotEquals, true);
+                OblaVo.Filters.Conditions.Condition archived = new OblaVo.Filters.Conditions.SimpleCondition("ReportForm.Archived", OblaVo.Filters.Conditions.Operator.NotEquals, true);
                 condition.Insert(0, archived);
             }
 

@@ -11,7 +11,6 @@ using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Windows.Occurrences.Views.Grids;
 using DevExpress.XtraGrid;
-using OblaVo.Bacchus.BusinessObjects.Action;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {

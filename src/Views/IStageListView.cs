@@ -6,7 +6,6 @@ using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers;
 using System.Windows.Forms;
-using OblaVo.Bacchus.BusinessObjects.Action;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {

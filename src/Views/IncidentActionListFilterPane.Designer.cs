@@ -1,6 +1,5 @@
 using OblaVo.Filters.Controls;
 using OblaVo.Bacchus.Windows.OccurrencesControls;
-using OblaVo.Bacchus.Windows.Resources;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {

@@ -9,7 +9,6 @@ using OblaVo.CSLAUtils.ReferenceListCache;
 using OblaVo.Filters;
 using OblaVo.Filters.Controls;
 using OblaVo.Filters.Conditions;
-using OblaVo.Bacchus.Windows.Resources;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {

@@ -2,14 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 
-using OblaVo.Bacchus.Common.Interfaces;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.Controls; 

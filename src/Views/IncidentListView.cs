@@ -15,7 +15,6 @@ using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
-using OblaVo.Bacchus.Utils;
 using OblaVo.Bacchus.Windows.Occurrences.Views.Grids;
 using OblaVo.Utilities;
 

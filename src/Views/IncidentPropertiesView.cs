@@ -9,7 +9,6 @@ using OblaVo.Bacchus.Common.UI.DevX;
 using DevExpress.XtraGrid.Columns;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
-using OblaVo.Bacchus.Windows.Common.Controllers;
 using OblaVo.Bacchus.BusinessObjects.Common;
 using DevExpress.XtraBars;
 using UserInterface = OblaVo.Bacchus.Common.UI;

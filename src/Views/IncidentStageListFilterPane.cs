@@ -7,7 +7,6 @@ using OblaVo.Filters.Conditions;
 using OblaVo.Filters.Controls;
 using OblaVo.Bacchus.Windows.OccurrencesControls;
 using OblaVo.Bacchus.Common.Customisation;
-using OblaVo.Bacchus.Common.Controls;
 using OblaVo.Bacchus.Core.Components;
 
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Common.Exceptions.Runtime;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;
 using OblaVo.Observer;
 using OblaVo.Bacchus.BusinessObjects.Common;

@@ -1,6 +1,5 @@
 using DevExpress.XtraBars;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.My_Actions;
-using OblaVo.Occurrences;
 using System;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Find;
 using OblaVo.Bacchus.Common.Customisation;

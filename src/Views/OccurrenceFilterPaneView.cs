@@ -1,29 +1,16 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using OblaVo.Common.Windows.Lookups.Controls;
 using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.FormCategories;
-using OblaVo.Bacchus.Common.Windows.Common;
 using OblaVo.Bacchus.Common.Windows.Core;
-using OblaVo.Common.BusinessObjects.CommonTypes.Base.ReadWrite;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers;
-using OblaVo.Common.Exceptions;
-using OblaVo.Common.Windows.Controls.Lookups;
-using OblaVo.Core.BusinessObjects.CommonTypes.BaseObjects;
 using OblaVo.Filters.Controls;
 using OblaVo.Filters.Conditions;
 
 using Csla;
 
-using OblaVo.Bacchus.Common.BusinessObjects.Administration.Readable;
-using OblaVo.Bacchus.BusinessObjects.Occurrences.Readable;
-using OblaVo.Common.Windows.Lookups;
-using Alsavia.NewCommon;
-using OblaVo.Bacchus.Common.Windows.Common.Readable;
-using Bacchus.BusinessObjects.Occurrences.Controls;
 using Utilities;
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {

@@ -4,11 +4,8 @@ using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.My_Actions;
 using OblaVo.Filters;
 using OblaVo.Filters.Conditions;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter;
-using OblaVo.QPulseObjects.Sharing;
-using OblaVo.QPulseObjects.Sharing.Users;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Find;
 using OblaVo.Bacchus.Common.Customisation;
-using QPulseBusinessObjects.Bkmk;
 using OblaVo.Bacchus.BusinessObjects.Common;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OblaVo.Bacchus.Common.Configuration;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Deletion;

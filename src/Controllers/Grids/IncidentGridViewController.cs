@@ -9,7 +9,6 @@ using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 
 using OblaVo.Bacchus.Common.Security;
 using OblaVo.Bacchus.Security.Common;

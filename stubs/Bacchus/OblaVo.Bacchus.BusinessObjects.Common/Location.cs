@@ -11,6 +11,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
     [Serializable]
     public class Location : ManagedListItemBase<Location>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "Location" }; }
+        }
+
         protected Location()
         {
         }

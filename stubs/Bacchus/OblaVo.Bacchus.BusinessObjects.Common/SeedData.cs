@@ -46,8 +46,21 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
             new SeedPerson { ID = 4, FirstName = "David", LastName = "Hughes", DepartmentID = 2, JobRoleID = 2, JobRole = "Operator", Email = "david.hughes@example.com", UserName = "dhughes" },
         }.AsReadOnly();
 
-        /// <summary>The signed-in user's person ID.</summary>
-        public const int CurrentUserID = 1;
+        private static int mCurrentUserID = 1;
+
+        /// <summary>The signed-in user's person ID (the seed signs in person 1; a sign-in may change it).</summary>
+        public static int CurrentUserID
+        {
+            get { return mCurrentUserID; }
+            set
+            {
+                if (GetPerson(value) == null)
+                {
+                    throw new ArgumentException("No person has the ID " + value + ".", "value");
+                }
+                mCurrentUserID = value;
+            }
+        }
 
         /// <summary>The person with the ID, or null.</summary>
         public static SeedPerson GetPerson(int id)

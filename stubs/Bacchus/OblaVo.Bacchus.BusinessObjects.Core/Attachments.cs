@@ -288,3 +288,53 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
         public bool DeleteDirOnCommit { get; private set; }
     }
 }
+
+namespace OblaVo.Bacchus.BusinessObjects.Core
+{
+    /// <summary>How much file work saving attachments needs.</summary>
+    public static class AttachmentStatusCheck
+    {
+        /// <summary>New files of the attachment still to be stored.</summary>
+        public static int FileUploadsRequired(Attachment attachment)
+        {
+            int count = 0;
+            if (attachment == null || attachment.IsDeleted)
+            {
+                return 0;
+            }
+            foreach (AttachmentItem item in attachment.AttachmentItems)
+            {
+                if (!item.IsURL && item.SourceLocation.Length > 0 && item.AbsolutePath.Length == 0)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>Files to copy or move into the attachment's folder.</summary>
+        public static int FileTransfersRequired(Attachment attachment)
+        {
+            return FileUploadsRequired(attachment);
+        }
+
+        /// <summary>Stored files to remove (removed items, or all when the attachment goes).</summary>
+        public static int FileDeletesRequired(Attachment attachment)
+        {
+            return attachment == null ? 0 : attachment.AttachmentItems.GetDeletedLinkedItemsList(true, attachment.IsDeleted).Count;
+        }
+
+        /// <summary>True when any attachment needs files stored or removed.</summary>
+        public static bool IsBackgroundSaveRequired(object[] attachments)
+        {
+            foreach (Attachment attachment in attachments ?? new object[0])
+            {
+                if (FileTransfersRequired(attachment) > 0 || FileDeletesRequired(attachment) > 0)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}

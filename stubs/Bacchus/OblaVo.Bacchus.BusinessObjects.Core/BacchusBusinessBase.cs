@@ -10,6 +10,12 @@ using OblaVo.Observer;
 
 namespace OblaVo.Bacchus.BusinessObjects.Core
 {
+    /// <summary>Marks a field that refers to an object owned elsewhere (not a child of the object).</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    internal sealed class ReferenceFieldAttribute : Attribute
+    {
+    }
+
     /// <summary>What the store needs of an object: its table and ID.</summary>
     public interface IStoreItem
     {
@@ -24,12 +30,17 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
     /// DataPortal_* methods that write the object graph to the in-memory store.
     /// </summary>
     [Serializable]
-    public abstract class BacchusBusinessBase<T> : Csla.BusinessBase<T>, IBacchusGenericBusinessBase, IStoreItem, OblaVo.Bacchus.Security.Common.ISecurable
+    public abstract class BacchusBusinessBase<T> : Csla.BusinessBase<T>, IBacchusGenericBusinessBase, IStoreItem, OblaVo.Bacchus.Security.Common.ISecurable, IPublisher
         where T : BacchusBusinessBase<T>
     {
         protected int mID = -1;
+        private int mStoreVersion;
         [NonSerialized]
         private List<IObserver> mObservers;
+        [NonSerialized]
+        private Dictionary<IObserver, List<string>> mObserverFilters;
+        [NonSerialized]
+        private bool mOverwriteOnSave;
         private object mParent;
         private readonly BrokenRulesCollection mWarnings = new BrokenRulesCollection();
         private readonly List<UpdatedObject> mUpdatedObjects = new List<UpdatedObject>();
@@ -45,6 +56,23 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
         public virtual int ID
         {
             get { return mID; }
+        }
+
+        /// <summary>Two saved objects of the same type with the same ID are the same record (a clone equals its original).</summary>
+        public override bool Equals(object obj)
+        {
+            if (ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+            BacchusBusinessBase<T> other = obj as BacchusBusinessBase<T>;
+            return other != null && other.GetType() == GetType() && ID > 0 && other.ID == ID;
+        }
+
+        /// <summary>By type only: the ID changes when a new object is saved.</summary>
+        public override int GetHashCode()
+        {
+            return GetType().GetHashCode();
         }
 
         /// <summary>The parent's ID, -1 when none.</summary>
@@ -191,11 +219,38 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             }
         }
 
+        /// <summary>Registers an observer told only about changes of the named property.</summary>
+        public void Register(IObserver observer, string propertyName)
+        {
+            Register(observer);
+            if (observer != null)
+            {
+                if (mObserverFilters == null)
+                {
+                    mObserverFilters = new Dictionary<IObserver, List<string>>();
+                }
+                List<string> names;
+                if (!mObserverFilters.TryGetValue(observer, out names))
+                {
+                    names = new List<string>();
+                    mObserverFilters[observer] = names;
+                }
+                if (!names.Contains(propertyName))
+                {
+                    names.Add(propertyName);
+                }
+            }
+        }
+
         public void Unregister(IObserver observer)
         {
             if (mObservers != null)
             {
                 mObservers.Remove(observer);
+            }
+            if (mObserverFilters != null && observer != null)
+            {
+                mObserverFilters.Remove(observer);
             }
         }
 
@@ -208,6 +263,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             }
             foreach (IObserver observer in mObservers.ToArray())
             {
+                List<string> names;
+                if (mObserverFilters != null && mObserverFilters.TryGetValue(observer, out names) && !names.Contains(name))
+                {
+                    continue;
+                }
                 observer.Notification(this, new ObserverEventArgs(name));
             }
         }
@@ -348,9 +408,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             return null;
         }
 
+        /// <summary>Removes a broken rule; removing a concurrency rule means the user keeps their changes, so the next save overwrites.</summary>
         public void RemoveRule(BrokenRule rule)
         {
             BrokenRulesCollection.Remove(rule);
+            if (rule != null && rule.RuleName != null && rule.RuleName.IndexOf("Concurrency", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                mOverwriteOnSave = true;
+            }
         }
 
         #endregion
@@ -470,7 +535,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             T copy = (T)Csla.Core.ObjectCloner.Clone(source);
             foreach (FieldInfo info in StoreFields(GetType()))
             {
-                if (info.Name == "mID" || info.Name == "mParent" || info.Name == "mObservers")
+                if (info.Name == "mID" || info.Name == "mParent" || info.Name == "mObservers" || info.Name == "mObserverFilters" || info.Name == "mStoreVersion")
                 {
                     continue;
                 }
@@ -508,7 +573,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
         {
             foreach (FieldInfo info in StoreFields(GetType()))
             {
-                if (info.Name == "mParent")
+                if (info.Name == "mParent" || info.IsDefined(typeof(ReferenceFieldAttribute), false))
                 {
                     continue;
                 }
@@ -630,15 +695,98 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
                 ObjectStore.Remove(StoreTable, mID);
             }
             MarkNew();
+            Publish("Deleted");
         }
 
         private void WriteToStore()
         {
+            bool inserted = mID <= 0;
+            if (mOverwriteOnSave)
+            {
+                // The user chose to keep their changes over the stored ones.
+                mOverwriteOnSave = false;
+                T current = inserted ? null : ObjectStore.Get<T>(StoreTable, mID);
+                if (current != null)
+                {
+                    mStoreVersion = current.mStoreVersion;
+                }
+            }
+            else
+            {
+                if (!inserted && ChecksConcurrency && !IsChild)
+                {
+                    T stored = ObjectStore.Get<T>(StoreTable, mID);
+                    if (stored != null && stored.mStoreVersion != mStoreVersion)
+                    {
+                        FailConcurrency("Concurrency", "The record was changed by someone else after it was opened.");
+                    }
+                }
+                CheckBeforeSave();
+            }
             OnSaving();
             AssignIds();
             AcceptSaved();
+            mStoreVersion++;
             ObjectStore.Put(StoreTable, mID, this);
             OnSaved();
+            Publish(inserted ? "Added" : UpdatedEventName);
+        }
+
+        /// <summary>True for types whose saves are refused when the stored record changed since the object was read.</summary>
+        protected virtual bool ChecksConcurrency
+        {
+            get { return false; }
+        }
+
+        /// <summary>Counts a write of the object made by its owner (not through its own save).</summary>
+        internal void CountStoreWrite()
+        {
+            mStoreVersion++;
+        }
+
+        /// <summary>Checks against the store made before anything is written; they call FailConcurrency to refuse the save.</summary>
+        protected virtual void CheckBeforeSave()
+        {
+        }
+
+        /// <summary>Refuses the save: adds a broken rule named after the conflict (GetConcurrencyRule finds it) and throws.</summary>
+        protected void FailConcurrency(string ruleName, string description)
+        {
+            BrokenRulesCollection.Remove(ruleName);
+            BrokenRulesCollection.Add(new BrokenRule(ruleName, description, "ID"));
+            throw new Csla.DataPortalException(description, null, this);
+        }
+
+        /// <summary>The event name published on the type's channel when a stored object was saved again.</summary>
+        protected virtual string UpdatedEventName
+        {
+            get { return "Updated"; }
+        }
+
+        /// <summary>Lookup lists (by cache name) that show objects of this type.</summary>
+        protected virtual string[] LookupListNames
+        {
+            get { return new string[0]; }
+        }
+
+        /// <summary>Tells the type's event channel (its type name) about the change, and drops cached lookup lists of the type.</summary>
+        private void Publish(string eventName)
+        {
+            if (!IsChild)
+            {
+                PublishChange(eventName);
+            }
+        }
+
+        /// <summary>Publishes a change of the object (also for items saved by their list).</summary>
+        internal void PublishChange(string eventName)
+        {
+            string[] lists = LookupListNames;
+            if (lists.Length > 0)
+            {
+                OblaVo.Bacchus.Core.Components.LookupListCache.Instance.UpdateLists(this, lists);
+            }
+            EventChannels.Publish(this, typeof(T).Name, new ObserverEventArgs(eventName, this));
         }
 
         /// <summary>Removes the stored row with the ID of this type.</summary>
@@ -670,6 +818,17 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             return items;
         }
 
+        /// <summary>A fresh copy of one stored object as lists hold it, or null.</summary>
+        protected static T FetchOneFromStore(int id)
+        {
+            T item = ObjectStore.Get<T>(typeof(T).Name, id);
+            if (item != null)
+            {
+                item.AfterFetch();
+            }
+            return item;
+        }
+
         /// <summary>Loads the stored object named by a SingleCriteria of its ID.</summary>
         protected override void DataPortal_Fetch(object criteria)
         {
@@ -679,6 +838,23 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
                 throw new ArgumentException("Unknown criteria for " + typeof(T).Name, "criteria");
             }
             LoadFromStore(byId.Value);
+        }
+
+        /// <summary>Copies the stored fields (identity included) of another object of the type into this one.</summary>
+        protected void CopyStoreFieldsFrom(T source)
+        {
+            foreach (FieldInfo info in StoreFields(GetType()))
+            {
+                if (info.Name == "mObservers" || info.Name == "mParent" || info.IsNotSerialized)
+                {
+                    continue;
+                }
+                info.SetValue(this, info.GetValue(source));
+            }
+            foreach (object child in OwnedChildren())
+            {
+                AdoptChild(child);
+            }
         }
 
         /// <summary>Copies the stored row with the ID into this object; false when there is none.</summary>
@@ -703,6 +879,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
                 AdoptChild(child);
             }
             AfterFetch();
+            ValidationRules.CheckRules();
             return true;
         }
 
@@ -710,7 +887,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
         protected virtual void AfterFetch()
         {
             mObservers = null;
-            ValidationRules.CheckRules();
+            mObserverFilters = null;
         }
 
         #endregion
@@ -741,7 +918,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             {
                 foreach (FieldInfo info in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (info.Name == "mParent")
+                    if (info.Name == "mParent" || info.IsDefined(typeof(ReferenceFieldAttribute), false))
                     {
                         continue;
                     }

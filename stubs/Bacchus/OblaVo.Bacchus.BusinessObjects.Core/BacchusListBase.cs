@@ -107,6 +107,27 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             ResetBindings();
         }
 
+        /// <summary>Puts a fresh copy in place of the item at the index (or at the top when index is -1), without deleting anything.</summary>
+        protected void ReplaceItemNoDelete(int index, C item)
+        {
+            bool raise = RaiseListChangedEvents;
+            RaiseListChangedEvents = false;
+            if (index >= 0)
+            {
+                Items.RemoveAt(index);
+            }
+            Insert(Math.Max(index, 0), item);
+            RaiseListChangedEvents = raise;
+            if (index >= 0)
+            {
+                ResetItem(index);
+            }
+            else
+            {
+                ResetBindings();
+            }
+        }
+
         /// <summary>Removes a child without deleting it (it moves elsewhere).</summary>
         public void RemoveItemNoDelete(C item)
         {

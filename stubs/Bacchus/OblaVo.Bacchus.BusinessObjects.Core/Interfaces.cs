@@ -62,7 +62,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
     }
 
     /// <summary>A root list that can be refilled from the store.</summary>
-    public interface IBacchusRootListBase : IBacchusBusinessListBase
+    public interface IBacchusRootListBase : IBacchusBusinessListBase, System.ComponentModel.IBindingList
     {
     }
 

@@ -69,12 +69,15 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             foreach (C item in DeletedList)
             {
                 item.WriteAsListItem(true);
+                item.PublishChange("Deleted");
             }
             foreach (C item in this)
             {
                 if (item.IsDirty)
                 {
+                    bool inserted = item.IsNew;
                     item.WriteAsListItem(false);
+                    item.PublishChange(inserted ? "Added" : "Updated");
                 }
             }
             ((IStoreList)this).AcceptSaved();

@@ -11,15 +11,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
     [Serializable]
     public class MRUItem
     {
-        public MRUItem(string description, string key)
+        public MRUItem(string description, int key)
         {
             Description = description ?? String.Empty;
-            Key = key ?? String.Empty;
+            Key = key;
         }
 
         public string Description { get; private set; }
 
-        public string Key { get; private set; }
+        /// <summary>The ID of the record.</summary>
+        public int Key { get; private set; }
 
         public override string ToString()
         {

@@ -20,6 +20,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
     [Serializable]
     public class ClassificationListType : BacchusBusinessBase<ClassificationListType>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "ClassificationListType" }; }
+        }
+
         private string mName = String.Empty;
         private string mDescription = String.Empty;
         private ClassificationListSortType mSortType = ClassificationListSortType.Name;

@@ -11,6 +11,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
     [Serializable]
     public class StandardEventTemplate : BacchusBusinessBase<StandardEventTemplate>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "StandardEventTemplatesLookupList" }; }
+        }
+
         private string mName = String.Empty;
         private string mDescription = String.Empty;
         private StandardEventTemplateClassificationsCollection mClassifications = new StandardEventTemplateClassificationsCollection();

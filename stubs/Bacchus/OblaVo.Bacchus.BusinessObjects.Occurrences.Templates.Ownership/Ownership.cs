@@ -202,6 +202,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.Ownership
     [Serializable]
     public class OccurrenceIncidentTemplateStageLocationOwner : BacchusBusinessBase<OccurrenceIncidentTemplateStageLocationOwner>
     {
+        [ReferenceField]
         private OccurrenceIncidentTemplateStage mStage;
         private int mOwnerPersonID = -1;
         private OccurrenceIncidentTemplateStageLocationActionOwnersCollection mActionOwners = new OccurrenceIncidentTemplateStageLocationActionOwnersCollection();
@@ -297,6 +298,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.Ownership
     [Serializable]
     public class OccurrenceIncidentTemplateStageLocationActionOwner : BacchusBusinessBase<OccurrenceIncidentTemplateStageLocationActionOwner>
     {
+        [ReferenceField]
         private OccurrenceIncidentTemplateAction mAction;
         private int mOwnerPersonID = -1;
 
@@ -361,6 +363,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.Ownership
     [Serializable]
     public class OccurrenceIncidentTemplateRiskAssessmentOwner : BacchusBusinessBase<OccurrenceIncidentTemplateRiskAssessmentOwner>
     {
+        [ReferenceField]
         private OccurrenceIncidentTemplateRiskAssessment mAssessment;
         private int mOwnerPersonID = -1;
 

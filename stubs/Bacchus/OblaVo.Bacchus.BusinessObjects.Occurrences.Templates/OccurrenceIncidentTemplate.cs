@@ -15,6 +15,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
     [Serializable]
     public class OccurrenceIncidentTemplate : BacchusBusinessBase<OccurrenceIncidentTemplate>, IAssignmentTarget
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "OccurrenceIncidentTemplateLookupList" }; }
+        }
+
         private string mTitle = String.Empty;
         private string mDescription = String.Empty;
         private int mOwnerPersonID = -1;
@@ -487,6 +492,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
     [Serializable]
     public class OccurrenceIncidentTemplateStageWorkflow : Core.Workflow.WorkflowItem<OccurrenceIncidentTemplateStageWorkflow>
     {
+        [ReferenceField]
         private OccurrenceIncidentTemplateStage mStage;
 
         public OccurrenceIncidentTemplateStageWorkflow()

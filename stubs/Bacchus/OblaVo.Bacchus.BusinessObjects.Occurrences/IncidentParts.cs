@@ -21,7 +21,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private int mStageID = -1;
         private int mNCID = -1;
         private string mFindingDescription = String.Empty;
-        [NonSerialized]
+        [ReferenceField]
         private OccurrenceIncidentFinding mFinding;
 
         public OccurrenceIncidentClassification()
@@ -324,7 +324,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private int mFindingStageID = -1;
         private int mNCID = -1;
         private string mFindingDescription = String.Empty;
-        [NonSerialized]
+        [ReferenceField]
         private OccurrenceIncidentFinding mFinding;
 
         public OccurrenceIncidentRiskAssessment()

@@ -28,22 +28,137 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
     }
 
+    /// <summary>A fetched register that follows changes of the store.</summary>
+    internal interface ILiveList
+    {
+        void StoreChanged(string table, int id);
+    }
+
+    /// <summary>Keeps fetched registers current: a saved record replaces its copy in them, a removed one leaves them, a new one that meets their condition joins them.</summary>
+    internal static class LiveLists
+    {
+        private static readonly List<WeakReference> mLists = new List<WeakReference>();
+        private static bool mHooked;
+
+        public static void Register(ILiveList list)
+        {
+            lock (mLists)
+            {
+                if (!mHooked)
+                {
+                    mHooked = true;
+                    ObjectStore.Changed += OnStoreChanged;
+                }
+                mLists.RemoveAll(r => !r.IsAlive);
+                mLists.Add(new WeakReference(list));
+            }
+        }
+
+        /// <summary>The rows of a register with those of one incident replaced by fresh ones (kept where the old ones were).</summary>
+        public static List<X> ReplaceIncidentRows<X>(IEnumerable<X> current, Func<X, int> incidentOf, int incidentID, List<X> fresh)
+        {
+            List<X> rows = new List<X>();
+            bool placed = false;
+            foreach (X row in current)
+            {
+                if (incidentOf(row) != incidentID)
+                {
+                    rows.Add(row);
+                }
+                else if (!placed)
+                {
+                    rows.AddRange(fresh);
+                    placed = true;
+                }
+            }
+            if (!placed)
+            {
+                rows.AddRange(fresh);
+            }
+            return rows;
+        }
+
+        private static void OnStoreChanged(object sender, StoreChangedEventArgs e)
+        {
+            if (e.Table != "Occurrence" && e.Table != "OccurrenceIncident")
+            {
+                return;
+            }
+            List<ILiveList> lists = new List<ILiveList>();
+            lock (mLists)
+            {
+                foreach (WeakReference reference in mLists)
+                {
+                    ILiveList list = reference.Target as ILiveList;
+                    if (list != null)
+                    {
+                        lists.Add(list);
+                    }
+                }
+            }
+            foreach (ILiveList list in lists)
+            {
+                try
+                {
+                    list.StoreChanged(e.Table, e.ID);
+                }
+                catch (Exception ex)
+                {
+                    // A register that cannot follow stays as fetched; the save that caused the change must not fail.
+                    System.Diagnostics.Trace.WriteLine("Register not updated: " + ex.Message);
+                }
+            }
+        }
+    }
+
     /// <summary>The occurrences register: occurrences that meet a condition (newest first).</summary>
     [Serializable]
-    public class OccurrencesList : BacchusBusinessListBase<OccurrencesList, Occurrence>, IBacchusRootListBase
+    public class OccurrencesList : BacchusBusinessListBase<OccurrencesList, Occurrence>, IBacchusRootListBase, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mAddsNew;
+
         private OccurrencesList()
         {
         }
 
+        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
+        private OccurrencesList(Condition condition, bool addsNew)
+            : this(condition, addsNew, true)
+        {
+        }
+
+        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
+        private OccurrencesList(Condition condition, bool addsNew, bool follow)
+        {
+            mCondition = condition;
+            mAddsNew = addsNew;
+            if (follow)
+            {
+                LiveLists.Register(this);
+            }
+        }
+
+        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
+        private void Follow(OccurrencesList page)
+        {
+            if (page.mAddsNew)
+            {
+                mCondition = page.mCondition;
+                mAddsNew = true;
+            }
+        }
+
         public static OccurrencesList NewOccurrencesList()
         {
-            return new OccurrencesList();
+            return new OccurrencesList(null, false);
         }
 
         public static OccurrencesList GetOccurrencesList(Condition condition)
         {
-            OccurrencesList list = new OccurrencesList();
+            OccurrencesList list = new OccurrencesList(condition, true);
             list.Load(Fetch(condition));
             return list;
         }
@@ -51,9 +166,63 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>A page of the occurrences that meet the condition.</summary>
         public static OccurrencesList PageOccurrencesList(Condition condition, int pageIndex, int pageSize)
         {
-            OccurrencesList list = new OccurrencesList();
+            OccurrencesList list = new OccurrencesList(condition, true, false);
             list.Load(Paging.Page(Fetch(condition), pageIndex, pageSize));
             return list;
+        }
+
+        internal static void Prepare(Occurrence occurrence, Dictionary<int, int> statuses)
+        {
+            if (occurrence.IncidentID > 0 && !statuses.ContainsKey(occurrence.IncidentID))
+            {
+                OccurrenceIncident incident = OccurrenceIncident.FindStored(occurrence.IncidentID);
+                statuses[occurrence.IncidentID] = incident == null ? -1 : incident.StatusID;
+            }
+            int status;
+            occurrence.IncidentStatusID = occurrence.IncidentID > 0 && statuses.TryGetValue(occurrence.IncidentID, out status) ? status : -1;
+            occurrence.SetOld();
+        }
+
+        /// <summary>Follows the store: the changed occurrence (or the occurrences of the changed incident) is fetched again.</summary>
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            List<int> ids = new List<int>();
+            if (table == "Occurrence")
+            {
+                ids.Add(id);
+            }
+            else
+            {
+                foreach (Occurrence item in this)
+                {
+                    if (item.IncidentID == id)
+                    {
+                        ids.Add(item.ID);
+                    }
+                }
+            }
+            Dictionary<int, int> statuses = new Dictionary<int, int>();
+            foreach (int occurrenceID in ids)
+            {
+                Occurrence current = FindByID(occurrenceID);
+                int index = current == null ? -1 : IndexOf(current);
+                Occurrence stored = Occurrence.FetchStored(occurrenceID);
+                if (stored != null)
+                {
+                    Prepare(stored, statuses);
+                }
+                if (stored == null || (mCondition != null && !mCondition.Evaluate(stored)))
+                {
+                    if (current != null)
+                    {
+                        RemoveItemNoDelete(current);
+                    }
+                }
+                else if (index >= 0 || (table == "Occurrence" && mAddsNew))
+                {
+                    ReplaceItemNoDelete(index, stored);
+                }
+            }
         }
 
         private static List<Occurrence> Fetch(Condition condition)
@@ -62,14 +231,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             Dictionary<int, int> statuses = new Dictionary<int, int>();
             foreach (Occurrence occurrence in all)
             {
-                if (occurrence.IncidentID > 0 && !statuses.ContainsKey(occurrence.IncidentID))
-                {
-                    OccurrenceIncident incident = OccurrenceIncident.FindStored(occurrence.IncidentID);
-                    statuses[occurrence.IncidentID] = incident == null ? -1 : incident.StatusID;
-                }
-                int status;
-                occurrence.IncidentStatusID = occurrence.IncidentID > 0 && statuses.TryGetValue(occurrence.IncidentID, out status) ? status : -1;
-                occurrence.SetOld();
+                Prepare(occurrence, statuses);
             }
             List<Occurrence> found = all.FindAll(o => condition == null || condition.Evaluate(o));
             found.Sort((a, b) => b.ReportedDateTime.CompareTo(a.ReportedDateTime));
@@ -79,6 +241,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>Adds the occurrences of a fetched page (not those already there).</summary>
         public void ApplyList(OccurrencesList page)
         {
+            Follow(page);
             Load(new List<Occurrence>(page).FindAll(o => FindByID(o.ID) == null));
         }
 
@@ -90,20 +253,75 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The incidents register: incidents that meet a condition (newest first).</summary>
     [Serializable]
-    public class OccurrenceIncidentsList : BacchusBusinessListBase<OccurrenceIncidentsList, OccurrenceIncident>, IBacchusRootListBase
+    public class OccurrenceIncidentsList : BacchusBusinessListBase<OccurrenceIncidentsList, OccurrenceIncident>, IBacchusRootListBase, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mAddsNew;
+
         private OccurrenceIncidentsList()
         {
         }
 
+        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
+        private OccurrenceIncidentsList(Condition condition, bool addsNew)
+            : this(condition, addsNew, true)
+        {
+        }
+
+        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
+        private OccurrenceIncidentsList(Condition condition, bool addsNew, bool follow)
+        {
+            mCondition = condition;
+            mAddsNew = addsNew;
+            if (follow)
+            {
+                LiveLists.Register(this);
+            }
+        }
+
+        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
+        private void Follow(OccurrenceIncidentsList page)
+        {
+            if (page.mAddsNew)
+            {
+                mCondition = page.mCondition;
+                mAddsNew = true;
+            }
+        }
+
+        /// <summary>Follows the store: the changed incident is fetched again.</summary>
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table != "OccurrenceIncident")
+            {
+                return;
+            }
+            OccurrenceIncident current = FindByID(id);
+            int index = current == null ? -1 : IndexOf(current);
+            OccurrenceIncident stored = OccurrenceIncident.FetchStored(id);
+            if (stored == null || (mCondition != null && !mCondition.Evaluate(stored)))
+            {
+                if (current != null)
+                {
+                    RemoveItemNoDelete(current);
+                }
+            }
+            else if (index >= 0 || mAddsNew)
+            {
+                ReplaceItemNoDelete(index, stored);
+            }
+        }
+
         public static OccurrenceIncidentsList NewOccurrenceIncidentsList()
         {
-            return new OccurrenceIncidentsList();
+            return new OccurrenceIncidentsList(null, false);
         }
 
         public static OccurrenceIncidentsList GetOccurrenceIncidentsList(Condition condition)
         {
-            OccurrenceIncidentsList list = new OccurrenceIncidentsList();
+            OccurrenceIncidentsList list = new OccurrenceIncidentsList(condition, true);
             list.Load(Fetch(condition));
             return list;
         }
@@ -111,7 +329,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>A page of the incidents that meet the condition.</summary>
         public static OccurrenceIncidentsList PageOccurrenceIncidentsList(Condition condition, int pageIndex, int pageSize)
         {
-            OccurrenceIncidentsList list = new OccurrenceIncidentsList();
+            OccurrenceIncidentsList list = new OccurrenceIncidentsList(condition, true, false);
             list.Load(Paging.Page(Fetch(condition), pageIndex, pageSize));
             return list;
         }
@@ -125,6 +343,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public void ApplyList(OccurrenceIncidentsList page)
         {
+            Follow(page);
             Load(new List<OccurrenceIncident>(page).FindAll(i => FindByID(i.ID) == null));
         }
 
@@ -361,6 +580,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mTeamMembers.Count; }
         }
 
+        // Children come from the store together with their object, so they are always loaded: the Load* calls have nothing left to fetch.
         public void LoadActions() { }
         public void LoadFindings() { }
         public void LoadTeamMembers() { }
@@ -368,20 +588,79 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The stage register: stages of all incidents that meet a condition.</summary>
     [Serializable]
-    public class ROIncidentStageInfoList : BacchusReadOnlyListBase<ROIncidentStageInfoList, ROIncidentStageInfo>
+    public class ROIncidentStageInfoList : BacchusReadOnlyListBase<ROIncidentStageInfoList, ROIncidentStageInfo>, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mAddsNew;
+
         private ROIncidentStageInfoList()
         {
         }
 
+        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
+        private ROIncidentStageInfoList(Condition condition, bool addsNew)
+            : this(condition, addsNew, true)
+        {
+        }
+
+        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
+        private ROIncidentStageInfoList(Condition condition, bool addsNew, bool follow)
+        {
+            mCondition = condition;
+            mAddsNew = addsNew;
+            if (follow)
+            {
+                LiveLists.Register(this);
+            }
+        }
+
+        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
+        private void Follow(ROIncidentStageInfoList page)
+        {
+            if (page.mAddsNew)
+            {
+                mCondition = page.mCondition;
+                mAddsNew = true;
+            }
+        }
+
+        /// <summary>Follows the store: the rows of a changed incident are built again.</summary>
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table != "OccurrenceIncident")
+            {
+                return;
+            }
+            List<ROIncidentStageInfo> fresh = new List<ROIncidentStageInfo>();
+            OccurrenceIncident incident = OccurrenceIncident.FetchStored(id);
+            if (incident != null)
+            {
+                foreach (OccurrenceIncidentStage stage in incident.Stages)
+                {
+                    if (mCondition == null || mCondition.Evaluate(stage))
+                    {
+                        fresh.Add(new ROIncidentStageInfo(stage, incident));
+                    }
+                }
+            }
+            List<ROIncidentStageInfo> rows = new List<ROIncidentStageInfo>(this);
+            if (!mAddsNew)
+            {
+                fresh = fresh.FindAll(f => rows.Exists(r => r.ID == f.ID));
+            }
+            Fill(LiveLists.ReplaceIncidentRows(rows, r => r.IncidentID, id, fresh));
+        }
+
         public static ROIncidentStageInfoList NewROIncidentStageInfoList()
         {
-            return new ROIncidentStageInfoList();
+            return new ROIncidentStageInfoList(null, false);
         }
 
         public static ROIncidentStageInfoList GetROIncidentStageInfoList(Condition condition)
         {
-            ROIncidentStageInfoList list = new ROIncidentStageInfoList();
+            ROIncidentStageInfoList list = new ROIncidentStageInfoList(condition, true);
             list.Fill(Fetch(condition));
             return list;
         }
@@ -389,7 +668,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>A page of the stages that meet the condition.</summary>
         public static ROIncidentStageInfoList PageROIncidentStageInfoList(Condition condition, int pageIndex, int pageSize)
         {
-            ROIncidentStageInfoList list = new ROIncidentStageInfoList();
+            ROIncidentStageInfoList list = new ROIncidentStageInfoList(condition, true, false);
             list.Fill(Paging.Page(Fetch(condition), pageIndex, pageSize));
             return list;
         }
@@ -413,6 +692,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>Adds the stages of a fetched page (not those already there).</summary>
         public void MergeList(ROIncidentStageInfoList page)
         {
+            Follow(page);
             List<ROIncidentStageInfo> items = new List<ROIncidentStageInfo>(this);
             foreach (ROIncidentStageInfo item in page)
             {
@@ -467,20 +747,82 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The action register: actions of all incidents that meet a condition.</summary>
     [Serializable]
-    public class ROIncidentActionInfoList : BacchusReadOnlyListBase<ROIncidentActionInfoList, ROIncidentActionInfo>
+    public class ROIncidentActionInfoList : BacchusReadOnlyListBase<ROIncidentActionInfoList, ROIncidentActionInfo>, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mAddsNew;
+
         private ROIncidentActionInfoList()
         {
         }
 
+        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
+        private ROIncidentActionInfoList(Condition condition, bool addsNew)
+            : this(condition, addsNew, true)
+        {
+        }
+
+        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
+        private ROIncidentActionInfoList(Condition condition, bool addsNew, bool follow)
+        {
+            mCondition = condition;
+            mAddsNew = addsNew;
+            if (follow)
+            {
+                LiveLists.Register(this);
+            }
+        }
+
+        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
+        private void Follow(ROIncidentActionInfoList page)
+        {
+            if (page.mAddsNew)
+            {
+                mCondition = page.mCondition;
+                mAddsNew = true;
+            }
+        }
+
+        /// <summary>Follows the store: the rows of a changed incident are built again.</summary>
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table != "OccurrenceIncident")
+            {
+                return;
+            }
+            List<ROIncidentActionInfo> fresh = new List<ROIncidentActionInfo>();
+            OccurrenceIncident incident = OccurrenceIncident.FetchStored(id);
+            if (incident != null)
+            {
+                foreach (OccurrenceIncidentStage stage in incident.Stages)
+                {
+                    foreach (OccurrenceIncidentAction action in stage.Actions)
+                    {
+                        if (mCondition == null || mCondition.Evaluate(action))
+                        {
+                            fresh.Add(new ROIncidentActionInfo(action, stage, incident));
+                        }
+                    }
+                }
+            }
+            List<ROIncidentActionInfo> rows = new List<ROIncidentActionInfo>(this);
+            if (!mAddsNew)
+            {
+                fresh = fresh.FindAll(f => rows.Exists(r => r.ID == f.ID));
+            }
+            Fill(LiveLists.ReplaceIncidentRows(rows, r => r.IncidentID, id, fresh));
+        }
+
         public static ROIncidentActionInfoList NewROIncidentActionInfoList()
         {
-            return new ROIncidentActionInfoList();
+            return new ROIncidentActionInfoList(null, false);
         }
 
         public static ROIncidentActionInfoList GetROIncidentActionInfoList(Condition condition)
         {
-            ROIncidentActionInfoList list = new ROIncidentActionInfoList();
+            ROIncidentActionInfoList list = new ROIncidentActionInfoList(condition, true);
             list.Fill(Fetch(condition));
             return list;
         }
@@ -488,7 +830,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>A page of the actions that meet the condition.</summary>
         public static ROIncidentActionInfoList PageROIncidentActionInfoList(Condition condition, int pageIndex, int pageSize)
         {
-            ROIncidentActionInfoList list = new ROIncidentActionInfoList();
+            ROIncidentActionInfoList list = new ROIncidentActionInfoList(condition, true, false);
             list.Fill(Paging.Page(Fetch(condition), pageIndex, pageSize));
             return list;
         }
@@ -515,6 +857,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>Adds the actions of a fetched page (not those already there).</summary>
         public void MergeList(ROIncidentActionInfoList page)
         {
+            Follow(page);
             List<ROIncidentActionInfo> items = new List<ROIncidentActionInfo>(this);
             foreach (ROIncidentActionInfo item in page)
             {
@@ -577,13 +920,38 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     }
 
     /// <summary>Occurrence proxies with the columns (properties and form fields) they show.</summary>
-    public class OccurrenceProxyList : BindingList<OccurrenceProxy>, ITypedList
+    public class OccurrenceProxyList : BindingList<OccurrenceProxy>, ITypedList, ILiveList
     {
         private readonly PropertyDescriptorCollection mProperties;
 
         public OccurrenceProxyList(PropertyDescriptor[] properties)
         {
             mProperties = new PropertyDescriptorCollection(properties ?? new PropertyDescriptor[0]);
+            LiveLists.Register(this);
+        }
+
+        /// <summary>Follows the store: proxies of a saved occurrence (or of the occurrences of a saved incident) show the stored copy; those of a deleted one go.</summary>
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            Dictionary<int, int> statuses = new Dictionary<int, int>();
+            for (int i = Count - 1; i >= 0; i--)
+            {
+                Occurrence current = this[i].Occurrence;
+                if (current == null || (table == "Occurrence" ? current.ID != id : current.IncidentID != id))
+                {
+                    continue;
+                }
+                Occurrence stored = Occurrence.FetchStored(current.ID);
+                if (stored == null)
+                {
+                    RemoveAt(i);
+                    continue;
+                }
+                OccurrencesList.Prepare(stored, statuses);
+                OccurrenceProxy proxy = new OccurrenceProxy(stored, this[i].ForReport);
+                proxy.GridSortOrder = this[i].GridSortOrder;
+                this[i] = proxy;
+            }
         }
 
         /// <summary>Adds a proxy of each occurrence.</summary>

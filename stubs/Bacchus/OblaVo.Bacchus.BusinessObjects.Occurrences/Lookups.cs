@@ -65,6 +65,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class OccurrenceIncidentStageType : ManagedListItemBase<OccurrenceIncidentStageType>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "OccurrenceIncidentStageType" }; }
+        }
+
         private StageDisplayOptions mStageDisplayOptions = StageDisplayOptions.Actions | StageDisplayOptions.Findings | StageDisplayOptions.TeamMembers | StageDisplayOptions.Attachments;
 
         protected OccurrenceIncidentStageType()
@@ -138,6 +143,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class IncidentCostCategory : ManagedListItemBase<IncidentCostCategory>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "IncidentCostCategory" }; }
+        }
+
         protected IncidentCostCategory()
         {
         }
@@ -185,6 +195,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class FieldCategory : ManagedListItemBase<FieldCategory>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "FieldCategory" }; }
+        }
+
         protected FieldCategory()
         {
         }
@@ -228,6 +243,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class DefaultAction : ManagedListItemBase<DefaultAction>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "DefaultAction" }; }
+        }
+
         protected DefaultAction()
         {
         }
@@ -373,6 +393,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class OccurrenceIncidentPriority : ManagedListItemBase<OccurrenceIncidentPriority>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "OccurrenceIncidentPriority" }; }
+        }
+
         protected OccurrenceIncidentPriority()
         {
         }
@@ -416,6 +441,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class Currency : ManagedListItemBase<Currency>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "Currency" }; }
+        }
+
         protected Currency()
         {
         }
@@ -491,27 +521,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
     }
 
-    /// <summary>Yes/No values for filters.</summary>
-    [Serializable]
-    public class BooleanNameValueList : Csla.NameValueListBase<string, bool>
-    {
-        private BooleanNameValueList()
-        {
-        }
-
-        public static BooleanNameValueList GetBooleanNameValueList()
-        {
-            BooleanNameValueList list = new BooleanNameValueList();
-            list.RaiseListChangedEvents = false;
-            list.IsReadOnly = false;
-            list.Add(new NameValuePair("Yes", true));
-            list.Add(new NameValuePair("No", false));
-            list.IsReadOnly = true;
-            list.RaiseListChangedEvents = true;
-            return list;
-        }
-    }
-
     /// <summary>The statuses of occurrences.</summary>
     public enum OccurrenceStatus
     {
@@ -539,5 +548,38 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public string Number { get; private set; }
         public int StageID { get; private set; }
         public int IncidentID { get; private set; }
+    }
+}
+
+namespace OblaVo.Bacchus.BusinessObjects.Occurrences
+{
+    /// <summary>Statuses of incidents (as occurrences see them).</summary>
+    public enum IncidentStatus
+    {
+        Open = 1,
+        Closed = 2
+    }
+
+    /// <summary>Statuses of incidents.</summary>
+    public enum IncidentStatuses
+    {
+        Open = 1,
+        Closed = 2
+    }
+
+    /// <summary>Statuses of incidents; a closed incident makes its records void (read only).</summary>
+    public enum eIncidentStatus
+    {
+        Open = 1,
+        Closed = 2,
+        Void = Closed
+    }
+
+    /// <summary>Which part of an incident an attachment belongs to.</summary>
+    public enum ListItemLocation
+    {
+        Incident = 0,
+        Stage = 1,
+        Occurrence = 2
     }
 }

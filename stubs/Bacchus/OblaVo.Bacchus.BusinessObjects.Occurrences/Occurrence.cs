@@ -93,6 +93,21 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return GetOccurrence(Int32.TryParse(key, out id) ? id : -1);
         }
 
+        /// <summary>A stand-alone (root) copy of an occurrence, as it is stored.</summary>
+        internal static Occurrence RootCopy(Occurrence source)
+        {
+            Occurrence copy = new Occurrence();
+            copy.CopyStoreFieldsFrom((Occurrence)Csla.Core.ObjectCloner.Clone(source));
+            copy.MarkOld();
+            return copy;
+        }
+
+        /// <summary>One stored occurrence as lists hold it, or null.</summary>
+        internal static Occurrence FetchStored(int id)
+        {
+            return FetchOneFromStore(id);
+        }
+
         /// <summary>All stored occurrences, including those held by incidents.</summary>
         internal static List<Occurrence> AllOccurrences()
         {
@@ -326,16 +341,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             set { SetField(ref mSeverity, value); }
         }
 
-        /// <summary>"New", "Accepted" (in an incident), "Rejected" or "Closed" (its incident closed).</summary>
-        public string Status
+        /// <summary>"New", "Accepted" (in an incident), "Rejected" or "Closed" (its incident closed); equal to its name and to its OccurrenceStatus.</summary>
+        public OccurrenceStatusValue Status
         {
             get
             {
                 if (mIncidentID > 0)
                 {
-                    return mIncidentStatusID == 2 ? "Closed" : "Accepted";
+                    return new OccurrenceStatusValue(mIncidentStatusID == 2 ? OccurrenceStatus.Closed : OccurrenceStatus.Accepted);
                 }
-                return mIsRejected ? "Rejected" : "New";
+                return new OccurrenceStatusValue(mIsRejected ? OccurrenceStatus.Rejected : OccurrenceStatus.New);
             }
         }
 
@@ -400,6 +415,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mFolderIDs.ConvertAll(id => new Folders.FolderLink(id)); }
         }
 
+        /// <summary>True: attachments come with the object from the store.</summary>
         public bool AttachmentsLoaded
         {
             get { return true; }
@@ -426,6 +442,28 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return base.IsValid && mNotes.IsValid && mAttachments.IsValid; }
         }
 
+        /// <summary>The occurrence's text for keyword searches: number, title, type, location, field values and notes.</summary>
+        [Browsable(false)]
+        public string Keywords
+        {
+            get
+            {
+                List<string> parts = new List<string> { mNumber, mTitle, ReportTypeName, Location, ReportedByPersonName };
+                foreach (BaseDataField dataField in mDataFieldList)
+                {
+                    if (!dataField.IsConfidential && dataField.Value != null)
+                    {
+                        parts.Add(dataField.Value.ToString());
+                    }
+                }
+                foreach (OccurrenceNote note in mNotes)
+                {
+                    parts.Add(note.NoteText);
+                }
+                return String.Join(" ", parts.ToArray());
+            }
+        }
+
         /// <summary>The value of a dynamic field (by element or column name), or null.</summary>
         public object GetFieldValue(string name)
         {
@@ -437,6 +475,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         #region Operations
 
+        // Children come from the store together with their object, so they are always loaded: the Load* calls have nothing left to fetch.
         public void LoadNotes()
         {
         }
@@ -509,6 +548,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             }
         }
 
+        protected override bool ChecksConcurrency
+        {
+            get { return true; }
+        }
+
         protected override void OnSaving()
         {
             AssignNumber();
@@ -521,6 +565,55 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
 
         #endregion
+    }
+
+    /// <summary>The status of an occurrence: shown by name, equal to its name ("New") and to its OccurrenceStatus (or its number).</summary>
+    [Serializable]
+    public sealed class OccurrenceStatusValue : IComparable
+    {
+        public OccurrenceStatusValue(OccurrenceStatus code)
+        {
+            Code = code;
+        }
+
+        public OccurrenceStatus Code { get; private set; }
+
+        public string Name
+        {
+            get { return Code.ToString(); }
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj is OccurrenceStatusValue)
+            {
+                return ((OccurrenceStatusValue)obj).Code == Code;
+            }
+            if (obj is string)
+            {
+                return String.Equals((string)obj, Name, StringComparison.OrdinalIgnoreCase);
+            }
+            if (obj is OccurrenceStatus || obj is int || obj is long || obj is short)
+            {
+                return Convert.ToInt32(obj) == (int)Code;
+            }
+            return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return (int)Code;
+        }
+
+        public int CompareTo(object obj)
+        {
+            return String.Compare(Name, obj == null ? null : obj.ToString(), StringComparison.OrdinalIgnoreCase);
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 
     /// <summary>A broken rule of a designed field.</summary>

@@ -171,6 +171,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return FetchAllFromStore();
         }
 
+        /// <summary>One stored incident as lists hold it, or null.</summary>
+        internal static OccurrenceIncident FetchStored(int id)
+        {
+            return FetchOneFromStore(id);
+        }
+
         /// <summary>The stored incident without going through the data portal (null when none).</summary>
         internal static OccurrenceIncident FindStored(int id)
         {
@@ -380,9 +386,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             set { SetField(ref mIsRestricted, value); }
         }
 
+        /// <summary>Keywords entered for the incident, with its number, title and description, for keyword searches.</summary>
         public string Keywords
         {
-            get { return mKeywords; }
+            get { return String.Join(" ", new[] { mKeywords, mNumber, mTitle, mDescription }); }
             set { SetField(ref mKeywords, value); }
         }
 
@@ -597,6 +604,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return true; }
         }
 
+        /// <summary>True: attachments come with the object from the store.</summary>
         public bool AttachmentsLoaded
         {
             get { return true; }
@@ -645,6 +653,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         #region Operations
 
+        // Children come from the store together with their object, so they are always loaded: the Load* calls have nothing left to fetch.
         public void LoadOccurrences() { }
         public void LoadStages() { }
         public void LoadNotes() { }
@@ -829,6 +838,29 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         #region Store
 
+        protected override bool ChecksConcurrency
+        {
+            get { return true; }
+        }
+
+        /// <summary>Refuses the save when one of its occurrences was accepted into another incident meanwhile.</summary>
+        protected override void CheckBeforeSave()
+        {
+            foreach (Occurrence occurrence in mOccurrences)
+            {
+                Occurrence stored = occurrence.ID > 0 ? ObjectStore.Get<Occurrence>("Occurrence", occurrence.ID) : null;
+                if (stored != null && stored.IncidentID > 0 && stored.IncidentID != ID)
+                {
+                    OccurrenceIncident other = FindStored(stored.IncidentID);
+                    FailConcurrency(AcceptedOccurrenceRule, AcceptedOccurrenceRule + ":Occurrence " + stored.Number + " has already been accepted into incident "
+                        + (other == null ? stored.IncidentID.ToString() : other.Number) + ".");
+                }
+            }
+        }
+
+        /// <summary>Name of the rule broken when an occurrence was accepted elsewhere; the description starts with it and a colon.</summary>
+        private const string AcceptedOccurrenceRule = "AccepetedOccurrenceConcurrency";
+
         protected override void OnSaving()
         {
             if (mNumber.Length == 0)
@@ -880,8 +912,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             object parent = item.StoreParent;
             item.StoreParent = null;
             occurrence.AcceptSaved();
-            ObjectStore.Put("Occurrence", occurrence.ID, occurrence);
+            occurrence.CountStoreWrite();
+            Occurrence root = OccurrenceBO.RootCopy(occurrence);
             item.StoreParent = parent;
+            ObjectStore.Put("Occurrence", root.ID, root);
         }
 
         protected override void OnDeleting()
@@ -900,7 +934,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
                 {
                     stored.SetIncident(-1, -1, false);
                     stored.AcceptSaved();
-                    ObjectStore.Put("Occurrence", stored.ID, stored);
+                    ObjectStore.Put("Occurrence", stored.ID, OccurrenceBO.RootCopy(stored));
                 }
             }
         }

@@ -12,11 +12,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public abstract class OccurrenceIncidentStageBase<T> : BacchusBusinessBase<T> where T : OccurrenceIncidentStageBase<T>
     {
+        // Children come from the store together with their object, so they are always loaded: the Load* calls have nothing left to fetch.
         public void LoadActions() { }
         public void LoadFindings() { }
         public void LoadTeamMembers() { }
         public void LoadAttachments() { }
 
+        /// <summary>True: attachments come with the object from the store.</summary>
         public bool AttachmentsLoaded
         {
             get { return true; }
@@ -484,6 +486,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class OccurrenceIncidentStageWorkflow : Core.Workflow.WorkflowItem<OccurrenceIncidentStageWorkflow>
     {
+        [ReferenceField]
         private OccurrenceIncidentStage mStage;
 
         public OccurrenceIncidentStageWorkflow()

@@ -11,6 +11,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class ReportType : ManagedListItemBase<ReportType>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "ReportType" }; }
+        }
+
         private string mImageFileName = String.Empty;
         private int mOccurrenceNumberSequenceID = 1;
         private int mIncidentNumberSequenceID = 1;

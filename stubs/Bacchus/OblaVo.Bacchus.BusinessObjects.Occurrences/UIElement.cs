@@ -69,6 +69,17 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class UIElement : UIElementBase<UIElement>
     {
+        protected override string[] LookupListNames
+        {
+            get { return new[] { "SummaryUIElementLookupList", "MatchingUIElementLookupList" }; }
+        }
+
+        /// <summary>A saved field is published as "Added" too, so its descriptor is added or updated.</summary>
+        protected override string UpdatedEventName
+        {
+            get { return "Added"; }
+        }
+
         #region Data
         private string mControlType = "TextEdit";
         private string mDefaultLabel = String.Empty;

@@ -55,9 +55,9 @@ namespace OblaVo.Bacchus.CommandsCore
     }
 
     /// <summary>Occurrence-type commands of the incident template dialog.</summary>
-    public static class OccurrencesCommands
+    public enum OccurrencesCommands
     {
-        public const CommandLogicID AssignOccurrenceType = CommandLogicID.AssignOccurrenceTypes;
-        public const CommandLogicID RemoveOccurrenceType = CommandLogicID.RemoveOccurrenceTypes;
+        AssignOccurrenceType = (int)CommandLogicID.AssignOccurrenceTypes,
+        RemoveOccurrenceType = (int)CommandLogicID.RemoveOccurrenceTypes,
     }
 }

@@ -4,7 +4,13 @@ namespace OblaVo.Bacchus.CommandsCore
     /// <summary>
     /// Identifies a command. Forms, controllers and command logics name one command by different members,
     /// so the members of one command share a value (a button's ID meets its controller's case and its
-    /// logic); values the forms use as numbers are kept.
+    /// logic); values the forms use as numbers are kept. Notes: the incident details form's Reopen button
+    /// (ReopenIncident) meets its controller's reopen case, which the controller names TransferOccurrence; that value is
+    /// also the transfer logic's and the incident list's TransferOccurrenceFromIncident, so the reopen logic shares it
+    /// (COL_ReopenIncident) and the incident list's Reopen case (10) has no logic of its own. Where two forms
+    /// name their print buttons alike but their controllers order the cases differently, each button reaches a
+    /// print or preview case of its own controller (the incident details' Print shows the print dialog, its PrintUI
+    /// prints directly). EditFinding and DeleteOccurrence each carry two command logics (see CommandLogicStore).
     /// </summary>
     public enum CommandLogicID
     {
@@ -21,8 +27,6 @@ namespace OblaVo.Bacchus.CommandsCore
         CloseOccurence = 9,
 
         Reopen = 10,
-        COL_ReopenIncident = 10,
-        ReopenIncident = 10,
 
         Delete = 11,
         DeleteIncidentCommandLogic = 11,
@@ -88,6 +92,8 @@ namespace OblaVo.Bacchus.CommandsCore
 
         TransferOccurrenceFromIncident = 36,
         TransferOccurrence = 36,
+        ReopenIncident = 36,
+        COL_ReopenIncident = 36,
 
         DissociateOccurrence = 37,
         DissociateOccurrenceCommandLogic = 37,

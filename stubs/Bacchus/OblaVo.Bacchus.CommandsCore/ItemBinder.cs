@@ -7,13 +7,15 @@ using System.Windows.Forms;
 namespace OblaVo.Bacchus.CommandsCore
 {
     /// <summary>
-    /// Hooks the click event (ItemClick or Click) and the opening event (Popup, BeforePopup, Opening)
+    /// Hooks the click event (ItemClick or Click; for edit items EditValueChanged, a value chosen) and
+    /// the opening event (BeforePopup, Popup, Opening)
     /// of an item, and copies a command's state onto it (Enabled, Visible or Visibility, Down or Checked).
     /// Works by member name so any bar item, control or menu type can be bound.
     /// </summary>
     internal static class ItemBinder
     {
         private static readonly string[] sClickEvents = { "ItemClick", "Click" };
+        private static readonly string[] sValueEvents = { "EditValueChanged" };
         private static readonly string[] sShowEvents = { "BeforePopup", "Popup", "Opening", "DropDownOpening" };
         private static readonly Dictionary<object, List<Binding>> sBindings = new Dictionary<object, List<Binding>>();
 
@@ -39,7 +41,12 @@ namespace OblaVo.Bacchus.CommandsCore
             Binding binding = new Binding { Item = item, Manager = manager };
             bool isPopup = item.GetType().Name.IndexOf("Popup", StringComparison.Ordinal) >= 0
                 || item is ContextMenuStrip;
-            if (!isPopup)
+            bool isEditItem = !(item is Control) && item.GetType().GetEvent(sValueEvents[0]) != null;
+            if (isEditItem)
+            {
+                Hook(binding, sValueEvents, "OnClick");
+            }
+            else if (!isPopup)
             {
                 Hook(binding, sClickEvents, "OnClick");
             }

@@ -14,7 +14,7 @@ namespace OblaVo.Bacchus.Common.UI.DevX
     /// </summary>
     public class BaseEditController
     {
-        private readonly Control mControl;
+        protected readonly Control mControl;
         private IList mList;
         private string mDisplayMember = "Name";
         private string mValueMember = "ID";
@@ -25,6 +25,29 @@ namespace OblaVo.Bacchus.Common.UI.DevX
         public BaseEditController(Control control)
         {
             mControl = control;
+            LookUpEditBase lookup = control as LookUpEditBase;
+            if (lookup != null)
+            {
+                lookup.ProcessNewValue += Lookup_ProcessNewValue;
+            }
+        }
+
+        /// <summary>
+        /// Adds the text the user typed as a new item of the list (referenceTypeName names the list's
+        /// item type); true when an item was added and chosen. The base adds nothing.
+        /// </summary>
+        protected virtual bool AddNewItem(string referenceTypeName, DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs e)
+        {
+            return false;
+        }
+
+        private void Lookup_ProcessNewValue(object sender, DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs e)
+        {
+            string typeName = !string.IsNullOrEmpty(ListKey) ? ListKey : ControlName;
+            if (AddNewItem(typeName, e))
+            {
+                e.Handled = true;
+            }
         }
 
         /// <summary>The editor.</summary>
@@ -83,6 +106,12 @@ namespace OblaVo.Bacchus.Common.UI.DevX
 
         /// <summary>True when several items can be chosen.</summary>
         public bool MultiSelect
+        {
+            get { return mMultiSelect; }
+        }
+
+        /// <summary>True when the editor can choose several items (SetMultiSelect).</summary>
+        public bool IsMultiSelect
         {
             get { return mMultiSelect; }
         }

@@ -8,6 +8,9 @@ namespace OblaVo.Bacchus.Common.UI.DevX
     {
         IList DataSource { get; set; }
 
+        /// <summary>The hint shown over the editor.</summary>
+        string ToolTip { get; set; }
+
         /// <summary>Adds a column showing the member of the items.</summary>
         void AddColumn(string caption, string fieldName);
     }

@@ -11,7 +11,7 @@ namespace OblaVo.Bacchus.Common.UI.DevX
     public static class XtraEditorUtils
     {
         /// <summary>Shows the list in the lookup: the value is valueMember, the text displayMember, with the columns given (default: the display column).</summary>
-        public static void BindLookupControlToList(LookUpEditBase edit, IList list, string valueMember, string displayMember, params LookUpColumnInfo[] columns)
+        public static void BindLookupControlToList(this LookUpEditBase edit, IList list, string valueMember, string displayMember, params LookUpColumnInfo[] columns)
         {
             if (edit == null)
             {
@@ -42,13 +42,13 @@ namespace OblaVo.Bacchus.Common.UI.DevX
         }
 
         /// <summary>Shows a hierarchical list (ID, Name, ParentID) in a tree lookup.</summary>
-        public static void BindLookupTreeViewToList(TreeViewLookupEdit edit, IList list)
+        public static void BindLookupTreeViewToList(this TreeViewLookupEdit edit, IList list)
         {
             BindLookupTreeViewToList(edit, list, "ID", "Name", "ParentID");
         }
 
         /// <summary>Shows a hierarchical list in a tree lookup.</summary>
-        public static void BindLookupTreeViewToList(TreeViewLookupEdit edit, IList list, string valueMember, string displayMember, string parentMember)
+        public static void BindLookupTreeViewToList(this TreeViewLookupEdit edit, IList list, string valueMember, string displayMember, string parentMember)
         {
             if (edit == null)
             {

@@ -98,6 +98,30 @@ namespace OblaVo.Bacchus.Common.UI.DevX
             e.Handled = true;
         }
 
+        /// <summary>Gives a notes grid row's preview text: the note's text.</summary>
+        public static void CalcPreviewTextHandler(object sender, CalcPreviewTextEventArgs e)
+        {
+            object row = e.Row;
+            if (row == null)
+            {
+                GridView view = sender as GridView;
+                row = view != null ? view.GetRow(e.RowHandle) : null;
+            }
+            if (row == null)
+            {
+                return;
+            }
+            foreach (string member in new[] { "NoteText", "Text", "Description" })
+            {
+                System.ComponentModel.PropertyDescriptor property = System.ComponentModel.TypeDescriptor.GetProperties(row).Find(member, false);
+                if (property != null)
+                {
+                    e.PreviewText = System.Convert.ToString(property.GetValue(row));
+                    return;
+                }
+            }
+        }
+
         /// <summary>Draws the note preview text of a row (the grid's preview text), word-wrapped.</summary>
         public static void CustomDrawNotePreview(GridView view, RowObjectCustomDrawEventArgs e)
         {

@@ -10,7 +10,7 @@ namespace OblaVo.Bacchus.Common.UI
     /// The objects selected in a grid or view. Raises SelectionChanged when it changes (once per
     /// BeginUpdate/EndUpdate block) and refreshes the commands of the registered command managers.
     /// </summary>
-    public class BusinessObjectSelection : IList
+    public class BusinessObjectSelection : IList, IList<object>
     {
         private readonly List<object> mItems = new List<object>();
         private readonly List<CommandManager> mManagers = new List<CommandManager>();
@@ -250,6 +250,28 @@ namespace OblaVo.Bacchus.Common.UI
         public IEnumerator GetEnumerator()
         {
             return mItems.ToArray().GetEnumerator();
+        }
+
+        IEnumerator<object> IEnumerable<object>.GetEnumerator()
+        {
+            return ((IEnumerable<object>)mItems.ToArray()).GetEnumerator();
+        }
+
+        void ICollection<object>.Add(object item)
+        {
+            Add(item);
+        }
+
+        void ICollection<object>.CopyTo(object[] array, int arrayIndex)
+        {
+            mItems.CopyTo(array, arrayIndex);
+        }
+
+        bool ICollection<object>.Remove(object item)
+        {
+            int count = mItems.Count;
+            Remove(item);
+            return mItems.Count < count;
         }
 
         #endregion

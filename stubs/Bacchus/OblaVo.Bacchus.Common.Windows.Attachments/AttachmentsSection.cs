@@ -48,7 +48,11 @@ namespace OblaVo.Bacchus.Common.Windows.Attachments
             {
                 mDataSource = value;
                 ISupportAttachment holder = value as ISupportAttachment;
-                mItemList = holder != null && holder.AttachmentsLoaded ? holder.Attachments : null;
+                if (holder != null && !holder.AttachmentsLoaded)
+                {
+                    holder.LoadAttachments();
+                }
+                mItemList = holder != null ? holder.Attachments : null;
                 UpdateHeight();
                 Invalidate();
             }

@@ -22,18 +22,37 @@ namespace OblaVo.Bacchus.Common.Windows.Controls
         }
     }
 
-    /// <summary>A label whose text runs bottom to top.</summary>
+    /// <summary>Which way the text of a vertical label runs.</summary>
+    public enum DrawMode
+    {
+        BottomUp,
+        TopBottom
+    }
+
+    /// <summary>A label whose text runs bottom to top (or top to bottom).</summary>
     public class VerticalLabel : Label
     {
         public VerticalLabel()
         {
             AutoSize = false;
+            TextDrawMode = DrawMode.BottomUp;
         }
+
+        /// <summary>Which way the text runs.</summary>
+        public DrawMode TextDrawMode { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.TranslateTransform(0, Height);
-            e.Graphics.RotateTransform(-90);
+            if (TextDrawMode == DrawMode.BottomUp)
+            {
+                e.Graphics.TranslateTransform(0, Height);
+                e.Graphics.RotateTransform(-90);
+            }
+            else
+            {
+                e.Graphics.TranslateTransform(Width, 0);
+                e.Graphics.RotateTransform(90);
+            }
             TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, 0, Height, Width), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             e.Graphics.ResetTransform();
         }

@@ -97,6 +97,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
                 InitializeAppController();
             }
             ActivateCore(makeActive);
+            mIsActive = makeActive;
         }
 
         /// <summary>The controller's own (de)activation work.</summary>
@@ -139,6 +140,29 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             foreach (AppControllerBase controller in mAppControllers.ToArray())
             {
                 controller.ProcessBrokenRules();
+            }
+        }
+
+        /// <summary>Binds the lookup lists of the view (the base asks the child controllers).</summary>
+        protected virtual void BindLists()
+        {
+            foreach (AppControllerBase controller in mAppControllers.ToArray())
+            {
+                controller.BindLists();
+            }
+        }
+
+        /// <summary>Deactivates the controller and closes the window of its view when the view is a window.</summary>
+        public virtual void Close()
+        {
+            if (mIsActive)
+            {
+                Activate(false);
+            }
+            Form form = View != null ? View.FindForm() : null;
+            if (form != null && form == (Control)View)
+            {
+                form.Close();
             }
         }
 

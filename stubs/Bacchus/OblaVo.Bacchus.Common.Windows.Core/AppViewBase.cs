@@ -14,6 +14,10 @@ namespace OblaVo.Bacchus.Common.Windows.Core
         AppControllerBase Controller { get; set; }
 
         void Activate(bool makeActive);
+
+        void SuspendBindings();
+
+        void ResumeBindings();
     }
 
     /// <summary>
@@ -23,7 +27,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
     [ToolboxItem(false)]
     public class AppViewBase : DevExpress.XtraEditors.XtraUserControl, IAppView
     {
-        private AppControllerBase mController;
+        protected AppControllerBase mController;
         private bool mIsActive;
 
         public AppViewBase()

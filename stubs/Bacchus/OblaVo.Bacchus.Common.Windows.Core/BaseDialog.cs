@@ -25,6 +25,29 @@ namespace OblaVo.Bacchus.Common.Windows.Core
         public DialogResult Result { get; private set; }
     }
 
+    /// <summary>An error provider whose initialisation calls are public.</summary>
+    public class DialogErrorProvider : ErrorProvider
+    {
+        public DialogErrorProvider()
+        {
+        }
+
+        public DialogErrorProvider(IContainer container)
+            : base(container)
+        {
+        }
+
+        public void BeginInit()
+        {
+            ((ISupportInitialize)this).BeginInit();
+        }
+
+        public void EndInit()
+        {
+            ((ISupportInitialize)this).EndInit();
+        }
+    }
+
     /// <summary>
     /// Base of the module's dialogs: an OK, a Cancel and an optional Apply button on a bottom panel, an
     /// error provider for broken rules, and the DialogClosing event that lets the caller validate and
@@ -36,7 +59,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
         protected Button mOkButton;
         protected Button mCancelButton;
         protected Button mApplyButton;
-        protected ErrorProvider mErrorProvider;
+        protected DialogErrorProvider mErrorProvider;
         private bool mInitialised;
 
         public BaseDialog()
@@ -45,7 +68,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             mOkButton = new Button();
             mCancelButton = new Button();
             mApplyButton = new Button();
-            mErrorProvider = new ErrorProvider();
+            mErrorProvider = new DialogErrorProvider();
 
             mOkButton.Name = "mOkButton";
             mOkButton.Text = "OK";
@@ -62,8 +85,8 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             mApplyButton.Click += ApplyButtonClick;
 
             mButtonPanel.Name = "mButtonPanel";
-            mButtonPanel.Dock = DockStyle.Bottom;
-            mButtonPanel.Height = 47;
+            mButtonPanel.Bounds = new System.Drawing.Rectangle(0, ClientSize.Height - 47, ClientSize.Width, 47);
+            mButtonPanel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             mButtonPanel.Controls.Add(mOkButton);
             mButtonPanel.Controls.Add(mCancelButton);
             mButtonPanel.Controls.Add(mApplyButton);
@@ -108,8 +131,10 @@ namespace OblaVo.Bacchus.Common.Windows.Core
         /// <summary>Runs the dialog's one-time set-up before it is first shown.</summary>
         protected virtual void InitForm()
         {
-            mButtonPanel.BringToFront();
-            mButtonPanel.SendToBack();
+            if (mButtonPanel.Bottom > ClientSize.Height || mButtonPanel.Top < 0)
+            {
+                mButtonPanel.Bounds = new System.Drawing.Rectangle(0, Math.Max(0, ClientSize.Height - mButtonPanel.Height), ClientSize.Width, mButtonPanel.Height);
+            }
             LayoutButtons();
         }
 

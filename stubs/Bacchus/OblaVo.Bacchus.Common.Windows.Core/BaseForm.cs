@@ -74,6 +74,16 @@ namespace OblaVo.Bacchus.Common.Windows.Core
 
         protected override void OnLoad(EventArgs e)
         {
+            EnsureInitialised();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// The form's one-time set-up (registration, controller initialisation, InitForm, activation).
+        /// Runs when the form loads, or earlier when a details window's object is opened before it is shown.
+        /// </summary>
+        internal void EnsureInitialised()
+        {
             if (!mInitialised && !DesignMode)
             {
                 mInitialised = true;
@@ -89,7 +99,6 @@ namespace OblaVo.Bacchus.Common.Windows.Core
                     controller.Activate(true);
                 }
             }
-            base.OnLoad(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -160,7 +160,7 @@ namespace OblaVo.Bacchus.Common.Windows.EditControllers
 
         protected override void ApplyList()
         {
-            OblaVo.Bacchus.Common.XtraControls.CheckArray array = Control as OblaVo.Bacchus.Common.XtraControls.CheckArray;
+            OblaVo.Bacchus.Windows.OccurrencesControls.CheckArray array = Control as OblaVo.Bacchus.Windows.OccurrencesControls.CheckArray;
             if (array != null)
             {
                 array.SetItems(List, DisplayMember, ValueMember);

@@ -177,9 +177,31 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
         protected readonly IFolderDataProvider mFolderDataProvider;
         private readonly List<KeyValuePair<BarItem, ItemClickEventHandler>> mHooks = new List<KeyValuePair<BarItem, ItemClickEventHandler>>();
 
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<Type, FolderPresenterBase>> sActive = new System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<Type, FolderPresenterBase>>();
+
         protected FolderPresenterBase(IFolderDataProvider folderDataProvider)
         {
             mFolderDataProvider = folderDataProvider;
+            if (folderDataProvider != null)
+            {
+                // A form makes a new presenter each time it is activated: the previous one of the
+                // same kind stops handling the form's menu items and views.
+                Dictionary<Type, FolderPresenterBase> active = sActive.GetOrCreateValue(folderDataProvider);
+                FolderPresenterBase previous;
+                if (active.TryGetValue(GetType(), out previous))
+                {
+                    previous.Detach();
+                }
+                active[GetType()] = this;
+            }
+        }
+
+        private readonly List<Action> mUnhooks = new List<Action>();
+
+        /// <summary>Remembers how to undo a subscription made by the presenter.</summary>
+        protected void OnDetach(Action unhook)
+        {
+            mUnhooks.Add(unhook);
         }
 
         /// <summary>The folder view of the form with this property name, or null.</summary>
@@ -224,6 +246,11 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
                 hook.Key.ItemClick -= hook.Value;
             }
             mHooks.Clear();
+            foreach (Action unhook in mUnhooks)
+            {
+                unhook();
+            }
+            mUnhooks.Clear();
         }
 
         protected void Enable(string propertyName, bool enabled)
@@ -354,8 +381,14 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             mView = GetView("SearchFoldersView");
             if (mView != null)
             {
+                EventHandler selectionChanged = delegate { UpdateCommands(); };
                 mView.FolderOpened += ViewFolderOpened;
-                mView.SelectedFolderChanged += delegate { UpdateCommands(); };
+                mView.SelectedFolderChanged += selectionChanged;
+                OnDetach(delegate
+                {
+                    mView.FolderOpened -= ViewFolderOpened;
+                    mView.SelectedFolderChanged -= selectionChanged;
+                });
             }
             Hook("AddSearchFolderItem", NewSearchFolder);
             Hook("EditSearchFolderItem", RenameSearchFolder);
@@ -473,8 +506,15 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             mView = GetView("VirtualFoldersView");
             if (mView != null)
             {
-                mView.FolderOpened += delegate(object sender, FolderEventArgs e) { mProvider.OpenFolder(e.Folder); };
-                mView.SelectedFolderChanged += delegate { UpdateCommands(); };
+                EventHandler<FolderEventArgs> opened = delegate(object sender, FolderEventArgs e) { mProvider.OpenFolder(e.Folder); };
+                EventHandler selectionChanged = delegate { UpdateCommands(); };
+                mView.FolderOpened += opened;
+                mView.SelectedFolderChanged += selectionChanged;
+                OnDetach(delegate
+                {
+                    mView.FolderOpened -= opened;
+                    mView.SelectedFolderChanged -= selectionChanged;
+                });
             }
             Hook("AddVirtualFolderItem", NewVirtualFolder);
             Hook("EditVirtualFolderItem", RenameVirtualFolder);

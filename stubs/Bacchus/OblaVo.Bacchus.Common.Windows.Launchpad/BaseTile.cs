@@ -148,7 +148,12 @@ namespace OblaVo.Bacchus.Common.Windows.Launchpad
         protected void RefreshMetrics()
         {
             IModuleListCache cache = GetModuleListCache();
-            if (cache != null)
+            ListDetails.Taskpane.ITaskPaneListDataProvider provider = cache as ListDetails.Taskpane.ITaskPaneListDataProvider;
+            if (provider != null)
+            {
+                mActions = provider.ActionsList;
+            }
+            else if (cache != null)
             {
                 PropertyInfo actions = cache.GetType().GetProperty("ActionsList", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (actions != null)
@@ -215,11 +220,33 @@ namespace OblaVo.Bacchus.Common.Windows.Launchpad
     /// The command panel of a tile: opens the module's list form, optionally filtered to one of the
     /// user's folders or saved searches.
     /// </summary>
-    public class CommandButtonHost : UserControl
+    public class CommandButtonHost : DevExpress.XtraEditors.XtraUserControl
     {
+        private int mWaitDepth;
+
         public CommandButtonHost()
         {
             Size = new Size(250, 160);
+        }
+
+        /// <summary>Shows the wait cursor while a command runs (calls nest).</summary>
+        public void SetWaitCursor()
+        {
+            mWaitDepth++;
+            Cursor = Cursors.WaitCursor;
+        }
+
+        /// <summary>Ends a SetWaitCursor; the normal cursor comes back when the outermost one ends.</summary>
+        public void SetDefaultCursor()
+        {
+            if (mWaitDepth > 0)
+            {
+                mWaitDepth--;
+            }
+            if (mWaitDepth == 0)
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
         /// <summary>The key of the module's list form.</summary>

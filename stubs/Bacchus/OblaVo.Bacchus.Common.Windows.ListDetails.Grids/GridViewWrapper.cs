@@ -21,7 +21,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
     /// </summary>
     public class GridViewWrapper : IGridView
     {
-        private readonly GridView mView;
+        protected readonly GridView mGridView;
         private readonly BusinessObjectSelection mSelection;
         private readonly bool mIsDetailView;
         private readonly bool mMultiSelectAcrossDetails;
@@ -32,6 +32,11 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         public GridViewWrapper(GridView view, PopupMenu popupMenu, BusinessObjectSelection selection)
             : this(view, popupMenu, selection, false, false, null)
+        {
+        }
+
+        public GridViewWrapper(GridView view, PopupMenu popupMenu, BusinessObjectSelection selection, bool isDetailView)
+            : this(view, popupMenu, selection, isDetailView, false, null)
         {
         }
 
@@ -51,7 +56,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
             {
                 throw new ArgumentNullException("view");
             }
-            mView = view;
+            mGridView = view;
             mPopupMenu = popupMenu;
             mSelection = selection ?? new BusinessObjectSelection();
             mIsDetailView = isDetailView;
@@ -59,17 +64,17 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
             mTag = tag;
             AllowOnlyOneMasterRowExpanded = true;
 
-            mView.SelectionChanged += View_SelectionChanged;
-            mView.FocusedRowChanged += View_FocusedRowChanged;
-            mView.PopupMenuShowing += View_PopupMenuShowing;
-            mView.DoubleClick += View_DoubleClick;
-            mView.MasterRowGetRelationCount += View_MasterRowGetRelationCount;
-            mView.MasterRowGetRelationName += View_MasterRowGetRelationName;
-            mView.MasterRowEmpty += View_MasterRowEmpty;
-            mView.MasterRowGetChildList += View_MasterRowGetChildList;
-            mView.MasterRowExpanding += View_MasterRowExpanding;
-            mView.CustomColumnSort += View_CustomColumnSort;
-            mView.LayoutUpgrade += View_LayoutUpgrade;
+            mGridView.SelectionChanged += View_SelectionChanged;
+            mGridView.FocusedRowChanged += View_FocusedRowChanged;
+            mGridView.PopupMenuShowing += View_PopupMenuShowing;
+            mGridView.DoubleClick += View_DoubleClick;
+            mGridView.MasterRowGetRelationCount += View_MasterRowGetRelationCount;
+            mGridView.MasterRowGetRelationName += View_MasterRowGetRelationName;
+            mGridView.MasterRowEmpty += View_MasterRowEmpty;
+            mGridView.MasterRowGetChildList += View_MasterRowGetChildList;
+            mGridView.MasterRowExpanding += View_MasterRowExpanding;
+            mGridView.CustomColumnSort += View_CustomColumnSort;
+            mGridView.LayoutUpgrade += View_LayoutUpgrade;
         }
 
         public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
@@ -92,7 +97,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         public GridView GridView
         {
-            get { return mView; }
+            get { return mGridView; }
         }
 
         public object Tag
@@ -132,17 +137,17 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         public int DataRowCount
         {
-            get { return mView.DataRowCount; }
+            get { return mGridView.DataRowCount; }
         }
 
         public object GetRow(int rowHandle)
         {
-            return mView.GetRow(rowHandle);
+            return mGridView.GetRow(rowHandle);
         }
 
         public T GetRowBusinessObject<T>(int rowHandle) where T : class
         {
-            object row = mView.GetRow(rowHandle);
+            object row = mGridView.GetRow(rowHandle);
             T result = row as T;
             if (result != null || row == null)
             {
@@ -164,30 +169,30 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         public void SelectAll()
         {
-            mView.SelectAll();
+            mGridView.SelectAll();
             TransferSelection();
         }
 
         public void ClearSelection()
         {
-            mView.ClearSelection();
+            mGridView.ClearSelection();
             TransferSelection();
         }
 
         /// <summary>Selects the first row when nothing is selected.</summary>
         public void SelectDefaultRow()
         {
-            if (mView.GetSelectedRows().Length == 0 && mView.DataRowCount > 0)
+            if (mGridView.GetSelectedRows().Length == 0 && mGridView.DataRowCount > 0)
             {
-                mView.FocusedRowHandle = 0;
-                mView.SelectRow(0);
+                mGridView.FocusedRowHandle = 0;
+                mGridView.SelectRow(0);
             }
             TransferSelection();
         }
 
         public void CustomizeColumns()
         {
-            mView.ColumnsCustomization();
+            mGridView.ColumnsCustomization();
         }
 
         /// <summary>Shows (or hides) the nested view of a relation below the master rows.</summary>
@@ -210,13 +215,19 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
                     }
                 }
             }
-            mView.OptionsDetail.EnableMasterViewMode = mDefaultRelationIndex >= 0;
+            mGridView.OptionsDetail.EnableMasterViewMode = mDefaultRelationIndex >= 0;
         }
 
         public bool IsNestedViewEnabled(int relationIndex)
         {
+            return IsNestedViewEnabled(relationIndex, false);
+        }
+
+        /// <summary>True when the relation's nested view is shown; defaultValue when it was never set.</summary>
+        public bool IsNestedViewEnabled(int relationIndex, bool defaultValue)
+        {
             bool enabled;
-            return mEnabledRelations.TryGetValue(relationIndex, out enabled) && enabled;
+            return mEnabledRelations.TryGetValue(relationIndex, out enabled) ? enabled : defaultValue;
         }
 
         /// <summary>The object behind a row: a proxy's wrapped object when the row is a proxy.</summary>
@@ -249,18 +260,18 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
             try
             {
                 mSelection.Clear();
-                int[] rows = mView.GetSelectedRows();
-                if (rows.Length == 0 && mView.FocusedRowHandle >= 0 && !mView.IsGroupRow(mView.FocusedRowHandle))
+                int[] rows = mGridView.GetSelectedRows();
+                if (rows.Length == 0 && mGridView.FocusedRowHandle >= 0 && !mGridView.IsGroupRow(mGridView.FocusedRowHandle))
                 {
-                    rows = new[] { mView.FocusedRowHandle };
+                    rows = new[] { mGridView.FocusedRowHandle };
                 }
                 foreach (int handle in rows)
                 {
-                    if (mView.IsGroupRow(handle))
+                    if (mGridView.IsGroupRow(handle))
                     {
                         continue;
                     }
-                    object row = mView.GetRow(handle);
+                    object row = mGridView.GetRow(handle);
                     if (row != null && !mSelection.Contains(row))
                     {
                         mSelection.Add(row);
@@ -285,7 +296,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         private void View_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            if (mView.GetSelectedRows().Length == 0)
+            if (mGridView.GetSelectedRows().Length == 0)
             {
                 TransferSelection();
             }
@@ -293,11 +304,12 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         private void View_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
         {
-            if (mPopupMenu == null || mView.GridControl == null)
+            if (mPopupMenu == null || mGridView.GridControl == null || (e.MenuType != GridMenuType.Row && e.MenuType != GridMenuType.User))
             {
                 return;
             }
-            Point point = mView.GridControl.PointToScreen(e.Point);
+            e.Allow = false;
+            Point point = mGridView.GridControl.PointToScreen(e.Point);
             mPopupMenu.ShowPopup(point);
         }
 
@@ -308,10 +320,10 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
             {
                 return;
             }
-            int handle = mView.FocusedRowHandle;
-            if (mView.GridControl != null)
+            int handle = mGridView.FocusedRowHandle;
+            if (mGridView.GridControl != null)
             {
-                GridHitInfo info = mView.CalcHitInfo(mView.GridControl.PointToClient(Control.MousePosition));
+                GridHitInfo info = mGridView.CalcHitInfo(mGridView.GridControl.PointToClient(Control.MousePosition));
                 if (info.InRow)
                 {
                     handle = info.RowHandle;
@@ -321,11 +333,11 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
                     return;
                 }
             }
-            if (handle < 0 || mView.IsGroupRow(handle))
+            if (handle < 0 || mGridView.IsGroupRow(handle))
             {
                 return;
             }
-            handler(this, new DoubleClickEventArgs(handle, mView.GetRow(handle)));
+            handler(this, new DoubleClickEventArgs(handle, mGridView.GetRow(handle)));
         }
 
         private void View_MasterRowGetRelationCount(object sender, MasterRowGetRelationCountEventArgs e)

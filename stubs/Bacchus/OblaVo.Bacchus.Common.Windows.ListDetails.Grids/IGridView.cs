@@ -62,6 +62,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         bool IsNestedViewEnabled(int relationIndex);
 
+        bool IsNestedViewEnabled(int relationIndex, bool defaultValue);
+
         event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
 
         event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;

@@ -44,6 +44,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter
             {
                 filterView.FilterControl.SearchButtonClicked += delegate(object sender, FilterEventArgs e) { Raise(SearchClicked, e); };
                 filterView.FilterControl.AdvancedLinkClicked += delegate(object sender, FilterEventArgs e) { Raise(AdvancedLinkClicked, e); };
+                filterView.FilterControl.SaveFolderButtonClicked += delegate(object sender, FilterEventArgs e) { Raise(SaveSearchFolderClicked, e); };
             }
         }
 

@@ -2,7 +2,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Collections.Generic;
 using OblaVo.Bacchus.BusinessObjects.Core;
+using OblaVo.Bacchus.CommandsCore;
+using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Controls.Alerts;
 using OblaVo.Bacchus.Common.Windows.Core;
 
@@ -15,10 +18,29 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
     public class BaseDetailsForm : BaseForm
     {
         protected IBacchusGenericBusinessBase mEditObject;
+        protected CommandManager mCommandManager;
+        protected BusinessObjectSelection mSelection = new BusinessObjectSelection();
+        private readonly List<IBacchusGenericBusinessBase> mOtherMRUItems = new List<IBacchusGenericBusinessBase>();
         private bool mClosingAfterSave;
 
         public BaseDetailsForm()
         {
+            mCommandManager = new CommandManager();
+            mCommandManager.Selection = mSelection;
+        }
+
+        /// <summary>The manager of the window's commands (they act on the edited object).</summary>
+        [Browsable(false)]
+        public CommandManager CommandManager
+        {
+            get { return mCommandManager; }
+        }
+
+        /// <summary>Other records shown in the window; they join the recent list when it closes.</summary>
+        [Browsable(false)]
+        protected IList<IBacchusGenericBusinessBase> OtherMRUItems
+        {
+            get { return mOtherMRUItems; }
         }
 
         /// <summary>The form's controller as details controller.</summary>
@@ -50,8 +72,19 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         /// <summary>Called by the controller when it edits another object.</summary>
         internal void SetEditObject(IBacchusGenericBusinessBase editObject)
         {
-            BeforeEditObjectChange();
+            // BeforeEditObjectChange is told about the object being replaced, so it runs only when there is one.
+            if (mEditObject != null)
+            {
+                BeforeEditObjectChange();
+            }
             mEditObject = editObject;
+            mSelection.BeginUpdate();
+            mSelection.Clear();
+            if (editObject != null)
+            {
+                mSelection.Add(editObject);
+            }
+            mSelection.EndUpdate();
             AfterEditObjectChange();
             UpdateBusinessObjectStatusIndicator();
         }
@@ -130,6 +163,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
             mClosingAfterSave = false;
             base.OnFormClosing(e);
+            if (!e.Cancel)
+            {
+                foreach (IBacchusGenericBusinessBase item in mOtherMRUItems)
+                {
+                    OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.AddToMRU(item);
+                }
+            }
         }
     }
 }

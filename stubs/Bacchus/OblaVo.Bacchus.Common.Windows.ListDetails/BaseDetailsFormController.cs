@@ -83,6 +83,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         /// </summary>
         public void OpenObject(int id, IBacchusGenericBusinessBase businessObject, IList navigationList, object additionalData, object context)
         {
+            // The form is set up and activated first: the module's controllers expect their views to
+            // exist when the object changes.
+            if (mDetailsForm != null && mDetailsForm.FormController == this)
+            {
+                mDetailsForm.EnsureInitialised();
+            }
+            InitializeAppController();
             mAdditionalContext = context;
             SetNavigationList(navigationList);
             if (businessObject != null)
@@ -200,13 +207,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
 
         private void SetEditObject(IBacchusGenericBusinessBase editObject)
         {
-            SuppressEvents();
+            if (mBusinessObject != null)
+            {
+                SuppressEvents();
+                ClearBindings();
+            }
             try
             {
-                if (mBusinessObject != null)
-                {
-                    ClearBindings();
-                }
                 mBusinessObject = editObject;
                 DataSource = editObject;
                 if (mNavigationList.Count > 0 && editObject != null)
@@ -221,7 +228,10 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
             finally
             {
-                EnableEvents();
+                if (mBusinessObject != null)
+                {
+                    EnableEvents();
+                }
             }
             if (editObject != null)
             {
@@ -363,6 +373,28 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         }
 
         #endregion
+
+        /// <summary>
+        /// A signature rule of the object is broken: asks the signed-in user to sign (the signature
+        /// records the user and the time) and checks the rules again.
+        /// </summary>
+        protected void SaveHelperSignatureRequired(object sender, BusinessObjectSaveEventArgs e)
+        {
+            IBacchusGenericBusinessBase businessObject = e.BusinessObject ?? mBusinessObject;
+            if (businessObject == null || businessObject.SignatureData == null)
+            {
+                return;
+            }
+            if (mDetailsForm != null && mDetailsForm.Visible
+                && MessageBox.Show(mDetailsForm, "This record must be signed before it is saved. Sign it now?", mDetailsForm.Text,
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            businessObject.SignatureData.SignedByPersonID = IdentityUtils.GetCurrentUserID();
+            businessObject.SignatureData.SignedDate = DateTime.Now;
+            businessObject.CheckAllRules();
+        }
 
         #region Navigation
 

@@ -6,6 +6,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Core;
+using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane;
 using OblaVo.Filters.Conditions;
 using OblaVo.Filters.Controls;
 
@@ -21,6 +22,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         protected SplitContainerControl mSplitContainerControl;
         protected PanelControl mListViewPanelControl;
         protected LabelControl mCurrentLocationLabelControl;
+        protected ImageList mLargeNavBarImages;
+        private bool mMyActionsVisible = true;
         private BusinessObjectSelection mSelection;
         private bool mIsSearching;
         private int mProgress;
@@ -28,6 +31,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
 
         public BaseListForm()
         {
+            mLargeNavBarImages = new ImageList();
+            mLargeNavBarImages.ImageSize = new System.Drawing.Size(24, 24);
             mSplitContainerControl = new SplitContainerControl();
             mListViewPanelControl = new PanelControl();
             mCurrentLocationLabelControl = new LabelControl();
@@ -96,6 +101,36 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             get { return null; }
         }
 
+        /// <summary>True when the task pane shows the my actions panel.</summary>
+        [DefaultValue(true)]
+        public bool MyActionsVisible
+        {
+            get { return mMyActionsVisible; }
+            set
+            {
+                mMyActionsVisible = value;
+                ApplyMyActionsVisible();
+            }
+        }
+
+        private ITaskPaneView mTaskPaneView;
+
+        /// <summary>Tells the form which task pane it shows.</summary>
+        internal void SetTaskPaneView(ITaskPaneView taskPaneView)
+        {
+            mTaskPaneView = taskPaneView;
+            ApplyMyActionsVisible();
+        }
+
+        private void ApplyMyActionsVisible()
+        {
+            Control myActions = mTaskPaneView != null && mTaskPaneView.MyActionsView != null ? mTaskPaneView.MyActionsView.Control : null;
+            if (myActions != null)
+            {
+                myActions.Visible = mMyActionsVisible;
+            }
+        }
+
         [Browsable(false)]
         public string CurrentLocation
         {
@@ -155,6 +190,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
             taskPaneView.Control.Dock = DockStyle.Fill;
             NavBarPanel.Controls.Add(taskPaneView.Control);
+            mTaskPaneView = taskPaneView as ITaskPaneView;
+            ApplyMyActionsVisible();
         }
 
         /// <summary>Gives the form the selection its commands act on.</summary>

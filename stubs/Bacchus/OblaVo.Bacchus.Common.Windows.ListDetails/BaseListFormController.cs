@@ -45,7 +45,6 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             mListForm = form as BaseListForm;
             mCurrentViewProvider = viewProvider;
             mModuleKey = moduleKey;
-            DefaultRegister = -1;
         }
 
         /// <summary>The list window.</summary>
@@ -82,6 +81,22 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                 IListViewController controller = GetActiveController();
                 return controller != null ? controller.Selection : null;
             }
+        }
+
+        /// <summary>The list of the active register.</summary>
+        public IList Data
+        {
+            get
+            {
+                IListViewController controller = GetActiveController();
+                return controller != null ? controller.Data : null;
+            }
+        }
+
+        /// <summary>The selection of the active register.</summary>
+        public BusinessObjectSelection GetCurrentSelection()
+        {
+            return Selection;
         }
 
         /// <summary>The search condition of the active list view.</summary>
@@ -125,8 +140,31 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
         }
 
-        /// <summary>The register shown first (-1: none chosen).</summary>
-        public int DefaultRegister { get; set; }
+        private int mDefaultRegister = -1;
+
+        /// <summary>The register shown first: the one set, else the last one of the module settings (-1: none).</summary>
+        public int DefaultRegister
+        {
+            get
+            {
+                if (mDefaultRegister > -1)
+                {
+                    return mDefaultRegister;
+                }
+                ISettingsBase settings = GetModuleSettings();
+                System.Reflection.PropertyInfo last = settings != null ? settings.GetType().GetProperty("LastRegister") : null;
+                if (last != null)
+                {
+                    int register = Convert.ToInt32(last.GetValue(settings, null));
+                    if (mListViewControllers.ContainsKey(register))
+                    {
+                        return register;
+                    }
+                }
+                return -1;
+            }
+            set { mDefaultRegister = value; }
+        }
 
         /// <summary>The module the window belongs to.</summary>
         protected virtual ModuleKey ModuleKey
@@ -165,6 +203,10 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                 if (mListForm != null && mTaskPaneController.View != null)
                 {
                     mListForm.AddTaskPaneView(mTaskPaneController.View);
+                }
+                if (mListForm != null)
+                {
+                    mListForm.SetTaskPaneView(mTaskPaneController.TaskPaneView);
                 }
             }
             base.InitializeAppControllerCore();
@@ -256,9 +298,21 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
         }
 
+        /// <summary>Raised after another register was shown.</summary>
+        public event EventHandler<ViewTypeEventArgs> ViewTypeChanged;
+
         /// <summary>Called after another register was shown.</summary>
         protected virtual void OnViewTypeChanged()
         {
+            EventHandler<ViewTypeEventArgs> handler = ViewTypeChanged;
+            if (handler != null)
+            {
+                handler(this, new ViewTypeEventArgs(mActiveViewType));
+            }
+            if (mTaskPaneController != null)
+            {
+                mTaskPaneController.ActivateViewType(mActiveViewType);
+            }
             SetFormCurrentLocation();
             SetFormCaption();
             if (mListForm != null)

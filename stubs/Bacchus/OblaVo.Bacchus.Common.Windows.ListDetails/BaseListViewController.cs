@@ -27,12 +27,15 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         protected IList mData;
         protected readonly List<GridViewController> mGridViewControllers = new List<GridViewController>();
         protected IBusinessObjectSaveHelper mSaveHelper;
+        /// <summary>A condition every search of the list also applies (e.g. hiding archived records).</summary>
+        protected Condition mListFilterCondition;
         private readonly IListView mListView;
         private Condition mSearchCondition;
         private string mCurrentLocation = string.Empty;
         private bool mFetching;
         private bool mCancelRequested;
         private bool mViewHooked;
+        private bool mDataWired;
 
         public BaseListViewController(IListView listView, IBusinessObjectSaveHelper saveHelper)
         {
@@ -77,10 +80,87 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             get { return mListView != null ? mListView.Selection : null; }
         }
 
-        /// <summary>The list fetched last.</summary>
+        /// <summary>The list shown (setting it shows the list in the view).</summary>
         public IList Data
         {
             get { return mData; }
+            set
+            {
+                UnwireCurrentData();
+                mData = value ?? new ArrayList();
+                WireCurrentData();
+                AssignData(mData);
+            }
+        }
+
+        /// <summary>The number of records fetched.</summary>
+        public int RecordCount
+        {
+            get { return mData != null ? mData.Count : 0; }
+        }
+
+        /// <summary>True while the grid shows its group panel.</summary>
+        public bool GroupPanelEnabled
+        {
+            get { return mListView != null && mListView.MainView != null && mListView.MainView.OptionsView.ShowGroupPanel; }
+        }
+
+        /// <summary>True while the grid's rows fit their text.</summary>
+        public bool AutoRowHeightEnabled
+        {
+            get { return mListView != null && mListView.MainView != null && mListView.MainView.OptionsView.RowAutoHeight; }
+        }
+
+        /// <summary>Shows the list in the view.</summary>
+        protected void AssignData(IList data)
+        {
+            if (mListView != null)
+            {
+                mListView.AssignData(data);
+            }
+        }
+
+        /// <summary>Fetches the list with the search condition and returns it (without showing it).</summary>
+        protected IList LoadData()
+        {
+            string assemblyName;
+            string className;
+            string methodName;
+            IList container = GetPagingParams(out assemblyName, out className, out methodName) ?? new ArrayList();
+            if (string.IsNullOrEmpty(className) || string.IsNullOrEmpty(methodName))
+            {
+                return container;
+            }
+            IList saved = mData;
+            mData = container;
+            try
+            {
+                IList page = InvokeFetchMethod(assemblyName, className, methodName, EffectiveCondition(), container);
+                if (page != null)
+                {
+                    ApplyPageToData(page);
+                }
+                return mData;
+            }
+            finally
+            {
+                mData = saved;
+            }
+        }
+
+        /// <summary>The condition a fetch uses: the search condition (after AddToCondition) and the list filter.</summary>
+        private Condition EffectiveCondition()
+        {
+            Condition condition = mSearchCondition != null ? AddToCondition(mSearchCondition) : null;
+            if (mListFilterCondition == null)
+            {
+                return condition;
+            }
+            if (condition == null)
+            {
+                return mListFilterCondition;
+            }
+            return new Conjunction(condition, mListFilterCondition);
         }
 
         /// <summary>The condition the list is fetched with (null: every record).</summary>
@@ -138,6 +218,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             Fetch();
         }
 
+        /// <summary>Fetches the list with a new search condition.</summary>
+        public void Search(Condition condition)
+        {
+            mSearchCondition = condition;
+            Fetch();
+        }
+
         /// <summary>Fetches the list again with the current search condition and shows it.</summary>
         public void RefreshData(IList data)
         {
@@ -163,7 +250,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             SuppressEvents();
             try
             {
-                UnwireData();
+                UnwireCurrentData();
                 string assemblyName;
                 string className;
                 string methodName;
@@ -171,10 +258,15 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                 mData = container ?? new ArrayList();
                 if (!string.IsNullOrEmpty(className) && !string.IsNullOrEmpty(methodName))
                 {
-                    Condition condition = mSearchCondition != null ? AddToCondition(mSearchCondition) : null;
-                    IList page = InvokeFetchMethod(assemblyName, className, methodName, condition, mData);
-                    if (page != null && !mCancelRequested)
+                    Condition condition = EffectiveCondition();
+                    for (int pageIndex = 0; !mCancelRequested; pageIndex++)
                     {
+                        bool paged;
+                        IList page = InvokeFetchMethod(assemblyName, className, methodName, condition, mData, pageIndex, PageSize, out paged);
+                        if (page == null || mCancelRequested)
+                        {
+                            break;
+                        }
                         ApplyPageToData(page);
                         PagesFetched++;
                         EventHandler progress = DataFetchProgress;
@@ -182,9 +274,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                         {
                             progress(this, EventArgs.Empty);
                         }
+                        if (!paged || page.Count < PageSize)
+                        {
+                            break;
+                        }
                     }
                 }
-                WireData();
+                WireCurrentData();
                 if (mListView != null)
                 {
                     mListView.AssignData(mData);
@@ -202,11 +298,27 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
         }
 
+        /// <summary>The number of records fetched per page.</summary>
+        public int PageSize
+        {
+            get { return mPageSize; }
+            set { mPageSize = Math.Max(1, value); }
+        }
+
+        private int mPageSize = 100;
+
+        private static IList InvokeFetchMethod(string assemblyName, string className, string methodName, Condition condition, IList container)
+        {
+            bool paged;
+            return InvokeFetchMethod(assemblyName, className, methodName, condition, container, 0, int.MaxValue, out paged);
+        }
+
         /// <summary>
         /// Calls the static fetch method: a Condition parameter gets the condition, the first int the
-        /// first page (0), a second int the page size (all records), an IList the list being filled.
+        /// page index, a second int the page size (paged is true then), an IList the list being filled.
         /// </summary>
-        private static IList InvokeFetchMethod(string assemblyName, string className, string methodName, Condition condition, IList container)
+        private static IList InvokeFetchMethod(string assemblyName, string className, string methodName, Condition condition, IList container,
+            int pageIndex, int pageSize, out bool paged)
         {
             Type type = FindType(assemblyName, className);
             if (type == null)
@@ -224,6 +336,11 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
             if (best == null)
             {
+                // Without the paging method, the list class's own Get method (by condition) fetches everything.
+                best = type.GetMethod("Get" + type.Name, BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(Condition) }, null);
+            }
+            if (best == null)
+            {
                 throw new MissingMethodException(className, methodName);
             }
             ParameterInfo[] parameters = best.GetParameters();
@@ -238,7 +355,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                 }
                 else if (p == typeof(int) || p == typeof(long))
                 {
-                    object value = ints == 0 ? 0 : int.MaxValue;
+                    object value = ints == 0 ? pageIndex : pageSize;
                     args[i] = Convert.ChangeType(value, p);
                     ints++;
                 }
@@ -259,6 +376,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                     args[i] = p.IsValueType ? Activator.CreateInstance(p) : null;
                 }
             }
+            paged = ints >= 2;
             try
             {
                 return best.Invoke(null, args) as IList;
@@ -326,6 +444,21 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             if (mListView != null)
             {
                 mListView.Cursor = Cursors.Default;
+            }
+        }
+
+        private void WireCurrentData()
+        {
+            WireData();
+            mDataWired = true;
+        }
+
+        private void UnwireCurrentData()
+        {
+            if (mDataWired)
+            {
+                mDataWired = false;
+                UnwireData();
             }
         }
 
@@ -542,6 +675,61 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             view.GridDoubleClicked += delegate(object sender, EventArgs e) { OnListViewDoubleClicked(sender, e); };
             view.ShowGridMenu += delegate(object sender, ShowGridMenuEventArgs e) { OnShowGridMenu(e); };
             view.BeginDragDrop += delegate { DoBeginDragDrop(Selection); };
+            List<GridView> grids = new List<GridView>();
+            if (view.MainView != null)
+            {
+                grids.Add(view.MainView);
+            }
+            foreach (GridViewController controller in mGridViewControllers)
+            {
+                if (controller.GridView != null && controller.GridView.GridView != null && !grids.Contains(controller.GridView.GridView))
+                {
+                    grids.Add(controller.GridView.GridView);
+                }
+            }
+            MethodInfo dragMethod = GetType().GetMethod("DoBeginDragDrop", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(BusinessObjectSelection) }, null);
+            if (dragMethod != null && dragMethod.DeclaringType != typeof(BaseListViewController))
+            {
+                foreach (GridView grid in grids)
+                {
+                    HookDrag(grid);
+                }
+            }
+        }
+
+        /// <summary>Starts a drag of the selection when the left button is held down over a row and moved.</summary>
+        private void HookDrag(GridView grid)
+        {
+            System.Drawing.Point downPoint = System.Drawing.Point.Empty;
+            bool armed = false;
+            grid.MouseDown += delegate(object sender, MouseEventArgs e)
+            {
+                armed = false;
+                if (e.Button == MouseButtons.Left)
+                {
+                    DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo info = grid.CalcHitInfo(e.Location);
+                    armed = info.InRow;
+                    downPoint = e.Location;
+                }
+            };
+            grid.MouseUp += delegate { armed = false; };
+            grid.MouseMove += delegate(object sender, MouseEventArgs e)
+            {
+                if (!armed || e.Button != MouseButtons.Left)
+                {
+                    return;
+                }
+                System.Drawing.Size drag = SystemInformation.DragSize;
+                if (Math.Abs(e.X - downPoint.X) > drag.Width || Math.Abs(e.Y - downPoint.Y) > drag.Height)
+                {
+                    armed = false;
+                    BusinessObjectSelection selection = Selection;
+                    if (selection != null && selection.Count > 0)
+                    {
+                        DoBeginDragDrop(selection);
+                    }
+                }
+            };
         }
 
         /// <summary>A row of the list view was double-clicked: raises GridDoubleClicked.</summary>

@@ -58,7 +58,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
     }
 
     /// <summary>A view that shows a fetched list in a grid.</summary>
-    public interface IListView : IAppView
+    public interface IListView : IAppView, IWin32Window
     {
         BusinessObjectSelection Selection { get; }
 
@@ -124,6 +124,15 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
 
         GridViewController GetMainGridViewController();
 
+        /// <summary>The number of records fetched.</summary>
+        int RecordCount { get; }
+
+        /// <summary>True while the grid shows its group panel.</summary>
+        bool GroupPanelEnabled { get; }
+
+        /// <summary>True while the grid's rows fit their text.</summary>
+        bool AutoRowHeightEnabled { get; }
+
         void ExecuteCommand(Command command, BusinessObjectSelection selection);
 
         void UpdateCommand(Command command, BusinessObjectSelection selection);
@@ -167,5 +176,14 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         {
             return RegisterName;
         }
+    }
+}
+
+namespace OblaVo.Bacchus.Common.Windows.ListDetails
+{
+    /// <summary>The registers of a list window that has one list view.</summary>
+    public enum ListViewTypes
+    {
+        ListView = 0
     }
 }

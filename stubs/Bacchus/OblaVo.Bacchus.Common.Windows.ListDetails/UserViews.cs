@@ -286,7 +286,11 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             MethodInfo method = modSettings.GetType().GetMethod("AddLastViewAndSearchCondition");
             if (method != null)
             {
-                UserViewInfo view = GetCurrentViewInfo();
+                UserViewInfo view = mCurrentViewProvider != null ? mCurrentViewProvider.GetCurrentUserView() : null;
+                if (view == null)
+                {
+                    view = GetCurrentViewInfo();
+                }
                 method.Invoke(modSettings, new object[] { mActiveViewType, view, SearchCondition });
             }
         }

@@ -106,6 +106,11 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
             {
                 return;
             }
+            ManagedListWrapper shown = mView.DataSource as ManagedListWrapper;
+            if (shown != null)
+            {
+                mView.DataSource = new ManagedListWrapper(mDataSource, TakeDummyItems(shown.ExtraItems));
+            }
             mView.ShowDialog(mParent);
         }
 
@@ -136,7 +141,7 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
                     mDataSource = method.Invoke(null, null) as IBacchusManagedListBase;
                 }
             }
-            mView.DataSource = new ManagedListWrapper(mDataSource, GetNewListWithDummyItem(mDataSource));
+            mView.DataSource = new ManagedListWrapper(mDataSource, TakeDummyItems(GetNewListWithDummyItem(mDataSource)));
         }
 
         /// <summary>The extra root entries shown above the items (none by default; subclasses add an "All" root).</summary>
@@ -324,8 +329,24 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
         {
             if (mView != null && !mView.IsDisposed)
             {
-                mView.DataSource = new ManagedListWrapper(mDataSource, GetNewListWithDummyItem(mDataSource));
+                mView.DataSource = new ManagedListWrapper(mDataSource, TakeDummyItems(GetNewListWithDummyItem(mDataSource)));
             }
+        }
+
+        /// <summary>Keeps the dummy entries out of the list itself, so they are shown but never saved.</summary>
+        protected ArrayList TakeDummyItems(ArrayList dummies)
+        {
+            if (mDataSource != null && dummies != null)
+            {
+                foreach (object dummy in dummies)
+                {
+                    if (mDataSource.Contains(dummy))
+                    {
+                        mDataSource.Remove(dummy);
+                    }
+                }
+            }
+            return dummies;
         }
 
         private static string DescribeRules(IBacchusGenericBusinessBase item)

@@ -184,6 +184,8 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
                 chooser.ClientSize = new Size(320, 300);
                 ListBox targets = new ListBox { Dock = DockStyle.Fill, DisplayMember = "Name" };
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                const string topLevel = "(Top level)";
+                targets.Items.Add(topLevel);
                 foreach (object candidate in (System.Collections.IList)mDataSource)
                 {
                     IEditableReferenceItem target = candidate as IEditableReferenceItem;
@@ -197,7 +199,8 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
                 chooser.AcceptButton = ok;
                 if (chooser.ShowDialog(this) == DialogResult.OK && targets.SelectedItem != null)
                 {
-                    mController.MoveItem(item, ((IEditableReferenceItem)targets.SelectedItem).ID);
+                    IEditableReferenceItem parent = targets.SelectedItem as IEditableReferenceItem;
+                    mController.MoveItem(item, parent != null ? parent.ID : -1);
                 }
             }
         }

@@ -190,22 +190,20 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
             sequence.CheckAllRules();
             if (!sequence.IsValid && !sequence.IsDeleted)
             {
+                MessageBox.Show(mView, "The number sequence is not valid.", "Number Sequence", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            MethodInfo save = sequence.GetType().GetMethod("Save", BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
             try
             {
-                if (save != null)
-                {
-                    save.Invoke(sequence, null);
-                    return true;
-                }
+                sequence.SaveSequence();
+                return true;
             }
-            catch (TargetInvocationException ex)
+            catch (Exception ex)
             {
-                MessageBox.Show(mView, "The number sequence can't be saved: " + (ex.InnerException ?? ex).Message, "Number Sequence", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Exception cause = ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                MessageBox.Show(mView, "The number sequence can't be saved: " + cause.Message, "Number Sequence", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
-            return false;
         }
 
         private void DataListChanged(object sender, ListChangedEventArgs e)
@@ -221,12 +219,14 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
         private readonly TextBox mNameTextBox;
         private readonly TextBox mPrefixTextBox;
         private readonly NumericUpDown mNextNumberEdit;
+        private readonly TextBox mSuffixTextBox;
+        private readonly NumericUpDown mDigitsEdit;
 
         public NumberSequenceDialog(INumberSequence sequence)
         {
             mSequence = sequence;
             Text = "Number Sequence";
-            ClientSize = new Size(340, 150);
+            ClientSize = new Size(340, 206);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
@@ -236,7 +236,11 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
             mPrefixTextBox = new TextBox { Name = "mPrefixTextBox", Location = new Point(110, 38), Width = 120, Text = sequence.Prefix };
             Controls.Add(new Label { Text = "Ne&xt number:", Location = new Point(12, 70), AutoSize = true });
             mNextNumberEdit = new NumericUpDown { Name = "mNextNumberEdit", Location = new Point(110, 66), Width = 120, Minimum = 1, Maximum = int.MaxValue, Value = Math.Max(1, sequence.NextNumber) };
-            Controls.AddRange(new Control[] { mNameTextBox, mPrefixTextBox, mNextNumberEdit });
+            Controls.Add(new Label { Text = "&Suffix:", Location = new Point(12, 98), AutoSize = true });
+            mSuffixTextBox = new TextBox { Name = "mSuffixTextBox", Location = new Point(110, 94), Width = 120, Text = sequence.Suffix };
+            Controls.Add(new Label { Text = "&Digits:", Location = new Point(12, 126), AutoSize = true });
+            mDigitsEdit = new NumericUpDown { Name = "mDigitsEdit", Location = new Point(110, 122), Width = 120, Minimum = 0, Maximum = 12, Value = Math.Min(12, Math.Max(0, sequence.NumberOfDigits)) };
+            Controls.AddRange(new Control[] { mNameTextBox, mPrefixTextBox, mNextNumberEdit, mSuffixTextBox, mDigitsEdit });
         }
 
         protected override void OnDialogClosing(DialogClosingEventArgs e)
@@ -252,6 +256,8 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
                 mSequence.Name = mNameTextBox.Text.Trim();
                 mSequence.Prefix = mPrefixTextBox.Text;
                 mSequence.NextNumber = (int)mNextNumberEdit.Value;
+                mSequence.Suffix = mSuffixTextBox.Text;
+                mSequence.NumberOfDigits = (int)mDigitsEdit.Value;
             }
             base.OnDialogClosing(e);
         }
@@ -275,6 +281,7 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
             mSequencesList.Columns.Add("Name", 200);
             mSequencesList.Columns.Add("Prefix", 100);
             mSequencesList.Columns.Add("Next number", 100);
+            mSequencesList.Columns.Add("Sample", 120);
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
             mNewButton = new Button { Name = "mNewButton", Text = "&New..." };
             mEditButton = new Button { Name = "mEditButton", Text = "&Edit..." };
@@ -328,7 +335,7 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
                     INumberSequence sequence = item as INumberSequence;
                     if (sequence != null && !sequence.IsDeleted)
                     {
-                        mSequencesList.Items.Add(new ListViewItem(new[] { sequence.Name, sequence.Prefix, sequence.NextNumber.ToString() }) { Tag = sequence });
+                        mSequencesList.Items.Add(new ListViewItem(new[] { sequence.Name, sequence.Prefix, sequence.NextNumber.ToString(), sequence.DisplayValue }) { Tag = sequence });
                     }
                 }
             }

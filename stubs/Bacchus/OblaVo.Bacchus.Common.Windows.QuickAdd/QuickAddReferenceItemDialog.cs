@@ -53,6 +53,25 @@ namespace OblaVo.Bacchus.Common.Windows.QuickAdd
             mNewItem = CreateNewItem();
         }
 
+        /// <summary>
+        /// Adds the text typed in a lookup editor as a new item of the descriptor's type; on success the
+        /// event is marked handled and its display value is the new item's name.
+        /// </summary>
+        public static bool QuickAddNewItem(BusinessObjectDescriptor descriptor, DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs e, IWin32Window parentWindow)
+        {
+            string text = e.DisplayValue == null ? string.Empty : e.DisplayValue.ToString();
+            using (QuickAddReferenceItemDialog dialog = new QuickAddReferenceItemDialog(descriptor, text))
+            {
+                bool added = dialog.ShowDialog(parentWindow) == DialogResult.OK;
+                if (added)
+                {
+                    e.Handled = true;
+                    e.DisplayValue = dialog.ItemName;
+                }
+                return added;
+            }
+        }
+
         /// <summary>The name the new item was saved with.</summary>
         public string ItemName { get; private set; }
 

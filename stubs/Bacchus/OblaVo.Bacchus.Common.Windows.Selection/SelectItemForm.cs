@@ -24,6 +24,12 @@ namespace OblaVo.Bacchus.Common.Windows.Selection
 
         public string Name { get; private set; }
 
+        /// <summary>The record's name (as Name).</summary>
+        public string ItemName
+        {
+            get { return Name; }
+        }
+
         public object Object { get; private set; }
 
         public override string ToString()
@@ -293,6 +299,35 @@ namespace OblaVo.Bacchus.Common.Windows.Selection
             }
             PropertyDescriptor property = TypeDescriptor.GetProperties(item).Find(member, false);
             return property != null ? property.GetValue(item) : null;
+        }
+    }
+}
+
+namespace OblaVo.Bacchus.Common.Windows.Selection
+{
+    /// <summary>Picks job roles.</summary>
+    public static class SelectJobRolesForm
+    {
+        /// <summary>The job roles the user picks; null when cancelled.</summary>
+        public static List<OblaVo.Bacchus.BusinessObjects.Core.ROJobRole> SelectItem(IWin32Window owner, bool multiSelect)
+        {
+            using (SelectItemForm form = new SelectItemForm("Job Role", OblaVo.Bacchus.BusinessObjects.Core.ROJobRole.All(), multiSelect))
+            {
+                if (form.ShowDialog(owner) != DialogResult.OK)
+                {
+                    return null;
+                }
+                List<OblaVo.Bacchus.BusinessObjects.Core.ROJobRole> roles = new List<OblaVo.Bacchus.BusinessObjects.Core.ROJobRole>();
+                foreach (SelectedItem item in form.GetResult().SelectedItems)
+                {
+                    OblaVo.Bacchus.BusinessObjects.Core.ROJobRole role = item.Object as OblaVo.Bacchus.BusinessObjects.Core.ROJobRole;
+                    if (role != null)
+                    {
+                        roles.Add(role);
+                    }
+                }
+                return roles;
+            }
         }
     }
 }

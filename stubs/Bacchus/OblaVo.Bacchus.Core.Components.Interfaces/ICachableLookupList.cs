@@ -3,8 +3,8 @@ using System.Collections;
 
 namespace OblaVo.Bacchus.Core.Components.Interfaces
 {
-    /// <summary>A lookup list (ID/name items) that LookupListCache can cache.</summary>
-    public interface ICachableLookupList : IEnumerable
+    /// <summary>A lookup list (ID/name items, a list) that LookupListCache can cache.</summary>
+    public interface ICachableLookupList : IList
     {
     }
 }

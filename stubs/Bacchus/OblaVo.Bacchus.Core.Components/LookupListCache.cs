@@ -17,6 +17,13 @@ namespace OblaVo.Bacchus.Core.Components
         public string[] ListNames { get; private set; }
     }
 
+    /// <summary>Tells a caller of GetList whether the list was complete when GetList returned.</summary>
+    public class FetchLookupListArgs
+    {
+        /// <summary>True when the list was filled before GetList returned (always, for this cache).</summary>
+        public bool CompletedSynchronously { get; internal set; }
+    }
+
     /// <summary>
     /// Lookup lists by name: fetched once through LookupListFactory (or added by a caller) and then shared.
     /// UpdateLists drops the named lists so the next GetList fetches them again, and raises ListsUpdated.
@@ -33,6 +40,17 @@ namespace OblaVo.Bacchus.Core.Components
 
         /// <summary>Raised after UpdateLists; sender is whoever asked for the update.</summary>
         public event EventHandler<LookupListsUpdatedEventArgs> ListsUpdated;
+
+        /// <summary>As GetList(listName); args tells whether the list was complete on return.</summary>
+        public ICachableLookupList GetList(string listName, FetchLookupListArgs args)
+        {
+            ICachableLookupList list = GetList(listName);
+            if (args != null)
+            {
+                args.CompletedSynchronously = list != null;
+            }
+            return list;
+        }
 
         /// <summary>The list of that name; fetched on first use. Null when no list has the name.</summary>
         public ICachableLookupList GetList(string listName)

@@ -88,7 +88,8 @@ namespace OblaVo.Bacchus.HostStandIn
 
         /// <summary>
         /// Edits a managed list with the controller registered for its item type (or a module's
-        /// "&lt;ItemTypeWithoutItem&gt;ManagedListController", or the standard controller).
+        /// "&lt;ItemTypeWithoutItem&gt;ManagedListController", "UserDefinedManagedListController" for reference
+        /// lists, or the standard controller).
         /// </summary>
         public ManagedListController ManageList(ManagedListDescriptor descriptor)
         {
@@ -200,7 +201,10 @@ namespace OblaVo.Bacchus.HostStandIn
 
         private Type FindManagedListController(string itemTypeName)
         {
-            string prefix = itemTypeName.EndsWith("Item", StringComparison.Ordinal) ? itemTypeName.Substring(0, itemTypeName.Length - 4) : itemTypeName;
+            // Reference lists are the user-defined lists; other lists are handled by
+            // "<item type without Item>ManagedListController" when a module has one.
+            string prefix = itemTypeName == "ReferenceListItem" ? "UserDefined"
+                : itemTypeName.EndsWith("Item", StringComparison.Ordinal) ? itemTypeName.Substring(0, itemTypeName.Length - 4) : itemTypeName;
             foreach (Assembly assembly in mHost.PluginAssemblies)
             {
                 Type type = assembly.GetTypes().FirstOrDefault(t => t.Name == prefix + "ManagedListController"

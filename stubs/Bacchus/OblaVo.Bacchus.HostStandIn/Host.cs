@@ -23,6 +23,7 @@ namespace OblaVo.Bacchus.HostStandIn
         private readonly TileMap mTiles = new TileMap();
         private readonly Dictionary<string, Type> mManagedListControllers = new Dictionary<string, Type>(StringComparer.Ordinal);
         private readonly HashSet<string> mSharedLists = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly System.ComponentModel.BindingList<object> mWizards = new System.ComponentModel.BindingList<object>();
 
         public Host()
         {
@@ -194,6 +195,12 @@ namespace OblaVo.Bacchus.HostStandIn
         public bool Contains(string listName)
         {
             return listName != null && mSharedLists.Contains(listName);
+        }
+
+        /// <summary>The wizards the host offers; the stand-in has no wizard module, so it holds what is added.</summary>
+        public System.ComponentModel.IBindingList Wizards
+        {
+            get { return mWizards; }
         }
 
         /// <summary>The assemblies of the loaded modules.</summary>

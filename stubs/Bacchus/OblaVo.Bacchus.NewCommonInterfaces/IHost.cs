@@ -58,6 +58,9 @@ namespace OblaVo.Bacchus.NewCommonInterfaces
     {
         /// <summary>True when the host holds a list of that name.</summary>
         bool Contains(string listName);
+
+        /// <summary>The wizards the host offers (for raising findings).</summary>
+        System.ComponentModel.IBindingList Wizards { get; }
     }
 
     /// <summary>A module's cache of lists, folders and metrics for its tile.</summary>

@@ -19,7 +19,7 @@ namespace OblaVo.Bacchus.Security.Common
     /// <summary>Securable command IDs of the occurrences module.</summary>
     public static class OccurrenceSecurableCommandId
     {
-        public const SecurableCommandID ViewIncidentCosts = SecurableCommandID.IncidentCosts;
+        public const SecurableCommandID ViewIncidentCosts = SecurableCommandID.ViewIncidentCosts;
     }
 
     /// <summary>The kind of client the user signed in with.</summary>

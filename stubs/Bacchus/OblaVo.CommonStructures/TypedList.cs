@@ -14,6 +14,19 @@ namespace OblaVo.CommonStructures
             mItemType = itemType;
         }
 
+        /// <summary>A typed list holding the items of a list.</summary>
+        public TypedList(Type itemType, System.Collections.IEnumerable items)
+            : this(itemType)
+        {
+            if (items != null)
+            {
+                foreach (object item in items)
+                {
+                    Add(item);
+                }
+            }
+        }
+
         /// <summary>The type of the items.</summary>
         public Type ItemType
         {

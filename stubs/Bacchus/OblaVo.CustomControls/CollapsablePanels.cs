@@ -297,10 +297,11 @@ namespace OblaVo.CustomControls
     }
 
     /// <summary>Stacks collapsable panels from the top, each as wide as the group.</summary>
-    public class CollapsablePanelGroup : Panel
+    public class CollapsablePanelGroup : Panel, ISupportInitialize
     {
         private readonly CollapsablePanelCollection mPanels;
         private bool mArranging;
+        private int mInitCount;
 
         public CollapsablePanelGroup()
         {
@@ -386,9 +387,23 @@ namespace OblaVo.CustomControls
         }
 
         /// <summary>Stacks the panels from the top.</summary>
+        /// <summary>Panels are not arranged while the designer code initialises the group.</summary>
+        public void BeginInit()
+        {
+            mInitCount++;
+        }
+
+        public void EndInit()
+        {
+            if (mInitCount > 0 && --mInitCount == 0)
+            {
+                ArrangePanels();
+            }
+        }
+
         public void ArrangePanels()
         {
-            if (mArranging)
+            if (mArranging || mInitCount > 0)
             {
                 return;
             }

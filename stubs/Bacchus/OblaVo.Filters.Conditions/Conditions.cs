@@ -283,7 +283,8 @@ namespace OblaVo.Filters.Conditions
 
         static bool IsEmpty(object value)
         {
-            return value == null || value is DBNull || (value is string && ((string)value).Length == 0);
+            // A negative ID (-1) is how the objects say "none".
+            return value == null || value is DBNull || (value is string && ((string)value).Length == 0) || (value is int && (int)value < 0);
         }
 
         bool Matches(object value, Operator code)

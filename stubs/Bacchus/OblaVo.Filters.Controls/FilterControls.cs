@@ -269,6 +269,7 @@ namespace OblaVo.Filters.Controls
             }
             if (conditions.Count == 1)
             {
+                conditions[0].Description = Title + ": " + text;
                 return conditions[0];
             }
             CompoundCondition any = new CompoundCondition(Junction.Or, conditions.ToArray());

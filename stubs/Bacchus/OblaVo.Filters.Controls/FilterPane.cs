@@ -58,7 +58,10 @@ namespace OblaVo.Filters.Controls
         public event FilterEventHandler SearchButtonClicked;
 
         /// <summary>Raised by the Advanced link with the pane's condition.</summary>
-        public event AdvancedLinkClickedEventHandler AdvancedLinkClicked;
+        public event FilterEventHandler AdvancedLinkClicked;
+
+        /// <summary>Raised by the Save-as-folder button with the pane's condition.</summary>
+        public event FilterEventHandler SaveFolderButtonClicked;
 
         public string SearchButtonCaption
         {
@@ -125,7 +128,17 @@ namespace OblaVo.Filters.Controls
         /// <summary>Raises AdvancedLinkClicked with the condition.</summary>
         public void PerformAdvanced()
         {
-            AdvancedLinkClickedEventHandler handler = AdvancedLinkClicked;
+            FilterEventHandler handler = AdvancedLinkClicked;
+            if (handler != null)
+            {
+                handler(this, new FilterEventArgs(GetCondition()));
+            }
+        }
+
+        /// <summary>Raises SaveFolderButtonClicked with the condition.</summary>
+        public void PerformSaveFolder()
+        {
+            FilterEventHandler handler = SaveFolderButtonClicked;
             if (handler != null)
             {
                 handler(this, new FilterEventArgs(GetCondition()));

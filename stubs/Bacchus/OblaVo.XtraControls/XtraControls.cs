@@ -81,12 +81,26 @@ namespace OblaVo.XtraControls
 
         public TreeViewLookupEdit()
         {
-            ParentMember = "ParentID";
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemTreeViewLookUpEdit();
+        }
+
+        /// <summary>The settings of the editor.</summary>
+        public new RepositoryItemTreeViewLookUpEdit Properties
+        {
+            get { return (RepositoryItemTreeViewLookUpEdit)base.Properties; }
         }
 
         /// <summary>The member that holds the value of an item's parent.</summary>
         [DefaultValue("ParentID")]
-        public string ParentMember { get; set; }
+        public string ParentMember
+        {
+            get { return Properties.ParentMember; }
+            set { Properties.ParentMember = value; }
+        }
 
         /// <summary>True when several items can be chosen.</summary>
         [DefaultValue(false)]
@@ -177,6 +191,20 @@ namespace OblaVo.XtraControls
                 }
             }
         }
+    }
+
+    /// <summary>The settings of a tree lookup: the parent member and how typing searches.</summary>
+    public class RepositoryItemTreeViewLookUpEdit : RepositoryItemLookUpEditBase
+    {
+        private string mParentMember = "ParentID";
+
+        public string ParentMember
+        {
+            get { return mParentMember; }
+            set { mParentMember = value ?? string.Empty; }
+        }
+
+        public SearchMode SearchMode { get; set; }
     }
 
     /// <summary>A button editor whose text is given by the DisplayValue event (for a value chosen by a search dialog).</summary>

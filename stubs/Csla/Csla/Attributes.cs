@@ -1,4 +1,4 @@
-// Replacement of the CSLA members this module uses: NotUndoable and RunLocal attributes.
+// Replacement of the CSLA members this module uses: the NotUndoable attribute.
 using System;
 
 namespace Csla
@@ -6,12 +6,6 @@ namespace Csla
     /// <summary>Keeps a field out of the n-level undo snapshots.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class NotUndoableAttribute : Attribute
-    {
-    }
-
-    /// <summary>Marks a data portal method that always runs on the client (the data portal here always runs in process).</summary>
-    [AttributeUsage(AttributeTargets.Method)]
-    public sealed class RunLocalAttribute : Attribute
     {
     }
 }

@@ -1,4 +1,4 @@
-// Replacement of the CSLA members this module uses: the in-process DataPortal (Create, Fetch, Update, Delete, Execute).
+// Replacement of the CSLA members this module uses: the in-process DataPortal (Create, Fetch, Update, Delete).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -46,8 +46,7 @@ namespace Csla
         Create,
         Fetch,
         Update,
-        Delete,
-        Execute
+        Delete
     }
 
     /// <summary>Thrown when a data portal method fails; the original exception is the InnerException.</summary>
@@ -90,7 +89,7 @@ namespace Csla
 
     /// <summary>
     /// Runs data access in process: creates the business object (non-public constructors allowed) and
-    /// calls its DataPortal_Create/Fetch/Insert/Update/DeleteSelf/Delete/Execute method whose parameter
+    /// calls its DataPortal_Create/Fetch/Insert/Update/DeleteSelf/Delete method whose parameter
     /// best matches the criteria, then sets its new/old state.
     /// </summary>
     public static class DataPortal
@@ -169,13 +168,13 @@ namespace Csla
 
         #region Update and delete
 
-        /// <summary>Saves the object: a business object is inserted, updated or deleted by its state; a collection or command runs its update.</summary>
+        /// <summary>Saves the object: a business object is inserted, updated or deleted by its state; a collection runs its DataPortal_Update.</summary>
         public static T Update<T>(T obj)
         {
             return (T)Update((object)obj);
         }
 
-        /// <summary>Saves the object: a business object is inserted, updated or deleted by its state; a collection or command runs its update.</summary>
+        /// <summary>Saves the object: a business object is inserted, updated or deleted by its state; a collection runs its DataPortal_Update.</summary>
         public static object Update(object obj)
         {
             if (obj == null)
@@ -200,11 +199,6 @@ namespace Csla
                 }
                 return obj;
             }
-            if (obj is CommandBase)
-            {
-                Invoke(obj, "DataPortal_Execute", mNoCriteria, DataPortalOperations.Execute, false);
-                return obj;
-            }
             Invoke(obj, "DataPortal_Update", mNoCriteria, DataPortalOperations.Update, false);
             return obj;
         }
@@ -226,13 +220,6 @@ namespace Csla
         {
             object obj = CreateInstance(objectType);
             Invoke(obj, "DataPortal_Delete", criteria, DataPortalOperations.Delete, false);
-        }
-
-        /// <summary>Runs a command object's DataPortal_Execute and returns it.</summary>
-        public static T Execute<T>(T command) where T : CommandBase
-        {
-            Invoke(command, "DataPortal_Execute", mNoCriteria, DataPortalOperations.Execute, false);
-            return command;
         }
 
         #endregion

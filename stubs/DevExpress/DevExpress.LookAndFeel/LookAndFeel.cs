@@ -1,6 +1,4 @@
 // Stand-in for DevExpress LookAndFeel: the paint style settings of a control (plain properties).
-using System;
-
 namespace DevExpress.LookAndFeel
 {
     /// <summary>The paint style of a control.</summary>
@@ -16,82 +14,25 @@ namespace DevExpress.LookAndFeel
     /// <summary>A control's look-and-feel: style, skin and whether the application default applies.</summary>
     public class UserLookAndFeel
     {
-        private readonly object mOwner;
-        private LookAndFeelStyle mStyle = LookAndFeelStyle.Skin;
-        private string mSkinName = "Default";
-        private bool mUseDefaultLookAndFeel = true;
-        private bool mUseWindowsXPTheme;
-
-        /// <summary>Raised when a setting changes.</summary>
-        public event EventHandler StyleChanged;
-
+        /// <param name="owner">The control the settings belong to (not used: painting is WinForms').</param>
         public UserLookAndFeel(object owner)
         {
-            mOwner = owner;
+            Style = LookAndFeelStyle.Skin;
+            SkinName = "Default";
+            UseDefaultLookAndFeel = true;
         }
 
-        /// <summary>The look-and-feel of the application, used by controls whose UseDefaultLookAndFeel is true.</summary>
-        public static UserLookAndFeel Default { get; } = new UserLookAndFeel(null);
-
-        public object OwnerControl
-        {
-            get { return mOwner; }
-        }
-
-        public LookAndFeelStyle Style
-        {
-            get { return mStyle; }
-            set { mStyle = value; mUseDefaultLookAndFeel = false; OnStyleChanged(); }
-        }
-
-        public string SkinName
-        {
-            get { return mSkinName; }
-            set { mSkinName = value ?? string.Empty; OnStyleChanged(); }
-        }
-
-        public bool UseDefaultLookAndFeel
-        {
-            get { return mUseDefaultLookAndFeel; }
-            set { mUseDefaultLookAndFeel = value; OnStyleChanged(); }
-        }
-
-        public bool UseWindowsXPTheme
-        {
-            get { return mUseWindowsXPTheme; }
-            set { mUseWindowsXPTheme = value; OnStyleChanged(); }
-        }
-
-        /// <summary>The style in force: this one's, or the application default's.</summary>
-        public LookAndFeelStyle ActiveStyle
-        {
-            get { return mUseDefaultLookAndFeel && this != Default ? Default.ActiveStyle : mStyle; }
-        }
+        public LookAndFeelStyle Style { get; set; }
+        public string SkinName { get; set; }
+        public bool UseDefaultLookAndFeel { get; set; }
+        public bool UseWindowsXPTheme { get; set; }
 
         /// <summary>Switches to the named skin.</summary>
         public void SetSkinStyle(string skinName)
         {
-            mSkinName = skinName ?? string.Empty;
-            mStyle = LookAndFeelStyle.Skin;
-            mUseDefaultLookAndFeel = false;
-            OnStyleChanged();
-        }
-
-        public void Assign(UserLookAndFeel source)
-        {
-            mStyle = source.mStyle;
-            mSkinName = source.mSkinName;
-            mUseDefaultLookAndFeel = source.mUseDefaultLookAndFeel;
-            mUseWindowsXPTheme = source.mUseWindowsXPTheme;
-            OnStyleChanged();
-        }
-
-        private void OnStyleChanged()
-        {
-            if (StyleChanged != null)
-            {
-                StyleChanged(this, EventArgs.Empty);
-            }
+            SkinName = skinName;
+            Style = LookAndFeelStyle.Skin;
+            UseDefaultLookAndFeel = false;
         }
     }
 }

@@ -30,10 +30,6 @@ namespace DevExpress.Utils.Drawing
             mGraphics = graphics;
         }
 
-        public GraphicsCache(PaintEventArgs e) : this(e.Graphics)
-        {
-        }
-
         public Graphics Graphics
         {
             get { return mGraphics; }
@@ -63,16 +59,6 @@ namespace DevExpress.Utils.Drawing
             return brush;
         }
 
-        public void FillRectangle(Brush brush, Rectangle bounds)
-        {
-            mGraphics.FillRectangle(brush, bounds);
-        }
-
-        public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format)
-        {
-            mGraphics.DrawString(text, font, brush, bounds, format);
-        }
-
         public void Dispose()
         {
             foreach (SolidBrush brush in mSolidBrushes.Values)
@@ -91,10 +77,6 @@ namespace DevExpress.Utils.Drawing
     /// <summary>What a painter needs to draw one element: bounds, state, cache and painter.</summary>
     public class ObjectInfoArgs
     {
-        public ObjectInfoArgs()
-        {
-        }
-
         public ObjectInfoArgs(GraphicsCache cache, Rectangle bounds, ObjectState state)
         {
             Cache = cache;
@@ -171,10 +153,7 @@ namespace DevExpress.Utils.Drawing
     {
         Header,
         HeaderPressed,
-        HeaderHotTracked,
-        GroupPanel,
-        Row,
-        FocusedRow
+        HeaderHotTracked
     }
 
     /// <summary>The Office 2003 colour table: the default colours of each grid part.</summary>
@@ -197,12 +176,6 @@ namespace DevExpress.Utils.Drawing
                         return new AppearanceDefault(SystemColors.ControlText, ControlPaint.Dark(SystemColors.Control, 0.1f), SystemColors.ControlDark, SystemColors.Control);
                     case Office2003GridAppearance.HeaderHotTracked:
                         return new AppearanceDefault(SystemColors.ControlText, Color.FromArgb(255, 238, 194), SystemColors.ControlDark, Color.FromArgb(247, 192, 91));
-                    case Office2003GridAppearance.GroupPanel:
-                        return new AppearanceDefault(SystemColors.ControlText, SystemColors.ControlDark, SystemColors.ControlDark, SystemColors.Control);
-                    case Office2003GridAppearance.Row:
-                        return new AppearanceDefault(SystemColors.WindowText, SystemColors.Window, SystemColors.ControlDark, SystemColors.Window);
-                    case Office2003GridAppearance.FocusedRow:
-                        return new AppearanceDefault(SystemColors.HighlightText, SystemColors.Highlight, SystemColors.Highlight, SystemColors.Highlight);
                     default:
                         return new AppearanceDefault(SystemColors.ControlText, SystemColors.ControlLightLight, SystemColors.ControlDark, SystemColors.Control);
                 }

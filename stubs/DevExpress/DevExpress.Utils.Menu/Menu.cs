@@ -21,14 +21,9 @@ namespace DevExpress.Utils.Menu
         {
         }
 
-        public DXMenuItem(string caption, EventHandler click) : this(caption, click, null)
-        {
-        }
-
-        public DXMenuItem(string caption, EventHandler click, Image image)
+        public DXMenuItem(string caption, EventHandler click)
         {
             mCaption = caption ?? string.Empty;
-            Image = image;
             Enabled = true;
             Visible = true;
             if (click != null)
@@ -48,18 +43,14 @@ namespace DevExpress.Utils.Menu
         public bool Visible { get; set; }
         public bool BeginGroup { get; set; }
         public object Tag { get; set; }
-        public Keys Shortcut { get; set; }
-
-        /// <summary>The menu this item is in.</summary>
-        public DXSubMenuItem Collection { get; internal set; }
 
         /// <summary>Carries out the item as a click on it does.</summary>
-        public virtual void GenerateClickEvent()
+        internal virtual void GenerateClickEvent()
         {
             OnClick();
         }
 
-        protected virtual void OnClick()
+        protected void OnClick()
         {
             if (Click != null)
             {
@@ -68,20 +59,13 @@ namespace DevExpress.Utils.Menu
         }
 
         /// <summary>A WinForms menu item showing this item; clicking it raises Click.</summary>
-        public virtual ToolStripItem CreateToolStripItem()
+        internal virtual ToolStripItem CreateToolStripItem()
         {
             ToolStripMenuItem item = new ToolStripMenuItem(mCaption, Image);
             item.Enabled = Enabled;
-            item.Visible = Visible;
             item.Tag = this;
-            item.ShortcutKeys = IsValidShortcut(Shortcut) ? Shortcut : Keys.None;
             item.Click += delegate { GenerateClickEvent(); };
             return item;
-        }
-
-        private static bool IsValidShortcut(Keys keys)
-        {
-            return keys != Keys.None && (keys & Keys.Modifiers) != Keys.None || (keys >= Keys.F1 && keys <= Keys.F24);
         }
     }
 
@@ -92,25 +76,13 @@ namespace DevExpress.Utils.Menu
 
         public event EventHandler CheckedChanged;
 
-        public DXMenuCheckItem() : this(string.Empty)
-        {
-        }
-
         public DXMenuCheckItem(string caption) : this(caption, false)
         {
         }
 
-        public DXMenuCheckItem(string caption, bool check) : this(caption, check, null, null)
-        {
-        }
-
-        public DXMenuCheckItem(string caption, bool check, Image image, EventHandler checkedChanged) : base(caption, null, image)
+        public DXMenuCheckItem(string caption, bool check) : base(caption)
         {
             mChecked = check;
-            if (checkedChanged != null)
-            {
-                CheckedChanged += checkedChanged;
-            }
         }
 
         public bool Checked
@@ -130,13 +102,13 @@ namespace DevExpress.Utils.Menu
         }
 
         /// <summary>A click toggles Checked, then raises Click.</summary>
-        public override void GenerateClickEvent()
+        internal override void GenerateClickEvent()
         {
             Checked = !Checked;
             OnClick();
         }
 
-        public override ToolStripItem CreateToolStripItem()
+        internal override ToolStripItem CreateToolStripItem()
         {
             ToolStripMenuItem item = (ToolStripMenuItem)base.CreateToolStripItem();
             item.Checked = mChecked;
@@ -144,68 +116,77 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    /// <summary>The items of a sub menu.</summary>
+    /// <summary>The items of a sub menu; changes between BeginUpdate and EndUpdate show once, at EndUpdate.</summary>
     public class DXMenuItemCollection : Collection<DXMenuItem>
     {
-        private readonly DXSubMenuItem mOwner;
+        private int mUpdateCount;
+        private bool mChangedWhileUpdating;
 
-        public DXMenuItemCollection(DXSubMenuItem owner)
+        /// <summary>Raised after the items change (once per update).</summary>
+        internal event EventHandler Changed;
+
+        public void BeginUpdate()
         {
-            mOwner = owner;
+            mUpdateCount++;
         }
 
-        /// <summary>The first item with the caption, or null.</summary>
-        public DXMenuItem this[string caption]
+        public void EndUpdate()
         {
-            get
+            if (mUpdateCount > 0 && --mUpdateCount == 0 && mChangedWhileUpdating)
             {
-                foreach (DXMenuItem item in this)
-                {
-                    if (item.Caption == caption)
-                    {
-                        return item;
-                    }
-                }
-                return null;
+                mChangedWhileUpdating = false;
+                OnChanged();
             }
         }
 
         protected override void InsertItem(int index, DXMenuItem item)
         {
             base.InsertItem(index, item);
-            item.Collection = mOwner;
+            OnChanged();
         }
 
         protected override void SetItem(int index, DXMenuItem item)
         {
             base.SetItem(index, item);
-            item.Collection = mOwner;
+            OnChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            OnChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            OnChanged();
+        }
+
+        private void OnChanged()
+        {
+            if (mUpdateCount > 0)
+            {
+                mChangedWhileUpdating = true;
+            }
+            else if (Changed != null)
+            {
+                Changed(this, EventArgs.Empty);
+            }
         }
     }
 
     /// <summary>A menu item that opens a sub menu of items.</summary>
     public class DXSubMenuItem : DXMenuItem
     {
-        private readonly DXMenuItemCollection mItems;
-
-        /// <summary>Raised before the sub menu opens, so its items can be filled.</summary>
-        public event EventHandler BeforePopup;
+        private readonly DXMenuItemCollection mItems = new DXMenuItemCollection();
 
         public DXSubMenuItem() : this(string.Empty)
         {
         }
 
-        public DXSubMenuItem(string caption) : this(caption, null)
+        public DXSubMenuItem(string caption) : base(caption)
         {
-        }
-
-        public DXSubMenuItem(string caption, EventHandler beforePopup) : base(caption)
-        {
-            mItems = new DXMenuItemCollection(this);
-            if (beforePopup != null)
-            {
-                BeforePopup += beforePopup;
-            }
         }
 
         public DXMenuItemCollection Items
@@ -213,32 +194,17 @@ namespace DevExpress.Utils.Menu
             get { return mItems; }
         }
 
-        protected void OnBeforePopup()
-        {
-            if (BeforePopup != null)
-            {
-                BeforePopup(this, EventArgs.Empty);
-            }
-        }
-
-        public override ToolStripItem CreateToolStripItem()
+        internal override ToolStripItem CreateToolStripItem()
         {
             ToolStripMenuItem item = new ToolStripMenuItem(Caption, Image);
             item.Enabled = Enabled;
-            item.Visible = Visible;
             item.Tag = this;
-            item.DropDownOpening += delegate
-            {
-                OnBeforePopup();
-                item.DropDownItems.Clear();
-                AddItems(item.DropDownItems);
-            };
             AddItems(item.DropDownItems);
             return item;
         }
 
         /// <summary>Adds the visible items (with separators before BeginGroup items) to a WinForms item list.</summary>
-        protected void AddItems(ToolStripItemCollection target)
+        internal void AddItems(ToolStripItemCollection target)
         {
             foreach (DXMenuItem child in mItems)
             {
@@ -255,25 +221,20 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    /// <summary>A popup (context) menu of items, shown as a ContextMenuStrip.</summary>
+    /// <summary>A popup (context) menu of items, shown as a ContextMenuStrip; item changes show in the open menu.</summary>
     public class DXPopupMenu : DXSubMenuItem
     {
-        public DXPopupMenu() : base(string.Empty)
-        {
-        }
+        private ContextMenuStrip mMenu;
 
-        public DXPopupMenu(EventHandler beforePopup) : base(string.Empty, beforePopup)
+        public DXPopupMenu()
         {
-        }
-
-        /// <summary>A context menu showing the items.</summary>
-        public ContextMenuStrip CreateContextMenu()
-        {
-            OnBeforePopup();
-            ContextMenuStrip menu = new ContextMenuStrip();
-            AddItems(menu.Items);
-            menu.Closed += delegate { menu.BeginInvoke(new MethodInvoker(menu.Dispose)); };
-            return menu;
+            Items.Changed += delegate
+            {
+                if (mMenu != null && mMenu.Visible)
+                {
+                    Rebuild();
+                }
+            };
         }
 
         /// <summary>Shows the menu at a point of the control.</summary>
@@ -283,11 +244,31 @@ namespace DevExpress.Utils.Menu
             {
                 return;
             }
-            ContextMenuStrip menu = CreateContextMenu();
-            if (menu.Items.Count > 0)
+            if (mMenu == null)
             {
-                menu.Show(control, position);
+                mMenu = new ContextMenuStrip();
             }
+            Rebuild();
+            if (mMenu.Items.Count > 0)
+            {
+                mMenu.Show(control, position);
+            }
+        }
+
+        private void Rebuild()
+        {
+            if (mMenu == null)
+            {
+                return;
+            }
+            ToolStripItem[] old = new ToolStripItem[mMenu.Items.Count];
+            mMenu.Items.CopyTo(old, 0);
+            mMenu.Items.Clear();
+            foreach (ToolStripItem item in old)
+            {
+                item.Dispose();
+            }
+            AddItems(mMenu.Items);
         }
     }
 }

@@ -57,39 +57,12 @@ namespace DevExpress.Utils
             Trimming = source.Trimming;
         }
 
-        /// <summary>A StringFormat that lays text out as these options say.</summary>
-        public StringFormat GetStringFormat()
-        {
-            StringFormat format = new StringFormat();
-            format.Alignment = ToAlignment(HAlignment);
-            format.LineAlignment = VAlignment == VertAlignment.Top ? StringAlignment.Near : VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
-            if (WordWrap == WordWrap.NoWrap)
-            {
-                format.FormatFlags |= StringFormatFlags.NoWrap;
-            }
-            switch (Trimming)
-            {
-                case Trimming.None: format.Trimming = StringTrimming.None; break;
-                case Trimming.Word: format.Trimming = StringTrimming.Word; break;
-                case Trimming.EllipsisWord: format.Trimming = StringTrimming.EllipsisWord; break;
-                case Trimming.EllipsisPath: format.Trimming = StringTrimming.EllipsisPath; break;
-                case Trimming.Character: format.Trimming = StringTrimming.Character; break;
-                default: format.Trimming = StringTrimming.EllipsisCharacter; break;
-            }
-            return format;
-        }
-
         /// <summary>The WinForms content alignment matching these options.</summary>
         public ContentAlignment GetContentAlignment()
         {
             int column = HAlignment == HorzAlignment.Center ? 1 : HAlignment == HorzAlignment.Far ? 2 : 0;
             int row = VAlignment == VertAlignment.Top ? 0 : VAlignment == VertAlignment.Bottom ? 2 : 1;
             return (ContentAlignment)(1 << (row * 4 + column));
-        }
-
-        private static StringAlignment ToAlignment(HorzAlignment alignment)
-        {
-            return alignment == HorzAlignment.Center ? StringAlignment.Center : alignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
         }
     }
 
@@ -201,26 +174,6 @@ namespace DevExpress.Utils
         public Brush GetForeBrush(GraphicsCache cache)
         {
             return cache.GetSolidBrush(mForeColor.IsEmpty ? SystemColors.ControlText : mForeColor);
-        }
-
-        /// <summary>The brush of the background (a gradient when BackColor2 is set).</summary>
-        public Brush GetBackBrush(GraphicsCache cache, Rectangle bounds)
-        {
-            Color back = mBackColor.IsEmpty ? SystemColors.Control : mBackColor;
-            if (!mBackColor2.IsEmpty && bounds.Width > 0 && bounds.Height > 0)
-            {
-                return cache.GetGradientBrush(bounds, back, mBackColor2, mGradientMode);
-            }
-            return cache.GetSolidBrush(back);
-        }
-
-        /// <summary>Draws text in the bounds with this appearance's font, colour and text options.</summary>
-        public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
-        {
-            using (StringFormat format = mTextOptions.GetStringFormat())
-            {
-                cache.Graphics.DrawString(text ?? string.Empty, Font, GetForeBrush(cache), bounds, format);
-            }
         }
 
         /// <summary>Draws text turned by the angle (degrees, counter-clockwise) about the centre of the bounds.</summary>

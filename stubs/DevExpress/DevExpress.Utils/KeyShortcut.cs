@@ -8,19 +8,9 @@ namespace DevExpress.Utils
     {
         private readonly Keys mKey;
 
-        public KeyShortcut() : this(Keys.None)
-        {
-        }
-
         public KeyShortcut(Keys key)
         {
             mKey = key;
-        }
-
-        /// <summary>An empty shortcut.</summary>
-        public static KeyShortcut Empty
-        {
-            get { return new KeyShortcut(Keys.None); }
         }
 
         public Keys Key

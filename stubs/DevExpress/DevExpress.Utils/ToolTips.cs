@@ -17,13 +17,6 @@ namespace DevExpress.Utils
         }
 
         public string Text { get; set; }
-        public Image Image { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    /// <summary>The title line of a super tool tip.</summary>
-    public class ToolTipTitleItem : ToolTipItem
-    {
     }
 
     /// <summary>The items of a super tool tip.</summary>
@@ -40,8 +33,6 @@ namespace DevExpress.Utils
         {
             get { return mItems; }
         }
-
-        public bool AllowHtmlText { get; set; }
 
         /// <summary>True when no item has text.</summary>
         public bool IsEmpty
@@ -71,40 +62,27 @@ namespace DevExpress.Utils
     /// <summary>The tool tip for an object under the pointer: the object (a new object shows a new tip) and its text.</summary>
     public class ToolTipControlInfo
     {
-        public ToolTipControlInfo()
-        {
-        }
-
         public ToolTipControlInfo(object obj, string text)
         {
             Object = obj;
             Text = text;
         }
 
-        public ToolTipControlInfo(object obj, string text, string title) : this(obj, text)
-        {
-            Title = title;
-        }
-
         public object Object { get; set; }
         public string Text { get; set; }
-        public string Title { get; set; }
-        public SuperToolTip SuperTip { get; set; }
     }
 
     /// <summary>Data of GetActiveObjectInfo: the control and pointer position; the handler sets Info.</summary>
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
     {
-        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, object obj, ToolTipControlInfo info, Point controlMousePosition)
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, ToolTipControlInfo info, Point controlMousePosition)
         {
             SelectedControl = control;
-            SelectedObject = obj;
             Info = info;
             ControlMousePosition = controlMousePosition;
         }
 
         public Control SelectedControl { get; private set; }
-        public object SelectedObject { get; private set; }
         public Point ControlMousePosition { get; private set; }
         public ToolTipControlInfo Info { get; set; }
     }
@@ -122,7 +100,6 @@ namespace DevExpress.Utils
         public Control SelectedControl { get; set; }
         public object SelectedObject { get; set; }
         public string ToolTip { get; set; }
-        public string Title { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public bool Show { get; set; }
     }
@@ -135,7 +112,7 @@ namespace DevExpress.Utils
     /// </summary>
     public class ToolTipController : Component
     {
-        private static ToolTipController mDefault;
+        private const int ShowMilliseconds = 5000;
         private readonly ToolTip mToolTip = new ToolTip();
         private readonly Dictionary<Control, string> mTexts = new Dictionary<Control, string>();
         private readonly Dictionary<Control, SuperToolTip> mSuperTips = new Dictionary<Control, SuperToolTip>();
@@ -151,8 +128,6 @@ namespace DevExpress.Utils
         public ToolTipController()
         {
             Active = true;
-            InitialDelay = 500;
-            AutoPopDelay = 5000;
         }
 
         public ToolTipController(IContainer container) : this()
@@ -163,26 +138,8 @@ namespace DevExpress.Utils
             }
         }
 
-        /// <summary>The controller shared by controls that have none of their own.</summary>
-        public static ToolTipController DefaultController
-        {
-            get
-            {
-                if (mDefault == null)
-                {
-                    mDefault = new ToolTipController();
-                }
-                return mDefault;
-            }
-        }
-
+        /// <summary>Whether tips show at all.</summary>
         public bool Active { get; set; }
-        public bool AllowHtmlText { get; set; }
-        public int InitialDelay { get; set; }
-        public int AutoPopDelay { get; set; }
-        public bool ShowBeak { get; set; }
-        public bool Rounded { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public void SetToolTip(Control control, string text)
         {
@@ -198,7 +155,7 @@ namespace DevExpress.Utils
             }
         }
 
-        public string GetToolTip(Control control)
+        private string GetToolTip(Control control)
         {
             string text;
             return control != null && mTexts.TryGetValue(control, out text) ? text : string.Empty;
@@ -221,7 +178,7 @@ namespace DevExpress.Utils
             AddClientControl(control);
         }
 
-        public SuperToolTip GetSuperTip(Control control)
+        private SuperToolTip GetSuperTip(Control control)
         {
             SuperToolTip tip;
             return control != null && mSuperTips.TryGetValue(control, out tip) ? tip : null;
@@ -233,12 +190,6 @@ namespace DevExpress.Utils
             {
                 mAllowHtml[control] = allow;
             }
-        }
-
-        public DefaultBoolean GetAllowHtmlText(Control control)
-        {
-            DefaultBoolean allow;
-            return control != null && mAllowHtml.TryGetValue(control, out allow) ? allow : DefaultBoolean.Default;
         }
 
         /// <summary>Serves the control: pointer moves over it ask for and show its tool tip.</summary>
@@ -268,19 +219,8 @@ namespace DevExpress.Utils
             mAllowHtml.Remove(control);
         }
 
-        /// <summary>Shows the text at a screen point.</summary>
-        public void ShowHint(string text, Point screenPoint)
-        {
-            Form form = Form.ActiveForm;
-            if (form == null || string.IsNullOrEmpty(text))
-            {
-                return;
-            }
-            mToolTip.Show(text, form, form.PointToClient(screenPoint), AutoPopDelay);
-        }
-
         /// <summary>Shows the text beside the control.</summary>
-        public void ShowHint(string text, Control control, Point controlPoint)
+        private void ShowHint(string text, Control control, Point controlPoint)
         {
             if (control == null || string.IsNullOrEmpty(text))
             {
@@ -288,10 +228,10 @@ namespace DevExpress.Utils
             }
             mShownControl = control;
             mShownText = text;
-            mToolTip.Show(text, control, new Point(controlPoint.X + 12, controlPoint.Y + 18), AutoPopDelay);
+            mToolTip.Show(text, control, new Point(controlPoint.X + 12, controlPoint.Y + 18), ShowMilliseconds);
         }
 
-        public void HideHint()
+        private void HideHint()
         {
             if (mShownControl != null && !mShownControl.IsDisposed)
             {
@@ -303,13 +243,13 @@ namespace DevExpress.Utils
         }
 
         /// <summary>Works out the tip for the control at the point, as the pointer would; returns the text shown or null.</summary>
-        public string ShowHintFor(Control control, Point controlPoint)
+        private string ShowHintFor(Control control, Point controlPoint)
         {
             if (!Active || control == null)
             {
                 return null;
             }
-            ToolTipControllerGetActiveObjectInfoEventArgs info = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, null, controlPoint);
+            ToolTipControllerGetActiveObjectInfoEventArgs info = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, controlPoint);
             if (GetActiveObjectInfo != null)
             {
                 GetActiveObjectInfo(this, info);
@@ -320,8 +260,6 @@ namespace DevExpress.Utils
             {
                 show.SelectedObject = info.Info.Object;
                 show.ToolTip = info.Info.Text;
-                show.Title = info.Info.Title;
-                show.SuperTip = info.Info.SuperTip;
             }
             else
             {
@@ -337,10 +275,6 @@ namespace DevExpress.Utils
             if (string.IsNullOrEmpty(text) && show.SuperTip != null)
             {
                 text = show.SuperTip.ToString();
-            }
-            if (!string.IsNullOrEmpty(show.Title) && !string.IsNullOrEmpty(text))
-            {
-                text = show.Title + Environment.NewLine + text;
             }
             if (!show.Show || string.IsNullOrEmpty(text))
             {
@@ -407,21 +341,6 @@ namespace DevExpress.Utils
         public ToolTipController DefaultController
         {
             get { return mController; }
-        }
-
-        public void SetToolTip(Control control, string text)
-        {
-            mController.SetToolTip(control, text);
-        }
-
-        public string GetToolTip(Control control)
-        {
-            return mController.GetToolTip(control);
-        }
-
-        public void SetSuperTip(Control control, SuperToolTip superTip)
-        {
-            mController.SetSuperTip(control, superTip);
         }
 
         public void SetAllowHtmlText(Control control, DefaultBoolean allow)

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XtraBars: Bar (a ToolStrip, MenuStrip or StatusStrip) and its options.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -25,8 +26,6 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; }
         public bool DrawSizeGrip { get; set; }
         public bool UseWholeRow { get; set; }
-        public bool DisableClose { get; set; }
-        public bool RotateWhenVertical { get; set; }
 
         public bool MultiLine
         {
@@ -62,20 +61,6 @@ namespace DevExpress.XtraBars
             BarName = string.Empty;
             CanDockStyle = BarCanDockStyle.All;
             mAppearance.Changed += delegate { ApplyAppearance(); };
-        }
-
-        public Bar(BarManager manager) : this(manager, string.Empty)
-        {
-        }
-
-        public Bar(BarManager manager, string name) : this()
-        {
-            BarName = name;
-            mText = name;
-            if (manager != null)
-            {
-                manager.Bars.Add(this);
-            }
         }
 
         public BarManager Manager
@@ -154,19 +139,19 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>True when the bar is the manager's main menu.</summary>
-        public bool IsMainMenu
+        internal bool IsMainMenu
         {
             get { return mManager != null && mManager.MainMenu == this; }
         }
 
         /// <summary>True when the bar is the manager's status bar.</summary>
-        public bool IsStatusBar
+        internal bool IsStatusBar
         {
             get { return mManager != null && mManager.StatusBar == this; }
         }
 
         /// <summary>True when the bar stands upright (docked left or right, or in an upright standalone dock control).</summary>
-        public bool IsVertical
+        internal bool IsVertical
         {
             get
             {
@@ -176,22 +161,12 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>The ToolStrip showing the bar (built by the manager).</summary>
-        public ToolStrip ToolStrip
+        internal ToolStrip ToolStrip
         {
             get { return mStrip; }
         }
 
         internal BarDockControl DockControl { get; set; }
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            return mItemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            mItemLinks.AddRange(items);
-        }
 
         void IBarLinksHolder.OnLinksChanged()
         {
@@ -240,9 +215,36 @@ namespace DevExpress.XtraBars
             ApplyAppearance();
             mStrip.SuspendLayout();
             BarViewBuilder.Release(mStrip.Items);
-            BarViewBuilder.Build(mItemLinks, mStrip.Items, IsMainMenu, 0);
+            if (Compact)
+            {
+                // The bar's items as a menu under one button: the place the bar was given is too small for them.
+                ToolStripDropDownButton button = new ToolStripDropDownButton("...");
+                List<string> captions = new List<string>();
+                foreach (BarItemLink link in mItemLinks)
+                {
+                    if (link.Item.IsVisible && link.Visible && link.Caption.Length > 0)
+                    {
+                        captions.Add(link.Caption.Replace("&", string.Empty));
+                    }
+                }
+                button.ToolTipText = string.Join(", ", captions.ToArray());
+                BarViewBuilder.Build(mItemLinks, button.DropDownItems, true, 1);
+                button.DropDownOpening += delegate
+                {
+                    BarViewBuilder.Release(button.DropDownItems);
+                    BarViewBuilder.Build(mItemLinks, button.DropDownItems, true, 1);
+                };
+                mStrip.Items.Add(button);
+            }
+            else
+            {
+                BarViewBuilder.Build(mItemLinks, mStrip.Items, IsMainMenu, 0);
+            }
             mStrip.ResumeLayout(true);
         }
+
+        /// <summary>True when the bar shows its items as a menu under one button (its place is too small for them).</summary>
+        internal bool Compact { get; set; }
 
         internal void Detach()
         {

@@ -1,4 +1,5 @@
 // Stand-in for DevExpress XtraBars: dock controls, the form-edge and standalone places where bars stand.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -40,7 +41,7 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>The bars standing here, in order.</summary>
-        public IList<Bar> Bars
+        internal IList<Bar> Bars
         {
             get { return mBars.AsReadOnly(); }
         }
@@ -111,7 +112,9 @@ namespace DevExpress.XtraBars
         private void LayoutBars()
         {
             bool vertical = IsVerticalLayout;
-            int position = 0;
+            List<KeyValuePair<ToolStrip, Size>> strips = new List<KeyValuePair<ToolStrip, Size>>();
+            int across = 0;
+            int along = 0;
             foreach (Bar bar in mBars)
             {
                 ToolStrip strip = bar.ToolStrip;
@@ -119,33 +122,161 @@ namespace DevExpress.XtraBars
                 {
                     continue;
                 }
+                Size needed = ContentSize(strip, vertical);
+                strips.Add(new KeyValuePair<ToolStrip, Size>(strip, needed));
+                across += vertical ? needed.Width : needed.Height;
+                along = Math.Max(along, vertical ? needed.Height : needed.Width);
+            }
+            if (FitsBars)
+            {
+                if (vertical && Width != across)
+                {
+                    Width = across;
+                }
+                else if (!vertical && Height != across)
+                {
+                    Height = across;
+                }
+            }
+            else
+            {
+                GrowIntoFreeRoom(vertical ? across : along, vertical ? along : across);
+                // A bar whose items still do not fit becomes one menu button, so every command stays in reach.
+                for (int i = 0; i < strips.Count; i++)
+                {
+                    Bar bar = (Bar)strips[i].Key.Tag;
+                    Size needed = strips[i].Value;
+                    bool fits = vertical ? needed.Width <= ClientSize.Width + 1 && needed.Height <= ClientSize.Height + 1 : needed.Width <= ClientSize.Width + 1;
+                    if (!fits && !bar.Compact)
+                    {
+                        bar.Compact = true;
+                        bar.BuildStrip();
+                        strips[i] = new KeyValuePair<ToolStrip, Size>(bar.ToolStrip, ContentSize(bar.ToolStrip, false));
+                    }
+                }
+            }
+            // Each bar takes one row (or column) across the control; items that do not fit go to its overflow.
+            int position = 0;
+            foreach (KeyValuePair<ToolStrip, Size> pair in strips)
+            {
                 if (vertical)
                 {
-                    Size preferred = strip.GetPreferredSize(new Size(0, ClientSize.Height));
-                    int width = System.Math.Max(preferred.Width, 24);
-                    strip.SetBounds(position, 0, width, ClientSize.Height);
-                    position += width;
+                    pair.Key.SetBounds(position, 0, pair.Value.Width, ClientSize.Height);
+                    position += pair.Value.Width;
                 }
                 else
                 {
-                    Size preferred = strip.GetPreferredSize(new Size(ClientSize.Width, 0));
-                    int height = System.Math.Max(preferred.Height, 24);
-                    strip.SetBounds(0, position, ClientSize.Width, height);
-                    position += height;
+                    pair.Key.SetBounds(0, position, ClientSize.Width, pair.Value.Height);
+                    position += pair.Value.Height;
                 }
             }
-            if (!FitsBars)
+        }
+
+        /// <summary>
+        /// A dock control placed freely keeps its size, but grows when its bars need more room: away from the edge
+        /// it is anchored to, and only into room that no sibling control takes. What still does not fit goes to
+        /// the strip's overflow.
+        /// </summary>
+        private void GrowIntoFreeRoom(int width, int height)
+        {
+            if ((width <= Width && height <= Height) || Parent == null)
             {
                 return;
             }
-            if (vertical && Width != position)
+            bool growLeft = (Anchor & AnchorStyles.Right) != 0 && (Anchor & AnchorStyles.Left) == 0;
+            bool growUp = (Anchor & AnchorStyles.Bottom) != 0 && (Anchor & AnchorStyles.Top) == 0;
+            int minLeft = 0;
+            int maxRight = Parent.ClientSize.Width;
+            int minTop = 0;
+            int maxBottom = Parent.ClientSize.Height;
+            foreach (Control sibling in Parent.Controls)
             {
-                Width = position;
+                if (sibling == this || !sibling.Visible || sibling is BarDockControl && sibling.Dock != DockStyle.None)
+                {
+                    continue;
+                }
+                Rectangle other = sibling.Bounds;
+                if (other.Top < Bottom && other.Bottom > Top)
+                {
+                    if (other.Right <= Left)
+                    {
+                        minLeft = Math.Max(minLeft, other.Right + 2);
+                    }
+                    else if (other.Left >= Right)
+                    {
+                        maxRight = Math.Min(maxRight, other.Left - 2);
+                    }
+                }
+                if (other.Left < Right && other.Right > Left)
+                {
+                    if (other.Bottom <= Top)
+                    {
+                        minTop = Math.Max(minTop, other.Bottom + 2);
+                    }
+                    else if (other.Top >= Bottom)
+                    {
+                        maxBottom = Math.Min(maxBottom, other.Top - 2);
+                    }
+                }
             }
-            else if (!vertical && Height != position)
+            Rectangle bounds = Bounds;
+            if (width > bounds.Width)
             {
-                Height = position;
+                if (growLeft)
+                {
+                    int left = Math.Max(minLeft, bounds.Right - width);
+                    bounds = Rectangle.FromLTRB(Math.Min(left, bounds.Left), bounds.Top, bounds.Right, bounds.Bottom);
+                }
+                else
+                {
+                    int right = Math.Min(maxRight, bounds.Left + width);
+                    bounds = Rectangle.FromLTRB(bounds.Left, bounds.Top, Math.Max(right, bounds.Right), bounds.Bottom);
+                }
             }
+            if (height > bounds.Height)
+            {
+                if (growUp)
+                {
+                    int top = Math.Max(minTop, bounds.Bottom - height);
+                    bounds = Rectangle.FromLTRB(bounds.Left, Math.Min(top, bounds.Top), bounds.Right, bounds.Bottom);
+                }
+                else
+                {
+                    int bottom = Math.Min(maxBottom, bounds.Top + height);
+                    bounds = Rectangle.FromLTRB(bounds.Left, bounds.Top, bounds.Right, Math.Max(bottom, bounds.Bottom));
+                }
+            }
+            if (bounds != Bounds)
+            {
+                Bounds = bounds;
+            }
+        }
+
+        /// <summary>The room the strip's visible items need: along the strip, their sizes added; across, the largest.</summary>
+        private static Size ContentSize(ToolStrip strip, bool vertical)
+        {
+            int along = strip.Padding.Horizontal + 4;
+            int across = 0;
+            foreach (ToolStripItem item in strip.Items)
+            {
+                if (!item.Available)
+                {
+                    continue;
+                }
+                Size size = item.AutoSize ? item.GetPreferredSize(Size.Empty) : item.Size;
+                if (vertical)
+                {
+                    along += size.Height + item.Margin.Vertical;
+                    across = Math.Max(across, size.Width + item.Margin.Horizontal);
+                }
+                else
+                {
+                    along += size.Width + item.Margin.Horizontal;
+                    across = Math.Max(across, size.Height + item.Margin.Vertical);
+                }
+            }
+            across = Math.Max(across + (vertical ? strip.Padding.Horizontal : strip.Padding.Vertical) + 2, 24);
+            return vertical ? new Size(across, along) : new Size(along, across);
         }
 
         protected override void OnResize(System.EventArgs e)

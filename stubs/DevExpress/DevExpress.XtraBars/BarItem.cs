@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
@@ -21,7 +22,6 @@ namespace DevExpress.XtraBars
         private string mHint = string.Empty;
         private SuperToolTip mSuperTip;
         private Image mGlyph;
-        private Image mLargeGlyph;
         private int mImageIndex = -1;
         private int mLargeImageIndex = -1;
         private BarShortcut mItemShortcut = new BarShortcut();
@@ -30,6 +30,7 @@ namespace DevExpress.XtraBars
         private BarManager mManager;
         private readonly List<BarItemLink> mLinks = new List<BarItemLink>();
         private readonly List<ToolStripItem> mViews = new List<ToolStripItem>();
+        private static readonly ConditionalWeakTable<Image, object> sBlankImages = new ConditionalWeakTable<Image, object>();
 
         /// <summary>Raised when the item is clicked (through any of its links).</summary>
         public event ItemClickEventHandler ItemClick;
@@ -70,14 +71,6 @@ namespace DevExpress.XtraBars
         public int Id { get; set; }
         public object Tag { get; set; }
         public Guid CategoryGuid { get; set; }
-        public string Description { get; set; }
-
-        /// <summary>The category whose Guid is CategoryGuid.</summary>
-        public BarManagerCategory Category
-        {
-            get { return mManager == null ? null : mManager.Categories[CategoryGuid]; }
-            set { CategoryGuid = value == null ? Guid.Empty : value.Guid; }
-        }
 
         public string Caption
         {
@@ -98,7 +91,7 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>True when the item shows at run time.</summary>
-        public bool IsVisible
+        internal bool IsVisible
         {
             get { return mVisibility == BarItemVisibility.Always || mVisibility == BarItemVisibility.OnlyInRuntime; }
         }
@@ -119,12 +112,6 @@ namespace DevExpress.XtraBars
         {
             get { return mGlyph; }
             set { mGlyph = value; RefreshViews(); }
-        }
-
-        public Image LargeGlyph
-        {
-            get { return mLargeGlyph; }
-            set { mLargeGlyph = value; RefreshViews(); }
         }
 
         public int ImageIndex
@@ -164,7 +151,7 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>The ToolStrip items now showing this item.</summary>
-        public ReadOnlyCollection<ToolStripItem> Views
+        internal ReadOnlyCollection<ToolStripItem> Views
         {
             get { return mViews.AsReadOnly(); }
         }
@@ -334,30 +321,58 @@ namespace DevExpress.XtraBars
             return text;
         }
 
-        /// <summary>The image for a link: the glyph, else the manager's image at the index.</summary>
+        /// <summary>
+        /// The image for a link: the glyph, else the manager's image at the index. An image of one colour only
+        /// (a blank placeholder) counts as none, so the caption shows instead.
+        /// </summary>
         protected Image GetImage(BarItemLink link, bool large)
         {
+            Image image = null;
             if (link != null && link.UserGlyph != null)
             {
-                return link.UserGlyph;
+                image = link.UserGlyph;
             }
-            if (large)
+            else if (large && mManager != null && mManager.GetImage(mLargeImageIndex, true) != null)
             {
-                if (mLargeGlyph != null)
-                {
-                    return mLargeGlyph;
-                }
-                Image largeImage = mManager == null ? null : mManager.GetImage(mLargeImageIndex, true);
-                if (largeImage != null)
-                {
-                    return largeImage;
-                }
+                image = mManager.GetImage(mLargeImageIndex, true);
             }
-            if (mGlyph != null)
+            else if (mGlyph != null)
             {
-                return mGlyph;
+                image = mGlyph;
             }
-            return mManager == null ? null : mManager.GetImage(mImageIndex, false);
+            else if (mManager != null)
+            {
+                image = mManager.GetImage(mImageIndex, false);
+            }
+            return image == null || IsBlank(image) ? null : image;
+        }
+
+        private static bool IsBlank(Image image)
+        {
+            object known;
+            if (sBlankImages.TryGetValue(image, out known))
+            {
+                return (bool)known;
+            }
+            bool blank = true;
+            Bitmap bitmap = image as Bitmap;
+            if (bitmap != null)
+            {
+                Color first = bitmap.GetPixel(0, 0);
+                for (int y = 0; y < bitmap.Height && blank; y++)
+                {
+                    for (int x = 0; x < bitmap.Width && blank; x++)
+                    {
+                        blank = bitmap.GetPixel(x, y).ToArgb() == first.ToArgb();
+                    }
+                }
+            }
+            else
+            {
+                blank = false;
+            }
+            sBlankImages.Add(image, blank);
+            return blank;
         }
 
         protected override void Dispose(bool disposing)

@@ -44,11 +44,6 @@ namespace DevExpress.XtraBars
             get { return mHolder; }
         }
 
-        public BarManager Manager
-        {
-            get { return mHolder != null && mHolder.Manager != null ? mHolder.Manager : mItem.Manager; }
-        }
-
         /// <summary>True when a separator goes before the link.</summary>
         public bool BeginGroup
         {
@@ -84,12 +79,6 @@ namespace DevExpress.XtraBars
         public BarItemPaintStyle PaintStyle
         {
             get { return (UserDefines & BarLinkUserDefines.PaintStyle) != 0 ? UserPaintStyle : mItem.PaintStyle; }
-        }
-
-        /// <summary>Clicks the item through this link.</summary>
-        public void PerformClick()
-        {
-            mItem.OnClick(this);
         }
 
         private void Changed()
@@ -393,7 +382,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>What a ToolStrip item shows: the link, whether it is in a menu, and (for list items) the string index.</summary>
-    public class BarItemView
+    internal class BarItemView
     {
         internal BarItemView(BarItemLink link, bool inMenu, int index, int depth)
         {

@@ -21,12 +21,6 @@ namespace DevExpress.XtraBars
         {
         }
 
-        public BarButtonItem(BarManager manager, string caption) : this()
-        {
-            Caption = caption;
-            Manager = manager;
-        }
-
         public BarButtonStyle ButtonStyle
         {
             get { return mButtonStyle; }
@@ -53,9 +47,6 @@ namespace DevExpress.XtraBars
             get { return mActAsDropDown; }
             set { mActAsDropDown = value; RefreshViews(); }
         }
-
-        public bool AllowAllUp { get; set; }
-        public int GroupIndex { get; set; }
 
         private bool HasDropDown
         {
@@ -150,17 +141,11 @@ namespace DevExpress.XtraBars
         {
         }
 
-        public BarLargeButtonItem(BarManager manager, string caption) : base(manager, caption)
-        {
-        }
-
         public bool ShowCaptionOnBar
         {
             get { return mShowCaptionOnBar; }
             set { mShowCaptionOnBar = value; RefreshViews(); }
         }
-
-        public int MinSize { get; set; }
 
         protected override bool UsesLargeImage
         {
@@ -187,19 +172,10 @@ namespace DevExpress.XtraBars
         /// <summary>Raised before the sub menu opens.</summary>
         public event EventHandler Popup;
 
-        /// <summary>Raised when the sub menu closes.</summary>
-        public event EventHandler CloseUp;
-
         public BarSubItem()
         {
             mItemLinks = new BarItemLinkCollection(this);
             mLinksPersistInfo = new LinksInfo(this);
-        }
-
-        public BarSubItem(BarManager manager, string caption) : this()
-        {
-            Caption = caption;
-            Manager = manager;
         }
 
         public BarItemLinkCollection ItemLinks
@@ -210,16 +186,6 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo
         {
             get { return mLinksPersistInfo; }
-        }
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            return mItemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            mItemLinks.AddRange(items);
         }
 
         void IBarLinksHolder.OnLinksChanged()
@@ -237,13 +203,6 @@ namespace DevExpress.XtraBars
                     Popup(this, EventArgs.Empty);
                 }
                 FillDropDown(view);
-            };
-            view.DropDownClosed += delegate
-            {
-                if (CloseUp != null)
-                {
-                    CloseUp(this, EventArgs.Empty);
-                }
             };
             return view;
         }
@@ -342,14 +301,6 @@ namespace DevExpress.XtraBars
         {
         }
 
-        public BarCheckItem(BarManager manager, bool isChecked) : this()
-        {
-            mChecked = isChecked;
-            Manager = manager;
-        }
-
-        public int GroupIndex { get; set; }
-
         public bool Checked
         {
             get { return mChecked; }
@@ -397,17 +348,17 @@ namespace DevExpress.XtraBars
     /// <summary>A text shown on a bar (a label).</summary>
     public class BarStaticItem : BarItem
     {
+        private StringAlignment mTextAlignment = StringAlignment.Near;
+
         public BarStaticItem()
         {
-            TextAlignment = StringAlignment.Near;
-            AutoSize = BarStaticItemSize.Content;
         }
 
-        public StringAlignment TextAlignment { get; set; }
-        public BarStaticItemSize AutoSize { get; set; }
-        public int Width { get; set; }
-        public int LeftIndent { get; set; }
-        public int RightIndent { get; set; }
+        public StringAlignment TextAlignment
+        {
+            get { return mTextAlignment; }
+            set { mTextAlignment = value; RefreshViews(); }
+        }
 
         protected override ToolStripItem CreateView(BarItemLink link, bool inMenu)
         {
@@ -422,20 +373,7 @@ namespace DevExpress.XtraBars
             view.DisplayStyle = view.Image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
             view.TextAlign = TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter
                 : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
-            if (AutoSize == BarStaticItemSize.None && Width > 0)
-            {
-                view.AutoSize = false;
-                view.Width = Width;
-            }
         }
-    }
-
-    /// <summary>How a static item is sized.</summary>
-    public enum BarStaticItemSize
-    {
-        None,
-        Content,
-        Spring
     }
 
     /// <summary>
@@ -468,18 +406,6 @@ namespace DevExpress.XtraBars
 
         /// <summary>When true, each string is shown with its number (1, 2, ...).</summary>
         public bool ShowNumbers { get; set; }
-
-        /// <summary>When true, the string at ItemIndex shows a check mark.</summary>
-        public bool ShowChecks { get; set; }
-
-        public int MaxSubItemTextWidth { get; set; }
-
-        /// <summary>Clicks the string at the index, as the user does.</summary>
-        public void PerformListItemClick(int index)
-        {
-            BarItemLink link = Links.Count > 0 ? Links[0] : null;
-            OnListItemClick(link, index);
-        }
 
         private void OnListItemClick(BarItemLink link, int index)
         {
@@ -523,7 +449,6 @@ namespace DevExpress.XtraBars
                 string text = info.Index < mStrings.Count ? mStrings[info.Index] : string.Empty;
                 view.Text = ShowNumbers ? "&" + (info.Index + 1) + " " + text : text;
                 view.Image = null;
-                ((ToolStripMenuItem)view).Checked = ShowChecks && info.Index == mItemIndex;
             }
             else
             {
@@ -566,12 +491,6 @@ namespace DevExpress.XtraBars
         {
         }
 
-        public BarEditItem(BarManager manager, RepositoryItem edit) : this()
-        {
-            mEdit = edit;
-            Manager = manager;
-        }
-
         /// <summary>The repository item whose editor the item shows.</summary>
         public RepositoryItem Edit
         {
@@ -605,8 +524,6 @@ namespace DevExpress.XtraBars
 
         /// <summary>The editor's height; 0 or less keeps the editor's own.</summary>
         public int EditHeight { get; set; }
-
-        public bool CanOpenEdit { get; set; }
 
         protected override ToolStripItem CreateView(BarItemLink link, bool inMenu)
         {

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XtraBars: BarManager, its collections and the controller, over WinForms ToolStrips.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -106,8 +107,6 @@ namespace DevExpress.XtraBars
         public bool AllowMoveBarOnToolbar { get; set; }
         public bool AllowShowToolbarsPopup { get; set; }
         public bool ShowShortcutInScreenTips { get; set; }
-        public bool ShowScreenTipsInToolbars { get; set; }
-        public bool CloseButtonAffectAllTabs { get; set; }
 
         /// <summary>The bar shown as the form's menu strip.</summary>
         public Bar MainMenu
@@ -121,12 +120,6 @@ namespace DevExpress.XtraBars
         {
             get { return mStatusBar; }
             set { mStatusBar = value; RebuildBars(); }
-        }
-
-        /// <summary>True while initialising or between BeginUpdate and EndUpdate.</summary>
-        public bool IsLoading
-        {
-            get { return mLockCount > 0; }
         }
 
         public void BeginInit()
@@ -151,7 +144,7 @@ namespace DevExpress.XtraBars
             {
                 mLockCount--;
             }
-            if (mLockCount == 0)
+            if (mLockCount == 0 && mBuildPending)
             {
                 mBuildPending = false;
                 RebuildBars();
@@ -168,7 +161,7 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>Carries out the item whose shortcut is the key; true when one was found.</summary>
-        public bool ProcessShortcut(Keys keyData)
+        private bool ProcessShortcut(Keys keyData)
         {
             if (keyData == Keys.None)
             {
@@ -212,6 +205,7 @@ namespace DevExpress.XtraBars
                 mBuildPending = true;
                 return;
             }
+            AssignDefaultDocks();
             foreach (Bar bar in mBars)
             {
                 PlaceBar(bar);
@@ -239,6 +233,37 @@ namespace DevExpress.XtraBars
             if (bar.DockControl != null)
             {
                 bar.DockControl.ArrangeBars();
+            }
+        }
+
+        /// <summary>
+        /// Gives the form-edge dock controls whose Dock the designer left unset the edges in the designer's order
+        /// (top, bottom, left, right), skipping edges another dock control already has.
+        /// </summary>
+        private void AssignDefaultDocks()
+        {
+            DockStyle[] edges = { DockStyle.Top, DockStyle.Bottom, DockStyle.Left, DockStyle.Right };
+            List<DockStyle> free = new List<DockStyle>(edges);
+            foreach (BarDockControl dock in mDockControls)
+            {
+                if (!(dock is StandaloneBarDockControl))
+                {
+                    free.Remove(dock.Dock);
+                }
+            }
+            int ordinal = 0;
+            foreach (BarDockControl dock in mDockControls)
+            {
+                if (dock is StandaloneBarDockControl)
+                {
+                    continue;
+                }
+                if (dock.Dock == DockStyle.None && ordinal < edges.Length && free.Contains(edges[ordinal]))
+                {
+                    dock.Dock = edges[ordinal];
+                    free.Remove(edges[ordinal]);
+                }
+                ordinal++;
             }
         }
 
@@ -533,21 +558,6 @@ namespace DevExpress.XtraBars
                 return null;
             }
         }
-
-        public BarManagerCategory this[Guid guid]
-        {
-            get
-            {
-                foreach (BarManagerCategory category in this)
-                {
-                    if (category.Guid == guid)
-                    {
-                        return category;
-                    }
-                }
-                return null;
-            }
-        }
     }
 
     /// <summary>Shared paint settings of bars (plain properties).</summary>
@@ -572,8 +582,6 @@ namespace DevExpress.XtraBars
             get { return mPropertiesBar; }
         }
 
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
-
         public void BeginInit()
         {
         }
@@ -592,6 +600,5 @@ namespace DevExpress.XtraBars
         }
 
         public bool AllowLinkLighting { get; set; }
-        public bool LargeIcons { get; set; }
     }
 }

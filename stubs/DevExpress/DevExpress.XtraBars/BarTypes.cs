@@ -87,35 +87,23 @@ namespace DevExpress.XtraBars
         public BarShortcut(Keys key) : base(key)
         {
         }
-
-        public BarShortcut(Keys key, Keys modifiers) : base(key | modifiers)
-        {
-        }
     }
 
     /// <summary>A named group of bar items (items refer to it by CategoryGuid).</summary>
     public class BarManagerCategory
     {
-        public BarManagerCategory() : this(string.Empty, Guid.NewGuid())
-        {
-        }
-
         public BarManagerCategory(string name, Guid guid)
         {
             Name = name;
-            Caption = name;
             Guid = guid;
-            Visible = true;
         }
 
         public string Name { get; set; }
-        public string Caption { get; set; }
         public Guid Guid { get; set; }
-        public bool Visible { get; set; }
 
         public override string ToString()
         {
-            return Caption;
+            return Name;
         }
     }
 

@@ -16,12 +16,6 @@ namespace DevExpress.XtraBars
         /// <summary>Raised before the menu shows; a handler may cancel it.</summary>
         public event CancelEventHandler BeforePopup;
 
-        /// <summary>Raised when the menu shows.</summary>
-        public event EventHandler Popup;
-
-        /// <summary>Raised when the menu closes.</summary>
-        public event EventHandler CloseUp;
-
         public PopupMenu()
         {
             mItemLinks = new BarItemLinkCollection(this);
@@ -37,16 +31,8 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public PopupMenu(BarManager manager) : this()
-        {
-            Manager = manager;
-        }
-
         public BarManager Manager { get; set; }
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public string MenuCaption { get; set; }
-        public bool ShowCaption { get; set; }
 
         public BarItemLinkCollection ItemLinks
         {
@@ -56,28 +42,6 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo
         {
             get { return mLinksPersistInfo; }
-        }
-
-        /// <summary>True while the menu is shown.</summary>
-        public bool Opened
-        {
-            get { return mMenu != null && mMenu.Visible; }
-        }
-
-        /// <summary>The ContextMenuStrip last built for the menu.</summary>
-        public ContextMenuStrip Menu
-        {
-            get { return mMenu; }
-        }
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            return mItemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            mItemLinks.AddRange(items);
         }
 
         void IBarLinksHolder.OnLinksChanged()
@@ -92,30 +56,9 @@ namespace DevExpress.XtraBars
                 return;
             }
             BuildMenu();
-            if (Popup != null)
-            {
-                Popup(this, EventArgs.Empty);
-            }
             if (mMenu.Items.Count > 0)
             {
                 mMenu.Show(screenPoint);
-            }
-        }
-
-        public void ShowPopup(BarManager manager, Point screenPoint)
-        {
-            if (manager != null)
-            {
-                Manager = manager;
-            }
-            ShowPopup(screenPoint);
-        }
-
-        public void HidePopup()
-        {
-            if (mMenu != null && mMenu.Visible)
-            {
-                mMenu.Close();
             }
         }
 
@@ -135,13 +78,6 @@ namespace DevExpress.XtraBars
             if (mMenu == null)
             {
                 mMenu = new ContextMenuStrip();
-                mMenu.Closed += delegate
-                {
-                    if (CloseUp != null)
-                    {
-                        CloseUp(this, EventArgs.Empty);
-                    }
-                };
             }
             BarViewBuilder.Release(mMenu.Items);
             BarViewBuilder.Build(mItemLinks, mMenu.Items, true, 0);

@@ -123,10 +123,9 @@ namespace DevExpress.XtraEditors.Repository
             RepositoryItem copy = edit.Properties;
             copy.Assign(this);
             copy.SourceItem = this;
-            PropertiesChanged += delegate
-            {
-                copy.Assign(this);
-            };
+            EventHandler follow = delegate { copy.Assign(this); };
+            PropertiesChanged += follow;
+            edit.Disposed += delegate { PropertiesChanged -= follow; };
             return edit;
         }
 

@@ -112,7 +112,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public event EventHandler Popup;
         public event CancelEventHandler QueryPopUp;
-        public event CancelEventHandler QueryCloseUp;
         public event ClosedEventHandler Closed;
         public event CloseUpEventHandler CloseUp;
         public bool ImmediatePopup { get; set; }
@@ -173,7 +172,6 @@ namespace DevExpress.XtraEditors.Repository
         private string mValueMember = string.Empty;
 
         public event ProcessNewValueEventHandler ProcessNewValue;
-        public event EventHandler DataSourceChanged;
 
         /// <summary>The list of rows (IList, IListSource, BindingSource or any IEnumerable).</summary>
         public object DataSource
@@ -200,7 +198,6 @@ namespace DevExpress.XtraEditors.Repository
 
         protected virtual void OnDataSourceChanged()
         {
-            DataSourceChanged?.Invoke(this, EventArgs.Empty);
             RaisePropertiesChanged();
         }
 
@@ -448,13 +445,11 @@ namespace DevExpress.XtraEditors.Repository
     {
         public override string EditorTypeName { get { return "MRUEdit"; } }
         public int MaxItemCount { get; set; } = 10;
-        public event EventHandler AddingMRUItem;
         protected override BaseEdit CreateEditorInstance() { return new MRUEdit(); }
         /// <summary>Puts the value at the top of the items, dropping the oldest past MaxItemCount.</summary>
         public void AddMRUItem(object value)
         {
             if (value == null || Convert.ToString(value).Length == 0) return;
-            AddingMRUItem?.Invoke(this, EventArgs.Empty);
             Items.Remove(value);
             Items.Insert(0, value);
             while (MaxItemCount > 0 && Items.Count > MaxItemCount) Items.RemoveAt(Items.Count - 1);

@@ -88,7 +88,7 @@ namespace DevExpress.XtraEditors
             mProperties.OwnerEdit = this;
             mProperties.PropertiesChanged += delegate { OnPropertiesChanged(); };
             mProperties.Appearance.Changed += delegate { OnPropertiesChanged(); };
-            SetStyle(ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
         }
 
         /// <summary>Creates the settings object of this editor kind.</summary>
@@ -107,8 +107,6 @@ namespace DevExpress.XtraEditors
         public event ConvertEditValueEventHandler ParseEditValue { add { mProperties.ParseEditValue += value; } remove { mProperties.ParseEditValue -= value; } }
         public event ConvertEditValueEventHandler FormatEditValue { add { mProperties.FormatEditValue += value; } remove { mProperties.FormatEditValue -= value; } }
         public event EventHandler Modified { add { mProperties.Modified += value; } remove { mProperties.Modified -= value; } }
-        /// <summary>Raised when the editor's value is invalid (ErrorText set by a Validating handler).</summary>
-        public event InvalidValueExceptionEventHandler InvalidValue;
 
         /// <summary>The value the editor edits.</summary>
         [Bindable(true)]
@@ -283,10 +281,6 @@ namespace DevExpress.XtraEditors
         {
             mProperties.RaiseValidating(this, e);
             base.OnValidating(e);
-            if (e.Cancel && InvalidValue != null)
-            {
-                InvalidValue(this, new InvalidValueExceptionEventArgs(mErrorText, EditValue));
-            }
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -319,16 +313,4 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Arguments of an invalid value.</summary>
-    public class InvalidValueExceptionEventArgs : EventArgs
-    {
-        public InvalidValueExceptionEventArgs(string errorText, object value) { ErrorText = errorText; Value = value; }
-        public string ErrorText { get; set; }
-        public object Value { get; private set; }
-        public ExceptionMode ExceptionMode { get; set; }
-    }
-    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
-
-    /// <summary>What happens after an invalid value.</summary>
-    public enum ExceptionMode { Default, DisplayError, ThrowException, NoAction, Ignore }
 }

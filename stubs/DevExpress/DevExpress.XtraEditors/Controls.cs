@@ -103,6 +103,7 @@ namespace DevExpress.XtraEditors
 
         public SimpleButton()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             mAppearance.Changed += delegate { mAppearance.ApplyTo(this); };
             UseVisualStyleBackColor = true;
         }
@@ -123,8 +124,6 @@ namespace DevExpress.XtraEditors
             set { base.Image = value; if (value != null) ImageAlign = ContentAlignment.MiddleLeft; if (value != null) TextImageRelation = TextImageRelation.ImageBeforeText; }
         }
 
-        /// <summary>Where the picture sits.</summary>
-        public new ImageLocation ImageLocation { get; set; }
 
         private ImageList mImageList;
         private int mImageIndex = -1;
@@ -162,7 +161,6 @@ namespace DevExpress.XtraEditors
         /// <summary>The menu shown below the button when it is clicked.</summary>
         public DevExpress.XtraBars.PopupMenu DropDownControl { get; set; }
         public bool ActAsDropDown { get; set; } = true;
-        public event EventHandler ArrowButtonClick;
 
         public DropDownButton()
         {
@@ -174,7 +172,6 @@ namespace DevExpress.XtraEditors
             base.OnClick(e);
             if (ActAsDropDown || DropDownControl != null)
             {
-                ArrowButtonClick?.Invoke(this, EventArgs.Empty);
                 ShowDropDown();
             }
         }
@@ -208,6 +205,7 @@ namespace DevExpress.XtraEditors
 
         public PanelControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             mAppearance.Changed += delegate { mAppearance.ApplyTo(this); };
             base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         }
@@ -252,21 +250,27 @@ namespace DevExpress.XtraEditors
             set { mShowCaption = value; UpdatePadding(); Invalidate(); }
         }
 
+        private Font mBoldFont;
+        private Font mBoldBase;
+
+        /// <summary>The bold variant of a font (kept until the base font changes).</summary>
+        private Font BoldOf(Font font)
+        {
+            if (mBoldFont == null || mBoldBase != font)
+            {
+                if (mBoldFont != null) mBoldFont.Dispose();
+                mBoldBase = font;
+                mBoldFont = new Font(font, FontStyle.Bold);
+            }
+            return mBoldFont;
+        }
+
         /// <summary>The height of the caption bar.</summary>
         protected int CaptionHeight { get { return mShowCaption ? Font.Height + 6 : 0; } }
 
         private void UpdatePadding()
         {
             Padding = new Padding(2, CaptionHeight + 2, 2, 2);
-        }
-
-        public override Rectangle DisplayRectangle
-        {
-            get
-            {
-                Rectangle r = ClientRectangle;
-                return new Rectangle(r.X + Padding.Left, r.Y + Padding.Top, Math.Max(0, r.Width - Padding.Horizontal), Math.Max(0, r.Height - Padding.Vertical));
-            }
         }
 
         protected override void OnFontChanged(EventArgs e)
@@ -293,7 +297,7 @@ namespace DevExpress.XtraEditors
             {
                 e.Graphics.FillRectangle(back, caption);
             }
-            Font font = AppearanceCaption.Options.UseFont ? AppearanceCaption.Font : new Font(Font, FontStyle.Bold);
+            Font font = AppearanceCaption.Options.UseFont ? AppearanceCaption.Font : BoldOf(Font);
             TextRenderer.DrawText(e.Graphics, Text, font, new Rectangle(4, 0, Width - 8, CaptionHeight), AppearanceCaption.Options.UseForeColor ? AppearanceCaption.ForeColor : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
         }
     }
@@ -332,12 +336,10 @@ namespace DevExpress.XtraEditors
             mSplit.Panel1.Controls.Add(mPanel1);
             mSplit.Panel2.Controls.Add(mPanel2);
             Controls.Add(mSplit);
-            mSplit.SplitterMoved += delegate { mSplitterPosition = mFixedPanel == SplitFixedPanel.Panel2 ? PanelSize(false) : mSplit.SplitterDistance; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); };
+            mSplit.SplitterMoved += delegate { mSplitterPosition = mFixedPanel == SplitFixedPanel.Panel2 ? PanelSize(false) : mSplit.SplitterDistance; };
             Size = new Size(400, 300);
         }
 
-        public event EventHandler SplitterPositionChanged;
-        public event EventHandler SplitGroupPanelCollapsed;
 
         public SplitGroupPanel Panel1 { get { return mPanel1; } }
         public SplitGroupPanel Panel2 { get { return mPanel2; } }
@@ -375,7 +377,6 @@ namespace DevExpress.XtraEditors
                 mPanelVisibility = value;
                 mSplit.Panel1Collapsed = value == SplitPanelVisibility.Panel2;
                 mSplit.Panel2Collapsed = value == SplitPanelVisibility.Panel1;
-                SplitGroupPanelCollapsed?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -427,6 +428,7 @@ namespace DevExpress.XtraEditors
 
         public XtraForm()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             mAppearance.Changed += delegate { mAppearance.ApplyTo(this); };
         }
 
@@ -442,6 +444,7 @@ namespace DevExpress.XtraEditors
 
         public XtraUserControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             mAppearance.Changed += delegate { mAppearance.ApplyTo(this); };
         }
 
@@ -456,6 +459,7 @@ namespace DevExpress.XtraEditors
 
         public XtraScrollableControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             AutoScroll = true;
             mAppearance.Changed += delegate { mAppearance.ApplyTo(this); };
         }

@@ -55,8 +55,8 @@ namespace DevExpress.XtraEditors
             return RepositoryItemLookUpEditBase.GetMemberValue(GetItem(index), ValueMember);
         }
 
-        public void BeginInit() { }
-        public void EndInit() { }
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
     }
 
     /// <summary>The items of a checked list box.</summary>
@@ -118,8 +118,6 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Raised after an item's check state changed (Index, State).</summary>
         public event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
-        /// <summary>Raised before an item's check state changes.</summary>
-        public event ItemCheckingEventHandler ItemChecking;
         public event EventHandler SelectedIndexChanged;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -212,7 +210,7 @@ namespace DevExpress.XtraEditors
         public void EndUpdate() { if (mUpdating > 0) mUpdating--; mList.EndUpdate(); if (mUpdating == 0) RefreshList(); }
 
         /// <summary>The text an item shows.</summary>
-        public string GetItemText(int index)
+        private string GetItemText(int index)
         {
             CheckedListBoxItem item = index >= 0 && index < mItems.Count ? mItems[index] : null;
             if (item == null) return string.Empty;
@@ -245,16 +243,6 @@ namespace DevExpress.XtraEditors
         private void OnInnerItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
         {
             if (mSyncing || e.Index < 0 || e.Index >= mItems.Count) return;
-            if (ItemChecking != null)
-            {
-                ItemCheckingEventArgs args = new ItemCheckingEventArgs(e.Index, e.NewValue, e.CurrentValue);
-                ItemChecking(this, args);
-                if (args.Cancel)
-                {
-                    e.NewValue = e.CurrentValue;
-                    return;
-                }
-            }
             mItems[e.Index].CheckState = e.NewValue;
             ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, e.NewValue));
         }
@@ -301,11 +289,9 @@ namespace DevExpress.XtraEditors
             ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, state));
         }
 
-        public void CheckAll() { for (int i = 0; i < mItems.Count; i++) SetItemChecked(i, true); }
-        public void UnCheckAll() { for (int i = 0; i < mItems.Count; i++) SetItemChecked(i, false); }
 
-        public void BeginInit() { }
-        public void EndInit() { RefreshList(); }
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
     }
 
     /// <summary>The checked items of a checked list box.</summary>
@@ -317,13 +303,4 @@ namespace DevExpress.XtraEditors
         public int IndexOf(object item) { return InnerList.IndexOf(item); }
     }
 
-    /// <summary>Arguments of an item check about to change; Cancel keeps it.</summary>
-    public class ItemCheckingEventArgs : CancelEventArgs
-    {
-        public ItemCheckingEventArgs(int index, CheckState newValue, CheckState oldValue) { Index = index; NewValue = newValue; OldValue = oldValue; }
-        public int Index { get; private set; }
-        public CheckState NewValue { get; set; }
-        public CheckState OldValue { get; private set; }
-    }
-    public delegate void ItemCheckingEventHandler(object sender, ItemCheckingEventArgs e);
 }

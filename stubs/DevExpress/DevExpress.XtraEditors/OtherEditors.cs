@@ -98,11 +98,6 @@ namespace DevExpress.XtraEditors
             if (mCheck.CheckState != state) mCheck.CheckState = state;
         }
 
-        /// <summary>Toggles the check state.</summary>
-        public void Toggle()
-        {
-            Checked = !Checked;
-        }
     }
 
     /// <summary>A date editor over a DateTimePicker; an unticked box means no date (null).</summary>
@@ -399,7 +394,7 @@ namespace DevExpress.XtraEditors
         public event OpenLinkEventHandler OpenLink { add { Properties.OpenLink += value; } remove { Properties.OpenLink -= value; } }
 
         /// <summary>Opens the link: OpenLink handlers first, else the shell.</summary>
-        public void ShowBrowser()
+        private void ShowBrowser()
         {
             object link = EditValue;
             if (Properties.RaiseOpenLink(this, ref link)) return;
@@ -456,8 +451,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = Math.Min(Math.Max(value, Properties.Minimum), Properties.Maximum); }
         }
 
-        public void Increment(int value) { Position += value; }
-        public void PerformStep() { Position += Properties.Step; }
 
         protected override void UpdateInner()
         {

@@ -55,18 +55,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        public int SelectionStart { get { return mBox.SelectionStart; } set { mBox.SelectionStart = value; } }
-        public int SelectionLength { get { return mBox.SelectionLength; } set { mBox.SelectionLength = value; } }
-        public string SelectedText { get { return mBox.SelectedText; } set { mBox.SelectedText = value; } }
-        public bool IsEditorActive { get { return mBox.Focused; } }
-
-        public void Select(int start, int length) { mBox.Select(start, length); }
-        public void DeselectAll() { mBox.DeselectAll(); }
-        public void Copy() { mBox.Copy(); }
-        public void Paste() { mBox.Paste(); }
-        public void Cut() { mBox.Cut(); }
-        public void Undo() { mBox.Undo(); }
-        public void ScrollToCaret() { mBox.ScrollToCaret(); }
 
         protected override void UpdateInner()
         {
@@ -97,10 +85,10 @@ namespace DevExpress.XtraEditors
             mBox.PasswordChar = p.PasswordChar;
             mBox.UseSystemPasswordChar = p.UseSystemPasswordChar;
             mBox.BorderStyle = p.BorderStyle == BorderStyles.NoBorder ? BorderStyle.None : p.BorderStyle == BorderStyles.Simple ? BorderStyle.FixedSingle : BorderStyle.Fixed3D;
-            if (p.Appearance.Options.UseBackColor) mBox.BackColor = p.Appearance.BackColor;
+            if (p.Appearance.Options.UseBackColor && p.Appearance.BackColor.A == 255) mBox.BackColor = p.Appearance.BackColor;
             if (p.Appearance.Options.UseForeColor) mBox.ForeColor = p.Appearance.ForeColor;
             if (p.Appearance.Options.UseFont && p.Appearance.Font != null) mBox.Font = p.Appearance.Font;
-            if (p.ReadOnly && p.AppearanceReadOnly.Options.UseBackColor) mBox.BackColor = p.AppearanceReadOnly.BackColor;
+            if (p.ReadOnly && p.AppearanceReadOnly.Options.UseBackColor && p.AppearanceReadOnly.BackColor.A == 255) mBox.BackColor = p.AppearanceReadOnly.BackColor;
         }
 
         /// <summary>True when the text part accepts no typing (button editors with a disabled text editor).</summary>
@@ -260,14 +248,15 @@ namespace DevExpress.XtraEditors
                     continue;
                 }
                 EditorButton editorButton = eb;
-                Button b = new Button();
-                b.Text = eb.DisplayCaption;
+                EditorButtonControl b = new EditorButtonControl();
+                b.Glyph = eb.DisplayCaption;
                 b.Image = eb.Image;
                 b.Enabled = eb.Enabled;
                 b.TabStop = false;
                 b.Margin = Padding.Empty;
-                b.FlatStyle = FlatStyle.System;
-                b.Width = eb.Width > 0 ? Math.Max(eb.Width + 6, 18) : Math.Max(20, TextRenderer.MeasureText(b.Text, Font).Width + 8);
+                b.FlatStyle = FlatStyle.Standard;
+                b.Padding = Padding.Empty;
+                b.Width = eb.Width > 0 ? Math.Max(eb.Width + 6, 18) : Math.Max(20, TextRenderer.MeasureText(b.Glyph, Font).Width + 8);
                 b.Height = Math.Max(Height, 18);
                 b.Click += delegate { OnEditorButtonClick(editorButton); };
                 mButtonPanel.Controls.Add(b);
@@ -306,13 +295,23 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            PerformClick(button);
-        }
-
-        /// <summary>Raises ButtonPressed and ButtonClick for the button.</summary>
-        public void PerformClick(EditorButton button)
-        {
             Properties.RaiseButtonClick(this, button);
+        }
+    }
+
+    /// <summary>The WinForms button of an editor button; it paints its glyph itself so a small button still shows it.</summary>
+    internal sealed class EditorButtonControl : Button
+    {
+        public string Glyph { get; set; } = string.Empty;
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            if (Glyph.Length > 0)
+            {
+                TextRenderer.DrawText(pevent.Graphics, Glyph, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
+            }
         }
     }
 
@@ -320,6 +319,7 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         private ToolStripDropDown mDropDown;
+        private ToolStripDropDown mLastDropDown;
 
         protected override RepositoryItem CreateRepositoryItem()
         {
@@ -367,7 +367,12 @@ namespace DevExpress.XtraEditors
                 return;
             }
             ClosePopup();
+            if (mLastDropDown != null)
+            {
+                mLastDropDown.Dispose();
+            }
             mDropDown = new ToolStripDropDown();
+            mLastDropDown = mDropDown;
             mDropDown.AutoClose = true;
             mDropDown.Padding = Padding.Empty;
             ToolStripControlHost host = new ToolStripControlHost(content);
@@ -390,22 +395,40 @@ namespace DevExpress.XtraEditors
         {
             if (mDropDown != null)
             {
+                // The drop-down is only closed here: Mono's message loop may still refer to it. It is
+                // disposed when the next one opens or with the editor.
                 ToolStripDropDown d = mDropDown;
                 mDropDown = null;
                 if (d.Visible) d.Close(ToolStripDropDownCloseReason.CloseCalled);
-                d.Dispose();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && mLastDropDown != null)
+            {
+                mLastDropDown.Dispose();
+                mLastDropDown = null;
+                mDropDown = null;
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>Closes the drop-down accepting the chosen value.</summary>
         protected void ClosePopupWithValue(object value)
         {
             object accepted = Properties.RaiseCloseUp(this, value, true);
-            ClosePopup();
             SetEditValue(accepted, true);
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(ClosePopup));
+            }
+            else
+            {
+                ClosePopup();
+            }
         }
 
-        public void CancelPopup() { ClosePopup(); }
     }
 
     /// <summary>The base of lookup editors: a value chosen from the rows of Properties.DataSource.</summary>
@@ -545,7 +568,7 @@ namespace DevExpress.XtraEditors
             if (fields.Count == 0)
             {
                 fields.Add(Properties.DisplayMember);
-                view.Columns.Add(Properties.DisplayMember, Math.Max(Width, 120) - 4);
+                view.Columns.Add(Properties.DisplayMember, Math.Max(Width, 120) - 8);
                 view.HeaderStyle = ColumnHeaderStyle.None;
             }
             foreach (object row in rows)
@@ -565,10 +588,20 @@ namespace DevExpress.XtraEditors
                     item.Focused = true;
                 }
             }
-            int totalWidth = 4;
-            foreach (ColumnHeader h in view.Columns) totalWidth += h.Width;
             int visibleRows = Math.Min(Math.Max(rows.Count, 1), lookup != null && lookup.DropDownRows > 0 ? lookup.DropDownRows : 7);
-            view.Size = new Size(Math.Max(Width, Math.Min(totalWidth, 600)), visibleRows * 18 + (view.HeaderStyle == ColumnHeaderStyle.None ? 6 : 26));
+            int rowHeight = view.Font.Height + 8;
+            int headerHeight = view.HeaderStyle == ColumnHeaderStyle.None ? 0 : view.Font.Height + 10;
+            int scrollWidth = rows.Count > visibleRows ? SystemInformation.VerticalScrollBarWidth : 0;
+            int totalWidth = 0;
+            foreach (ColumnHeader h in view.Columns) totalWidth += h.Width;
+            int width = Math.Max(Width, Math.Min(totalWidth + scrollWidth + 4, 600));
+            if (view.Columns.Count > 0 && totalWidth + scrollWidth + 4 < width)
+            {
+                ColumnHeader last = view.Columns[view.Columns.Count - 1];
+                last.Width += width - (totalWidth + scrollWidth + 4);
+            }
+            view.Scrollable = true;
+            view.Size = new Size(width, visibleRows * rowHeight + headerHeight + 6);
             view.ItemActivate += delegate
             {
                 if (view.SelectedItems.Count > 0) ClosePopupWithValue(Properties.GetRowKey(view.SelectedItems[0].Tag));
@@ -602,12 +635,6 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)base.Properties; } }
-
-        /// <summary>The row of the current value.</summary>
-        public object GetColumnValue(string fieldName)
-        {
-            return RepositoryItemLookUpEditBase.GetMemberValue(GetSelectedDataRow(), fieldName);
-        }
 
         /// <summary>The index in the data source of the current value's row.</summary>
         public int ItemIndex
@@ -739,7 +766,6 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
 
-        public string[] Lines { get { return TextBox.Lines; } set { TextBox.Lines = value; } }
 
         protected override void ApplyProperties()
         {

@@ -104,7 +104,7 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>The position among the visible columns (-1 = hidden).</summary>
         public int VisibleIndex
         {
-            get { return mVisible ? mVisibleIndex : -1; }
+            get { return !mVisible ? -1 : View == null ? mVisibleIndex : View.GetVisibleColumns().IndexOf(this); }
             set
             {
                 if (View != null)
@@ -120,14 +120,21 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        /// <summary>Sets visibility and position without telling the view (the view orders its columns).</summary>
+        private static long sStamp;
+
+        /// <summary>Sets visibility and the wanted position without telling the view (the view orders its columns).</summary>
         internal void SetVisibleState(bool visible, int visibleIndex)
         {
             mVisible = visible;
             mVisibleIndex = visible ? visibleIndex : -1;
+            VisibleStamp = ++sStamp;
         }
 
+        /// <summary>The position asked for (the view sorts by it; the later request wins a tie).</summary>
         internal int RawVisibleIndex { get { return mVisibleIndex; } }
+
+        /// <summary>When the position was last asked for.</summary>
+        internal long VisibleStamp { get; private set; }
 
         public int Width
         {

@@ -54,10 +54,4 @@ namespace DevExpress.XtraGrid.Menu
             Items.Add(new DXMenuItem("Clear Grouping", delegate { view.ClearGrouping(); }));
         }
     }
-
-    /// <summary>The menu of the footer.</summary>
-    public class GridViewFooterMenu : GridViewMenu
-    {
-        public GridViewFooterMenu(GridView view) : base(view) { }
-    }
 }

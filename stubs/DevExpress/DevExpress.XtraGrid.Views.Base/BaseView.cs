@@ -32,11 +32,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
-        public event EventHandler GotFocus;
-        public event EventHandler LostFocus;
-        public event EventHandler Layout;
         public event LayoutUpgadeEventHandler LayoutUpgrade;
-        public event EventHandler DataSourceChanged;
 
         public string Name { get; set; }
         public string ViewCaption { get; set; }
@@ -110,7 +106,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>Repaints the view.</summary>
         public virtual void Invalidate() { if (mGridControl != null) mGridControl.Invalidate(true); }
-        public virtual void LayoutChanged() { Invalidate(); Layout?.Invoke(this, EventArgs.Empty); }
+        public virtual void LayoutChanged() { Invalidate(); }
         public virtual void Focus() { if (mGridControl != null) mGridControl.Focus(); }
 
         internal void RaiseClick(EventArgs e) { Click?.Invoke(this, e); }
@@ -121,9 +117,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
         internal void RaiseKeyUp(KeyEventArgs e) { KeyUp?.Invoke(this, e); }
         internal void RaiseKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
-        internal void RaiseGotFocus() { GotFocus?.Invoke(this, EventArgs.Empty); }
-        internal void RaiseLostFocus() { LostFocus?.Invoke(this, EventArgs.Empty); }
-        protected void RaiseDataSourceChanged() { DataSourceChanged?.Invoke(this, EventArgs.Empty); }
 
         #region Layout persistence
 

@@ -23,14 +23,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
-    /// <summary>Arguments of a focused column change.</summary>
-    public class FocusedColumnChangedEventArgs : EventArgs
-    {
-        public FocusedColumnChangedEventArgs(GridColumn prev, GridColumn focused) { PrevFocusedColumn = prev; FocusedColumn = focused; }
-        public GridColumn PrevFocusedColumn { get; private set; }
-        public GridColumn FocusedColumn { get; private set; }
-    }
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
 
     /// <summary>Arguments asking for the text a cell shows.</summary>
     public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -130,32 +122,24 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-    /// <summary>Arguments of a row being validated.</summary>
-    public class ValidateRowEventArgs : EventArgs
-    {
-        public ValidateRowEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; Valid = true; ErrorText = string.Empty; }
-        public int RowHandle { get; private set; }
-        public object Row { get; private set; }
-        public bool Valid { get; set; }
-        public string ErrorText { get; set; }
-    }
-    public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
 
-    /// <summary>Arguments of a new row being initialised.</summary>
-    public class InitNewRowEventArgs : EventArgs
+    /// <summary>Identifies a grid cell a tool tip belongs to (two infos for the same cell are equal).</summary>
+    public class CellToolTipInfo
     {
-        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public CellToolTipInfo(int rowHandle, GridColumn column, object cellObject) { RowHandle = rowHandle; Column = column; CellObject = cellObject; }
         public int RowHandle { get; private set; }
-    }
-    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+        public GridColumn Column { get; private set; }
+        public object CellObject { get; private set; }
 
-    /// <summary>Arguments of an editor value being validated.</summary>
-    public class BaseContainerValidateEditorEventArgs : EventArgs
-    {
-        public BaseContainerValidateEditorEventArgs(object value) { Value = value; Valid = true; ErrorText = string.Empty; }
-        public object Value { get; set; }
-        public bool Valid { get; set; }
-        public string ErrorText { get; set; }
+        public override bool Equals(object obj)
+        {
+            CellToolTipInfo other = obj as CellToolTipInfo;
+            return other != null && other.RowHandle == RowHandle && other.Column == Column && Equals(other.CellObject, CellObject);
+        }
+
+        public override int GetHashCode()
+        {
+            return RowHandle ^ (Column == null ? 0 : Column.GetHashCode()) ^ (CellObject == null ? 0 : CellObject.GetHashCode());
+        }
     }
-    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
 }

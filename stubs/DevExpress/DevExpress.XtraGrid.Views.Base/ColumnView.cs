@@ -62,25 +62,12 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event SelectionChangedEventHandler SelectionChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event CancelEventHandler ShowingEditor;
-        public event EventHandler ShownEditor;
-        public event EventHandler HiddenEditor;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CellValueChangedEventHandler CellValueChanging;
-        public event ValidateRowEventHandler ValidateRow;
-        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
-        public event InitNewRowEventHandler InitNewRow;
-        public event EventHandler ColumnFilterChanged;
-        public event EventHandler RowCountChanged;
-        public event EventHandler StartSorting;
-        public event EventHandler EndSorting;
-        public event EventHandler StartGrouping;
-        public event EventHandler EndGrouping;
 
         public GridColumnCollection Columns { get { return mColumns; } }
         public GridColumnSortInfoCollection SortInfo { get { return mSortInfo; } }
@@ -121,7 +108,6 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Called when the grid's data source changes.</summary>
         protected internal virtual void OnDataSourceChanged()
         {
-            RaiseDataSourceChanged();
             RefreshData();
         }
 
@@ -185,7 +171,6 @@ namespace DevExpress.XtraGrid.Views.Base
             object focusedRow = GetRow(mFocusedRowHandle);
             List<object> selectedRows = new List<object>();
             foreach (int h in mSelected) { object r = GetRow(h); if (r != null) selectedRows.Add(r); }
-            int oldCount = mHandles.Count;
             int oldFocus = mFocusedRowHandle;
             mList = ResolveList();
             HookList(mList);
@@ -209,7 +194,6 @@ namespace DevExpress.XtraGrid.Views.Base
             mFocusedRowHandle = newFocus;
             if (mSelected.Count == 0 && newFocus >= 0 && !OptionsSelection.MultiSelect) mSelected.Add(newFocus);
             OnDataRebuilt();
-            if (oldCount != mHandles.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
             if (oldFocus != newFocus || !ReferenceEquals(focusedRow, GetRow(newFocus)))
             {
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(oldFocus, newFocus));
@@ -281,7 +265,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (mSortInfo.Count > 0)
             {
-                StartSorting?.Invoke(this, EventArgs.Empty);
                 GridColumnSortInfo[] infos = new GridColumnSortInfo[mSortInfo.Count];
                 for (int i = 0; i < infos.Length; i++) infos[i] = mSortInfo[i];
                 int[] keys = mHandles.ToArray();
@@ -298,7 +281,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 });
                 mHandles.Clear();
                 foreach (int o in order) mHandles.Add(keys[o]);
-                EndSorting?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -400,6 +382,37 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             mVisibleRows.Clear();
             AddVisible(mTopLevel);
+            int placement = NewItemRowPlacement;
+            if (placement == 1) mVisibleRows.Insert(0, GridControl.NewItemRowHandle);
+            else if (placement == 2) mVisibleRows.Add(GridControl.NewItemRowHandle);
+        }
+
+        /// <summary>Where the row that adds a new item shows: 0 none, 1 top, 2 bottom (grid views with an addable list).</summary>
+        protected virtual int NewItemRowPlacement { get { return 0; } }
+
+        /// <summary>True when the data source can add rows (an IBindingList that allows new items).</summary>
+        protected bool CanAddRows
+        {
+            get
+            {
+                IBindingList bl = mList as IBindingList;
+                return bl != null && bl.AllowNew && !bl.IsReadOnly;
+            }
+        }
+
+        /// <summary>Adds a row through the data source (its AddingNew handlers make it), commits it and focuses it.</summary>
+        protected int AddNewListRow()
+        {
+            IBindingList bl = mList as IBindingList;
+            if (bl == null || !bl.AllowNew) return GridControl.InvalidRowHandle;
+            object row = bl.AddNew();
+            ICancelAddNew pending = bl as ICancelAddNew;
+            if (pending != null) pending.EndNew(bl.IndexOf(row));
+            if (mHookedList == null) RefreshData();
+            int handle = GridControl.InvalidRowHandle;
+            for (int h = 0; h < mHandles.Count; h++) if (ReferenceEquals(mList[mHandles[h]], row)) { handle = h; break; }
+            if (handle != GridControl.InvalidRowHandle) FocusedRowHandle = handle;
+            return handle;
         }
 
         private void AddVisible(List<int> rows)
@@ -442,7 +455,7 @@ namespace DevExpress.XtraGrid.Views.Base
         #region Rows and cells
 
         public int DataRowCount { get { return mHandles.Count; } }
-        public int RowCount { get { return mVisibleRows.Count; } }
+        public int RowCount { get { return mVisibleRows.Count - (mVisibleRows.Contains(GridControl.NewItemRowHandle) ? 1 : 0); } }
 
         /// <summary>How many grouping levels there are.</summary>
         public int GroupCount
@@ -451,7 +464,7 @@ namespace DevExpress.XtraGrid.Views.Base
             set { mSortInfo.GroupCount = value; }
         }
 
-        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 ? rowHandle < mHandles.Count : GetGroup(rowHandle) != null; }
+        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 ? rowHandle < mHandles.Count : GetGroup(rowHandle) != null || rowHandle == GridControl.NewItemRowHandle && mVisibleRows.Contains(rowHandle); }
         public bool IsDataRow(int rowHandle) { return rowHandle >= 0 && rowHandle < mHandles.Count; }
         public bool IsGroupRow(int rowHandle) { return GetGroup(rowHandle) != null; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
@@ -465,15 +478,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetFocusedRow() { return GetRow(mFocusedRowHandle); }
 
-        /// <summary>The DataRow of a row of a DataTable source (null otherwise).</summary>
-        public DataRow GetDataRow(int rowHandle)
-        {
-            object row = GetRow(rowHandle);
-            DataRowView view = row as DataRowView;
-            return view != null ? view.Row : row as DataRow;
-        }
 
-        public DataRow GetFocusedDataRow() { return GetDataRow(mFocusedRowHandle); }
 
         /// <summary>The index in the data source of a data row (-1 when none).</summary>
         public int GetDataSourceRowIndex(int rowHandle) { return IsDataRow(rowHandle) ? mHandles[rowHandle] : -1; }
@@ -485,17 +490,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return h < 0 ? GridControl.InvalidRowHandle : h;
         }
 
-        /// <summary>The handle of the row object (invalid when absent).</summary>
-        public int FindRow(object row)
-        {
-            for (int h = 0; h < mHandles.Count; h++) if (Equals(mList[mHandles[h]], row)) return h;
-            return GridControl.InvalidRowHandle;
-        }
 
         public int GetVisibleIndex(int rowHandle) { return mVisibleRows.IndexOf(rowHandle); }
-        public int GetVisibleRowHandle(int visibleIndex) { return visibleIndex >= 0 && visibleIndex < mVisibleRows.Count ? mVisibleRows[visibleIndex] : GridControl.InvalidRowHandle; }
-        public int GetNextVisibleRow(int visibleIndex) { return visibleIndex + 1 < mVisibleRows.Count ? visibleIndex + 1 : GridControl.InvalidRowHandle; }
-        public int GetPrevVisibleRow(int visibleIndex) { return visibleIndex - 1 >= 0 ? visibleIndex - 1 : GridControl.InvalidRowHandle; }
 
         /// <summary>The level of a row (0 for top-level rows).</summary>
         public int GetRowLevel(int rowHandle)
@@ -526,12 +522,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return GridControl.InvalidRowHandle;
         }
 
-        /// <summary>The first data row of a group row (the row itself for a data row).</summary>
-        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle)
-        {
-            GroupRowInfo g = GetGroup(groupRowHandle);
-            return g == null ? groupRowHandle : (g.DataRows.Count > 0 ? g.DataRows[0] : GridControl.InvalidRowHandle);
-        }
 
         /// <summary>The value of a field of a data-source row (unbound columns ask CustomUnboundColumnData).</summary>
         protected object GetListRowValue(int listIndex, GridColumn column)
@@ -669,7 +659,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column == null || !IsDataRow(rowHandle)) return;
             int listIndex = mHandles[rowHandle];
             object row = mList[listIndex];
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             PropertyDescriptor pd = GetProperty(row, column.FieldName);
             if (pd == null || column.UnboundType != UnboundColumnType.Bound)
             {
@@ -686,7 +675,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, mColumns.ColumnByFieldName(fieldName), value); }
         public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(mFocusedRowHandle, column, value); }
         public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(mFocusedRowHandle, fieldName, value); }
-        public void SetFocusedValue(object value) { SetRowCellValue(mFocusedRowHandle, mFocusedColumn, value); }
 
         /// <summary>Converts a value to a property type (null for a value type becomes its default).</summary>
         protected static object ConvertTo(object value, Type type)
@@ -710,55 +698,17 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>Deletes a data row from the data source.</summary>
-        public virtual void DeleteRow(int rowHandle)
-        {
-            if (!IsDataRow(rowHandle)) return;
-            int listIndex = mHandles[rowHandle];
-            if (!mList.IsReadOnly && !mList.IsFixedSize) mList.RemoveAt(listIndex);
-            if (mHookedList == null) RefreshData();
-        }
 
-        public void DeleteSelectedRows()
-        {
-            int[] rows = GetSelectedRows();
-            List<object> objects = new List<object>();
-            foreach (int h in rows) if (IsDataRow(h)) objects.Add(GetRow(h));
-            foreach (object o in objects) if (!mList.IsReadOnly && !mList.IsFixedSize) mList.Remove(o);
-            if (mHookedList == null) RefreshData();
-        }
 
-        /// <summary>Adds a new row through the data source and focuses it.</summary>
-        public virtual void AddNewRow()
-        {
-            IBindingList bl = mList as IBindingList;
-            if (bl != null && bl.AllowNew)
-            {
-                object row = bl.AddNew();
-                RefreshData();
-                int h = FindRow(row);
-                FocusedRowHandle = h;
-                InitNewRow?.Invoke(this, new InitNewRowEventArgs(h));
-            }
-        }
 
-        /// <summary>Commits the edited row: ValidateRow, then the row's IEditableObject.EndEdit.</summary>
+        /// <summary>Commits the edited row: closes the editor (saving its value) and repaints the row.</summary>
         public virtual bool UpdateCurrentRow()
         {
             if (!CloseEditor()) return false;
-            object row = GetFocusedRow();
-            if (row == null) return true;
-            if (ValidateRow != null)
-            {
-                ValidateRowEventArgs e = new ValidateRowEventArgs(mFocusedRowHandle, row);
-                ValidateRow(this, e);
-                if (!e.Valid) return false;
-            }
             RefreshRow(mFocusedRowHandle);
             return true;
         }
 
-        public void CancelUpdateCurrentRow() { HideEditor(); RefreshRow(mFocusedRowHandle); }
 
         #endregion
 
@@ -789,7 +739,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!OptionsSelection.MultiSelect || mSelectionLock == 0 && !MultiSelectKeepsSelection)
             {
                 mSelected.Clear();
-                if (value != GridControl.InvalidRowHandle) mSelected.Add(value);
+                if (value != GridControl.InvalidRowHandle && value != GridControl.NewItemRowHandle) mSelected.Add(value);
             }
             if (show) OnFocusAndSelectionChanged();
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, value));
@@ -819,22 +769,13 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 if (mFocusedColumn == value) return;
-                GridColumn prev = mFocusedColumn;
                 mFocusedColumn = value;
                 OnFocusAndSelectionChanged();
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, value));
             }
         }
 
         protected void SetFocusedColumnQuiet(GridColumn column) { mFocusedColumn = column; }
 
-        public void MoveFirst() { if (mVisibleRows.Count > 0) FocusedRowHandle = mVisibleRows[0]; }
-        public void MoveLast() { if (mVisibleRows.Count > 0) FocusedRowHandle = mVisibleRows[mVisibleRows.Count - 1]; }
-        public void MoveNext() { int i = GetVisibleIndex(mFocusedRowHandle); if (i + 1 < mVisibleRows.Count) FocusedRowHandle = mVisibleRows[i + 1]; }
-        public void MovePrev() { int i = GetVisibleIndex(mFocusedRowHandle); if (i > 0) FocusedRowHandle = mVisibleRows[i - 1]; }
-        public void MoveBy(int delta) { int i = Math.Max(0, Math.Min(GetVisibleIndex(mFocusedRowHandle) + delta, mVisibleRows.Count - 1)); if (mVisibleRows.Count > 0) FocusedRowHandle = mVisibleRows[i]; }
-        public bool IsFirstRow { get { return GetVisibleIndex(mFocusedRowHandle) == 0; } }
-        public bool IsLastRow { get { return GetVisibleIndex(mFocusedRowHandle) == mVisibleRows.Count - 1; } }
 
         /// <summary>The selected rows, in display order (the focused row when single selection).</summary>
         public int[] GetSelectedRows()
@@ -865,20 +806,8 @@ namespace DevExpress.XtraGrid.Views.Base
             RaiseSelectionChanged(CollectionChangeAction.Remove, rowHandle);
         }
 
-        public void InvertRowSelection(int rowHandle) { if (IsRowSelected(rowHandle)) UnselectRow(rowHandle); else SelectRow(rowHandle); }
 
-        /// <summary>Selects the rows between two handles (by display order).</summary>
-        public void SelectRange(int startRowHandle, int endRowHandle)
-        {
-            int a = GetVisibleIndex(startRowHandle), b = GetVisibleIndex(endRowHandle);
-            if (a < 0 || b < 0) return;
-            if (!OptionsSelection.MultiSelect) { SelectRow(endRowHandle); return; }
-            for (int i = Math.Min(a, b); i <= Math.Max(a, b); i++) mSelected.Add(mVisibleRows[i]);
-            OnFocusAndSelectionChanged();
-            RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
-        }
 
-        public void SelectRows(int startRowHandle, int endRowHandle) { SelectRange(startRowHandle, endRowHandle); }
 
         /// <summary>Clears the selection.</summary>
         public void ClearSelection()
@@ -933,8 +862,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public bool GetRowExpanded(int rowHandle) { GroupRowInfo g = GetGroup(rowHandle); return g != null && g.Expanded; }
-        public void ExpandGroupRow(int rowHandle) { SetRowExpanded(rowHandle, true); }
-        public void CollapseGroupRow(int rowHandle) { SetRowExpanded(rowHandle, false); }
 
         public void ExpandAllGroups() { SetAllGroups(true); }
 
@@ -974,8 +901,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column.RawVisibleIndex >= 0 || column.Visible)
             {
                 int wanted = column.RawVisibleIndex;
-                column.SetVisibleState(false, -1);
-                OnColumnVisibilityChanged(column, wanted < 0 ? int.MaxValue : wanted);
+                column.SetVisibleState(true, wanted < 0 ? int.MaxValue : wanted);
             }
             column.ApplyPendingState();
             OnColumnsLayoutChanged();
@@ -1003,27 +929,25 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             List<GridColumn> result = new List<GridColumn>();
             foreach (GridColumn c in mColumns) if (c.Visible) result.Add(c);
-            result.Sort(delegate (GridColumn a, GridColumn b) { int r = a.RawVisibleIndex.CompareTo(b.RawVisibleIndex); return r != 0 ? r : mColumns.IndexOf(a).CompareTo(mColumns.IndexOf(b)); });
+            result.Sort(delegate (GridColumn a, GridColumn b)
+            {
+                int r = a.RawVisibleIndex.CompareTo(b.RawVisibleIndex);
+                if (r != 0) return r;
+                // Columns shown "at the end" keep the order they were shown in; a column put at a
+                // taken position goes before the ones already there.
+                r = a.RawVisibleIndex == int.MaxValue ? a.VisibleStamp.CompareTo(b.VisibleStamp) : b.VisibleStamp.CompareTo(a.VisibleStamp);
+                return r != 0 ? r : mColumns.IndexOf(a).CompareTo(mColumns.IndexOf(b));
+            });
             return result;
         }
 
         public GridColumn GetVisibleColumn(int visibleIndex) { List<GridColumn> v = GetVisibleColumns(); return visibleIndex >= 0 && visibleIndex < v.Count ? v[visibleIndex] : null; }
         public int VisibleColumnCount { get { return GetVisibleColumns().Count; } }
 
-        /// <summary>Shows a column at a position (or hides it for a negative one), renumbering the others.</summary>
+        /// <summary>Shows a column at a position (or hides it for a negative one); the visible columns sort by the positions asked for.</summary>
         internal void OnColumnVisibilityChanged(GridColumn column, int visibleIndex)
         {
-            List<GridColumn> visible = GetVisibleColumns();
-            visible.Remove(column);
-            if (visibleIndex >= 0)
-            {
-                visible.Insert(Math.Min(visibleIndex, visible.Count), column);
-            }
-            else
-            {
-                column.SetVisibleState(false, -1);
-            }
-            for (int i = 0; i < visible.Count; i++) visible[i].SetVisibleState(true, i);
+            column.SetVisibleState(visibleIndex >= 0, visibleIndex);
             OnColumnsLayoutChanged();
         }
 
@@ -1046,7 +970,6 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Sizes a column to its widest text.</summary>
         internal protected virtual void BestFitColumn(GridColumn column) { }
 
-        public virtual void BestFitColumns() { foreach (GridColumn c in GetVisibleColumns()) BestFitColumn(c); }
 
         /// <summary>The view's filter criteria ("[Field] = value AND ...").</summary>
         public string ActiveFilterString
@@ -1055,7 +978,6 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 mActiveFilterString = value ?? string.Empty;
-                ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
                 RefreshData();
             }
         }
@@ -1066,13 +988,6 @@ namespace DevExpress.XtraGrid.Views.Base
             set { mActiveFilterEnabled = value; RefreshData(); }
         }
 
-        public void ClearColumnsFilter()
-        {
-            foreach (GridColumn c in mColumns) c.ClearFilter();
-            mActiveFilterString = string.Empty;
-            ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
-            RefreshData();
-        }
 
         #endregion
 
@@ -1086,20 +1001,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return !e.Cancel;
         }
 
-        protected void RaiseShownEditor() { ShownEditor?.Invoke(this, EventArgs.Empty); }
-        protected void RaiseHiddenEditor() { HiddenEditor?.Invoke(this, EventArgs.Empty); }
-
-        /// <summary>Validates an edited value; false when a handler rejects it.</summary>
-        protected bool RaiseValidatingEditor(ref object value, out string errorText)
-        {
-            errorText = string.Empty;
-            if (ValidatingEditor == null) return true;
-            BaseContainerValidateEditorEventArgs e = new BaseContainerValidateEditorEventArgs(value);
-            ValidatingEditor(this, e);
-            value = e.Value;
-            errorText = e.ErrorText;
-            return e.Valid;
-        }
 
         /// <summary>Opens the editor in the focused cell.</summary>
         public virtual void ShowEditor() { }

@@ -31,7 +31,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private readonly Dictionary<string, GridView> mDefaultDetailViews = new Dictionary<string, GridView>();
         private int mEditRowHandle = GridControl.InvalidRowHandle;
         private GridColumn mEditColumn;
-        private bool mMasterCollapsed;
 
         public GridView()
         {
@@ -114,6 +113,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override bool AutoExpandGroups { get { return OptionsBehavior.AutoExpandAllGroups; } }
 
+        protected override int NewItemRowPlacement
+        {
+            get
+            {
+                if (OptionsView.NewItemRowPosition == NewItemRowPosition.None || !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !CanAddRows) return 0;
+                return OptionsView.NewItemRowPosition == NewItemRowPosition.Top ? 1 : 2;
+            }
+        }
+
+        /// <summary>The text the new item row shows.</summary>
+        private string NewItemText { get { return NewItemRowText.Length > 0 ? NewItemRowText : "Click here to add a new row"; } }
+
         #endregion
 
         #region Events
@@ -135,14 +146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event MasterRowGetLevelDefaultViewEventHandler MasterRowGetLevelDefaultView;
         public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
         public event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;
-        public event MasterRowGetRelationNameEventHandler MasterRowGetRelationDisplayCaption;
         public event MasterRowCanExpandEventHandler MasterRowExpanding;
-        public event CustomMasterRowEventHandler MasterRowExpanded;
-        public event CustomMasterRowEventHandler MasterRowCollapsed;
-        public event RowClickEventHandler RowClick;
-        public event RowCellClickEventHandler RowCellClick;
-        public event EventHandler ColumnWidthChanged;
-        public event EventHandler ColumnPositionChanged;
 
         #endregion
 
@@ -303,8 +307,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (i >= 0 && i < mGrid.RowCount) mGrid.InvalidateRow(i);
         }
 
-        public void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
-        public void InvalidateRowCell(int rowHandle, GridColumn column) { RefreshRow(rowHandle); }
         public override void Invalidate() { mGrid.Invalidate(); }
 
         public override void LayoutChanged()
@@ -314,18 +316,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.LayoutChanged();
         }
 
-        /// <summary>Scrolls the row into view.</summary>
-        public void MakeRowVisible(int rowHandle)
-        {
-            int i = GetVisibleIndex(rowHandle);
-            if (i >= 0 && i < mGrid.RowCount && !mGrid.Rows[i].Displayed)
-            {
-                try { mGrid.FirstDisplayedScrollingRowIndex = i; }
-                catch (InvalidOperationException) { }
-            }
-        }
-
-        public void MakeRowVisible(int rowHandle, bool invalidate) { MakeRowVisible(rowHandle); }
 
         protected override void OnFocusAndSelectionChanged()
         {
@@ -418,6 +408,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             int handle = HandleOfRow(e.RowIndex);
             GridColumn column = ColumnOf(e.ColumnIndex);
             if (column == null) return;
+            if (handle == GridControl.NewItemRowHandle)
+            {
+                e.Value = mGrid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? (object)false : (e.ColumnIndex == FirstColumnIndex() ? NewItemText : string.Empty);
+                return;
+            }
             if (handle < 0)
             {
                 e.Value = mGrid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? (object)false : string.Empty;
@@ -437,10 +432,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int handle = HandleOfRow(e.RowIndex);
             GridColumn column = ColumnOf(e.ColumnIndex);
+            if (handle == GridControl.NewItemRowHandle)
+            {
+                e.CellStyle.ForeColor = SystemColors.GrayText;
+                return;
+            }
             if (handle < 0)
             {
                 e.CellStyle.BackColor = Appearance.GroupRow.Options.UseBackColor ? Appearance.GroupRow.BackColor : SystemColors.ControlLight;
-                e.CellStyle.Font = new Font(mGrid.Font, FontStyle.Bold);
+                e.CellStyle.Font = BoldOf(mGrid.Font);
                 return;
             }
             AppearanceObject appearance = new AppearanceObject();
@@ -470,6 +470,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        private Font mBoldFont;
+        private Font mBoldBase;
+
+        /// <summary>The bold variant of a font (kept until the base font changes).</summary>
+        private Font BoldOf(Font font)
+        {
+            if (mBoldFont == null || mBoldBase != font)
+            {
+                if (mBoldFont != null) mBoldFont.Dispose();
+                mBoldBase = font;
+                mBoldFont = new Font(font, FontStyle.Bold);
+            }
+            return mBoldFont;
+        }
+
         private static void Merge(AppearanceObject target, AppearanceObject source)
         {
             if (source.Options.UseBackColor) target.BackColor = source.BackColor;
@@ -497,6 +512,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 return;
             }
+            if (handle == GridControl.NewItemRowHandle) return;
             Rectangle rowBounds = mGrid.GetRowDisplayRectangle(e.RowIndex, false);
             int rowStart = mGrid.RowHeadersVisible ? mGrid.RowHeadersWidth : 0;
             if (handle < 0)
@@ -562,7 +578,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 AppearanceObject appearance = new AppearanceObject();
                 appearance.BackColor = Appearance.GroupRow.Options.UseBackColor ? Appearance.GroupRow.BackColor : SystemColors.ControlLight;
                 appearance.ForeColor = Appearance.GroupRow.Options.UseForeColor ? Appearance.GroupRow.ForeColor : SystemColors.ControlText;
-                appearance.Font = new Font(mGrid.Font, FontStyle.Bold);
+                appearance.Font = BoldOf(mGrid.Font);
                 bool handled = false;
                 if (CustomDrawGroupRow != null)
                 {
@@ -700,7 +716,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             mSyncing = true;
             try { column.Width = e.Column.Width; }
             finally { mSyncing = false; }
-            ColumnWidthChanged?.Invoke(this, EventArgs.Empty);
         }
 
         internal void OnGridColumnDisplayIndexChanged()
@@ -715,7 +730,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 for (int i = 0; i < ordered.Count; i++) ((GridColumn)ordered[i].Tag).SetVisibleState(true, i);
             }
             finally { mSyncing = false; }
-            ColumnPositionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         internal void OnGridCellMouseClick(DataGridViewCellMouseEventArgs e, bool wasCurrent)
@@ -725,15 +739,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = ColumnOf(e.ColumnIndex);
             if (e.Button == MouseButtons.Left)
             {
+                if (handle == GridControl.NewItemRowHandle)
+                {
+                    if (AddNewListRow() != GridControl.InvalidRowHandle && column != null && !IsCheckColumn(column))
+                    {
+                        FocusedColumn = column;
+                        ShowEditor();
+                    }
+                    return;
+                }
                 if (handle < 0)
                 {
                     if (e.ColumnIndex < 0 || e.X < 24 + GetRowLevel(handle) * 12 && e.ColumnIndex == FirstColumnIndex()) SetRowExpanded(handle, !GetRowExpanded(handle));
                     return;
                 }
-                RowClick?.Invoke(this, new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), handle));
                 if (column != null)
                 {
-                    RowCellClick?.Invoke(this, new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), handle, column));
                     if (mGrid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
                     {
                         ToggleCheckCell(handle, column);
@@ -798,7 +819,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 case DataGridViewHitTestType.Cell:
                     info.RowHandle = HandleOfRow(hit.RowIndex);
                     info.Column = ColumnOf(hit.ColumnIndex);
-                    info.HitTest = info.RowHandle < 0 ? GridHitTest.Row : GridHitTest.RowCell;
+                    info.HitTest = info.RowHandle < 0 && info.RowHandle != GridControl.NewItemRowHandle ? GridHitTest.Row : GridHitTest.RowCell;
                     break;
                 case DataGridViewHitTestType.RowHeader:
                     info.RowHandle = HandleOfRow(hit.RowIndex);
@@ -871,7 +892,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.KeyDown += OnEditorKeyDown;
             editor.Leave += OnEditorLeave;
             foreach (Control c in editor.Controls) c.Leave += OnEditorLeave;
-            RaiseShownEditor();
         }
 
         private static RepositoryItem DefaultRepositoryItem(GridColumn column)
@@ -908,13 +928,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             BaseEdit editor = ActiveEditor;
             if (editor == null || mEditColumn == null) return true;
             if (!editor.IsModified) return true;
+            if (!editor.DoValidate()) return false;
             object value = editor.EditValue;
-            string error;
-            if (!RaiseValidatingEditor(ref value, out error))
-            {
-                editor.ErrorText = error;
-                return false;
-            }
             editor.IsModified = false;
             SetRowCellValue(mEditRowHandle, mEditColumn, value);
             return true;
@@ -931,7 +946,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             editor.Leave -= OnEditorLeave;
             mGrid.Controls.Remove(editor);
             editor.Dispose();
-            RaiseHiddenEditor();
         }
 
         #endregion
@@ -939,7 +953,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         #region Master / detail
 
         /// <summary>How many relations (detail lists) a master row has.</summary>
-        public int GetRelationCount(int rowHandle)
+        private int GetRelationCount(int rowHandle)
         {
             if (!OptionsDetail.EnableMasterViewMode || rowHandle < 0) return 0;
             int count = GridControl != null && GridControl.MainView == this ? GridControl.LevelTree.Nodes.Count : 0;
@@ -953,7 +967,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The name of a relation of a master row.</summary>
-        public string GetRelationName(int rowHandle, int relationIndex)
+        private string GetRelationName(int rowHandle, int relationIndex)
         {
             string name = GridControl != null && GridControl.MainView == this && relationIndex < GridControl.LevelTree.Nodes.Count ? GridControl.LevelTree.Nodes[relationIndex].RelationName : string.Empty;
             if (MasterRowGetRelationName != null)
@@ -965,20 +979,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             return name ?? string.Empty;
         }
 
-        public string GetRelationDisplayName(int rowHandle, int relationIndex)
-        {
-            string name = GetRelationName(rowHandle, relationIndex);
-            if (MasterRowGetRelationDisplayCaption != null)
-            {
-                MasterRowGetRelationNameEventArgs e = new MasterRowGetRelationNameEventArgs(rowHandle, relationIndex, name);
-                MasterRowGetRelationDisplayCaption(this, e);
-                name = e.RelationName;
-            }
-            return name;
-        }
 
         /// <summary>The child rows of a relation of a master row (MasterRowGetChildList, else the row's property of that name).</summary>
-        public IList GetChildList(int rowHandle, int relationIndex)
+        private IList GetChildList(int rowHandle, int relationIndex)
         {
             IList list = null;
             if (MasterRowGetChildList != null)
@@ -995,7 +998,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>True when the relation of the master row has no rows.</summary>
-        public bool IsMasterRowEmptyEx(int rowHandle, int relationIndex)
+        private bool IsMasterRowEmptyEx(int rowHandle, int relationIndex)
         {
             bool empty;
             if (MasterRowEmpty != null)
@@ -1012,12 +1015,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return empty;
         }
 
-        public bool IsMasterRowEmpty(int rowHandle)
-        {
-            int count = GetRelationCount(rowHandle);
-            for (int i = 0; i < count; i++) if (!IsMasterRowEmptyEx(rowHandle, i)) return false;
-            return true;
-        }
 
         /// <summary>The view showing a relation's rows (MasterRowGetLevelDefaultView, else the level's template, else a view of its own).</summary>
         private BaseView GetDetailTemplate(int rowHandle, int relationIndex, string relationName)
@@ -1050,7 +1047,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (GridControl == null || GridControl.MainView != this || IsLockUpdate) return;
             int handle = FocusedRowHandle;
-            int count = mMasterCollapsed ? 0 : GetRelationCount(handle);
+            int count = GetRelationCount(handle);
             List<KeyValuePair<string, object>> relations = new List<KeyValuePair<string, object>>();
             List<BaseView> views = new List<BaseView>();
             for (int i = 0; i < count; i++)
@@ -1065,32 +1062,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 string name = GetRelationName(handle, i);
                 BaseView view = GetDetailTemplate(handle, i, name);
                 if (view == null) continue;
-                relations.Add(new KeyValuePair<string, object>(GetRelationDisplayName(handle, i), GetChildList(handle, i) ?? new object[0]));
+                relations.Add(new KeyValuePair<string, object>(name, GetChildList(handle, i) ?? new object[0]));
                 views.Add(view);
             }
-            bool wasShown = GridControl.DetailsShown;
             GridControl.ShowDetails(this, handle, relations, views);
-            if (relations.Count > 0) MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(handle, 0));
-            else if (wasShown) MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(handle, 0));
         }
 
-        /// <summary>Shows the details of a master row (focusing it).</summary>
-        public void ExpandMasterRow(int rowHandle) { mMasterCollapsed = false; FocusedRowHandle = rowHandle; UpdateDetails(); }
-        public void ExpandMasterRow(int rowHandle, int relationIndex) { ExpandMasterRow(rowHandle); }
-        public void CollapseMasterRow(int rowHandle) { mMasterCollapsed = true; UpdateDetails(); }
-        public void CollapseAllDetails() { CollapseMasterRow(FocusedRowHandle); }
-        public void SetMasterRowExpanded(int rowHandle, bool expand) { if (expand) ExpandMasterRow(rowHandle); else CollapseMasterRow(rowHandle); }
-        public bool GetMasterRowExpanded(int rowHandle) { return GridControl != null && GridControl.DetailsShown && rowHandle == FocusedRowHandle; }
-
-        /// <summary>The detail view showing a master row's relation (null when not shown).</summary>
-        public BaseView GetDetailView(int rowHandle, int relationIndex)
-        {
-            if (!GetMasterRowExpanded(rowHandle)) return null;
-            string name = GetRelationName(rowHandle, relationIndex);
-            return GetDetailTemplate(rowHandle, relationIndex, name);
-        }
-
-        public BaseView GetVisibleDetailView(int rowHandle) { return GetDetailView(rowHandle, 0); }
 
         #endregion
 
@@ -1126,13 +1103,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
             form.Controls.Add(list);
             form.Show(GridControl == null ? null : GridControl.FindForm());
-            mCustomizationForm = form;
         }
 
-        private Form mCustomizationForm;
-        public void ShowCustomization() { ColumnsCustomization(); }
-        public void DestroyCustomization() { if (mCustomizationForm != null) { mCustomizationForm.Close(); mCustomizationForm = null; } }
-        public Form CustomizationForm { get { return mCustomizationForm; } }
 
         #endregion
 
@@ -1289,8 +1261,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 base.OnKeyPress(e);
             }
 
-            protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); mView.RaiseGotFocus(); }
-            protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); mView.RaiseLostFocus(); }
 
             protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
             {
@@ -1313,22 +1283,4 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumn this[string fieldName] { get { foreach (GridColumn c in this) if (c.FieldName == fieldName) return c; return null; } }
     }
 
-    /// <summary>Arguments of a click on a row.</summary>
-    public class RowClickEventArgs : MouseEventArgs
-    {
-        public RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
-        public int RowHandle { get; private set; }
-        public bool Handled { get; set; }
-    }
-    public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
-
-    /// <summary>Arguments of a click on a cell.</summary>
-    public class RowCellClickEventArgs : MouseEventArgs
-    {
-        public RowCellClickEventArgs(MouseEventArgs e, int rowHandle, GridColumn column) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; Column = column; }
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public object CellValue { get; set; }
-    }
-    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
 }

@@ -254,18 +254,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void MasterRowGetLevelDefaultViewEventHandler(object sender, MasterRowGetLevelDefaultViewEventArgs e);
 
-    public class MasterRowGetRelationDisplayCaptionEventArgs : MasterRowGetRelationNameEventArgs
-    {
-        public MasterRowGetRelationDisplayCaptionEventArgs(int rowHandle, int relationIndex, string caption) : base(rowHandle, relationIndex, caption) { }
-    }
-    public delegate void MasterRowGetRelationDisplayCaptionEventHandler(object sender, MasterRowGetRelationNameEventArgs e);
 
-    /// <summary>Arguments of a master row expanded or collapsed.</summary>
-    public class CustomMasterRowEventHandlerArgs : CustomMasterRowEventArgs
-    {
-        public CustomMasterRowEventHandlerArgs(int rowHandle, int relationIndex) : base(rowHandle, relationIndex) { }
-    }
-    public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
 
     /// <summary>Arguments asking for a row's height.</summary>
     public class RowHeightEventArgs : EventArgs

@@ -60,7 +60,6 @@ namespace DevExpress.XtraGrid
             Size = new Size(400, 200);
         }
 
-        public event EventHandler DataSourceChanged;
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
@@ -107,7 +106,6 @@ namespace DevExpress.XtraGrid
         {
             ColumnView view = mMainView as ColumnView;
             if (view != null) view.OnDataSourceChanged();
-            DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>The view showing the top-level rows.</summary>

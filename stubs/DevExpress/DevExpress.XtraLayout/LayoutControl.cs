@@ -75,7 +75,6 @@ namespace DevExpress.XtraLayout
             mOwner.Invalidate();
         }
 
-        public void FocusElement(BaseLayoutItem item) { PlaceItemIntoView(item); }
 
         /// <summary>Focuses the first control of the layout that can take the focus.</summary>
         public void FocusFirst()
@@ -148,10 +147,6 @@ namespace DevExpress.XtraLayout
         }
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event EventHandler ShowCustomization;
-        public event EventHandler HideCustomization;
-        public event EventHandler ItemAdded;
-        public event EventHandler ItemRemoved;
 
         public LayoutControlOptionsView OptionsView { get; private set; }
         public OptionsItemText OptionsItemText { get; private set; }
@@ -195,11 +190,7 @@ namespace DevExpress.XtraLayout
         {
             if (item.Owner != this) item.SetOwner(this);
             if (string.IsNullOrEmpty(item.Name)) item.Name = UniqueName(item);
-            if (!mItems.Contains(item))
-            {
-                mItems.Add(item);
-                ItemAdded?.Invoke(item, EventArgs.Empty);
-            }
+            if (!mItems.Contains(item)) mItems.Add(item);
             LayoutGroup g = item as LayoutGroup;
             if (g != null) foreach (BaseLayoutItem child in g.Items) RegisterItem(child);
             LayoutControlItem ci = item as LayoutControlItem;
@@ -225,7 +216,7 @@ namespace DevExpress.XtraLayout
         {
             LayoutGroup g = item as LayoutGroup;
             if (g != null) foreach (BaseLayoutItem child in g.Items) UnregisterItem(child, false);
-            if (mItems.Remove(item)) ItemRemoved?.Invoke(item, EventArgs.Empty);
+            mItems.Remove(item);
             mHidden.RemoveItem(item);
             LayoutControlItem ci = item as LayoutControlItem;
             if (ci != null && ci.Control != null) ReleaseControl(ci.Control);
@@ -251,10 +242,56 @@ namespace DevExpress.XtraLayout
             if (g != null) foreach (BaseLayoutItem child in g.Items) HideControls(child);
         }
 
+        private readonly HashSet<Control> mHooked = new HashSet<Control>();
+
+        /// <summary>In customization mode a press on an item's control acts as a press on the layout (selecting the item).</summary>
+        private void HookControl(Control c)
+        {
+            if (!mHooked.Add(c)) return;
+            HookDrag(c);
+            c.MouseDown += delegate (object s, MouseEventArgs e)
+            {
+                if (EnableCustomizationMode && c.Parent == this) OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + c.Left, e.Y + c.Top, e.Delta));
+            };
+            c.MouseUp += delegate (object s, MouseEventArgs e)
+            {
+                if (EnableCustomizationMode && c.Parent == this) OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X + c.Left, e.Y + c.Top, e.Delta));
+            };
+        }
+
+        /// <summary>Drag events over an item's control (or its parts) reach the layout's own drag handlers.</summary>
+        private void HookDrag(Control c)
+        {
+            c.AllowDrop = AllowDrop;
+            c.DragEnter += delegate (object s, DragEventArgs e) { if (AllowDrop) OnDragEnter(e); };
+            c.DragOver += delegate (object s, DragEventArgs e) { if (AllowDrop) OnDragOver(e); };
+            c.DragDrop += delegate (object s, DragEventArgs e) { if (AllowDrop) OnDragDrop(e); };
+            c.DragLeave += delegate (object s, EventArgs e) { if (AllowDrop) OnDragLeave(e); };
+            foreach (Control child in c.Controls) HookDrag(child);
+        }
+
+        /// <summary>True when the layout (and the controls it places) accept drops.</summary>
+        public override bool AllowDrop
+        {
+            get { return base.AllowDrop; }
+            set
+            {
+                base.AllowDrop = value;
+                foreach (Control c in mHooked) SetAllowDrop(c, value);
+            }
+        }
+
+        private static void SetAllowDrop(Control c, bool value)
+        {
+            c.AllowDrop = value;
+            foreach (Control child in c.Controls) SetAllowDrop(child, value);
+        }
+
         internal void AdoptControl(LayoutControlItem item)
         {
             Control c = item.Control;
             if (c == null) return;
+            HookControl(c);
             if (c.Parent != this) Controls.Add(c);
             c.Visible = item.Visible && item.Parent != null;
         }
@@ -266,11 +303,6 @@ namespace DevExpress.XtraLayout
 
         /// <summary>Adds an item to the root group.</summary>
         public BaseLayoutItem AddItem(BaseLayoutItem item) { return mRoot.AddItem(item); }
-        public LayoutControlItem AddItem() { return mRoot.AddItem(); }
-        public LayoutControlItem AddItem(string text, Control control) { return mRoot.AddItem(text, control); }
-        public LayoutControlItem AddItem(string text) { return mRoot.AddItem(text); }
-        public LayoutControlGroup AddGroup() { return mRoot.AddGroup(); }
-        public LayoutControlGroup AddGroup(string text) { return mRoot.AddGroup(text); }
 
         /// <summary>Adds an item to the hidden items (it shows once dragged or restored into the layout).</summary>
         public void AddToHiddenItems(BaseLayoutItem item)
@@ -329,7 +361,6 @@ namespace DevExpress.XtraLayout
         public void EndUpdate() { if (mLock > 0) mLock--; if (mLock == 0 && mPending) PerformItemsLayout(); }
         public void BeginInit() { BeginUpdate(); }
         public void EndInit() { EndUpdate(); PerformItemsLayout(); }
-        public void BestFit() { PerformItemsLayout(); }
 
         #endregion
 
@@ -576,7 +607,7 @@ namespace DevExpress.XtraLayout
                     string glyph = group.ExpandButtonVisible ? (group.Expanded ? "\u25BE " : "\u25B8 ") : string.Empty;
                     AppearanceObject a = group.AppearanceItemCaption;
                     Color fore = a.Options.UseForeColor && !a.ForeColor.IsEmpty ? a.ForeColor : ForeColor;
-                    TextRenderer.DrawText(g, glyph + group.Text, new Font(Font, FontStyle.Bold), new Rectangle(bar.X + 4, bar.Y, bar.Width - 8, bar.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(g, glyph + group.Text, BoldOf(Font), new Rectangle(bar.X + 4, bar.Y, bar.Width - 8, bar.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 }
             }
             if (!group.Expanded) return;
@@ -585,6 +616,21 @@ namespace DevExpress.XtraLayout
                 LayoutGroup child = i as LayoutGroup;
                 if (child != null && (tabs == null || tabs.SelectedTabPage == child)) PaintGroup(g, child, false);
             }
+        }
+
+        private Font mBoldFont;
+        private Font mBoldBase;
+
+        /// <summary>The bold variant of a font (kept until the base font changes).</summary>
+        private Font BoldOf(Font font)
+        {
+            if (mBoldFont == null || mBoldBase != font)
+            {
+                if (mBoldFont != null) mBoldFont.Dispose();
+                mBoldBase = font;
+                mBoldFont = new Font(font, FontStyle.Bold);
+            }
+            return mBoldFont;
         }
 
         /// <summary>The item (deepest) at a point of the layout control.</summary>
@@ -681,7 +727,7 @@ namespace DevExpress.XtraLayout
             DXMenuItem empty = new DXMenuItem("Create EmptySpace Item", delegate { target.AddItem(new EmptySpaceItem()); });
             empty.BeginGroup = true;
             menu.Items.Add(empty);
-            menu.Items.Add(new DXMenuItem("Create Tabbed Group", delegate { TabbedControlGroup t = new TabbedControlGroup(); target.AddItem(t); t.AddTabPage("Page 1"); }));
+            menu.Items.Add(new DXMenuItem("Create Tabbed Group", delegate { TabbedControlGroup t = new TabbedControlGroup(); target.AddItem(t); LayoutControlGroup page = new LayoutControlGroup(); page.Text = "Page 1"; t.AddItem(page); }));
             return menu;
         }
 
@@ -721,10 +767,9 @@ namespace DevExpress.XtraLayout
                 list.Items.Remove(i);
             };
             form.Controls.Add(list);
-            form.FormClosed += delegate { mCustomizationForm = null; HideCustomization?.Invoke(this, EventArgs.Empty); };
+            form.FormClosed += delegate { mCustomizationForm = null; };
             mCustomizationForm = form;
             form.Show(FindForm());
-            ShowCustomization?.Invoke(this, EventArgs.Empty);
         }
 
         public void HideCustomizationForm()
@@ -745,11 +790,6 @@ namespace DevExpress.XtraLayout
             WriteItem(root, mRoot, null);
             foreach (BaseLayoutItem hidden in mHidden) WriteItem(root, hidden, null);
             doc.Save(stream);
-        }
-
-        public void SaveLayoutToXml(string xmlFile)
-        {
-            using (FileStream fs = File.Create(xmlFile)) SaveLayoutToStream(fs);
         }
 
         private static void WriteItem(XmlElement root, BaseLayoutItem item, LayoutGroup parent)
@@ -848,11 +888,6 @@ namespace DevExpress.XtraLayout
                 EndUpdate();
             }
             PerformItemsLayout();
-        }
-
-        public void RestoreLayoutFromXml(string xmlFile)
-        {
-            using (FileStream fs = File.OpenRead(xmlFile)) RestoreLayoutFromStream(fs);
         }
 
         private static IEnumerable<BaseLayoutItem> ItemsOf(LayoutGroup g)

@@ -192,7 +192,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Puts a hidden item back at the end of the root group.</summary>
-        public void RestoreFromCustomization()
+        internal void RestoreFromCustomization()
         {
             LayoutControl owner = Owner;
             if (owner == null || !IsHidden) return;
@@ -403,26 +403,6 @@ namespace DevExpress.XtraLayout
             return item;
         }
 
-        /// <summary>Adds a new empty control item.</summary>
-        public LayoutControlItem AddItem()
-        {
-            LayoutControlItem item = new LayoutControlItem();
-            AddItem(item);
-            return item;
-        }
-
-        /// <summary>Adds a control with a caption.</summary>
-        public LayoutControlItem AddItem(string text, Control control)
-        {
-            LayoutControlItem item = new LayoutControlItem();
-            item.Text = text;
-            item.Control = control;
-            AddItem(item);
-            return item;
-        }
-
-        public LayoutControlItem AddItem(string text) { LayoutControlItem item = AddItem(); item.Text = text; return item; }
-
         /// <summary>Adds an item next to another (insertion order decides the flow).</summary>
         public BaseLayoutItem AddItem(BaseLayoutItem item, BaseLayoutItem baseItem, DevExpress.XtraLayout.Utils.InsertType insertType)
         {
@@ -433,16 +413,6 @@ namespace DevExpress.XtraLayout
             Items.Insert(index, item);
             return item;
         }
-
-        /// <summary>Adds a sub-group.</summary>
-        public LayoutControlGroup AddGroup()
-        {
-            LayoutControlGroup g = new LayoutControlGroup();
-            AddItem(g);
-            return g;
-        }
-
-        public LayoutControlGroup AddGroup(string text) { LayoutControlGroup g = AddGroup(); g.Text = text; return g; }
 
         /// <summary>Removes every item.</summary>
         public void Clear()
@@ -521,14 +491,6 @@ namespace DevExpress.XtraLayout
         {
             get { return mSelectedTabPageIndex >= 0 && mSelectedTabPageIndex < Items.Count ? Items[mSelectedTabPageIndex] as LayoutGroup : null; }
             set { int i = Items.IndexOf(value); if (i >= 0) SelectedTabPageIndex = i; }
-        }
-
-        public LayoutControlGroup AddTabPage(string text)
-        {
-            LayoutControlGroup page = new LayoutControlGroup();
-            page.Text = text;
-            AddItem(page);
-            return page;
         }
     }
 }

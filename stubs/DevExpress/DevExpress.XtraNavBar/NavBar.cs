@@ -40,19 +40,6 @@ namespace DevExpress.XtraNavBar
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
 
-    /// <summary>Data of group events: the group.</summary>
-    public class NavBarGroupEventArgs : EventArgs
-    {
-        public NavBarGroupEventArgs(NavBarGroup group)
-        {
-            Group = group;
-        }
-
-        public NavBarGroup Group { get; private set; }
-    }
-
-    public delegate void NavBarGroupEventHandler(object sender, NavBarGroupEventArgs e);
-
     /// <summary>A command of the nav bar; groups show it through links.</summary>
     public class NavBarItem : Component
     {
@@ -73,16 +60,9 @@ namespace DevExpress.XtraNavBar
         }
 
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public string Hint { get; set; }
-        public int SmallImageIndex { get; set; }
-        public int LargeImageIndex { get; set; }
-        public Image SmallImage { get; set; }
-        public Image LargeImage { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         /// <summary>The nav bar the item belongs to.</summary>
-        public NavBarControl NavBar { get; internal set; }
+        internal NavBarControl NavBar { get; set; }
 
         public string Caption
         {
@@ -136,12 +116,7 @@ namespace DevExpress.XtraNavBar
             get { return Item.Caption; }
         }
 
-        public bool Enabled
-        {
-            get { return Item.Enabled; }
-        }
-
-        public NavBarControl NavBar
+        private NavBarControl NavBar
         {
             get { return Group == null ? null : Group.NavBar; }
         }
@@ -224,16 +199,11 @@ namespace DevExpress.XtraNavBar
             mCaption = caption ?? string.Empty;
         }
 
-        public NavBarControl NavBar { get; internal set; }
+        internal NavBarControl NavBar { get; set; }
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public string Hint { get; set; }
         public int SmallImageIndex { get; set; }
         public int LargeImageIndex { get; set; }
-        public Image SmallImage { get; set; }
-        public Image LargeImage { get; set; }
         public NavBarImage GroupCaptionUseImage { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public NavLinkCollection ItemLinks
         {
@@ -258,10 +228,6 @@ namespace DevExpress.XtraNavBar
                 }
                 mExpanded = value;
                 Changed();
-                if (NavBar != null)
-                {
-                    NavBar.RaiseGroupExpandedChanged(this);
-                }
             }
         }
 
@@ -291,13 +257,6 @@ namespace DevExpress.XtraNavBar
             set { mGroupClientHeight = value; Changed(); }
         }
 
-        /// <summary>Places an item in the group.</summary>
-        public NavBarItemLink AddItem()
-        {
-            NavBarItem item = new NavBarItem();
-            return mItemLinks.Add(item);
-        }
-
         internal void Changed()
         {
             if (NavBar != null)
@@ -323,14 +282,6 @@ namespace DevExpress.XtraNavBar
         internal NavBarGroupCollection(NavBarControl owner)
         {
             mOwner = owner;
-        }
-
-        /// <summary>Adds a new group with the caption.</summary>
-        public NavBarGroup Add(string caption)
-        {
-            NavBarGroup group = new NavBarGroup(caption);
-            Add(group);
-            return group;
         }
 
         public void AddRange(NavBarGroup[] groups)
@@ -383,14 +334,6 @@ namespace DevExpress.XtraNavBar
             mOwner = owner;
         }
 
-        /// <summary>Adds a new item.</summary>
-        public NavBarItem Add()
-        {
-            NavBarItem item = new NavBarItem();
-            Add(item);
-            return item;
-        }
-
         public void AddRange(NavBarItem[] items)
         {
             foreach (NavBarItem item in items)
@@ -417,21 +360,11 @@ namespace DevExpress.XtraNavBar
         private const int MinContainerHeight = 60;
         private readonly NavBarGroupCollection mGroups;
         private readonly NavItemCollection mItems;
-        private NavBarGroup mActiveGroup;
         private int mInitCount;
         private bool mBuilt;
 
         /// <summary>Raised when a link is clicked.</summary>
         public event NavBarLinkEventHandler LinkClicked;
-
-        /// <summary>Raised when a group expands.</summary>
-        public event NavBarGroupEventHandler GroupExpanded;
-
-        /// <summary>Raised when a group collapses.</summary>
-        public event NavBarGroupEventHandler GroupCollapsed;
-
-        /// <summary>Raised when the active group changes.</summary>
-        public event NavBarGroupEventHandler ActiveGroupChanged;
 
         public NavBarControl()
         {
@@ -453,31 +386,6 @@ namespace DevExpress.XtraNavBar
 
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
-        public string PaintStyleName { get; set; }
-        public bool StoreDefaultPaintStyleName { get; set; }
-        public int ExplorerBarGroupInterval { get; set; }
-        public int ExplorerBarGroupOuterIndent { get; set; }
-        public bool ExplorerBarShowGroupButtons { get; set; }
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-
-        /// <summary>The group last expanded or clicked.</summary>
-        public NavBarGroup ActiveGroup
-        {
-            get { return mActiveGroup; }
-            set
-            {
-                if (mActiveGroup == value)
-                {
-                    return;
-                }
-                mActiveGroup = value;
-                if (ActiveGroupChanged != null)
-                {
-                    ActiveGroupChanged(this, new NavBarGroupEventArgs(value));
-                }
-            }
-        }
 
         public void BeginInit()
         {
@@ -493,37 +401,11 @@ namespace DevExpress.XtraNavBar
             RebuildView();
         }
 
-        public void BeginUpdate()
-        {
-            BeginInit();
-        }
-
-        public void EndUpdate()
-        {
-            EndInit();
-        }
-
         internal void RaiseLinkClicked(NavBarItemLink link)
         {
             if (LinkClicked != null)
             {
                 LinkClicked(this, new NavBarLinkEventArgs(link));
-            }
-        }
-
-        internal void RaiseGroupExpandedChanged(NavBarGroup group)
-        {
-            if (group.Expanded)
-            {
-                ActiveGroup = group;
-                if (GroupExpanded != null)
-                {
-                    GroupExpanded(this, new NavBarGroupEventArgs(group));
-                }
-            }
-            else if (GroupCollapsed != null)
-            {
-                GroupCollapsed(this, new NavBarGroupEventArgs(group));
             }
         }
 
@@ -711,10 +593,6 @@ namespace DevExpress.XtraNavBar
         {
             base.OnClick(e);
             Group.Expanded = !Group.Expanded;
-            if (Group.NavBar != null)
-            {
-                Group.NavBar.ActiveGroup = Group;
-            }
         }
 
         private string Caption()
@@ -741,7 +619,7 @@ namespace DevExpress.XtraNavBar
                 }
                 LinkLabel label = new LinkLabel();
                 label.Text = link.Caption;
-                label.Enabled = link.Enabled;
+                label.Enabled = link.Item.Enabled;
                 label.AutoSize = false;
                 label.Height = 20;
                 label.Dock = DockStyle.Top;

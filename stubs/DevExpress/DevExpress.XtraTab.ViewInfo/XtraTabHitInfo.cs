@@ -6,8 +6,7 @@ namespace DevExpress.XtraTab.ViewInfo
     {
         None,
         PageHeader,
-        PageClient,
-        PageHeaderButtons
+        PageClient
     }
 
     /// <summary>The part and page at a point of a tab control.</summary>

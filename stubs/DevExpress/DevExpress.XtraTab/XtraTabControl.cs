@@ -39,7 +39,6 @@ namespace DevExpress.XtraTab
     public class XtraTabPage : TabPage
     {
         private bool mPageVisible = true;
-        private bool mPageEnabled = true;
 
         public XtraTabPage()
         {
@@ -47,7 +46,7 @@ namespace DevExpress.XtraTab
         }
 
         /// <summary>The control the page belongs to.</summary>
-        public XtraTabControl TabControl { get; internal set; }
+        internal XtraTabControl TabControl { get; set; }
 
         /// <summary>Whether the page's tab is shown.</summary>
         public bool PageVisible
@@ -66,24 +65,6 @@ namespace DevExpress.XtraTab
                 }
             }
         }
-
-        /// <summary>Whether the page's controls can be used.</summary>
-        public bool PageEnabled
-        {
-            get { return mPageEnabled; }
-            set
-            {
-                mPageEnabled = value;
-                foreach (Control control in Controls)
-                {
-                    control.Enabled = value;
-                }
-            }
-        }
-
-        public string Tooltip { get; set; }
-        public Image Image { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     /// <summary>The pages of an XtraTabControl, hidden ones included, in order.</summary>
@@ -113,14 +94,6 @@ namespace DevExpress.XtraTab
             return page;
         }
 
-        /// <summary>Adds a new page with the text.</summary>
-        public XtraTabPage Add(string text)
-        {
-            XtraTabPage page = new XtraTabPage();
-            page.Text = text;
-            return Add(page);
-        }
-
         public void AddRange(XtraTabPage[] pages)
         {
             foreach (XtraTabPage page in pages)
@@ -129,7 +102,7 @@ namespace DevExpress.XtraTab
             }
         }
 
-        public void Insert(int index, XtraTabPage page)
+        private void Insert(int index, XtraTabPage page)
         {
             if (page == null || mPages.Contains(page))
             {
@@ -147,21 +120,6 @@ namespace DevExpress.XtraTab
                 page.TabControl = null;
                 mOwner.SyncPages();
             }
-        }
-
-        public void RemoveAt(int index)
-        {
-            Remove(mPages[index]);
-        }
-
-        public void Clear()
-        {
-            foreach (XtraTabPage page in mPages)
-            {
-                page.TabControl = null;
-            }
-            mPages.Clear();
-            mOwner.SyncPages();
         }
 
         public bool Contains(XtraTabPage page)
@@ -201,9 +159,6 @@ namespace DevExpress.XtraTab
         /// <summary>Raised after the selected page changes.</summary>
         public event TabPageChangedEventHandler SelectedPageChanged;
 
-        /// <summary>Raised before the selected page changes; a handler may cancel.</summary>
-        public event TabPageChangingEventHandler SelectedPageChanging;
-
         public XtraTabControl()
         {
             mPages = new XtraTabPageCollection(this);
@@ -215,11 +170,9 @@ namespace DevExpress.XtraTab
             get { return mPages; }
         }
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePage { get; } = new AppearanceObject();
+        /// <summary>The look of the tabs (plain: WinForms paints them).</summary>
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public DefaultBoolean ShowTabHeader { get; set; }
-        public bool MultiLine { get; set; }
 
         public TabHeaderLocation HeaderLocation
         {
@@ -370,18 +323,6 @@ namespace DevExpress.XtraTab
             }
         }
 
-        protected override void OnSelecting(TabControlCancelEventArgs e)
-        {
-            base.OnSelecting(e);
-            if (mSyncing || e.Cancel || SelectedPageChanging == null)
-            {
-                return;
-            }
-            TabPageChangingEventArgs args = new TabPageChangingEventArgs(mSelected, e.TabPage as XtraTabPage);
-            SelectedPageChanging(this, args);
-            e.Cancel = args.Cancel;
-        }
-
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
@@ -406,19 +347,4 @@ namespace DevExpress.XtraTab
             }
         }
     }
-
-    /// <summary>Data of SelectedPageChanging: the pages, and whether to cancel.</summary>
-    public class TabPageChangingEventArgs : CancelEventArgs
-    {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
-
-        public XtraTabPage PrevPage { get; private set; }
-        public XtraTabPage Page { get; private set; }
-    }
-
-    public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 }

@@ -3,31 +3,19 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DevExpress.Utils;
-using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    /// <summary>Per-column options (plain properties; AllowSort decides whether SortOrder sorts).</summary>
+    /// <summary>Per-column options (AllowSort decides whether SortOrder sorts; ShowInCustomizationForm is plain).</summary>
     public class TreeListOptionsColumn
     {
         public TreeListOptionsColumn()
         {
             AllowSort = true;
-            AllowEdit = true;
-            AllowFocus = true;
-            AllowMove = true;
-            AllowSize = true;
             ShowInCustomizationForm = true;
         }
 
         public bool AllowSort { get; set; }
-        public bool AllowEdit { get; set; }
-        public bool AllowFocus { get; set; }
-        public bool AllowMove { get; set; }
-        public bool AllowSize { get; set; }
-        public bool ReadOnly { get; set; }
-        public bool FixedWidth { get; set; }
         public bool ShowInCustomizationForm { get; set; }
     }
 
@@ -45,21 +33,9 @@ namespace DevExpress.XtraTreeList.Columns
             Name = string.Empty;
         }
 
-        public TreeList TreeList { get; internal set; }
+        internal TreeList TreeList { get; set; }
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public int MinWidth { get; set; }
-        public RepositoryItem ColumnEdit { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
-        public FormatInfo Format { get; } = new FormatInfo();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
-
-        /// <summary>The position among the columns of the tree list.</summary>
-        public int AbsoluteIndex
-        {
-            get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); }
-        }
 
         public string FieldName
         {
@@ -123,12 +99,6 @@ namespace DevExpress.XtraTreeList.Columns
             set { mSortOrder = value; Changed(); }
         }
 
-        /// <summary>The text shown for a value in this column.</summary>
-        public string GetTextCaption(object value)
-        {
-            return Format.IsEmpty ? Convert.ToString(value) : Format.GetDisplayText(value);
-        }
-
         private void Changed()
         {
             if (TreeList != null)
@@ -162,20 +132,6 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn this[int index]
         {
             get { return mColumns[index]; }
-        }
-
-        /// <summary>The column with the field name, or null.</summary>
-        public TreeListColumn this[string fieldName]
-        {
-            get { return ColumnByFieldName(fieldName); }
-        }
-
-        /// <summary>Adds a new column.</summary>
-        public TreeListColumn Add()
-        {
-            TreeListColumn column = new TreeListColumn();
-            Add(column);
-            return column;
         }
 
         public void Add(TreeListColumn column)
@@ -236,7 +192,7 @@ namespace DevExpress.XtraTreeList.Columns
             return mColumns.IndexOf(column);
         }
 
-        public TreeListColumn ColumnByFieldName(string fieldName)
+        internal TreeListColumn ColumnByFieldName(string fieldName)
         {
             foreach (TreeListColumn column in mColumns)
             {
@@ -248,20 +204,8 @@ namespace DevExpress.XtraTreeList.Columns
             return null;
         }
 
-        public TreeListColumn ColumnByName(string name)
-        {
-            foreach (TreeListColumn column in mColumns)
-            {
-                if (column.Name == name)
-                {
-                    return column;
-                }
-            }
-            return null;
-        }
-
         /// <summary>The visible columns in visible order.</summary>
-        public List<TreeListColumn> GetVisibleColumns()
+        internal List<TreeListColumn> GetVisibleColumns()
         {
             List<TreeListColumn> visible = mColumns.FindAll(delegate(TreeListColumn c) { return c.Visible; });
             visible.Sort(delegate(TreeListColumn a, TreeListColumn b) { return a.VisibleIndex.CompareTo(b.VisibleIndex); });

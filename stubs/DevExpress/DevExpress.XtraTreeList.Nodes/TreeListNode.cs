@@ -14,31 +14,19 @@ namespace DevExpress.XtraTreeList.Nodes
     /// </summary>
     public class TreeListNode
     {
-        private static int mNextId;
-        private readonly int mId;
         private readonly TreeList mTreeList;
         private readonly TreeListNodes mNodes;
         private readonly Dictionary<string, object> mValues = new Dictionary<string, object>();
         private TreeListNode mParentNode;
         private bool mHasChildren;
         private bool mExpanded;
-        private bool mVisible = true;
 
         internal TreeListNode(TreeList treeList, TreeListNode parent, object dataRecord)
         {
-            mId = mNextId++;
             mTreeList = treeList;
             mParentNode = parent;
             DataRecord = dataRecord;
             mNodes = new TreeListNodes(treeList, this);
-            ImageIndex = -1;
-            SelectImageIndex = -1;
-            StateImageIndex = -1;
-        }
-
-        public int Id
-        {
-            get { return mId; }
         }
 
         public TreeList TreeList
@@ -52,39 +40,23 @@ namespace DevExpress.XtraTreeList.Nodes
             internal set { mParentNode = value; }
         }
 
-        /// <summary>The top-level node this node descends from.</summary>
-        public TreeListNode RootNode
-        {
-            get { return mParentNode == null ? this : mParentNode.RootNode; }
-        }
-
         public TreeListNodes Nodes
         {
             get { return mNodes; }
         }
 
         /// <summary>The collection holding this node.</summary>
-        public TreeListNodes Owner
+        internal TreeListNodes Owner
         {
             get { return mParentNode == null ? mTreeList.Nodes : mParentNode.Nodes; }
         }
 
         public object Tag { get; set; }
-        public int ImageIndex { get; set; }
-        public int SelectImageIndex { get; set; }
-        public int StateImageIndex { get; set; }
-        public bool Checked { get; set; }
 
         /// <summary>The data record the node shows (bound mode), or null.</summary>
-        public object DataRecord { get; internal set; }
+        internal object DataRecord { get; set; }
 
         internal TreeNode View { get; set; }
-
-        /// <summary>The depth: 0 for a top-level node.</summary>
-        public int Level
-        {
-            get { return mParentNode == null ? 0 : mParentNode.Level + 1; }
-        }
 
         /// <summary>True when the node has children, or was marked as having some not yet loaded.</summary>
         public bool HasChildren
@@ -125,61 +97,6 @@ namespace DevExpress.XtraTreeList.Nodes
         internal void SetExpandedState(bool expanded)
         {
             mExpanded = expanded;
-        }
-
-        public bool Visible
-        {
-            get { return mVisible; }
-            set { mVisible = value; mTreeList.OnNodeStructureChanged(this); }
-        }
-
-        public bool Selected
-        {
-            get { return mTreeList.Selection.Contains(this); }
-            set
-            {
-                if (value)
-                {
-                    mTreeList.Selection.Add(this);
-                }
-                else
-                {
-                    mTreeList.Selection.Remove(this);
-                }
-            }
-        }
-
-        public bool Focused
-        {
-            get { return mTreeList.FocusedNode == this; }
-        }
-
-        public TreeListNode FirstNode
-        {
-            get { return mNodes.Count > 0 ? mNodes[0] : null; }
-        }
-
-        public TreeListNode LastNode
-        {
-            get { return mNodes.Count > 0 ? mNodes[mNodes.Count - 1] : null; }
-        }
-
-        public TreeListNode NextNode
-        {
-            get
-            {
-                int index = Owner.IndexOf(this);
-                return index >= 0 && index + 1 < Owner.Count ? Owner[index + 1] : null;
-            }
-        }
-
-        public TreeListNode PrevNode
-        {
-            get
-            {
-                int index = Owner.IndexOf(this);
-                return index > 0 ? Owner[index - 1] : null;
-            }
         }
 
         /// <summary>The value of a column (a TreeListColumn, a field name or a column index).</summary>
@@ -223,35 +140,6 @@ namespace DevExpress.XtraTreeList.Nodes
                 mValues[field] = value;
             }
             mTreeList.OnNodeValueChanged(this);
-        }
-
-        /// <summary>The text the node shows in the column.</summary>
-        public string GetDisplayText(object columnID)
-        {
-            TreeListColumn column = columnID as TreeListColumn ?? mTreeList.Columns.ColumnByFieldName(mTreeList.FieldNameOf(columnID));
-            return column == null ? Convert.ToString(GetValue(columnID)) : mTreeList.GetNodeDisplayText(this, column);
-        }
-
-        public void ExpandAll()
-        {
-            Expanded = true;
-            foreach (TreeListNode child in mNodes)
-            {
-                child.ExpandAll();
-            }
-        }
-
-        /// <summary>True when the node is this node's ancestor.</summary>
-        public bool HasAsParent(TreeListNode node)
-        {
-            for (TreeListNode parent = mParentNode; parent != null; parent = parent.mParentNode)
-            {
-                if (parent == node)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         private object ReadRecordField(string field)
@@ -302,25 +190,9 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return mNodes[index]; }
         }
 
-        public TreeListNode ParentNode
-        {
-            get { return mParent; }
-        }
-
-        public TreeListNode FirstNode
+        internal TreeListNode FirstNode
         {
             get { return mNodes.Count > 0 ? mNodes[0] : null; }
-        }
-
-        public TreeListNode LastNode
-        {
-            get { return mNodes.Count > 0 ? mNodes[mNodes.Count - 1] : null; }
-        }
-
-        /// <summary>Adds a node with the column values (an object[] in column order, or null).</summary>
-        public TreeListNode Add(object nodeData)
-        {
-            return mTreeList.AppendNode(nodeData, mParent);
         }
 
         internal void AddNode(TreeListNode node)

@@ -40,9 +40,6 @@ namespace DevExpress.XtraTreeList
         private BorderStyles mBorderStyle = BorderStyles.Default;
 
         public event BeforeExpandEventHandler BeforeExpand;
-        public event NodeEventHandler AfterExpand;
-        public event BeforeCollapseEventHandler BeforeCollapse;
-        public event NodeEventHandler AfterCollapse;
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event EventHandler SelectionChanged;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
@@ -63,9 +60,7 @@ namespace DevExpress.XtraTreeList
             mTree.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             mTree.DrawNode += OnDrawNode;
             mTree.BeforeExpand += OnTreeBeforeExpand;
-            mTree.AfterExpand += OnTreeAfterExpand;
             mTree.BeforeCollapse += OnTreeBeforeCollapse;
-            mTree.AfterCollapse += OnTreeAfterCollapse;
             mTree.AfterSelect += OnTreeAfterSelect;
             mTree.MouseDown += OnTreeMouseDown;
             mTree.MouseUp += delegate(object s, MouseEventArgs e) { mDoubleClicking = false; OnMouseUp(Translate(e)); };
@@ -108,12 +103,6 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public object StateImageList { get; set; }
-        public object SelectImageList { get; set; }
-        public string DataMember { get; set; }
-        public string ImageIndexFieldName { get; set; }
-        public string PreviewFieldName { get; set; }
 
         /// <summary>The parent value that marks a record as top-level (besides null and a missing parent).</summary>
         public object RootValue { get; set; }
@@ -197,22 +186,6 @@ namespace DevExpress.XtraTreeList
             set { SetFocusedNode(value, true); }
         }
 
-        /// <summary>The first visible column.</summary>
-        public TreeListColumn FocusedColumn
-        {
-            get
-            {
-                List<TreeListColumn> visible = mColumns.GetVisibleColumns();
-                return visible.Count > 0 ? visible[0] : null;
-            }
-        }
-
-        /// <summary>The number of nodes at all levels.</summary>
-        public int AllNodesCount
-        {
-            get { return CountNodes(mNodes); }
-        }
-
         #endregion
 
         #region Loading
@@ -270,7 +243,7 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>Makes a visible column for each field of the records.</summary>
-        public void PopulateColumns()
+        private void PopulateColumns()
         {
             IList list = ResolveList(mDataSource);
             if (list == null)
@@ -331,11 +304,6 @@ namespace DevExpress.XtraTreeList
             return node;
         }
 
-        public TreeListNode AppendNode(object nodeData, int parentNodeId)
-        {
-            return AppendNode(nodeData, FindNodeByID(parentNodeId));
-        }
-
         /// <summary>Removes a node and its children.</summary>
         public void DeleteNode(TreeListNode node)
         {
@@ -390,11 +358,6 @@ namespace DevExpress.XtraTreeList
             return FindNodeByFieldValue(mKeyFieldName, keyID);
         }
 
-        public TreeListNode FindNodeByID(int nodeID)
-        {
-            return FindNode(mNodes, delegate(TreeListNode n) { return n.Id == nodeID; });
-        }
-
         /// <summary>The record a node shows (bound mode), or null.</summary>
         public object GetDataRecordByNode(TreeListNode node)
         {
@@ -407,20 +370,6 @@ namespace DevExpress.XtraTreeList
             {
                 node.Expanded = true;
             }
-        }
-
-        public void CollapseAll()
-        {
-            foreach (TreeListNode node in AllNodes())
-            {
-                node.Expanded = false;
-            }
-        }
-
-        /// <summary>Every node, parents before children.</summary>
-        public List<TreeListNode> GetNodeList()
-        {
-            return AllNodes();
         }
 
         /// <summary>What is at a point of the control.</summary>
@@ -507,7 +456,7 @@ namespace DevExpress.XtraTreeList
             for (int i = 0; i < visible.Count; i++)
             {
                 int width = visible[i].Width;
-                if (OptionsView.AutoWidth && total > 0 && available > 0)
+                if (total > 0 && available > 0)
                 {
                     width = width * available / total;
                 }
@@ -525,7 +474,7 @@ namespace DevExpress.XtraTreeList
                 GetNodeDisplayValue(this, args);
                 value = args.Value;
             }
-            string text = column.GetTextCaption(value);
+            string text = value == null || value is DBNull ? string.Empty : Convert.ToString(value);
             handled = false;
             if (CustomDrawNodeCell != null)
             {
@@ -648,7 +597,6 @@ namespace DevExpress.XtraTreeList
             {
                 mTree.ShowRootLines = OptionsView.ShowRoot;
                 mTree.ShowLines = mTreeLineStyle != LineStyle.None;
-                mTree.ShowPlusMinus = OptionsView.ShowButtons;
                 SyncLevel(mTree.Nodes, mNodes);
                 if (mFocusedNode != null && mFocusedNode.View != null && mTree.SelectedNode != mFocusedNode.View)
                 {
@@ -660,7 +608,7 @@ namespace DevExpress.XtraTreeList
                 mTree.EndUpdate();
                 mSyncing = wasSyncing;
             }
-            mHeader.Visible = OptionsView.ShowColumns && mColumns.GetVisibleColumns().Count > 0;
+            mHeader.Visible = mColumns.GetVisibleColumns().Count > 0;
             mHeader.Invalidate();
             mTree.Invalidate();
         }
@@ -735,10 +683,7 @@ namespace DevExpress.XtraTreeList
             List<TreeListNode> ordered = new List<TreeListNode>();
             foreach (TreeListNode node in models)
             {
-                if (node.Visible)
-                {
-                    ordered.Add(node);
-                }
+                ordered.Add(node);
             }
             TreeListColumn sortColumn = null;
             foreach (TreeListColumn column in mColumns)
@@ -788,29 +733,12 @@ namespace DevExpress.XtraTreeList
             }
             node.SetExpandedState(true);
             SyncView();
-            if (AfterExpand != null)
-            {
-                AfterExpand(this, new NodeEventArgs(node));
-            }
         }
 
         internal void CollapseNode(TreeListNode node)
         {
-            BeforeCollapseEventArgs args = new BeforeCollapseEventArgs(node);
-            if (BeforeCollapse != null)
-            {
-                BeforeCollapse(this, args);
-            }
-            if (!args.CanCollapse)
-            {
-                return;
-            }
             node.SetExpandedState(false);
             SyncView();
-            if (AfterCollapse != null)
-            {
-                AfterCollapse(this, new NodeEventArgs(node));
-            }
         }
 
         private void OnTreeBeforeExpand(object sender, TreeViewCancelEventArgs e)
@@ -840,15 +768,6 @@ namespace DevExpress.XtraTreeList
             SyncView();
         }
 
-        private void OnTreeAfterExpand(object sender, TreeViewEventArgs e)
-        {
-            TreeListNode node = e.Node.Tag as TreeListNode;
-            if (!mSyncing && node != null && AfterExpand != null)
-            {
-                AfterExpand(this, new NodeEventArgs(node));
-            }
-        }
-
         private void OnTreeBeforeCollapse(object sender, TreeViewCancelEventArgs e)
         {
             TreeListNode node = e.Node.Tag as TreeListNode;
@@ -861,25 +780,7 @@ namespace DevExpress.XtraTreeList
                 e.Cancel = true;
                 return;
             }
-            BeforeCollapseEventArgs args = new BeforeCollapseEventArgs(node);
-            if (BeforeCollapse != null)
-            {
-                BeforeCollapse(this, args);
-            }
-            e.Cancel = !args.CanCollapse;
-            if (!e.Cancel)
-            {
-                node.SetExpandedState(false);
-            }
-        }
-
-        private void OnTreeAfterCollapse(object sender, TreeViewEventArgs e)
-        {
-            TreeListNode node = e.Node.Tag as TreeListNode;
-            if (!mSyncing && node != null && AfterCollapse != null)
-            {
-                AfterCollapse(this, new NodeEventArgs(node));
-            }
+            node.SetExpandedState(false);
         }
 
         private void OnTreeAfterSelect(object sender, TreeViewEventArgs e)
@@ -1010,7 +911,7 @@ namespace DevExpress.XtraTreeList
             }
             if (list != null)
             {
-                if (mColumns.Count == 0 && OptionsBehavior.AutoPopulateColumns)
+                if (mColumns.Count == 0)
                 {
                     mLockCount++;
                     try
@@ -1103,20 +1004,7 @@ namespace DevExpress.XtraTreeList
         private IList ResolveList(object source)
         {
             IListSource listSource = source as IListSource;
-            if (listSource != null)
-            {
-                IList inner = listSource.GetList();
-                if (!string.IsNullOrEmpty(DataMember) && inner is ITypedList && inner.Count > 0)
-                {
-                    PropertyDescriptor member = ((ITypedList)inner).GetItemProperties(null).Find(DataMember, true);
-                    if (member != null)
-                    {
-                        return member.GetValue(inner[0]) as IList;
-                    }
-                }
-                return inner;
-            }
-            return source as IList;
+            return listSource != null ? listSource.GetList() : source as IList;
         }
 
         private static PropertyDescriptorCollection ListProperties(IList list)
@@ -1171,16 +1059,6 @@ namespace DevExpress.XtraTreeList
                 all.Add(node);
                 Collect(node.Nodes, all);
             }
-        }
-
-        private static int CountNodes(TreeListNodes nodes)
-        {
-            int count = 0;
-            foreach (TreeListNode node in nodes)
-            {
-                count += 1 + CountNodes(node.Nodes);
-            }
-            return count;
         }
 
         private static TreeListNode FindNode(TreeListNodes nodes, Predicate<TreeListNode> match)

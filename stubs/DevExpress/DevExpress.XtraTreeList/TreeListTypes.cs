@@ -28,66 +28,39 @@ namespace DevExpress.XtraTreeList
         Empty,
         Cell,
         Button,
-        Column,
-        StateImage,
-        SelectImage,
-        Indicator
+        Column
     }
 
-    /// <summary>Behaviour options (AllowExpandOnDblClick and Editable are honoured; the rest are plain).</summary>
+    /// <summary>Behaviour options (AllowExpandOnDblClick is honoured; Editable is plain: cells are not edited in place).</summary>
     public class TreeListOptionsBehavior
     {
         public TreeListOptionsBehavior()
         {
             AllowExpandOnDblClick = true;
             Editable = true;
-            AutoPopulateColumns = true;
-            EnableFiltering = false;
         }
 
         public bool AllowExpandOnDblClick { get; set; }
         public bool Editable { get; set; }
-        public bool AutoPopulateColumns { get; set; }
-        public bool AllowIncrementalSearch { get; set; }
-        public bool EnableFiltering { get; set; }
-        public bool ImmediateEditor { get; set; }
-        public bool AllowRecursiveNodeChecking { get; set; }
-        public bool AutoChangeParent { get; set; }
-        public bool DragNodes { get; set; }
-        public bool KeepSelectedOnClick { get; set; }
-        public bool CloseEditorOnLostFocus { get; set; }
-        public bool ResizeNodes { get; set; }
-        public EditorShowMode ShowEditorOnMouseUp { get; set; }
     }
 
-    /// <summary>View options (ShowRoot, ShowColumns and ShowButtons are honoured; the rest are plain).</summary>
+    /// <summary>View options (ShowRoot is honoured; the line and frame options are plain).</summary>
     public class TreeListOptionsView
     {
         public TreeListOptionsView()
         {
             ShowRoot = true;
-            ShowColumns = true;
-            ShowButtons = true;
             ShowFocusedFrame = true;
             ShowHorzLines = true;
             ShowVertLines = true;
             ShowIndicator = true;
-            AutoWidth = true;
         }
 
         public bool ShowRoot { get; set; }
-        public bool ShowColumns { get; set; }
-        public bool ShowButtons { get; set; }
         public bool ShowFocusedFrame { get; set; }
         public bool ShowHorzLines { get; set; }
         public bool ShowVertLines { get; set; }
         public bool ShowIndicator { get; set; }
-        public bool ShowSummaryFooter { get; set; }
-        public bool ShowPreview { get; set; }
-        public bool ShowCheckBoxes { get; set; }
-        public bool AutoWidth { get; set; }
-        public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
     }
 
     /// <summary>Selection options (MultiSelect lets Ctrl+click add nodes to the selection).</summary>
@@ -96,14 +69,10 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsSelection()
         {
             EnableAppearanceFocusedCell = true;
-            EnableAppearanceFocusedRow = true;
         }
 
         public bool MultiSelect { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; }
-        public bool EnableAppearanceFocusedRow { get; set; }
-        public bool InvertSelection { get; set; }
-        public bool UseIndicatorForSelection { get; set; }
     }
 
     /// <summary>Menu options (plain properties).</summary>
@@ -119,20 +88,10 @@ namespace DevExpress.XtraTreeList
         public bool EnableFooterMenu { get; set; }
     }
 
-    /// <summary>The appearances of the parts of a tree list.</summary>
+    /// <summary>The appearances of the parts of a tree list (HideSelectionRow colours the selection while unfocused).</summary>
     public class TreeListAppearanceCollection
     {
-        public AppearanceObject Row { get; } = new AppearanceObject();
-        public AppearanceObject Empty { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject TreeLine { get; } = new AppearanceObject();
-        public AppearanceObject Preview { get; } = new AppearanceObject();
     }
 
     /// <summary>Data of events about one node.</summary>
@@ -146,8 +105,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode Node { get; private set; }
     }
 
-    public delegate void NodeEventHandler(object sender, NodeEventArgs e);
-
     /// <summary>Data of BeforeExpand: the node, and whether it may expand.</summary>
     public class BeforeExpandEventArgs : NodeEventArgs
     {
@@ -160,19 +117,6 @@ namespace DevExpress.XtraTreeList
     }
 
     public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
-
-    /// <summary>Data of BeforeCollapse: the node, and whether it may collapse.</summary>
-    public class BeforeCollapseEventArgs : NodeEventArgs
-    {
-        public BeforeCollapseEventArgs(TreeListNode node) : base(node)
-        {
-            CanCollapse = true;
-        }
-
-        public bool CanCollapse { get; set; }
-    }
-
-    public delegate void BeforeCollapseEventHandler(object sender, BeforeCollapseEventArgs e);
 
     /// <summary>Data of FocusedNodeChanged: the node left and the node focused.</summary>
     public class FocusedNodeChangedEventArgs : NodeEventArgs

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using OblaVo.Bacchus.Common.UI.DevX;
 
-namespace OblaVo.Bacchus.Common.XtraControls
+namespace OblaVo.XtraControls
 {
     /// <summary>
     /// A list of check boxes over DataSource; EditValue is the list of the values (ValueMember) of
@@ -17,6 +17,20 @@ namespace OblaVo.Bacchus.Common.XtraControls
     /// </summary>
     public class MultiSelectListEdit : UserControl, IMultiSelectListEdit
     {
+        private readonly ToolTip mToolTipProvider = new ToolTip();
+        private string mToolTip = string.Empty;
+
+        /// <summary>The hint shown over the editor.</summary>
+        public string ToolTip
+        {
+            get { return mToolTip; }
+            set
+            {
+                mToolTip = value ?? string.Empty;
+                mToolTipProvider.SetToolTip(this, mToolTip);
+            }
+        }
+
         private readonly CheckedListBox mList;
         private readonly List<KeyValuePair<string, string>> mColumns = new List<KeyValuePair<string, string>>();
         private IList mDataSource;
@@ -148,86 +162,6 @@ namespace OblaVo.Bacchus.Common.XtraControls
             {
                 return;
             }
-            EventHandler handler = EditValueChanged;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
-        }
-    }
-
-    /// <summary>One check box per item of a list; EditValue is the list of the values of the checked items.</summary>
-    public class CheckArray : FlowLayoutPanel
-    {
-        private IList mItems;
-        private string mValueMember = "ID";
-
-        public CheckArray()
-        {
-            AutoScroll = true;
-            FlowDirection = FlowDirection.TopDown;
-            WrapContents = false;
-        }
-
-        public event EventHandler EditValueChanged;
-
-        /// <summary>Shows a check box for each item (captioned by displayMember).</summary>
-        public void SetItems(IList items, string displayMember, string valueMember)
-        {
-            IList selected = (IList)EditValue;
-            mItems = items;
-            mValueMember = valueMember;
-            Controls.Clear();
-            if (items == null)
-            {
-                return;
-            }
-            foreach (object item in items)
-            {
-                CheckBox box = new CheckBox();
-                box.AutoSize = true;
-                box.Text = Convert.ToString(BarListItemAdapter.MemberValue(item, displayMember));
-                object value = BarListItemAdapter.MemberValue(item, valueMember);
-                box.Tag = value;
-                box.Checked = selected.Contains(value);
-                box.CheckedChanged += delegate { OnEditValueChanged(); };
-                Controls.Add(box);
-            }
-        }
-
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object EditValue
-        {
-            get
-            {
-                ArrayList values = new ArrayList();
-                foreach (Control control in Controls)
-                {
-                    CheckBox box = control as CheckBox;
-                    if (box != null && box.Checked)
-                    {
-                        values.Add(box.Tag);
-                    }
-                }
-                return values;
-            }
-            set
-            {
-                IList values = value as IList;
-                foreach (Control control in Controls)
-                {
-                    CheckBox box = control as CheckBox;
-                    if (box != null)
-                    {
-                        box.Checked = values != null && values.Contains(box.Tag);
-                    }
-                }
-            }
-        }
-
-        private void OnEditValueChanged()
-        {
             EventHandler handler = EditValueChanged;
             if (handler != null)
             {
