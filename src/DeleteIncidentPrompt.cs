@@ -8,7 +8,6 @@ using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
-using OblaVo.Bacchus.Common.Windows.UIVisitors;
 using OblaVo.Bacchus.Common.Windows.Utilities;
 
 namespace OblaVo.Bacchus.Windows.Occurrences

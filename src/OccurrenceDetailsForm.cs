@@ -17,7 +17,6 @@ using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Windows.Commands;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.CommonTypes;

@@ -8,13 +8,11 @@ using DevExpress.XtraEditors;
 using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.Common;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Windows.Commands;
 using OblaVo.Bacchus.Common.Windows.Folders;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.Views;
 using OblaVo.Bacchus.Windows.OccurrencesControls;
 using OblaVo.Bacchus.Common.Customisation;
-using NotifiableCollection = OblaVo.Bacchus.BusinessObjects.Common.NotifiableCollection;
 
 
 namespace OblaVo.Bacchus.Windows.Occurrences

@@ -11,13 +11,11 @@ using OblaVo.Bacchus.BusinessObjects.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using OblaVo.Bacchus.Common.Windows;
-using OblaVo.Bacchus.Common.Windows.BasicControls;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.Attachments;
 using OblaVo.Bacchus.Common.Windows.Notes;
 using OblaVo.Bacchus.Common.Windows.Folders;
 using OblaVo.Bacchus.BusinessObjects.CoreCommon;
-using OblaVo.Bacchus.Common.Windows.Commands;
 using OblaVo.Bacchus.Windows.Occurrences;
 
 namespace OblaVo.Bacchus.Windows.Occurrences

@@ -10,8 +10,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Core;
-using OblaVo.Bacchus.Common.Windows.ListDetails.Export;
-using OblaVo.Bacchus.Common.Windows.Search;
 using OblaVo.Bacchus.Core.Components;
 using OblaVo.Filters.Conditions;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;

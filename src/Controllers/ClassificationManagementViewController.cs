@@ -14,7 +14,6 @@ using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.Concurrency;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.Rules;
-using OblaVo.Bacchus.Common.Windows.WaitCursor;
 using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;

@@ -71,7 +71,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         protected override string GetRecordTypeName()
         {
 
-            return mTokenCustomiser.ResolveAllTokens(Strings.SIncidentTypeName);
+            return mTokenCustomiser.ResolveAllTokens(global::OblaVo.Bacchus.Windows.Occurrences.Strings.SIncidentTypeName);
         }
 
         protected override void SetFormCurrentLocation()
@@ -913,7 +913,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         {
             // Assumes an active grid controller exists; the count shown is that grid's record
             // count.
-            mListForm.UpdateCountMessage(String.Format(Strings.SRecordsCountLabel, GetActiveController().RecordCount));
+            mListForm.UpdateCountMessage(String.Format(global::OblaVo.Bacchus.Windows.Occurrences.Strings.SRecordsCountLabel, GetActiveController().RecordCount));
         }
 
         protected override void FetchBegin()

@@ -10,7 +10,6 @@ using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 
 using OblaVo.Bacchus.Common.UI;
-using OblaVo.Bacchus.Common.UI.XtraGridHelpers;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Security;
@@ -22,9 +21,7 @@ using OblaVo.Bacchus.Core.Components;
 
 
 using OblaVo.Bacchus.Common.Windows.Rules;
-using OblaVo.Bacchus.Common.Windows.Misc;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Bacchus.Common.Windows.ListDetails.Header;
 using System.Windows.Forms;
 
 using DevExpress.XtraBars;

@@ -3,7 +3,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter;
-using OblaVo.Bacchus.Common.Windows.Misc;
 using OblaVo.Bacchus.Core.Components;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Windows.Occurrences.Views;

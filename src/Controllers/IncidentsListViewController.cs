@@ -13,7 +13,6 @@ using OblaVo.Bacchus.Windows.Occurrences.Controllers.Grids;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.Filters.Conditions;
 using OblaVo.Filters.Controls;
-using OblaVo.Filters.Controls.AdvancedFinds;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

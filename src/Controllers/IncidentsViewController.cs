@@ -12,7 +12,6 @@ using OblaVo.Bacchus.BusinessObjects.Administration;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.Common.Customisation;
-using OblaVo.Bacchus.Common.Windows.Controls.AppAdmin;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.Rules;
 using OblaVo.Bacchus.CommonTypes;
@@ -22,7 +21,6 @@ using OblaVo.Bacchus.Windows.Occurrences.Properties;
 using OblaVo.Bacchus.Windows.Occurrences.Views;
 using OblaVo.QPulse.Windows.Extensibility;
 using OblaVo.QPulse.Windows.Extensibility.Interfaces;
-using Utilities;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

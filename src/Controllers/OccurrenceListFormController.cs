@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ActiveObjects;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -21,8 +20,6 @@ using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.Folders;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane;
-using OblaVo.Bacchus.Common.Windows.ListDetails.Toolbars;
-using OblaVo.Bacchus.Common.Windows.SelectionService;
 using OblaVo.Bacchus.Common.Windows.Views;
 using OblaVo.Bacchus.Common.Windows.WindowManagement;
 using OblaVo.Bacchus.Core.Components;

@@ -8,7 +8,6 @@ using OblaVo.Bacchus.Common.Windows.File_Management;
 using OblaVo.Bacchus.Common.Windows.ClientFileProviders;
 using System.Windows.Forms;
 using System.IO;
-using OblaVo.Bacchus.Common.Windows.Controls.InfoCentre;  
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 {

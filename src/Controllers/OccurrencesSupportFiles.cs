@@ -6,7 +6,6 @@ using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.ListDetails;
-using OblaVo.Bacchus.Common.Windows.ListDetails.Analysis;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Grids;
 using AdministrationBusinessObjects = OblaVo.Bacchus.BusinessObjects.Administration;
 using IncidentBusinessObjects = OblaVo.Bacchus.BusinessObjects.Occurrences;

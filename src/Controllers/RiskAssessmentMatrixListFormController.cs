@@ -10,7 +10,6 @@ using OblaVo.Bacchus.BusinessObjects.Administration;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates;
-using OblaVo.Bacchus.Common.Windows.UI.Menus;
 using OblaVo.Bacchus.Windows.Occurrences;
 using OblaVo.Bacchus.Common.Windows.Deletion;
 using OblaVo.Bacchus.BusinessObjects.Core;

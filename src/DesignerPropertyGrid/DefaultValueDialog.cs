@@ -204,7 +204,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid
 		{
 			mControl = new CheckEdit();
 			mDefaultValuePanel.Controls.Add(mControl);
-			((CheckEdit)mControl).Text = Strings.SDefaultDateTimeText;
+			((CheckEdit)mControl).Text = global::OblaVo.Bacchus.Windows.Occurrences.Strings.SDefaultDateTimeText;
 			mControl.Dock = DockStyle.Fill;
 
 			// "Today" is the only stored date default; any other value leaves the box unchecked.

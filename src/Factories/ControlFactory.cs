@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid;
 using DevExpress.Data;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.XtraControls;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
 using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.BusinessObjects.Common;

@@ -10,7 +10,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentProperties
     using OblaVo.Bacchus.BusinessObjects.Occurrences;
     using OblaVo.Bacchus.Common.Security;
     using OblaVo.Bacchus.Common.UI.DevX;
-    using OblaVo.Bacchus.Common.Windows.BindableComponents;
     using OblaVo.Bacchus.Common.Windows.EditControllers;
     using OblaVo.Bacchus.Common.Windows.PropertyPages;
     using OblaVo.Bacchus.Core.Components;

@@ -25,7 +25,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
     using OblaVo.Bacchus.Common.UI.DevX;
     using OblaVo.Bacchus.Common.Windows;
     using OblaVo.Bacchus.Common.Windows.Controls;
-    using OblaVo.Bacchus.Common.Windows.Controls.Toolbars;
     using OblaVo.Bacchus.Common.Windows.EditControllers;
     using OblaVo.Bacchus.Common.Windows.File_Management;
     using OblaVo.Bacchus.Common.Windows.ManagedLists;
@@ -188,7 +187,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
             mJobRolesGridControl.ToolbarHost.AddButtonClicked += JobRolesGridToolbarHost_AddButtonClicked;
             mJobRolesGridControl.ToolbarHost.RemoveButtonClicked += JobRolesGridToolbarHost_RemoveButtonClicked;
 
-            mJobRolesGridControl.EmptyDataText = Strings.SNoReportTypeJobRolesAssociated;
+            mJobRolesGridControl.EmptyDataText = global::OblaVo.Bacchus.Windows.Occurrences.Strings.SNoReportTypeJobRolesAssociated;
 
             // This runs last, so the customiser sees every column added above.
             mGridCustomiser.ProcessControls();
@@ -265,7 +264,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
                         FileTypeFilter = ImageFilesFilter,
                         MaxImageSizeInBytes = MaxImageSizeBytes,
                         RequiredImageResolution = new Size(RequiredImageWidth, RequiredImageHeight),
-                        SizeExceededMessage = Strings.SReportTypeImageFileSizeExceeded
+                        SizeExceededMessage = global::OblaVo.Bacchus.Windows.Occurrences.Strings.SReportTypeImageFileSizeExceeded
                     };
             mImageEditController.ShowImage += ShowImageHandler;
 

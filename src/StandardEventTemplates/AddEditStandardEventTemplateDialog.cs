@@ -9,7 +9,6 @@ using OblaVo.Bacchus.Common.UI.DevX;
 using OblaVo.Bacchus.Common.Windows.Concurrency;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.EditControllers;
-using OblaVo.Bacchus.Common.Windows.ErrorProviders;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 {

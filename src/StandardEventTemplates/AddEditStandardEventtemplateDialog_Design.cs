@@ -1,4 +1,3 @@
-using OblaVo.Bacchus.Common.Windows.ErrorProviders;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Windows.Occurrences.IncidentProperties;
 
-using ControlUtils = OblaVo.Bacchus.Windows.Common.ControlUtils;
 using OblaVo.Bacchus.Common.UI.DevX;
 using DevExpress.XtraGrid.Columns;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;

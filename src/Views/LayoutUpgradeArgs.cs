@@ -1,10 +1,8 @@
 using DevExpress.XtraBars;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.My_Actions;
 using System;
-using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Find;
 using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter;
-using OblaVo.Bacchus.Common.Windows.ListDetails.TreeLists;
 using OblaVo.Filters.Conditions;
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Views

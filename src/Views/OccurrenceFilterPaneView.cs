@@ -11,7 +11,6 @@ using OblaVo.Filters.Conditions;
 
 using Csla;
 
-using Utilities;
 namespace OblaVo.Bacchus.Windows.Occurrences.Views
 {
 

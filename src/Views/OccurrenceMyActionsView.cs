@@ -4,7 +4,6 @@ using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.My_Actions;
 using OblaVo.Filters;
 using OblaVo.Filters.Conditions;
 using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Filter;
-using OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane.Find;
 using OblaVo.Bacchus.Common.Customisation;
 using OblaVo.Bacchus.BusinessObjects.Common;
 

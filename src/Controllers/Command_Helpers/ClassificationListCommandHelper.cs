@@ -6,7 +6,6 @@ using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;
 using OblaVo.Bacchus.Common.UI;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.Deletion;
-using OblaVo.Bacchus.Common.Windows.Selection.Controls;
 #endregion
 
 namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers

@@ -253,7 +253,10 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
             return row;
         }
 
-        /// <summary>Copies the view's selected rows into the selection.</summary>
+        /// <summary>
+        /// Copies the view's selected rows into the selection (for a main view, the record behind a
+        /// proxy row).
+        /// </summary>
         public void TransferSelection()
         {
             mSelection.BeginUpdate();
@@ -272,6 +275,12 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
                         continue;
                     }
                     object row = mGridView.GetRow(handle);
+                    if (!mIsDetailView)
+                    {
+                        // A register's rows may be proxies of the records (OccurrenceProxy): its
+                        // selection holds the records themselves. Nested views keep their rows.
+                        row = UnwrapRow(row);
+                    }
                     if (row != null && !mSelection.Contains(row))
                     {
                         mSelection.Add(row);

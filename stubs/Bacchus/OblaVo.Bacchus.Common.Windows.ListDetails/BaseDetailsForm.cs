@@ -132,9 +132,16 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
         }
 
-        /// <summary>Asks whether to save the changes: Yes, No or Cancel.</summary>
+        /// <summary>
+        /// Asks whether to save the changes: Yes, No or Cancel. A window that is not on screen (never
+        /// shown, or hidden) is not asked about: its changes are dropped (No).
+        /// </summary>
         public virtual DialogResult ShowSavePrompt()
         {
+            if (!Visible)
+            {
+                return DialogResult.No;
+            }
             string name = mEditObject != null && !string.IsNullOrEmpty(mEditObject.FriendlyName) ? mEditObject.FriendlyName : Text;
             return MessageBox.Show(this, "Do you want to save the changes to " + name + "?", Text,
                 MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);

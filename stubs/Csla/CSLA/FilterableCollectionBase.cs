@@ -30,12 +30,6 @@ namespace CSLA
             mMaximum = maximum;
         }
 
-        /// <summary>The property compared.</summary>
-        public string PropertyName
-        {
-            get { return mPropertyName; }
-        }
-
         public bool Matches(object item)
         {
             if (item == null)

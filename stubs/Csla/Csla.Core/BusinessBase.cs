@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
@@ -15,7 +14,7 @@ namespace Csla.Core
     /// n-level undo, property change notification and the data portal methods it may override.
     /// </summary>
     [Serializable]
-    public abstract class BusinessBase : UndoableBase, IEditableBusinessObject, IEditableObject, ICloneable, IDataErrorInfo, IParent, IChildContainer
+    public abstract class BusinessBase : UndoableBase, IEditableBusinessObject, IEditableChild, IEditableObject, ICloneable, IDataErrorInfo, IParent, IChildContainer
     {
         [ThreadStatic]
         private static HashSet<object> mVisiting;
@@ -66,25 +65,11 @@ namespace Csla.Core
             get { return mIsDirty || AnyChild(true); }
         }
 
-        /// <summary>True when the object's own data has changed (child objects not counted).</summary>
-        [Browsable(false)]
-        public virtual bool IsSelfDirty
-        {
-            get { return mIsDirty; }
-        }
-
         /// <summary>True when no rule of the object or of its child objects is broken.</summary>
         [Browsable(false)]
         public virtual bool IsValid
         {
-            get { return IsSelfValid && !AnyChild(false); }
-        }
-
-        /// <summary>True when no rule of the object itself is broken.</summary>
-        [Browsable(false)]
-        public virtual bool IsSelfValid
-        {
-            get { return ValidationRules.IsValid; }
+            get { return ValidationRules.IsValid && !AnyChild(false); }
         }
 
         /// <summary>True when the object is dirty and valid, so it may be saved.</summary>
@@ -99,18 +84,6 @@ namespace Csla.Core
         public bool IsChild
         {
             get { return mIsChild; }
-        }
-
-        /// <summary>The parent collection or object of a child.</summary>
-        [Browsable(false)]
-        public IParent Parent
-        {
-            get { return mParent; }
-        }
-
-        IParent IParent.Parent
-        {
-            get { return mParent; }
         }
 
         /// <summary>Marks the object new (and dirty, not deleted).</summary>
@@ -183,36 +156,20 @@ namespace Csla.Core
         }
 
         /// <summary>Marks the object deleted as a child of a collection.</summary>
-        protected internal virtual void DeleteChild()
+        void IEditableChild.DeleteChild()
         {
             mBindingEditLevel = -1;
             MarkDeleted();
         }
 
-        void IEditableBusinessObject.DeleteChild()
-        {
-            DeleteChild();
-        }
-
         /// <summary>Tells the child who its parent is.</summary>
-        protected internal virtual void SetParent(IParent parent)
+        void IEditableChild.SetParent(IParent parent)
         {
             mParent = parent;
         }
 
-        void IEditableBusinessObject.SetParent(IParent parent)
-        {
-            SetParent(parent);
-        }
-
         /// <summary>The edit level of the parent collection when the child was added.</summary>
-        protected internal int EditLevelAdded
-        {
-            get { return mEditLevelAdded; }
-            set { mEditLevelAdded = value; }
-        }
-
-        int IEditableBusinessObject.EditLevelAdded
+        int IEditableChild.EditLevelAdded
         {
             get { return mEditLevelAdded; }
             set { mEditLevelAdded = value; }
@@ -227,11 +184,6 @@ namespace Csla.Core
         internal void DataPortalMarkOld()
         {
             MarkOld();
-        }
-
-        internal void DataPortalMarkAsChild()
-        {
-            MarkAsChild();
         }
 
         #endregion
@@ -391,7 +343,7 @@ namespace Csla.Core
             return false;
         }
 
-        protected override bool IsUndoChild(IUndoableObject value)
+        private protected override bool IsUndoChild(IUndoableObject value)
         {
             return !IsParentReference(value);
         }
@@ -438,7 +390,7 @@ namespace Csla.Core
         {
             foreach (object child in GetChildren())
             {
-                IEditableBusinessObject businessObject = child as IEditableBusinessObject;
+                IEditableChild businessObject = child as IEditableChild;
                 if (businessObject != null)
                 {
                     businessObject.SetParent(this);
@@ -448,12 +400,6 @@ namespace Csla.Core
                     ((IEditableCollection)child).SetParent(this);
                 }
             }
-            OnDeserialized(context);
-        }
-
-        /// <summary>Called after the object has been copied or deserialized.</summary>
-        protected virtual void OnDeserialized(StreamingContext context)
-        {
         }
 
         #endregion
@@ -468,37 +414,6 @@ namespace Csla.Core
             OnPropertyChanged(propertyName);
         }
 
-        /// <summary>PropertyHasChanged for the property whose setter calls it.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void PropertyHasChanged()
-        {
-            PropertyHasChanged(CallerPropertyName());
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string CallerPropertyName()
-        {
-            StackTrace trace = new StackTrace(2, false);
-            for (int i = 0; i < trace.FrameCount; i++)
-            {
-                MethodBase method = trace.GetFrame(i).GetMethod();
-                if (method == null)
-                {
-                    continue;
-                }
-                string name = method.Name;
-                if (name.StartsWith("set_", StringComparison.Ordinal) || name.StartsWith("get_", StringComparison.Ordinal))
-                {
-                    return name.Substring(4);
-                }
-                if (!typeof(BusinessBase).IsAssignableFrom(method.DeclaringType) || method.DeclaringType.Assembly != typeof(BusinessBase).Assembly)
-                {
-                    return name;
-                }
-            }
-            return string.Empty;
-        }
-
         /// <summary>Raises PropertyChanged for the property.</summary>
         protected virtual void OnPropertyChanged(string propertyName)
         {
@@ -510,57 +425,9 @@ namespace Csla.Core
         }
 
         /// <summary>Raises PropertyChanged with no property name: every property may have changed.</summary>
-        protected virtual void OnUnknownPropertyChanged()
+        private void OnUnknownPropertyChanged()
         {
             OnPropertyChanged(string.Empty);
-        }
-
-        /// <summary>The signed-in user may read every property.</summary>
-        public virtual bool CanReadProperty(string propertyName)
-        {
-            return true;
-        }
-
-        /// <summary>Whether the calling property may be read; throws when not and throwOnFalse.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool CanReadProperty(bool throwOnFalse)
-        {
-            return CanReadProperty(CallerPropertyName(), throwOnFalse);
-        }
-
-        /// <summary>Whether the property may be read; throws when not and throwOnFalse.</summary>
-        public bool CanReadProperty(string propertyName, bool throwOnFalse)
-        {
-            bool result = CanReadProperty(propertyName);
-            if (!result && throwOnFalse)
-            {
-                throw new System.Security.SecurityException("Property get not allowed: " + propertyName);
-            }
-            return result;
-        }
-
-        /// <summary>The signed-in user may write every property.</summary>
-        public virtual bool CanWriteProperty(string propertyName)
-        {
-            return true;
-        }
-
-        /// <summary>Whether the calling property may be written; throws when not and throwOnFalse.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool CanWriteProperty(bool throwOnFalse)
-        {
-            return CanWriteProperty(CallerPropertyName(), throwOnFalse);
-        }
-
-        /// <summary>Whether the property may be written; throws when not and throwOnFalse.</summary>
-        public bool CanWriteProperty(string propertyName, bool throwOnFalse)
-        {
-            bool result = CanWriteProperty(propertyName);
-            if (!result && throwOnFalse)
-            {
-                throw new System.Security.SecurityException("Property set not allowed: " + propertyName);
-            }
-            return result;
         }
 
         #endregion
@@ -575,7 +442,6 @@ namespace Csla.Core
                 if (mValidationRules == null)
                 {
                     mValidationRules = new ValidationRules(this);
-                    AddInstanceBusinessRules();
                     AddBusinessRules();
                 }
                 return mValidationRules;
@@ -584,11 +450,6 @@ namespace Csla.Core
 
         /// <summary>Override to add the object's rules through ValidationRules.AddRule.</summary>
         protected virtual void AddBusinessRules()
-        {
-        }
-
-        /// <summary>Override to add rules of this instance only.</summary>
-        protected virtual void AddInstanceBusinessRules()
         {
         }
 
@@ -603,7 +464,7 @@ namespace Csla.Core
         {
             get
             {
-                return IsSelfValid ? string.Empty : ValidationRules.GetBrokenRules().ToString();
+                return ValidationRules.IsValid ? string.Empty : ValidationRules.GetBrokenRules().ToString();
             }
         }
 
@@ -659,7 +520,7 @@ namespace Csla.Core
             }
         }
 
-        protected override void UndoChangesComplete()
+        private protected override void UndoChangesComplete()
         {
             if (EditLevel < mBindingEditLevel)
             {
@@ -673,7 +534,7 @@ namespace Csla.Core
             base.UndoChangesComplete();
         }
 
-        protected override void AcceptChangesComplete()
+        private protected override void AcceptChangesComplete()
         {
             if (EditLevel < mBindingEditLevel)
             {
@@ -721,7 +582,7 @@ namespace Csla.Core
         #region Clone
 
         /// <summary>A deep copy of the object and its children.</summary>
-        protected virtual object GetClone()
+        internal object GetClone()
         {
             return ObjectCloner.Clone(this);
         }
@@ -769,21 +630,6 @@ namespace Csla.Core
         protected virtual void DataPortal_Delete(object criteria)
         {
             throw new NotSupportedException(GetType().Name + " does not support deleting.");
-        }
-
-        /// <summary>Called before each data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvoke(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called after each data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called when a data portal method throws.</summary>
-        protected virtual void DataPortal_OnDataPortalException(DataPortalEventArgs e, Exception ex)
-        {
         }
 
         #endregion

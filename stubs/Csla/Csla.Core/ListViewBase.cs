@@ -15,7 +15,6 @@ namespace Csla.Core
         private readonly IList<T> mSource;
         private readonly IBindingList mBindingSource;
         private readonly List<int> mIndex = new List<int>();
-        private bool mRaiseListChangedEvents = true;
         private int mBuiltCount = -1;
 
         public event ListChangedEventHandler ListChanged;
@@ -40,13 +39,6 @@ namespace Csla.Core
             get { return mSource; }
         }
 
-        /// <summary>Whether ListChanged is raised.</summary>
-        public bool RaiseListChangedEvents
-        {
-            get { return mRaiseListChangedEvents; }
-            set { mRaiseListChangedEvents = value; }
-        }
-
         /// <summary>The source positions shown, in view order.</summary>
         protected List<int> Index
         {
@@ -55,12 +47,6 @@ namespace Csla.Core
 
         /// <summary>Fills Index from the source.</summary>
         protected abstract void BuildIndex();
-
-        /// <summary>The source index of the item at the view index.</summary>
-        public int SourceIndex(int viewIndex)
-        {
-            return mIndex[viewIndex];
-        }
 
         /// <summary>Rebuilds the index and tells the listeners the view was reset.</summary>
         protected void Refresh()
@@ -90,7 +76,7 @@ namespace Csla.Core
         protected virtual void OnListChanged(ListChangedEventArgs e)
         {
             ListChangedEventHandler handler = ListChanged;
-            if (mRaiseListChangedEvents && handler != null)
+            if (handler != null)
             {
                 handler(this, e);
             }

@@ -48,49 +48,28 @@ namespace Csla.Core
         }
 
         /// <summary>Whether an undoable object held in a field follows this object's edits (false for a reference back to a parent).</summary>
-        protected virtual bool IsUndoChild(IUndoableObject value)
+        private protected virtual bool IsUndoChild(IUndoableObject value)
         {
             return true;
         }
 
-        /// <summary>Called before a snapshot is taken.</summary>
-        protected virtual void CopyingState()
-        {
-        }
-
-        /// <summary>Called after a snapshot is taken.</summary>
-        protected virtual void CopyStateComplete()
-        {
-        }
-
-        /// <summary>Called before a snapshot is restored.</summary>
-        protected virtual void UndoingChanges()
-        {
-        }
-
-        /// <summary>Called after a snapshot is restored.</summary>
-        protected virtual void UndoChangesComplete()
-        {
-        }
-
-        /// <summary>Called before snapshots are discarded.</summary>
-        protected virtual void AcceptingChanges()
+        /// <summary>Called after snapshots are restored.</summary>
+        private protected virtual void UndoChangesComplete()
         {
         }
 
         /// <summary>Called after snapshots are discarded.</summary>
-        protected virtual void AcceptChangesComplete()
+        private protected virtual void AcceptChangesComplete()
         {
         }
 
         /// <summary>Takes snapshots until the object reaches the edit level.</summary>
-        protected internal void CopyState(int parentEditLevel)
+        internal void CopyState(int parentEditLevel)
         {
             if (EditLevel >= parentEditLevel)
             {
                 return;
             }
-            CopyingState();
             while (EditLevel < parentEditLevel)
             {
                 Dictionary<string, object> state = new Dictionary<string, object>();
@@ -107,17 +86,15 @@ namespace Csla.Core
                     }
                 }
             }
-            CopyStateComplete();
         }
 
         /// <summary>Restores snapshots until the object is back at the edit level.</summary>
-        protected internal void UndoChanges(int parentEditLevel)
+        internal void UndoChanges(int parentEditLevel)
         {
             if (EditLevel <= parentEditLevel)
             {
                 return;
             }
-            UndoingChanges();
             while (EditLevel > parentEditLevel && EditLevel > 0)
             {
                 Dictionary<string, object> state = mStateStack[mStateStack.Count - 1];
@@ -142,13 +119,12 @@ namespace Csla.Core
         }
 
         /// <summary>Discards snapshots, keeping the current values, until the object is back at the edit level.</summary>
-        protected internal void AcceptChanges(int parentEditLevel)
+        internal void AcceptChanges(int parentEditLevel)
         {
             if (EditLevel <= parentEditLevel)
             {
                 return;
             }
-            AcceptingChanges();
             while (EditLevel > parentEditLevel && EditLevel > 0)
             {
                 mStateStack.RemoveAt(mStateStack.Count - 1);

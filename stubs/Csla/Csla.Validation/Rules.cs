@@ -1,9 +1,9 @@
-// Replacement of the CSLA members this module uses: rule delegates, RuleArgs, RuleSeverity, BrokenRule and ValidationException.
+// Replacement of the CSLA members this module uses: RuleHandler, RuleArgs, RuleSeverity, BrokenRule and ValidationException.
 using System;
 
 namespace Csla.Validation
 {
-    /// <summary>A validation rule: returns false when the rule is broken (it may set e.Description).</summary>
+    /// <summary>A validation rule: returns false when the rule is broken (it sets e.Description).</summary>
     public delegate bool RuleHandler(object target, RuleArgs e);
 
     /// <summary>How serious a broken rule is; only errors make an object invalid.</summary>
@@ -14,38 +14,23 @@ namespace Csla.Validation
         Information
     }
 
-    /// <summary>Arguments passed to a rule: the property it checks and the result description.</summary>
+    /// <summary>Arguments passed to a rule: the property it checks; the rule sets the description (and severity) of its failure.</summary>
     [Serializable]
     public class RuleArgs
     {
-        private string mPropertyName;
-        private string mPropertyFriendlyName;
+        private readonly string mPropertyName;
         private string mDescription;
         private RuleSeverity mSeverity = RuleSeverity.Error;
-        private bool mStopProcessing;
 
         public RuleArgs(string propertyName)
         {
             mPropertyName = propertyName;
         }
 
-        public RuleArgs(string propertyName, string friendlyName)
-            : this(propertyName)
-        {
-            mPropertyFriendlyName = friendlyName;
-        }
-
         /// <summary>The property the rule checks.</summary>
         public string PropertyName
         {
             get { return mPropertyName; }
-        }
-
-        /// <summary>The name shown to the user for the property.</summary>
-        public string PropertyFriendlyName
-        {
-            get { return string.IsNullOrEmpty(mPropertyFriendlyName) ? mPropertyName : mPropertyFriendlyName; }
-            set { mPropertyFriendlyName = value; }
         }
 
         /// <summary>Text of the broken rule, set by the rule.</summary>
@@ -61,18 +46,6 @@ namespace Csla.Validation
             get { return mSeverity; }
             set { mSeverity = value; }
         }
-
-        /// <summary>When set by a broken rule, the remaining rules of the property are skipped.</summary>
-        public bool StopProcessing
-        {
-            get { return mStopProcessing; }
-            set { mStopProcessing = value; }
-        }
-
-        public override string ToString()
-        {
-            return mPropertyName ?? string.Empty;
-        }
     }
 
     /// <summary>A rule that failed: its name, text, property and severity.</summary>
@@ -83,10 +56,6 @@ namespace Csla.Validation
         private string mDescription;
         private string mProperty;
         private RuleSeverity mSeverity;
-
-        protected BrokenRule()
-        {
-        }
 
         public BrokenRule(string ruleName, string description, string property)
             : this(ruleName, description, property, RuleSeverity.Error)
@@ -112,7 +81,7 @@ namespace Csla.Validation
         public string Description
         {
             get { return mDescription; }
-            protected set { mDescription = value; }
+            set { mDescription = value; }
         }
 
         /// <summary>The property the rule belongs to.</summary>
@@ -139,17 +108,8 @@ namespace Csla.Validation
     [Serializable]
     public class ValidationException : Exception
     {
-        public ValidationException()
-        {
-        }
-
         public ValidationException(string message)
             : base(message)
-        {
-        }
-
-        public ValidationException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
 

@@ -9,9 +9,6 @@ namespace Csla
     [Serializable]
     public abstract class BusinessBase<T> : Core.BusinessBase, ISavable where T : BusinessBase<T>
     {
-        [field: NotUndoable, NonSerialized]
-        public event EventHandler<SavedEventArgs> Saved;
-
         protected BusinessBase()
         {
         }
@@ -36,55 +33,12 @@ namespace Csla
             {
                 throw new ValidationException("Object is not valid and can not be saved: " + BrokenRulesCollection.ToString());
             }
-            T result;
-            if (IsDirty)
-            {
-                result = (T)DataPortal.Update(this);
-            }
-            else
-            {
-                result = (T)this;
-            }
-            OnSaved(result);
-            return result;
-        }
-
-        /// <summary>Saves; with forceUpdate a new object is updated instead of inserted.</summary>
-        public T Save(bool forceUpdate)
-        {
-            if (forceUpdate && IsNew)
-            {
-                MarkOld();
-                MarkDirty(true);
-            }
-            return Save();
+            return IsDirty ? (T)DataPortal.Update(this) : (T)this;
         }
 
         object ISavable.Save()
         {
             return Save();
-        }
-
-        /// <summary>Raises Saved.</summary>
-        protected virtual void OnSaved(T newObject)
-        {
-            EventHandler<SavedEventArgs> handler = Saved;
-            if (handler != null)
-            {
-                handler(this, new SavedEventArgs(newObject));
-            }
-        }
-
-        /// <summary>The identity of the object, used by ToString; override to give it.</summary>
-        protected virtual object GetIdValue()
-        {
-            return null;
-        }
-
-        public override string ToString()
-        {
-            object id = GetIdValue();
-            return id == null ? base.ToString() : id.ToString();
         }
     }
 }

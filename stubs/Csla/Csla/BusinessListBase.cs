@@ -14,7 +14,7 @@ namespace Csla
     /// validity come from the children, n-level undo runs over the children, a root list saves through the data portal.
     /// </summary>
     [Serializable]
-    public abstract class BusinessListBase<T, C> : BindingList<C>, IEditableCollection, ISavable, ICloneable, ISupportUndo, IChildContainer
+    public abstract class BusinessListBase<T, C> : BindingList<C>, IEditableCollection, ISavable, ICloneable, IChildContainer
         where T : BusinessListBase<T, C>
         where C : IEditableBusinessObject
     {
@@ -24,9 +24,6 @@ namespace Csla
         private bool mCompletelyRemoving;
         [NonSerialized]
         private IParent mParent;
-
-        [field: NonSerialized]
-        public event EventHandler<SavedEventArgs> Saved;
 
         protected BusinessListBase()
         {
@@ -46,12 +43,6 @@ namespace Csla
                 }
                 return mDeletedList;
             }
-        }
-
-        /// <summary>True when the item is in the deleted list.</summary>
-        public bool ContainsDeleted(C item)
-        {
-            return mDeletedList != null && mDeletedList.Contains(item);
         }
 
         bool IChildContainer.ContainsChild(object child)
@@ -120,13 +111,6 @@ namespace Csla
             }
         }
 
-        /// <summary>True when the list is dirty and valid.</summary>
-        [Browsable(false)]
-        public virtual bool IsSavable
-        {
-            get { return IsDirty && IsValid; }
-        }
-
         /// <summary>True when the list is a child of another object.</summary>
         [Browsable(false)]
         public bool IsChild
@@ -140,33 +124,14 @@ namespace Csla
             mIsChild = true;
         }
 
-        /// <summary>The parent of a child list.</summary>
-        [Browsable(false)]
-        public IParent Parent
-        {
-            get { return mParent; }
-        }
-
         /// <summary>Tells the list who its parent is.</summary>
-        protected internal virtual void SetParent(IParent parent)
+        void IEditableCollection.SetParent(IParent parent)
         {
             mParent = parent;
         }
 
-        void IEditableCollection.SetParent(IParent parent)
-        {
-            SetParent(parent);
-        }
-
-        /// <summary>The number of snapshots held.</summary>
-        [Browsable(false)]
-        public int EditLevel
-        {
-            get { return mEditLevel; }
-        }
-
         /// <summary>The broken rules of every child.</summary>
-        public virtual BrokenRulesCollection GetBrokenRules()
+        private BrokenRulesCollection GetBrokenRules()
         {
             BrokenRulesCollection result = new BrokenRulesCollection();
             foreach (C child in this)
@@ -186,8 +151,7 @@ namespace Csla
 
         protected override void InsertItem(int index, C item)
         {
-            item.SetParent(this);
-            item.EditLevelAdded = mEditLevel;
+            SetChildState(item);
             if (item.EditLevel < mEditLevel)
             {
                 item.CopyState(mEditLevel);
@@ -208,8 +172,7 @@ namespace Csla
         protected override void SetItem(int index, C item)
         {
             C old = this[index];
-            item.SetParent(this);
-            item.EditLevelAdded = mEditLevel;
+            SetChildState(item);
             if (item.EditLevel < mEditLevel)
             {
                 item.CopyState(mEditLevel);
@@ -229,13 +192,48 @@ namespace Csla
             }
         }
 
+        /// <summary>A child added now: this list is its parent and it was added at the current edit level.</summary>
+        private void SetChildState(C item)
+        {
+            SetParentOf(item);
+            SetLevelAdded(item, mEditLevel);
+        }
+
+        private void SetParentOf(C item)
+        {
+            IEditableChild state = item as IEditableChild;
+            if (state != null)
+            {
+                state.SetParent(this);
+            }
+        }
+
+        private static int LevelAdded(C item)
+        {
+            IEditableChild state = item as IEditableChild;
+            return state == null ? 0 : state.EditLevelAdded;
+        }
+
+        private static void SetLevelAdded(C item, int level)
+        {
+            IEditableChild state = item as IEditableChild;
+            if (state != null)
+            {
+                state.EditLevelAdded = level;
+            }
+        }
+
         private void DeleteChild(C child)
         {
             if (child == null)
             {
                 return;
             }
-            child.DeleteChild();
+            IEditableChild state = child as IEditableChild;
+            if (state != null)
+            {
+                state.DeleteChild();
+            }
             if (!DeletedList.Contains(child))
             {
                 DeletedList.Add(child);
@@ -249,11 +247,6 @@ namespace Csla
             {
                 Remove((C)child);
             }
-        }
-
-        IParent IParent.Parent
-        {
-            get { return mParent; }
         }
 
         /// <summary>Creates a new child through its non-public parameterless constructor when there is no override.</summary>
@@ -353,7 +346,7 @@ namespace Csla
                     {
                         C child = this[index];
                         child.UndoChanges(mEditLevel);
-                        if (child.EditLevelAdded > mEditLevel)
+                        if (LevelAdded(child) > mEditLevel)
                         {
                             mCompletelyRemoving = true;
                             try
@@ -370,16 +363,16 @@ namespace Csla
                     {
                         C child = DeletedList[index];
                         child.UndoChanges(mEditLevel);
-                        if (child.EditLevelAdded > mEditLevel)
+                        if (LevelAdded(child) > mEditLevel)
                         {
                             DeletedList.RemoveAt(index);
                         }
                         else if (!child.IsDeleted)
                         {
                             DeletedList.RemoveAt(index);
-                            int level = child.EditLevelAdded;
+                            int level = LevelAdded(child);
                             base.InsertItem(Count, child);
-                            child.EditLevelAdded = level;
+                            SetLevelAdded(child, level);
                         }
                     }
                 }
@@ -403,18 +396,18 @@ namespace Csla
                 foreach (C child in this)
                 {
                     child.AcceptChanges(mEditLevel);
-                    if (child.EditLevelAdded > mEditLevel)
+                    if (LevelAdded(child) > mEditLevel)
                     {
-                        child.EditLevelAdded = mEditLevel;
+                        SetLevelAdded(child, mEditLevel);
                     }
                 }
                 for (int index = DeletedList.Count - 1; index >= 0; index--)
                 {
                     C child = DeletedList[index];
                     child.AcceptChanges(mEditLevel);
-                    if (child.EditLevelAdded > mEditLevel)
+                    if (LevelAdded(child) > mEditLevel)
                     {
-                        child.EditLevelAdded = mEditLevel;
+                        SetLevelAdded(child, mEditLevel);
                     }
                 }
             }
@@ -435,41 +428,12 @@ namespace Csla
             {
                 throw new ValidationException("Object is not valid and can not be saved: " + GetBrokenRules().ToString());
             }
-            T result = IsDirty ? (T)DataPortal.Update(this) : (T)this;
-            OnSaved(result);
-            return result;
+            return IsDirty ? (T)DataPortal.Update(this) : (T)this;
         }
 
         object ISavable.Save()
         {
             return Save();
-        }
-
-        /// <summary>Raises Saved.</summary>
-        protected virtual void OnSaved(T newObject)
-        {
-            EventHandler<SavedEventArgs> handler = Saved;
-            if (handler != null)
-            {
-                handler(this, new SavedEventArgs(newObject));
-            }
-        }
-
-        /// <summary>Saves the children the way the data portal saves objects: deleted ones deleted, new ones inserted, changed ones updated; the list is then clean.</summary>
-        protected void UpdateChildren(params object[] parameters)
-        {
-            foreach (C child in DeletedList)
-            {
-                DataPortal.UpdateChild(child, parameters);
-            }
-            DeletedList.Clear();
-            foreach (C child in this)
-            {
-                if (child.IsDirty)
-                {
-                    DataPortal.UpdateChild(child, parameters);
-                }
-            }
         }
 
         /// <summary>A deep copy of the list and its children.</summary>
@@ -479,7 +443,7 @@ namespace Csla
         }
 
         /// <summary>A deep copy of the list and its children.</summary>
-        protected virtual object GetClone()
+        private object GetClone()
         {
             return ObjectCloner.Clone(this);
         }
@@ -494,13 +458,13 @@ namespace Csla
         {
             foreach (C child in this)
             {
-                child.SetParent(this);
+                SetParentOf(child);
             }
             if (mDeletedList != null)
             {
                 foreach (C child in mDeletedList)
                 {
-                    child.SetParent(this);
+                    SetParentOf(child);
                 }
             }
         }
@@ -508,11 +472,6 @@ namespace Csla
         #endregion
 
         #region Data portal methods
-
-        /// <summary>Fills a new list; by default nothing to do.</summary>
-        protected virtual void DataPortal_Create(object criteria)
-        {
-        }
 
         /// <summary>Loads the list from the store; override it.</summary>
         protected virtual void DataPortal_Fetch(object criteria)
@@ -524,27 +483,6 @@ namespace Csla
         protected virtual void DataPortal_Update()
         {
             throw new NotSupportedException(GetType().Name + " does not support updating.");
-        }
-
-        /// <summary>Deletes the data the criteria name; override it.</summary>
-        protected virtual void DataPortal_Delete(object criteria)
-        {
-            throw new NotSupportedException(GetType().Name + " does not support deleting.");
-        }
-
-        /// <summary>Called before each data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvoke(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called after each data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called when a data portal method throws.</summary>
-        protected virtual void DataPortal_OnDataPortalException(DataPortalEventArgs e, Exception ex)
-        {
         }
 
         #endregion

@@ -39,41 +39,15 @@ namespace Csla
             set { mFilterProvider = value; }
         }
 
-        /// <summary>The property filtered on (null: the items themselves).</summary>
-        public PropertyDescriptor FilterProperty
-        {
-            get { return mFilterProperty; }
-        }
-
-        /// <summary>True when a filter is applied.</summary>
-        public bool IsFiltered
-        {
-            get { return mIsFiltered; }
-        }
-
         /// <summary>Filters on the named property's value (an empty name passes the items themselves to the filter).</summary>
         public void ApplyFilter(string propertyName, object filter)
         {
-            ApplyFilter(SortedBindingList<T>.FindProperty(SourceList, propertyName), filter);
-        }
-
-        /// <summary>Filters on the property's value (null passes the items themselves to the filter).</summary>
-        public void ApplyFilter(PropertyDescriptor property, object filter)
-        {
-            mFilterProperty = property;
+            mFilterProperty = SortedBindingList<T>.FindProperty(SourceList, propertyName);
             mFilter = filter;
             mIsFiltered = true;
             Refresh();
         }
 
-        /// <summary>Shows every item again.</summary>
-        public void RemoveFilter()
-        {
-            mIsFiltered = false;
-            mFilterProperty = null;
-            mFilter = null;
-            Refresh();
-        }
 
         protected override void BuildIndex()
         {

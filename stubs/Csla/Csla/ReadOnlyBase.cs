@@ -1,51 +1,26 @@
 // Replacement of the CSLA members this module uses: ReadOnlyListBase<T,C>, ReadOnlyBase<T> and NameValueListBase<K,V>.
 using System;
-using System.ComponentModel;
 using Csla.Core;
 
 namespace Csla
 {
     /// <summary>A read-only business object of type T.</summary>
     [Serializable]
-    public abstract class ReadOnlyBase<T> : IReadOnlyObject, ICloneable where T : ReadOnlyBase<T>
+    public abstract class ReadOnlyBase<T> : IBusinessObject, ICloneable where T : ReadOnlyBase<T>
     {
         protected ReadOnlyBase()
         {
         }
 
-        /// <summary>The signed-in user may read every property.</summary>
-        public virtual bool CanReadProperty(string propertyName)
-        {
-            return true;
-        }
-
         /// <summary>A deep copy of the object.</summary>
         public virtual T Clone()
         {
-            return (T)GetClone();
-        }
-
-        /// <summary>A deep copy of the object.</summary>
-        protected virtual object GetClone()
-        {
-            return ObjectCloner.Clone(this);
+            return (T)ObjectCloner.Clone(this);
         }
 
         object ICloneable.Clone()
         {
-            return GetClone();
-        }
-
-        /// <summary>The identity of the object, used by ToString; override to give it.</summary>
-        protected virtual object GetIdValue()
-        {
-            return null;
-        }
-
-        public override string ToString()
-        {
-            object id = GetIdValue();
-            return id == null ? base.ToString() : id.ToString();
+            return Clone();
         }
 
         /// <summary>Loads the object from the store; override it.</summary>
@@ -53,26 +28,11 @@ namespace Csla
         {
             throw new NotSupportedException(GetType().Name + " does not support fetching.");
         }
-
-        /// <summary>Called before the data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvoke(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called after the data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called when the data portal method throws.</summary>
-        protected virtual void DataPortal_OnDataPortalException(DataPortalEventArgs e, Exception ex)
-        {
-        }
     }
 
     /// <summary>A read-only list of objects of type C (the list is type T).</summary>
     [Serializable]
-    public abstract class ReadOnlyListBase<T, C> : ReadOnlyBindingList<C>, IReadOnlyCollection, ICloneable where T : ReadOnlyListBase<T, C>
+    public abstract class ReadOnlyListBase<T, C> : ReadOnlyBindingList<C>, ICloneable where T : ReadOnlyListBase<T, C>
     {
         protected ReadOnlyListBase()
         {
@@ -81,18 +41,12 @@ namespace Csla
         /// <summary>A deep copy of the list.</summary>
         public virtual T Clone()
         {
-            return (T)GetClone();
-        }
-
-        /// <summary>A deep copy of the list.</summary>
-        protected virtual object GetClone()
-        {
-            return ObjectCloner.Clone(this);
+            return (T)ObjectCloner.Clone(this);
         }
 
         object ICloneable.Clone()
         {
-            return GetClone();
+            return Clone();
         }
 
         /// <summary>Loads the list from the store; override it.</summary>
@@ -100,26 +54,11 @@ namespace Csla
         {
             throw new NotSupportedException(GetType().Name + " does not support fetching.");
         }
-
-        /// <summary>Called before the data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvoke(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called after the data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called when the data portal method throws.</summary>
-        protected virtual void DataPortal_OnDataPortalException(DataPortalEventArgs e, Exception ex)
-        {
-        }
     }
 
     /// <summary>A read-only list of key/value pairs, for look-ups.</summary>
     [Serializable]
-    public abstract class NameValueListBase<K, V> : ReadOnlyBindingList<NameValueListBase<K, V>.NameValuePair>, IReadOnlyCollection, ICloneable
+    public abstract class NameValueListBase<K, V> : ReadOnlyBindingList<NameValueListBase<K, V>.NameValuePair>, ICloneable
     {
         protected NameValueListBase()
         {
@@ -128,31 +67,30 @@ namespace Csla
         /// <summary>The value of the first pair with the key, or default(V).</summary>
         public V Value(K key)
         {
-            NameValuePair item = GetItemByKey(key);
+            NameValuePair item = FindByKey(key);
             return item == null ? default(V) : item.Value;
         }
 
         /// <summary>The key of the first pair with the value, or default(K).</summary>
         public K Key(V value)
         {
-            NameValuePair item = GetItemByValue(value);
+            NameValuePair item = FindByValue(value);
             return item == null ? default(K) : item.Key;
         }
 
         /// <summary>True when a pair has the key.</summary>
         public bool ContainsKey(K key)
         {
-            return GetItemByKey(key) != null;
+            return FindByKey(key) != null;
         }
 
         /// <summary>True when a pair has the value.</summary>
         public bool ContainsValue(V value)
         {
-            return GetItemByValue(value) != null;
+            return FindByValue(value) != null;
         }
 
-        /// <summary>The first pair with the key, or null.</summary>
-        public NameValuePair GetItemByKey(K key)
+        private NameValuePair FindByKey(K key)
         {
             foreach (NameValuePair item in this)
             {
@@ -164,8 +102,7 @@ namespace Csla
             return null;
         }
 
-        /// <summary>The first pair with the value, or null.</summary>
-        public NameValuePair GetItemByValue(V value)
+        private NameValuePair FindByValue(V value)
         {
             foreach (NameValuePair item in this)
             {
@@ -192,21 +129,6 @@ namespace Csla
         protected virtual void DataPortal_Fetch(object criteria)
         {
             throw new NotSupportedException(GetType().Name + " does not support fetching.");
-        }
-
-        /// <summary>Called before the data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvoke(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called after the data portal method.</summary>
-        protected virtual void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)
-        {
-        }
-
-        /// <summary>Called when the data portal method throws.</summary>
-        protected virtual void DataPortal_OnDataPortalException(DataPortalEventArgs e, Exception ex)
-        {
         }
 
         /// <summary>One key and its value.</summary>

@@ -20,24 +20,6 @@ namespace Csla
             Rebuild();
         }
 
-        /// <summary>True when the view is sorted.</summary>
-        public bool IsSorted
-        {
-            get { return mIsSorted; }
-        }
-
-        /// <summary>The property the view is sorted by.</summary>
-        public PropertyDescriptor SortProperty
-        {
-            get { return mSortProperty; }
-        }
-
-        /// <summary>The direction of the sort.</summary>
-        public ListSortDirection SortDirection
-        {
-            get { return mSortDirection; }
-        }
-
         /// <summary>Sorts the view by the named property (an empty name sorts by the items themselves).</summary>
         public void ApplySort(string propertyName, ListSortDirection direction)
         {
@@ -45,19 +27,11 @@ namespace Csla
         }
 
         /// <summary>Sorts the view by the property (null sorts by the items themselves).</summary>
-        public void ApplySort(PropertyDescriptor property, ListSortDirection direction)
+        private void ApplySort(PropertyDescriptor property, ListSortDirection direction)
         {
             mSortProperty = property;
             mSortDirection = direction;
             mIsSorted = true;
-            Refresh();
-        }
-
-        /// <summary>Shows the items in source order again.</summary>
-        public void RemoveSort()
-        {
-            mIsSorted = false;
-            mSortProperty = null;
             Refresh();
         }
 
@@ -73,7 +47,9 @@ namespace Csla
 
         protected override void RemoveSortCore()
         {
-            RemoveSort();
+            mIsSorted = false;
+            mSortProperty = null;
+            Refresh();
         }
 
         protected override bool IsSortedCore

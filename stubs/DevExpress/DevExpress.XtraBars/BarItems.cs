@@ -164,33 +164,15 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A sub menu: a menu item (or a toolbar drop-down button) opening its own links.</summary>
-    public class BarSubItem : BarItem, IBarLinksHolder
+    public class BarSubItem : BarLinkContainerItem
     {
-        private readonly BarItemLinkCollection mItemLinks;
-        private readonly LinksInfo mLinksPersistInfo;
-
         /// <summary>Raised before the sub menu opens.</summary>
         public event EventHandler Popup;
 
-        public BarSubItem()
+        /// <summary>A sub menu is one item opening its links, not links standing inline.</summary>
+        protected override bool LinksInline
         {
-            mItemLinks = new BarItemLinkCollection(this);
-            mLinksPersistInfo = new LinksInfo(this);
-        }
-
-        public BarItemLinkCollection ItemLinks
-        {
-            get { return mItemLinks; }
-        }
-
-        public LinksInfo LinksPersistInfo
-        {
-            get { return mLinksPersistInfo; }
-        }
-
-        void IBarLinksHolder.OnLinksChanged()
-        {
-            RefreshViews();
+            get { return false; }
         }
 
         protected override ToolStripItem CreateView(BarItemLink link, bool inMenu)
@@ -222,7 +204,7 @@ namespace DevExpress.XtraBars
         {
             BarItemView info = (BarItemView)view.Tag;
             BarViewBuilder.Release(view.DropDownItems);
-            BarViewBuilder.Build(mItemLinks, view.DropDownItems, true, info.Depth + 1);
+            BarViewBuilder.Build(ItemLinks, view.DropDownItems, true, info.Depth + 1);
         }
     }
 
@@ -253,8 +235,19 @@ namespace DevExpress.XtraBars
             RefreshViews();
         }
 
+        /// <summary>True when the links stand inline in a menu.</summary>
+        protected virtual bool LinksInline
+        {
+            get { return true; }
+        }
+
         protected override void AddViews(List<ToolStripItem> views, BarItemLink link, bool inMenu, int depth)
         {
+            if (!LinksInline)
+            {
+                base.AddViews(views, link, inMenu, depth);
+                return;
+            }
             if (!inMenu)
             {
                 ToolStripDropDownButton button = new ToolStripDropDownButton();

@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
-using OblaVo.Bacchus.Common.Windows.Controls.Themes;
 using OblaVo.Bacchus.Common.Windows.Core;
 using OblaVo.Bacchus.Common.Windows.WindowManagement;
 using OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid;
