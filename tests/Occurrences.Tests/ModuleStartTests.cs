@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+using OblaVo.Bacchus.CommandsCore;
+using OblaVo.Bacchus.Common.Windows.ManagedLists;
+using OblaVo.Bacchus.Common.Windows.WindowManagement;
+using OblaVo.Bacchus.Common.Windows.WindowRegistration;
+using OblaVo.Bacchus.Windows.Occurrences;
+using OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates;
+using OblaVo.Bacchus.Windows.Occurrences.ManagedLists;
+using OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates;
+using Xunit;
+
+namespace Occurrences.Tests
+{
+    /// <summary>L1: the host loads both modules; they register their windows, tiles, editors and command logics.</summary>
+    public class ModuleStartTests
+    {
+        [Theory]
+        [InlineData(OccurrencesModule.OccurencesListFormName, typeof(OccurrenceListForm))]
+        [InlineData(OccurrencesModule.OccurrenceDetailsFormName, typeof(OccurrenceDetailsForm))]
+        [InlineData(OccurrenceIncidentsModule.OccurrenceIncidentListFormName, typeof(OccurrenceIncidentListForm))]
+        [InlineData(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName, typeof(OccurrenceIncidentDetailsForm))]
+        [InlineData(OccurrenceIncidentsModule.OccurrenceIncidentTemplatesListFormName, typeof(OccurrenceIncidentTemplatesListForm))]
+        [InlineData(OccurrenceIncidentsModule.RiskAssessmentMatrixListFormName, typeof(RiskAssessmentMatrixListForm))]
+        [InlineData(OccurrenceIncidentsModule.StandardEventsListFormName, typeof(StandardEventTemplatesListForm))]
+        public void EachRegisteredKeyOpensItsForm(string key, Type formType)
+        {
+            Assert.NotNull(ModuleHost.Host);
+            Assert.True(WindowFactory.Instance.WindowExists(key));
+            Form window = WindowManager.Instance.GetWindow(key) as Form;
+            try
+            {
+                Assert.IsType(formType, window);
+            }
+            finally
+            {
+                window?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void InitialiseRegistersTilesEditorsAndCommandLogics()
+        {
+            var host = ModuleHost.Host;
+            Assert.NotNull(host.Tiles["Occurrences.OccurrencesTile"]);
+            Assert.NotNull(host.Tiles["Occurrences.OccurrenceIncidentsTile"]);
+            Assert.Equal(typeof(EditOccurrenceTypeDialog), ManagedListEditorFactory.Instance.GetEditorType("ReportType"));
+            Assert.Equal(typeof(EditClassificationItemDialog), ManagedListEditorFactory.Instance.GetEditorType("ClassificationItem"));
+            Assert.Equal(typeof(EditIncidentStageTypeDialog), ManagedListEditorFactory.Instance.GetEditorType("OccurrenceIncidentStageType"));
+            Assert.Equal(typeof(UserDefinedManagedListItemDialog), ManagedListEditorFactory.Instance.GetEditorType("ReferenceListItem"));
+            Assert.True(CommandLogicStore.Instance.Contains(CommandLogicID.CloseIncidentCommandLogic));
+            Assert.True(CommandLogicStore.Instance.Contains(CommandLogicID.AcceptOccurrenceCommandLogic));
+        }
+    }
+}
