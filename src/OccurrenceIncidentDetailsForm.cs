@@ -1904,7 +1904,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // 
             // TransferOccurrence
             // 
-            this.TransferOccurrence.ID = OblaVo.Bacchus.CommandsCore.CommandLogicID.TransferOccurrence;
+            this.TransferOccurrence.ID = OblaVo.Bacchus.CommandsCore.CommandLogicID.TransferOccurrenceToIncident;
             this.TransferOccurrence.Execute += new OblaVo.Bacchus.CommandsCore.CommandEventHandler(this.ExecuteHandler);
             this.TransferOccurrence.Update += new OblaVo.Bacchus.CommandsCore.CommandEventHandler(this.UpdateHandler);
             // 

@@ -85,7 +85,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
             mStageRegisterOpenActionCommand.Tag = Controllers.Command_Helpers.IncidentStageRegisterCommandID.OpenAction;
             mStageRegisterCompleteActionCommand.Tag = Controllers.Command_Helpers.IncidentStageRegisterCommandID.CompleteAction;
-            mStageRegisterDeleteActionCommand.Tag = Controllers.Command_Helpers.IncidentStageRegisterCommandID.CompleteAction;
+            mStageRegisterDeleteActionCommand.Tag = Controllers.Command_Helpers.IncidentStageRegisterCommandID.DeleteAction;
             mStageRegisterActionsCommandManager.Selection = mStageRegisterActionSelection;
             
             mStageRegisterOpenTeamMemberCommand.Tag = Controllers.Command_Helpers.IncidentStageRegisterCommandID.OpenTeamMember;

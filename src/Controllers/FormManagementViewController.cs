@@ -45,9 +45,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 			:base((IListView)listView, null)
 		{
 			this.FormManagementView = listView;
-			// The list filter tests ReportForm.Archived against true.
+			// The default view hides archived forms (as the form filter does unless asked to show them).
 			mListFilterCondition = new SimpleCondition("ReportForm.Archived",
-					Operator.Equals, new object[] { true });
+					Operator.NotEqual, new object[] { true });
 			mSaveHelper = new BusinessObjectSaveHelper();
 			mCommandHelper = new ReportFormCommandHelper();
 			mSaveHelper.SaveFailure += SaveFailure;

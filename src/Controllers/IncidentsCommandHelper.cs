@@ -948,11 +948,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             // to the database.
             OccurrenceIncident workIncident = save ? incident.Clone() : incident;
 
-            //Only load those incidents that still in progress
+            //Only load those incidents that still in progress, other than this one
             Conjunction condition = new Conjunction()
                                         {
-                                            { "OccurrenceIncident.StatusID", Operator.Equals, 2 },
-                                            { "OccurrenceIncident.ID", Operator.Equals, workIncident.ID }
+                                            { "OccurrenceIncident.StatusID", Operator.NotEquals, 2 },
+                                            { "OccurrenceIncident.ID", Operator.NotEquals, workIncident.ID }
                                         };
 
             ArrayList availableItemTypes = new ArrayList(){"OccurrenceIncident"};

@@ -133,7 +133,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 				// Stored IDs are replaced by exactly the ticked items; unticked folders drop out.
 				for (int i = 0; i < this.SearchFoldersCheckedListBox.CheckedItems.Count; i++)
 				{
-					FolderDisplayItem item = (FolderDisplayItem)this.SearchFoldersCheckedListBox.CheckedItems[i];
+					FolderDisplayItem item = (FolderDisplayItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)this.SearchFoldersCheckedListBox.CheckedItems[i]).Value;
 					this.mIncidentSettings.SearchFoldersIDList.Add(item.ID);
 				}
 			}
@@ -144,7 +144,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 
 				for (int i = 0; i < this.MyFoldersCheckedListBox.CheckedItems.Count; i++)
 				{
-					FolderDisplayItem item = (FolderDisplayItem)this.MyFoldersCheckedListBox.CheckedItems[i];
+					FolderDisplayItem item = (FolderDisplayItem)((DevExpress.XtraEditors.Controls.CheckedListBoxItem)this.MyFoldersCheckedListBox.CheckedItems[i]).Value;
 					this.mIncidentSettings.MyFoldersIDList.Add(item.ID);
 				}
 			}

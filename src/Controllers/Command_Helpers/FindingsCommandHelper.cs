@@ -612,9 +612,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
 					for (int findingIndex = editedIncident.Classifications.Count - 1; findingIndex >= 0; findingIndex--)
 					{
 						var classification = editedIncident.Classifications[findingIndex];
-						// Classifications of nonconformance findings are matched on NCID, while
-						// those of observations are matched on FindingID.
-						if (classification.NCID == finding.ID)
+						// Classifications of nonconformance findings are matched on NCID (the
+						// nonconformance's ID), while those of observations are matched on FindingID.
+						if (ncFinding != null && classification.NCID == ncFinding.NonConformanceID)
 						{
 							editedIncident.Classifications.Remove(classification);
 						}

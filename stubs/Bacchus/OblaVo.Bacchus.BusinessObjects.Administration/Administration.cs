@@ -16,7 +16,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Administration
     [Serializable]
     public class AccountTemplate : BacchusBusinessBase<AccountTemplate>
     {
-        private bool mOccurrenceRoutingEnabled = true;
+        private bool mOccurrenceRoutingEnabled = OblaVo.Bacchus.BusinessObjects.Common.SeedData.OccurrenceRoutingEnabled;
 
         protected AccountTemplate()
         {

@@ -46,6 +46,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
             new SeedPerson { ID = 4, FirstName = "David", LastName = "Hughes", DepartmentID = 2, JobRoleID = 2, JobRole = "Operator", Email = "david.hughes@example.com", UserName = "dhughes" },
         }.AsReadOnly();
 
+        /// <summary>The account's setting: incident templates may set owners per location (routing).</summary>
+        public static readonly bool OccurrenceRoutingEnabled = true;
+
         private static int mCurrentUserID = 1;
 
         /// <summary>The signed-in user's person ID (the seed signs in person 1; a sign-in may change it).</summary>

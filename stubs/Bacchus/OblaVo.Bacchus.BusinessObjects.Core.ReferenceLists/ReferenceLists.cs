@@ -6,12 +6,25 @@ using OblaVo.Filters.Conditions;
 
 namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
 {
+    /// <summary>The column names of a user-defined list; adding a name already there leaves the list as it is.</summary>
+    [Serializable]
+    public class ColumnNames : System.Collections.ObjectModel.Collection<string>
+    {
+        protected override void InsertItem(int index, string item)
+        {
+            if (!Contains(item))
+            {
+                base.InsertItem(index, item);
+            }
+        }
+    }
+
     /// <summary>The definition of a user-defined list: its name, columns and the column items show by.</summary>
     [Serializable]
     public class ListDefinition : BacchusBusinessBase<ListDefinition>
     {
         private string mDisplayName = String.Empty;
-        private List<string> mColumns = new List<string> { "Name" };
+        private ColumnNames mColumns = new ColumnNames { "Name" };
         private string mDisplayColumn = "Name";
         private bool mIsHierarchical;
 
@@ -59,8 +72,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
             set { SetField(ref mDisplayName, value); }
         }
 
-        /// <summary>The list's columns ("Name" first).</summary>
-        public List<string> Columns
+        /// <summary>The list's columns ("Name" first; a name is held once).</summary>
+        public ColumnNames Columns
         {
             get { return mColumns; }
         }
@@ -241,7 +254,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
         }
 
         /// <summary>Makes the extra values match the list's columns (adds missing ones, drops unknown ones).</summary>
-        public void ValidateColumns(List<string> columns)
+        public void ValidateColumns(IEnumerable<string> columns)
         {
             foreach (string column in columns)
             {
@@ -250,7 +263,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
                     mAdditionalData.Add(new AdditionalColumnRow { ColumnName = column });
                 }
             }
-            mAdditionalData.RemoveAll(r => !columns.Contains(r.ColumnName));
+            mAdditionalData.RemoveAll(r => !System.Linq.Enumerable.Contains(columns, r.ColumnName));
         }
 
         /// <summary>Children go with the item.</summary>
@@ -413,6 +426,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
             if (table == null)
             {
                 return new RecordsCount(0);
+            }
+            if (table == "ListRegister")
+            {
+                // The register of the user-defined lists holds the list definitions.
+                table = typeof(ListDefinition).Name;
             }
             int count = 0;
             foreach (object record in ObjectStore.All<object>(table))

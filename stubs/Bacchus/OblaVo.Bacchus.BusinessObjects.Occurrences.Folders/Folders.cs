@@ -417,7 +417,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
     }
 
     /// <summary>Incident, stage and action folders in one list.</summary>
-    public class OccurrenceIncidentCombinedFoldersList : System.ComponentModel.BindingList<object>, IBacchusRootListBase
+    public class OccurrenceIncidentCombinedFoldersList : System.ComponentModel.BindingList<IFolder>, IBacchusRootListBase
     {
         internal void Fill(OccurrenceIncidentCombinedVirtualListFetcher fetcher)
         {

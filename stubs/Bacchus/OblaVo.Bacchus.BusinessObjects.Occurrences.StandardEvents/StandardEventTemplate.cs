@@ -18,6 +18,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
 
         private string mName = String.Empty;
         private string mDescription = String.Empty;
+        private int mOwnerPersonID = -1;
+        private int mDepartmentID = -1;
+        private int mPriorityID = -1;
         private StandardEventTemplateClassificationsCollection mClassifications = new StandardEventTemplateClassificationsCollection();
         private StandardEventTemplateRiskAssessmentsCollection mRiskAssessments = new StandardEventTemplateRiskAssessmentsCollection();
 
@@ -46,7 +49,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
 
         protected override void AddBusinessRules()
         {
-            AddRequiredRule("Name", "A standard event needs a name.");
+            AddRequiredRule("Title", "A standard event needs a title.");
         }
 
         public override string FriendlyName
@@ -57,7 +60,35 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
         public string Name
         {
             get { return mName; }
+            set { Title = value; }
+        }
+
+        /// <summary>The standard event's title (its name).</summary>
+        public string Title
+        {
+            get { return mName; }
             set { SetField(ref mName, value); }
+        }
+
+        /// <summary>The owner an incident closed with the standard event gets (-1: none).</summary>
+        public int OwnerPersonID
+        {
+            get { return mOwnerPersonID; }
+            set { SetField(ref mOwnerPersonID, value); }
+        }
+
+        /// <summary>The department of the incident (-1: none).</summary>
+        public int DepartmentID
+        {
+            get { return mDepartmentID; }
+            set { SetField(ref mDepartmentID, value); }
+        }
+
+        /// <summary>The priority of the incident (-1: none).</summary>
+        public int PriorityID
+        {
+            get { return mPriorityID; }
+            set { SetField(ref mPriorityID, value); }
         }
 
         public string Description

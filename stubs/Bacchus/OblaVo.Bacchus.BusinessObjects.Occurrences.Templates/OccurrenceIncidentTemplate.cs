@@ -884,6 +884,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             get { return mName; }
         }
 
+        /// <summary>The occurrence type's name, as the type grids show it.</summary>
+        public string Description
+        {
+            get { return mName; }
+        }
+
         public override string FriendlyName
         {
             get { return mName; }

@@ -149,6 +149,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
     [Serializable]
     public class BooleanDataField : BaseDataField
     {
+        /// <summary>A yes/no field starts as "no".</summary>
+        public BooleanDataField()
+        {
+            Value = false;
+        }
+
         public override string DataType
         {
             get { return "boolean"; }

@@ -21,7 +21,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private int mStageID = -1;
         private int mNCID = -1;
         private string mFindingDescription = String.Empty;
-        [ReferenceField]
+        // A link to the finding (held by its stage), not a child: its state is not this object's state.
+        [ReferenceField, Csla.NotUndoable]
         private OccurrenceIncidentFinding mFinding;
 
         public OccurrenceIncidentClassification()
@@ -324,7 +325,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private int mFindingStageID = -1;
         private int mNCID = -1;
         private string mFindingDescription = String.Empty;
-        [ReferenceField]
+        // A link to the finding (held by its stage), not a child: its state is not this object's state.
+        [ReferenceField, Csla.NotUndoable]
         private OccurrenceIncidentFinding mFinding;
 
         public OccurrenceIncidentRiskAssessment()

@@ -54,6 +54,25 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             }
         }
 
+        /// <summary>Follows one changed record in a list: its row is replaced by the stored one, dropped when it is gone or no longer meets the condition, added when it newly meets it.</summary>
+        public static void Follow<X>(IList<X> list, int id, Func<X, int> idOf, X stored, Condition condition, Action<int, X> replace, Action<X> remove) where X : class
+        {
+            int index = -1;
+            for (int i = 0; i < list.Count && index < 0; i++)
+            {
+                index = idOf(list[i]) == id ? i : -1;
+            }
+            bool keep = stored != null && (condition == null || condition.Evaluate(stored));
+            if (keep)
+            {
+                replace(index, stored);
+            }
+            else if (index >= 0)
+            {
+                remove(list[index]);
+            }
+        }
+
         /// <summary>The rows of a register with those of one incident replaced by fresh ones (kept where the old ones were).</summary>
         public static List<X> ReplaceIncidentRows<X>(IEnumerable<X> current, Func<X, int> incidentOf, int incidentID, List<X> fresh)
         {
@@ -80,7 +99,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         private static void OnStoreChanged(object sender, StoreChangedEventArgs e)
         {
-            if (e.Table != "Occurrence" && e.Table != "OccurrenceIncident")
+            if (e.Table != "Occurrence" && e.Table != "OccurrenceIncident" && e.Table != "ReportForm" && e.Table != "UIElement")
             {
                 return;
             }
@@ -1012,9 +1031,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return true; }
         }
 
+        /// <summary>The occurrence status shows as its name (the list's grid formats it as a label key).</summary>
         public override Type PropertyType
         {
-            get { return mInner.PropertyType; }
+            get { return mInner.PropertyType == typeof(OccurrenceStatusValue) ? typeof(string) : mInner.PropertyType; }
         }
 
         public override string DisplayName
@@ -1030,7 +1050,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public override object GetValue(object component)
         {
             object target = Target(component);
-            return target == null ? null : mInner.GetValue(target);
+            object value = target == null ? null : mInner.GetValue(target);
+            return value is OccurrenceStatusValue ? value.ToString() : value;
         }
 
         public override void ResetValue(object component)

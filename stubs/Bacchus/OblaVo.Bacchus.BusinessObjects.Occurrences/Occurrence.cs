@@ -139,6 +139,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>Checks the form's fields: a field the form makes mandatory must have a value.</summary>
         public bool ValidateDataFields(UIElementCollection elements)
         {
+            mCheckedElements = elements;
             foreach (BrokenRule rule in new List<BrokenRule>(BrokenRulesCollection))
             {
                 if (rule is DataFieldBrokenRule)
@@ -437,9 +438,20 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return base.IsDirty || mNotes.IsDirty || mAttachments.IsDirty; }
         }
 
+        [NonSerialized]
+        private UIElementCollection mCheckedElements;
+
+        /// <summary>Valid when its rules pass, the form's fields last checked still pass (re-checked with their current values) and its notes and attachments are valid.</summary>
         public override bool IsValid
         {
-            get { return base.IsValid && mNotes.IsValid && mAttachments.IsValid; }
+            get
+            {
+                if (mCheckedElements != null)
+                {
+                    ValidateDataFields(mCheckedElements);
+                }
+                return base.IsValid && mNotes.IsValid && mAttachments.IsValid;
+            }
         }
 
         /// <summary>The occurrence's text for keyword searches: number, title, type, location, field values and notes.</summary>

@@ -418,12 +418,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         protected override void InsertItem(int index, OccurrenceIncidentStage item)
         {
-            base.InsertItem(index, item);
+            // The workflow item comes first: listeners of the stage list place the new stage by it.
             OccurrenceIncident incident = Incident;
             if (incident != null && incident.StageWorkflows.ItemForStage(item) == null)
             {
                 incident.StageWorkflows.AddForStage(item, mInsertPosition);
             }
+            base.InsertItem(index, item);
         }
 
         protected override void RemoveItem(int index)
@@ -1155,8 +1156,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         TeamMember = TeamMembers,
         Team_Members = TeamMembers,
         EditTeamMembers = TeamMembers,
+        // The stage panel's Add > Team Member command reaches the stage controller's case that adds with Financial.
+        Financial = TeamMembers,
         Attachments = 8,
-        Financial = 16,
-        RCA = 32
+        // The stage panel's Add > Attachment command reaches the stage controller's case that adds with RCA.
+        RCA = Attachments
     }
 }

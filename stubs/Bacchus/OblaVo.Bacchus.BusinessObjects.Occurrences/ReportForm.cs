@@ -221,6 +221,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             FillElements(elements == null ? UIElement.AllElements() : new List<UIElement>(elements));
         }
 
+        /// <summary>Takes each named field from the list; one the list lacks (made after it was read) comes from the store.</summary>
         private void FillElements(IList<UIElement> elements)
         {
             foreach (string name in mFormElementList.Split(','))
@@ -229,13 +230,19 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
                 {
                     continue;
                 }
+                UIElement found = null;
                 foreach (UIElement element in elements)
                 {
                     if (String.Equals(element.ElementName, name, StringComparison.OrdinalIgnoreCase))
                     {
-                        mElementCollection.Add(element);
+                        found = element;
                         break;
                     }
+                }
+                found = found ?? UIElementList.FindStoredElement(name);
+                if (found != null)
+                {
+                    mElementCollection.Add(found);
                 }
             }
         }
@@ -369,8 +376,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The designed forms (fetched by condition, paged for the form management view).</summary>
     [Serializable]
-    public class ReportFormsList : BacchusBusinessListBase<ReportFormsList, ReportForm>, IBacchusRootListBase
+    public class ReportFormsList : BacchusBusinessListBase<ReportFormsList, ReportForm>, IBacchusRootListBase, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mFollowing;
+
         private ReportFormsList()
         {
         }
@@ -394,6 +406,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
             ReportFormsList all = GetReportFormsList(condition);
             ReportFormsList page = new ReportFormsList();
+            page.mCondition = condition;
             List<ReportForm> items = new List<ReportForm>();
             for (int i = pageIndex * pageSize; i < all.Count && (pageSize <= 0 || i < (pageIndex + 1) * pageSize); i++)
             {
@@ -403,10 +416,24 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return page;
         }
 
-        /// <summary>Adds the forms of a fetched page.</summary>
+        /// <summary>Adds the forms of a fetched page; the list then follows the store with the page's condition.</summary>
         public void ApplyList(ReportFormsList page)
         {
             Load(new List<ReportForm>(page));
+            mCondition = page.mCondition;
+            if (!mFollowing)
+            {
+                mFollowing = true;
+                LiveLists.Register(this);
+            }
+        }
+
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table == "ReportForm")
+            {
+                LiveLists.Follow(this, id, f => f.ID, ReportForm.AllForms().Find(f => f.ID == id), mCondition, ReplaceItemNoDelete, RemoveItemNoDelete);
+            }
         }
     }
 }

@@ -85,6 +85,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private string mDefaultLabel = String.Empty;
         private string mDefaultValue = String.Empty;
         private string mTooltip = String.Empty;
+        private string mPrefix = String.Empty;
+        private string mSuffix = String.Empty;
         private int mFieldCategoryID = -1;
         private bool mIsConfidential;
         private bool mIsMatchingField;
@@ -220,10 +222,36 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             set { SetField(ref mTooltip, value); }
         }
 
+        /// <summary>Text shown before the value (Formatting tab).</summary>
+        public string Prefix
+        {
+            get { return mPrefix; }
+            set { SetField(ref mPrefix, value); }
+        }
+
+        /// <summary>Text shown after the value (Formatting tab).</summary>
+        public string Suffix
+        {
+            get { return mSuffix; }
+            set { SetField(ref mSuffix, value); }
+        }
+
         public int FieldCategoryID
         {
             get { return mFieldCategoryID; }
             set { SetField(ref mFieldCategoryID, value); }
+        }
+
+        /// <summary>The data type as the field list shows it.</summary>
+        public string DataTypeFriendlyName
+        {
+            get { return new DataType(DataType).DataTypeFriendlyName; }
+        }
+
+        /// <summary>The control type as the field list shows it.</summary>
+        public string ControlTypeFriendlyName
+        {
+            get { return String.IsNullOrEmpty(mControlType) ? String.Empty : new ControlType(mControlType, DataType).ControlTypeFriendlyName; }
         }
 
         public string CategoryName
@@ -573,8 +601,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>All field definitions (fetched by condition, paged for the field management view).</summary>
     [Serializable]
-    public class UIElementList : BacchusBusinessListBase<UIElementList, UIElement>, IBacchusRootListBase
+    public class UIElementList : BacchusBusinessListBase<UIElementList, UIElement>, IBacchusRootListBase, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mFollowing;
+
         private UIElementList()
         {
         }
@@ -604,6 +637,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
             UIElementList all = GetUIElementList(condition);
             UIElementList page = new UIElementList();
+            page.mCondition = condition;
             List<UIElement> items = new List<UIElement>();
             for (int i = pageIndex * pageSize; i < all.Count && (pageSize <= 0 || i < (pageIndex + 1) * pageSize); i++)
             {
@@ -649,11 +683,25 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return element == null ? -1 : IndexOf(element);
         }
 
-        /// <summary>Adds the items of a fetched page.</summary>
+        /// <summary>Adds the items of a fetched page; the list then follows the store with the page's condition.</summary>
         public void ApplyList(UIElementList page)
         {
             List<UIElement> items = new List<UIElement>(page);
             Load(items);
+            mCondition = page.mCondition;
+            if (!mFollowing)
+            {
+                mFollowing = true;
+                LiveLists.Register(this);
+            }
+        }
+
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table == "UIElement")
+            {
+                LiveLists.Follow(this, id, e => e.ID, UIElement.AllElements().Find(e => e.ID == id), mCondition, ReplaceItemNoDelete, RemoveItemNoDelete);
+            }
         }
     }
 

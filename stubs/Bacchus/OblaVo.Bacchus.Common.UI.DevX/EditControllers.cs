@@ -56,8 +56,21 @@ namespace OblaVo.Bacchus.Common.UI.DevX
             get { return mControl; }
         }
 
-        /// <summary>The name of the field the editor belongs to.</summary>
-        public string ControlName { get; set; }
+        /// <summary>The name of the field the editor belongs to; the editor is named after it ("Name" + "control").</summary>
+        public string ControlName
+        {
+            get { return mControlName; }
+            set
+            {
+                mControlName = value;
+                if (mControl != null && !String.IsNullOrEmpty(value))
+                {
+                    mControl.Name = value + "control";
+                }
+            }
+        }
+
+        private string mControlName;
 
         /// <summary>The kind of object the field belongs to.</summary>
         public string ObjectContext { get; set; }

@@ -27,7 +27,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         protected IList mData;
         protected readonly List<GridViewController> mGridViewControllers = new List<GridViewController>();
         protected IBusinessObjectSaveHelper mSaveHelper;
-        /// <summary>A condition every search of the list also applies (e.g. hiding archived records).</summary>
+        /// <summary>The condition of the list's default view, until the user searches (e.g. hiding archived records).</summary>
         protected Condition mListFilterCondition;
         private readonly IListView mListView;
         private Condition mSearchCondition;
@@ -148,19 +148,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
         }
 
-        /// <summary>The condition a fetch uses: the search condition (after AddToCondition) and the list filter.</summary>
+        /// <summary>
+        /// The condition a fetch uses: the search condition (after AddToCondition) once the user searched (a filter
+        /// pane's search says itself whether archived records show), else the list filter (the list's default view).
+        /// </summary>
         private Condition EffectiveCondition()
         {
-            Condition condition = mSearchCondition != null ? AddToCondition(mSearchCondition) : null;
-            if (mListFilterCondition == null)
-            {
-                return condition;
-            }
-            if (condition == null)
-            {
-                return mListFilterCondition;
-            }
-            return new Conjunction(condition, mListFilterCondition);
+            return mSearchCondition != null ? AddToCondition(mSearchCondition) : mListFilterCondition;
         }
 
         /// <summary>The condition the list is fetched with (null: every record).</summary>

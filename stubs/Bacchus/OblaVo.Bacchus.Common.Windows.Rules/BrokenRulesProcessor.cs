@@ -106,13 +106,10 @@ namespace OblaVo.Bacchus.Common.Windows.Rules
             return result;
         }
 
+        /// <summary>Clears the marks the provider holds (setting an empty error on every control would create one per control).</summary>
         private static void ClearErrors(Control parent, ErrorProvider errorProvider)
         {
-            errorProvider.SetError(parent, string.Empty);
-            foreach (Control child in parent.Controls)
-            {
-                ClearErrors(child, errorProvider);
-            }
+            errorProvider.Clear();
         }
 
         private static void FindBound(Control parent, string propertyName, List<Control> found)

@@ -224,12 +224,15 @@ namespace OblaVo.Bacchus.HostStandIn
                 ParameterInfo[] parameters = constructor.GetParameters();
                 object[] arguments = new object[parameters.Length];
                 bool ok = true;
+                bool viewGiven = false;
                 for (int i = 0; i < parameters.Length && ok; i++)
                 {
+                    // The view goes to the first parameter that takes it; a later window parameter gets the form.
                     Type parameterType = parameters[i].ParameterType;
-                    if (view != null && parameterType.IsInstanceOfType(view))
+                    if (view != null && !viewGiven && parameterType.IsInstanceOfType(view))
                     {
                         arguments[i] = view;
+                        viewGiven = true;
                     }
                     else if (parameterType.IsInstanceOfType(form))
                     {

@@ -84,6 +84,11 @@ namespace OblaVo.Bacchus.HostStandIn
         /// <summary>Loads modules: initialises each, then lets each finish (PostInitialise), then shows the tiles.</summary>
         public void LoadPlugins(params IPlugin[] plugins)
         {
+            // The host's own managed lists (the modules register their reference and classification lists).
+            ListFactory.Instance.Register("Occurrence types", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.ReportType),
+                typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.ReportTypesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.OCCURRENCES, true, "ReportType");
+            ListFactory.Instance.Register("Incident stage types", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentStageType),
+                typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentStageTypesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "OccurrenceIncidentStageType");
             foreach (IPlugin plugin in plugins)
             {
                 plugin.BeginInit();
@@ -100,6 +105,28 @@ namespace OblaVo.Bacchus.HostStandIn
                 }
             }
             mMainForm.RefreshAdministration();
+            // Like the server's change notices: a change of the field definitions is passed to the modules
+            // with the window since the previous notice; the modules queue their updates on the host window.
+            IntPtr handle = mMainForm.Handle;
+            mListWindowEnd = DateTime.Now;
+            OblaVo.Bacchus.BusinessObjects.Core.ObjectStore.Changed += StoreChanged;
+        }
+
+        private DateTime mListWindowEnd;
+
+        private void StoreChanged(object sender, OblaVo.Bacchus.BusinessObjects.Core.StoreChangedEventArgs e)
+        {
+            // Only the field definitions are kept by the modules as a windowed list (other lists follow their channels).
+            if (e.Table != "UIElement")
+            {
+                return;
+            }
+            DateTime windowStart = mListWindowEnd;
+            mListWindowEnd = DateTime.Now;
+            foreach (IPlugin2 plugin in mPlugins.OfType<IPlugin2>())
+            {
+                plugin.ListsUpdated(windowStart, new[] { e.Table });
+            }
         }
 
         /// <summary>Ends the modules (FinalizePlugin), last loaded first.</summary>
@@ -138,7 +165,11 @@ namespace OblaVo.Bacchus.HostStandIn
             {
                 handler(this, listNames);
             }
-            DateTime now = DateTime.Now;
+            NotifyListsUpdated(DateTime.Now, listNames);
+        }
+
+        private void NotifyListsUpdated(DateTime windowStart, string[] listNames)
+        {
             foreach (IPlugin plugin in mPlugins)
             {
                 IWindowedListUpdateClient client = plugin as IWindowedListUpdateClient;
@@ -149,7 +180,7 @@ namespace OblaVo.Bacchus.HostStandIn
                 IPlugin2 plugin2 = plugin as IPlugin2;
                 if (plugin2 != null)
                 {
-                    plugin2.ListsUpdated(now, listNames);
+                    plugin2.ListsUpdated(windowStart, listNames);
                 }
             }
         }

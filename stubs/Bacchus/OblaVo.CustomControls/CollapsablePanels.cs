@@ -30,7 +30,8 @@ namespace OblaVo.CustomControls
         protected string mTooltipText = string.Empty;
         private readonly ToolTip mToolTip = new ToolTip();
         private bool mIsCollapsed;
-        private int mHeaderHeight = 24;
+        private readonly Dictionary<Control, int> mContentHeights = new Dictionary<Control, int>();
+        private int mHeaderHeight = 30;
         private int mExpandedHeight = 100;
         private int mInitLevel;
 
@@ -52,6 +53,7 @@ namespace OblaVo.CustomControls
             set
             {
                 mHeaderHeight = Math.Max(0, value);
+                PerformLayout();
                 InvalidateHeader();
             }
         }
@@ -143,18 +145,49 @@ namespace OblaVo.CustomControls
             mTooltipText = mIsCollapsed ? "Click to expand" : "Click to collapse";
         }
 
-        /// <summary>Measures the height the content needs below the header.</summary>
+        /// <summary>The area below the header: docked content fills it, never the header.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle area = base.DisplayRectangle;
+                return new Rectangle(area.X, area.Y + mHeaderHeight, area.Width, Math.Max(0, area.Height - mHeaderHeight));
+            }
+        }
+
+        /// <summary>Measures the height the content needs below the header (docked content: the height it was added with).</summary>
         protected void CalculateExpandedHeight()
         {
             int bottom = mHeaderHeight;
             foreach (Control child in Controls)
             {
-                if (child.Visible)
+                if (!child.Visible)
+                {
+                    continue;
+                }
+                int height;
+                if (child.Dock != DockStyle.None && mContentHeights.TryGetValue(child, out height))
+                {
+                    bottom = Math.Max(bottom, mHeaderHeight + height);
+                }
+                else
                 {
                     bottom = Math.Max(bottom, child.Bottom);
                 }
             }
             mExpandedHeight = bottom + BorderWidth + 2;
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            mContentHeights[e.Control] = e.Control.Height;
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            mContentHeights.Remove(e.Control);
         }
 
         /// <summary>Sizes the panel for its state and lets the group restack its panels.</summary>
@@ -197,14 +230,12 @@ namespace OblaVo.CustomControls
                     e.Graphics.FillRectangle(brush, header);
                 }
             }
-            int x = 4;
+            // The caption is the header's own labels (the panel's Text is only its designer name).
             if (ImageList != null && ImageIndex >= 0 && ImageIndex < ImageList.Images.Count)
             {
                 Image image = ImageList.Images[ImageIndex];
-                e.Graphics.DrawImage(image, x, Math.Max(0, (mHeaderHeight - image.Height) / 2));
-                x += image.Width + 4;
+                e.Graphics.DrawImage(image, 8, Math.Max(0, (Math.Min(mHeaderHeight, 32) - image.Height) / 2));
             }
-            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(x, 0, Math.Max(0, Width - x - 20), mHeaderHeight), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             TextRenderer.DrawText(e.Graphics, mIsCollapsed ? "+" : "-", Font, new Rectangle(Width - 18, 0, 16, mHeaderHeight), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
             if (BorderWidth > 0)
             {

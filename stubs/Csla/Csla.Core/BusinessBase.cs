@@ -115,7 +115,7 @@ namespace Csla.Core
         }
 
         /// <summary>Marks the object changed; tells the listeners unless suppressEvent.</summary>
-        protected void MarkDirty(bool suppressEvent)
+        private void MarkDirty(bool suppressEvent)
         {
             mIsDirty = true;
             if (!suppressEvent)
@@ -173,6 +173,12 @@ namespace Csla.Core
         {
             get { return mEditLevelAdded; }
             set { mEditLevelAdded = value; }
+        }
+
+        /// <summary>True when a collection or object holds this child.</summary>
+        internal bool HasParent
+        {
+            get { return mParent != null; }
         }
 
         /// <summary>Internal state changes made by the data portal.</summary>

@@ -48,6 +48,25 @@ namespace Csla.Core
         /// <summary>Fills Index from the source.</summary>
         protected abstract void BuildIndex();
 
+        /// <summary>The property of T (or of the first item) with the name; null for an empty name.</summary>
+        protected PropertyDescriptor FindProperty(string propertyName)
+        {
+            if (string.IsNullOrEmpty(propertyName))
+            {
+                return null;
+            }
+            PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(T)).Find(propertyName, false);
+            if (property == null && mSource.Count > 0 && mSource[0] != null)
+            {
+                property = TypeDescriptor.GetProperties(mSource[0]).Find(propertyName, false);
+            }
+            if (property == null)
+            {
+                throw new ArgumentException("No property " + propertyName + " on " + typeof(T).Name + ".", "propertyName");
+            }
+            return property;
+        }
+
         /// <summary>Rebuilds the index and tells the listeners the view was reset.</summary>
         protected void Refresh()
         {

@@ -102,10 +102,25 @@ namespace Csla.Core
             return clone;
         }
 
-        /// <summary>A copied hash table keeps the hashes of the original keys: it is filled again from its copied entries.</summary>
+        /// <summary>A copied hash table or hash set keeps the hashes of the original keys: it is filled again from its copied entries.</summary>
         private static void RehashIfNeeded(object clone)
         {
             Type type = clone.GetType();
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(HashSet<>))
+            {
+                List<object> items = new List<object>();
+                foreach (object item in (System.Collections.IEnumerable)clone)
+                {
+                    items.Add(item);
+                }
+                type.GetMethod("Clear").Invoke(clone, null);
+                MethodInfo add = type.GetMethod("Add");
+                foreach (object item in items)
+                {
+                    add.Invoke(clone, new object[] { item });
+                }
+                return;
+            }
             bool hashed = clone is System.Collections.Hashtable ||
                 (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Dictionary<,>));
             if (!hashed)

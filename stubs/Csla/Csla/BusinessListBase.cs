@@ -252,6 +252,14 @@ namespace Csla
         /// <summary>Creates a new child through its non-public parameterless constructor when there is no override.</summary>
         protected override object AddNewCore()
         {
+            // A handler of AddingNew may supply the new child.
+            AddingNewEventArgs args = new AddingNewEventArgs();
+            OnAddingNew(args);
+            if (args.NewObject is C)
+            {
+                Add((C)args.NewObject);
+                return args.NewObject;
+            }
             ConstructorInfo constructor = typeof(C).GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (constructor == null)
             {

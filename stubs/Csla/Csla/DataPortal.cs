@@ -46,12 +46,6 @@ namespace Csla
             return (T)Create(typeof(T), mNoCriteria);
         }
 
-        /// <summary>Creates a new object of type T with the criteria (DataPortal_Create, then marked new).</summary>
-        public static T Create<T>(object criteria)
-        {
-            return (T)Create(typeof(T), criteria);
-        }
-
         private static object Create(Type objectType, object criteria)
         {
             object obj = CreateInstance(objectType);
@@ -62,12 +56,6 @@ namespace Csla
                 businessObject.DataPortalMarkNew();
             }
             return obj;
-        }
-
-        /// <summary>Loads an object of type T (DataPortal_Fetch, then marked old and clean).</summary>
-        public static T Fetch<T>()
-        {
-            return (T)Fetch(typeof(T), mNoCriteria);
         }
 
         /// <summary>Loads an object of type T with the criteria (DataPortal_Fetch, then marked old and clean).</summary>

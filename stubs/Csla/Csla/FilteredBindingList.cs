@@ -42,12 +42,11 @@ namespace Csla
         /// <summary>Filters on the named property's value (an empty name passes the items themselves to the filter).</summary>
         public void ApplyFilter(string propertyName, object filter)
         {
-            mFilterProperty = SortedBindingList<T>.FindProperty(SourceList, propertyName);
+            mFilterProperty = FindProperty(propertyName);
             mFilter = filter;
             mIsFiltered = true;
             Refresh();
         }
-
 
         protected override void BuildIndex()
         {

@@ -23,7 +23,7 @@ namespace Csla
         /// <summary>Sorts the view by the named property (an empty name sorts by the items themselves).</summary>
         public void ApplySort(string propertyName, ListSortDirection direction)
         {
-            ApplySort(FindProperty(SourceList, propertyName), direction);
+            ApplySort(FindProperty(propertyName), direction);
         }
 
         /// <summary>Sorts the view by the property (null sorts by the items themselves).</summary>
@@ -97,27 +97,8 @@ namespace Csla
             return mIsSorted && (e.PropertyDescriptor == null || mSortProperty == null || e.PropertyDescriptor.Name == mSortProperty.Name);
         }
 
-        /// <summary>The property of T (or of the first item) with the name; null for an empty name.</summary>
-        internal static PropertyDescriptor FindProperty(IList<T> source, string propertyName)
-        {
-            if (string.IsNullOrEmpty(propertyName))
-            {
-                return null;
-            }
-            PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(T)).Find(propertyName, false);
-            if (property == null && source.Count > 0 && source[0] != null)
-            {
-                property = TypeDescriptor.GetProperties(source[0]).Find(propertyName, false);
-            }
-            if (property == null)
-            {
-                throw new ArgumentException("No property " + propertyName + " on " + typeof(T).Name + ".", "propertyName");
-            }
-            return property;
-        }
-
         /// <summary>Compares two sort keys: nulls first, strings without case, comparables by value, else by text.</summary>
-        internal static int CompareValues(object a, object b)
+        private static int CompareValues(object a, object b)
         {
             if (a == null)
             {

@@ -239,6 +239,28 @@ namespace DevExpress.XtraEditors.Repository
             return SourceItem != null ? SourceItem.RaiseFormatEditValue(value) : value;
         }
 
+        /// <summary>A binding removed from the editor stops listening to its value changes.</summary>
+        internal void DropStaleBindingHandlers(System.Windows.Forms.ControlBindingsCollection bindings)
+        {
+            if (EditValueChanged == null)
+            {
+                return;
+            }
+            foreach (Delegate handler in EditValueChanged.GetInvocationList())
+            {
+                System.Windows.Forms.Binding binding = handler.Target as System.Windows.Forms.Binding;
+                bool current = false;
+                foreach (System.Windows.Forms.Binding bound in bindings)
+                {
+                    current |= bound == binding;
+                }
+                if (binding != null && !current)
+                {
+                    EditValueChanged = (EventHandler)Delegate.Remove(EditValueChanged, handler);
+                }
+            }
+        }
+
         protected internal void RaiseEditValueChanged(object sender) { EditValueChanged?.Invoke(sender, EventArgs.Empty); SourceItem?.RaiseEditValueChanged(sender); }
         protected internal void RaiseModified(object sender) { Modified?.Invoke(sender, EventArgs.Empty); SourceItem?.RaiseModified(sender); }
         protected internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)

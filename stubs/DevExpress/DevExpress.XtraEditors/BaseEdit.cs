@@ -89,6 +89,52 @@ namespace DevExpress.XtraEditors
             mProperties.PropertiesChanged += delegate { OnPropertiesChanged(); };
             mProperties.Appearance.Changed += delegate { OnPropertiesChanged(); };
             SetStyle(ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
+            DataBindings.CollectionChanged += delegate { WatchBoundSources(); mProperties.DropStaleBindingHandlers(DataBindings); };
+        }
+
+        private readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, PropertyChangedEventHandler>> mWatched
+            = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, PropertyChangedEventHandler>>();
+
+        /// <summary>
+        /// Shows a bound property's new value when its object reports the change (the object may be
+        /// changed by code, e.g. a command that closes a record, while the editor shows it).
+        /// </summary>
+        private void WatchBoundSources()
+        {
+            foreach (System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, PropertyChangedEventHandler> watched in mWatched)
+            {
+                watched.Key.PropertyChanged -= watched.Value;
+            }
+            mWatched.Clear();
+            foreach (Binding binding in DataBindings)
+            {
+                System.ComponentModel.INotifyPropertyChanged source = binding.DataSource as System.ComponentModel.INotifyPropertyChanged;
+                if (source == null || !string.IsNullOrEmpty(binding.BindingMemberInfo.BindingPath))
+                {
+                    continue;
+                }
+                Binding current = binding;
+                PropertyChangedEventHandler handler = delegate(object sender, PropertyChangedEventArgs e)
+                {
+                    if ((string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == current.BindingMemberInfo.BindingField)
+                        && !IsDisposed && current.BindingManagerBase != null && !ContainsFocus)
+                    {
+                        current.ReadValue();
+                    }
+                };
+                source.PropertyChanged += handler;
+                mWatched.Add(new System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, PropertyChangedEventHandler>(source, handler));
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DataBindings.Clear();
+                WatchBoundSources();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>Creates the settings object of this editor kind.</summary>

@@ -283,6 +283,19 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
 
+        /// <summary>The shown text; writing the same text back keeps the chosen item (and its typed value).</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (value != base.Text)
+                {
+                    base.Text = value;
+                }
+            }
+        }
+
         /// <summary>The index of the chosen item (-1 for none).</summary>
         public int SelectedIndex
         {

@@ -174,7 +174,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int oldFocus = mFocusedRowHandle;
             mList = ResolveList();
             HookList(mList);
-            if (mColumns.Count == 0 && mList.Count > 0) PopulateColumns();
+            if (mColumns.Count == 0 && mList.Count > 0 && !mColumnsJustCleared) PopulateColumns();
             BuildHandles();
             BuildGroups();
             mSelected.Clear();
@@ -544,22 +544,46 @@ namespace DevExpress.XtraGrid.Views.Base
             return listIndex >= 0 && listIndex < mList.Count ? ReadField(mList[listIndex], field) : null;
         }
 
-        private static PropertyDescriptor GetProperty(object row, string field)
+        /// <summary>A field of a data-source row: the list's own descriptors first when it is an ITypedList (dynamic columns).</summary>
+        private PropertyDescriptor GetProperty(object row, string field)
+        {
+            if (row == null || string.IsNullOrEmpty(field)) return null;
+            ITypedList typed = mList as ITypedList;
+            PropertyDescriptor pd = null;
+            if (typed != null)
+            {
+                PropertyDescriptorCollection props = typed.GetItemProperties(null);
+                pd = props == null ? null : props.Find(field, false) ?? props.Find(field, true);
+                if (pd != null && !pd.ComponentType.IsInstanceOfType(row)) pd = null;
+            }
+            return pd ?? FindProperty(row, field);
+        }
+
+        private static PropertyDescriptor FindProperty(object row, string field)
         {
             if (row == null || string.IsNullOrEmpty(field)) return null;
             return TypeDescriptor.GetProperties(row).Find(field, false) ?? TypeDescriptor.GetProperties(row).Find(field, true);
         }
 
-        /// <summary>Reads a field of a row object ("A.B" follows nested properties).</summary>
-        protected static object ReadField(object row, string field)
+        /// <summary>Reads a field of a data-source row ("A.B" follows nested properties).</summary>
+        protected object ReadField(object row, string field)
         {
             if (row == null || string.IsNullOrEmpty(field)) return null;
             PropertyDescriptor pd = GetProperty(row, field);
             if (pd != null) return pd.GetValue(row);
             int dot = field.IndexOf('.');
+            return dot > 0 ? ReadNested(ReadField(row, field.Substring(0, dot)), field.Substring(dot + 1)) : null;
+        }
+
+        private static object ReadNested(object row, string field)
+        {
+            if (row == null || string.IsNullOrEmpty(field)) return null;
+            PropertyDescriptor pd = FindProperty(row, field);
+            if (pd != null) return pd.GetValue(row);
+            int dot = field.IndexOf('.');
             if (dot > 0)
             {
-                return ReadField(ReadField(row, field.Substring(0, dot)), field.Substring(dot + 1));
+                return ReadNested(ReadNested(row, field.Substring(0, dot)), field.Substring(dot + 1));
             }
             return null;
         }
@@ -576,7 +600,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 case UnboundColumnType.String: return typeof(string);
                 case UnboundColumnType.Object: return typeof(object);
             }
-            PropertyDescriptorCollection props = mList.Count > 0 && mList[0] != null ? TypeDescriptor.GetProperties(mList[0]) : GetItemProperties();
+            PropertyDescriptorCollection props = GetItemProperties();
             PropertyDescriptor pd = props == null ? null : props.Find(column.FieldName, true);
             return pd == null ? typeof(object) : pd.PropertyType;
         }
@@ -915,11 +939,22 @@ namespace DevExpress.XtraGrid.Views.Base
             OnColumnsLayoutChanged();
         }
 
+        private bool mColumnsJustCleared;
+
         internal void OnColumnsCleared()
         {
             mFocusedColumn = null;
             OnColumnsLayoutChanged();
-            RefreshData();
+            // Columns cleared by code (to be set up again) are not made up from the data meanwhile.
+            mColumnsJustCleared = true;
+            try
+            {
+                RefreshData();
+            }
+            finally
+            {
+                mColumnsJustCleared = false;
+            }
         }
 
         internal void OnColumnChanged(GridColumn column) { OnColumnsLayoutChanged(); }

@@ -267,6 +267,20 @@ namespace DevExpress.XtraTab
         }
 
         /// <summary>Shows the tabs of the visible pages in order, keeping the selection where it can.</summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (Controls.Count == 0)
+            {
+                // Mono keeps the old selected index when every page goes, and then fails to paint the missing tab.
+                System.Reflection.FieldInfo index = typeof(TabControl).GetField("selected_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (index != null)
+                {
+                    index.SetValue(this, -1);
+                }
+            }
+        }
+
         internal void SyncPages()
         {
             mSyncing = true;

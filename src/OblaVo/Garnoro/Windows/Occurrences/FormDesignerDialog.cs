@@ -660,10 +660,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
       if (exiting)
       {
-        // On a modal form, setting DialogResult closes it once this handler returns. Exiting is
-        // set here so that FormClosing then skips the dirty check.
-        this.DialogResult = DialogResult.OK;
+        // Exiting is set first so that FormClosing then skips the dirty check (setting DialogResult
+        // on a modal form may raise FormClosing at once).
         this.Exiting = true;
+        this.DialogResult = DialogResult.OK;
       }
     }
 

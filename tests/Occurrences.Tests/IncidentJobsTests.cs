@@ -1,0 +1,483 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using OblaVo.Bacchus.BusinessObjects.Occurrences;
+using OblaVo.Bacchus.CommandsCore;
+using OblaVo.Bacchus.Common.Windows.ListDetails;
+using OblaVo.Bacchus.Common.Windows.WindowManagement;
+using OblaVo.Bacchus.Windows.Occurrences;
+using OblaVo.Bacchus.Windows.Occurrences.Controllers;
+using OblaVo.Bacchus.Windows.Occurrences.Views;
+using Xunit;
+
+namespace Occurrences.Tests
+{
+    /// <summary>Drives the incident forms as a user would: modal dialogs are answered when the message loop is idle.</summary>
+    internal static class IncUi
+    {
+        /// <summary>Runs action; each step answers the next modal form that opens (newest first).</summary>
+        public static void Run(Action action, params Action<Form>[] steps)
+        {
+            var queue = new Queue<Action<Form>>(steps);
+            var handled = new HashSet<Form>();
+            Exception failure = null;
+            EventHandler idle = delegate
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !handled.Contains(f));
+                if (top == null || queue.Count == 0)
+                {
+                    return;
+                }
+                handled.Add(top);
+                Shot(top.GetType().Name);
+                try
+                {
+                    queue.Dequeue()(top);
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                    top.DialogResult = DialogResult.Cancel;
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            if (failure != null)
+            {
+                throw new InvalidOperationException("A dialog step failed", failure);
+            }
+            Assert.Empty(queue);
+        }
+
+        /// <summary>Saves a screenshot when INC_SHOTS names a folder.</summary>
+        public static void Shot(string name)
+        {
+            string dir = Environment.GetEnvironmentVariable("INC_SHOTS");
+            if (string.IsNullOrEmpty(dir))
+            {
+                return;
+            }
+            Application.DoEvents();
+            using (var p = System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(dir, DateTime.Now.ToString("HHmmssfff") + "-" + name + ".png")))
+            {
+                p.WaitForExit();
+            }
+        }
+
+        public static T Field<T>(object owner, string name) where T : class
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return field.GetValue(owner) as T;
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Presses a form's command as its button would (update, then execute when enabled); returns whether it ran.</summary>
+        public static bool Press(object owner, string commandField)
+        {
+            bool ran = Field<Command>(owner, commandField).ExecuteCommand();
+            Application.DoEvents();
+            return ran;
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+        public static T Find<T>(Control root) where T : Control
+        {
+            return All(root).OfType<T>().First();
+        }
+
+        public static void Button(Form form, DialogResult result)
+        {
+            All(form).OfType<Button>().First(b => b.DialogResult == result).PerformClick();
+        }
+
+        /// <summary>Types text into the note dialog and presses OK.</summary>
+        public static void Note(Form dialog, string text)
+        {
+            Field<TextBox>(dialog, "mNoteTextBox").Text = text;
+            Button(dialog, DialogResult.OK);
+        }
+    }
+
+    /// <summary>Incident jobs I1-I11: from the Incidents tile, the incident register and the incident details form.</summary>
+    public class IncidentJobsTests : IDisposable
+    {
+        private readonly List<Form> mForms = new List<Form>();
+
+        public IncidentJobsTests()
+        {
+            Assert.NotNull(ModuleHost.Host);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in mForms)
+            {
+                form.Dispose();
+            }
+            Application.DoEvents();
+        }
+
+        private static string Unique(string what)
+        {
+            return "inc " + what + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private static readonly Lazy<ReportType> sReportType = new Lazy<ReportType>(() =>
+        {
+            ReportType type = ReportType.NewReportType();
+            type.Name = Unique("type");
+            return type.Save();
+        });
+
+        private static readonly Lazy<IncidentCostCategory> sCostCategory = new Lazy<IncidentCostCategory>(() =>
+        {
+            IncidentCostCategory category = IncidentCostCategory.NewIncidentCostCategory();
+            category.Name = Unique("cost");
+            return category.Save();
+        });
+
+        /// <summary>A saved incident with the given number of occurrences (the first is main).</summary>
+        private static OccurrenceIncident SavedIncident(int occurrences = 1)
+        {
+            OccurrenceIncident incident = OccurrenceIncident.NewOccurrenceIncident();
+            incident.Title = Unique("incident");
+            for (int i = 0; i < occurrences; i++)
+            {
+                Occurrence occurrence = incident.Occurrences.AddNewOccurrence(sReportType.Value.ID);
+                occurrence.Title = Unique("occurrence");
+            }
+            incident = incident.Save();
+            if (occurrences > 0 && !incident.HasMainOccurrence)
+            {
+                incident.NominateMainOccurrence(incident.Occurrences[0].ID);
+                incident = incident.Save();
+            }
+            return incident;
+        }
+
+        private BaseDetailsForm Open(object data = null, object context = null)
+        {
+            var form = (BaseDetailsForm)(data == null ? WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName)
+                : WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName, data, context));
+            mForms.Add(form);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static OccurrenceIncident Edited(BaseDetailsForm form)
+        {
+            return (OccurrenceIncident)form.DetailsFormController.BusinessObject;
+        }
+
+        /// <summary>An editor of the incident header (IncidentsView), as the user types into it.</summary>
+        private static DevExpress.XtraEditors.BaseEdit Editor(Form form, string name)
+        {
+            return IncUi.Field<DevExpress.XtraEditors.BaseEdit>(IncUi.Find<IncidentsView>(form), name);
+        }
+
+        [Fact]
+        public void I1_NewIncidentFromTheDetailsFormIsSaved()
+        {
+            BaseDetailsForm form = Open();
+            string title = Unique("new");
+                        Editor(form, "mTitleEdit").EditValue = title;
+            IncUi.Shot("I1-new");
+            Assert.True(IncUi.Press(form, "Save"));
+            OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(Edited(form).ID);
+            Assert.Equal(title, saved.Title);
+            Assert.False(string.IsNullOrEmpty(saved.Number));
+        }
+            [Fact]
+        public void I2_OpenFromRegisterSelectionThenStepForwardAndBack()
+        {
+            OccurrenceIncident first = SavedIncident(), second = SavedIncident();
+            BaseDetailsForm form = Open(first.ID, new List<int> { first.ID, second.ID });
+            Assert.Equal(first.Title, Editor(form, "mTitleEdit").EditValue);
+            Assert.True(IncUi.Press(form, "NavigateForward"));
+            Assert.Equal(second.ID, Edited(form).ID);
+            Assert.Equal(second.Title, Editor(form, "mTitleEdit").EditValue);
+            Assert.True(IncUi.Press(form, "NavigateBack"));
+            Assert.Equal(first.ID, Edited(form).ID);
+        }
+
+        [Fact]
+        public void I3_EditHeaderExpandSectionsAndSaveAndClose()
+        {
+            OccurrenceIncident incident = SavedIncident();
+            BaseDetailsForm form = Open(incident.ID);
+            string title = Unique("edited");
+            Editor(form, "mTitleEdit").EditValue = title;
+            Editor(form, "mRegulatorNumberTextEdit").Text = "REG-7";
+            Assert.True(IncUi.Press(form, "ExpandAllSectionsCommand"));
+            var classification = IncUi.Field<OblaVo.CustomControls.CollapsablePanel>(IncUi.Find<IncidentsView>(form), "mClassificationPanel");
+            Assert.False(classification.IsCollapsed);
+            IncUi.Shot("I3-expanded");
+            Assert.True(IncUi.Press(form, "CollapseAllSectionsCommand"));
+            Assert.True(classification.IsCollapsed);
+            Assert.True(IncUi.Press(form, "SaveAndClose"));
+            OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID);
+            Assert.Equal(title, saved.Title);
+            Assert.Equal("REG-7", saved.RegulatorNumber);
+        }
+
+        [Fact]
+        public void I4_CloseThenReopenWithReasonNote()
+        {
+            OccurrenceIncident incident = SavedIncident();
+            BaseDetailsForm form = Open(incident.ID);
+            Assert.True(IncUi.Press(form, "CloseIncident"));
+            Assert.Equal(OccurrenceIncident.StatusClosed, Editor(form, "mStatusLookupEdit").EditValue);
+            Assert.True(IncUi.Press(form, "Save"));
+            Assert.True(OccurrenceIncident.GetOccurrenceIncident(incident.ID).Closed);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "ReopenIncident")), d => IncUi.Note(d, "inc reopened for review"));
+            Assert.True(IncUi.Press(form, "Save"));
+            OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID);
+            Assert.False(saved.Closed);
+            Assert.Contains(saved.Notes.Cast<OccurrenceIncidentNote>(), n => n.NoteText == "inc reopened for review");
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void I5_DeleteWithOrWithoutItsOccurrences(bool deleteOccurrences)
+        {
+            OccurrenceIncident incident = SavedIncident();
+            int occurrenceID = incident.Occurrences[0].ID;
+            BaseDetailsForm form = Open(incident.ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "DeleteIncident")), d =>
+            {
+                IncUi.Field<DevExpress.XtraEditors.RadioGroup>(d, "mDeleteOccurrenceRadioGroup").EditValue = deleteOccurrences;
+                IncUi.Button(d, DialogResult.OK);
+            });
+            Application.DoEvents();
+            Assert.False(form.Visible);
+            Assert.NotEqual(incident.ID, OccurrenceIncident.GetOccurrenceIncident(incident.ID).ID);
+            Assert.Equal(!deleteOccurrences, Occurrence.GetOccurrence(occurrenceID).ID == occurrenceID);
+        }
+
+        [Fact]
+        public void I6_NoteAndCostsThroughPropertiesDialog()
+        {
+            OccurrenceIncident incident = SavedIncident();
+            BaseDetailsForm form = Open(incident.ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "AddNote")), d => IncUi.Note(d, "inc note text"));
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "ViewProperties")), d =>
+            {
+                var pages = IncUi.Field<OblaVo.Bacchus.Common.Windows.PropertyPages.PropertyPagesControl>(d, "mPropertiesPages");
+                var costs = pages.Pages.OfType<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsPage>().Single();
+                pages.SelectedTab = (TabPage)costs.Parent ?? pages.SelectedTab;
+                var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(costs, "mCostsGridView");
+                foreach (decimal cost in new[] { 10m, 99m, 5.5m })
+                {
+                    IncUi.Field<Button>(costs, "mAddSimpleButton").PerformClick();
+                    grid.SetRowCellValue(grid.RowCount - 1, "CostCategoryID", sCostCategory.Value.ID);
+                    grid.SetRowCellValue(grid.RowCount - 1, "Cost", cost);
+                }
+                grid.FocusedRowHandle = 1;
+                IncUi.Field<Button>(costs, "mDeleteSimpleButton").PerformClick();
+                IncUi.Field<Button>(costs, "mRecalculateTotalCostButton").PerformClick();
+                IncUi.Shot("I6-costs");
+                IncUi.Button(d, DialogResult.OK);
+            });
+            Assert.True(IncUi.Press(form, "Save"));
+            OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID);
+            Assert.Contains(saved.Notes.Cast<OccurrenceIncidentNote>(), n => n.NoteText == "inc note text");
+            Assert.Equal(new[] { 10m, 5.5m }, saved.Costs.Select(c => c.Cost).ToArray());
+            Assert.Equal(15.5m, saved.TotalCost);
+        }
+            private static OccurrenceIncidentStageType SavedStageType()
+        {
+            OccurrenceIncidentStageType type = OccurrenceIncidentStageType.NewOccurrenceIncidentStageType();
+            type.Name = Unique("stage type");
+            return type.Save();
+        }
+
+        private static OccurrenceIncident WithStages(OccurrenceIncident incident, params int[] stageTypeIDs)
+        {
+            foreach (int typeID in stageTypeIDs)
+            {
+                incident.Stages.AddNewOccurrenceIncidentStage().StageTypeID = typeID;
+            }
+            return incident.Save();
+        }
+
+        private static void SelectTab(BaseDetailsForm form, Occurrence occurrence)
+        {
+            ((OccurrenceIncidentDetailsForm)form).SelectedOccurrenceID = occurrence.ID;
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void I7_ApplyTemplateAddsItsStagesActionsAndTeam()
+        {
+            OccurrenceIncidentStageType type = SavedStageType();
+            var template = OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.OccurrenceIncidentTemplate.NewOccurrenceIncidentTemplate();
+            template.Name = Unique("template");
+            var stage = template.Stages.AddNewOccurrenceIncidentTemplateStage();
+            stage.StageTypeID = type.ID;
+            stage.Actions.AddNewOccurrenceIncidentTemplateAction().Description = "inc template action";
+            stage.TeamMembers.AddNewOccurrenceIncidentTemplateTeamMember(OblaVo.Bacchus.BusinessObjects.Common.SeedData.CurrentUserID);
+            template = template.Save();
+            OccurrenceIncident incident = SavedIncident();
+            BaseDetailsForm form = Open(incident.ID);
+            var list = IncUi.Field<DevExpress.XtraBars.BarListItem>(form, "mTemplatesListItem");
+            list.ItemIndex = list.Strings.IndexOf(template.Name);
+            Assert.True(list.ItemIndex >= 0);
+            IncUi.Run(() => list.PerformClick(), d => IncUi.Button(d, DialogResult.OK));
+            IncUi.Shot("I7-applied");
+            Assert.True(IncUi.Press(form, "Save"));
+            OccurrenceIncidentStage applied = OccurrenceIncident.GetOccurrenceIncident(incident.ID).Stages.Cast<OccurrenceIncidentStage>().Single();
+            Assert.Equal(type.ID, applied.StageTypeID);
+            Assert.Equal("inc template action", applied.Actions.Cast<OccurrenceIncidentAction>().Single().Description);
+            Assert.Single(applied.TeamMembers.Cast<object>());
+        }
+
+        private static int[] WorkflowOrder(OccurrenceIncident incident)
+        {
+            return incident.StageWorkflows.Cast<OccurrenceIncidentStageWorkflow>().OrderBy(w => w.WorkflowSortOrder).Select(w => w.Stage.StageTypeID).ToArray();
+        }
+
+        [Fact]
+        public void I8_WorkflowOrderMovesSecondStageFirst()
+        {
+            OccurrenceIncident incident = WithStages(OccurrenceIncident.GetOccurrenceIncident(SavedIncident().ID), SavedStageType().ID, SavedStageType().ID);
+            int[] before = WorkflowOrder(incident);
+            BaseDetailsForm form = Open(incident.ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "EditWorkflow")), d =>
+            {
+                IncUi.Field<ListBox>(d, "mItemsListBox").SelectedIndex = 1;
+                IncUi.Field<Button>(d, "mUpButton").PerformClick();
+                IncUi.Shot("I8-moved");
+                IncUi.Button(d, DialogResult.OK);
+            });
+            Assert.True(IncUi.Press(form, "Save"));
+            Assert.Equal(Enumerable.Reverse(before).ToArray(), WorkflowOrder(OccurrenceIncident.GetOccurrenceIncident(incident.ID)));
+        }
+
+        [Fact]
+        public void I9_NominateTransferRemoveAndAddOccurrences()
+        {
+            OccurrenceIncident incident = SavedIncident(3), target = SavedIncident();
+            Occurrence second = incident.Occurrences[1], third = incident.Occurrences[2];
+            BaseDetailsForm form = Open(incident.ID);
+            SelectTab(form, Edited(form).Occurrences.ItemByID(second.ID));
+            Assert.True(IncUi.Press(form, "NominateMainOccurrenceCommand"));
+            SelectTab(form, Edited(form).Occurrences.ItemByID(incident.Occurrences[0].ID));
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "TransferOccurrence")), d =>
+            {
+                var select = (OblaVo.Bacchus.Common.Windows.Selection.SelectItemForm)d;
+                select.SelectItems(select.Items.Where(i => (int)i.GetType().GetProperty("ID").GetValue(i, null) == target.ID).ToList());
+                IncUi.Button(d, DialogResult.OK);
+            });
+            SelectTab(form, Edited(form).Occurrences.ItemByID(third.ID));
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "DeleteOccurrenceCommand")), d => IncUi.Button(d, DialogResult.OK));
+            var types = IncUi.Field<DevExpress.XtraBars.BarListItem>(form, "mReportTypesListItem");
+            types.ItemIndex = types.Strings.IndexOf(sReportType.Value.Name);
+            types.PerformClick();
+            Edited(form).Occurrences.Cast<Occurrence>().Single(o => o.IsNew).Title = Unique("added");
+            IncUi.Shot("I9-occurrences");
+            Assert.True(IncUi.Press(form, "Save"));
+            OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID);
+            Assert.Equal(second.ID, saved.GetMainOccurrence().ID);
+            Assert.Equal(2, saved.Occurrences.Count);
+            Assert.Contains(OccurrenceIncident.GetOccurrenceIncident(target.ID).Occurrences.Cast<Occurrence>(), o => o.ID == incident.Occurrences[0].ID);
+        }
+
+        [Fact]
+        public void I11_ReactionTimeSaved()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            int hours = new Random().Next(2, 90);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "EditReactionTimeCommand")), d =>
+            {
+                var edit = IncUi.Field<DevExpress.XtraEditors.BaseEdit>(d, "mReactionTimeEdit");
+                edit.EditValue = hours;
+                edit.DataBindings[0].WriteValue();
+                IncUi.Button(d, DialogResult.OK);
+            });
+            Assert.Equal(hours, IncidentReactionTime.GetIncidentReactionTime().ReactionTime);
+        }
+
+        /// <summary>Refusals of the command logics as the details form's buttons meet them: the button does not run.</summary>
+        [Theory]
+        [InlineData("close with an open stage")]
+        [InlineData("reopen an open incident")]
+        [InlineData("transfer the main occurrence")]
+        public void I4_I9_RefusedCommandsDoNotRun(string refusal)
+        {
+            OccurrenceIncident incident = SavedIncident(2);
+            if (refusal.StartsWith("close"))
+            {
+                incident = WithStages(incident, SavedStageType().ID);
+            }
+            BaseDetailsForm form = Open(incident.ID);
+            string command = refusal.StartsWith("close") ? "CloseIncident" : refusal.StartsWith("reopen") ? "ReopenIncident" : "TransferOccurrence";
+            if (command == "TransferOccurrence")
+            {
+                SelectTab(form, Edited(form).GetMainOccurrence());
+            }
+            Assert.False(IncUi.Press(form, command));
+            Assert.False(Edited(form).Closed);
+            Assert.Equal(2, Edited(form).Occurrences.Count);
+        }
+            /// <summary>The register window: each register (incidents, stages, actions) is selected and searched and lists the incident's rows.</summary>
+        [Fact]
+        public void I10_RegistersListTheIncidentItsStageAndAction()
+        {
+            OccurrenceIncident incident = WithStages(OccurrenceIncident.GetOccurrenceIncident(SavedIncident().ID), SavedStageType().ID);
+            OccurrenceIncidentAction action = incident.Stages[0].Actions.AddNewOccurrenceIncidentAction();
+            action.Description = Unique("action");
+            incident = incident.Save();
+            var form = (Form)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(form);
+            form.Show();
+            Application.DoEvents();
+            var controller = (IncidentListFormController)IncUi.Field<object>(form, "mListFormController");
+            var registers = ((System.Collections.IEnumerable)IncUi.Field<DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit>(form, "mRegisterLookUpEdit").DataSource)
+                .Cast<OblaVo.Bacchus.Common.Windows.ListDetails.RegisterInfo>().ToList();
+            Assert.Equal(3, registers.Count);
+            foreach (var register in registers)
+            {
+                IncUi.Field<DevExpress.XtraBars.BarEditItem>(form, "mRegisterEdit").EditValue = register.ViewType;
+                Assert.True(IncUi.Press(form, "mSelectRegisterCommand"));
+                var list = controller.GetActiveController();
+                list.Search();
+                for (int i = 0; i < 200 && list.IsFetching; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                IncUi.Shot("I10-" + register.ViewType);
+                Assert.Contains(list.Data.Cast<object>(), row => new[] { "IncidentID", "ID" }
+                    .Select(name => row.GetType().GetProperty(name)).First(p => p != null).GetValue(row, null).Equals(incident.ID));
+            }
+        }
+    }
+}

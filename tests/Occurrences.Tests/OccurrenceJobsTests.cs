@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraLayout;
+using OblaVo.Bacchus.BusinessObjects.Occurrences;
+using OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences;
+using OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents;
+using OblaVo.Bacchus.CommandsCore;
+using OblaVo.Bacchus.Common.UI;
+using OblaVo.Bacchus.Common.Windows.Launchpad;
+using OblaVo.Bacchus.Common.Windows.ListDetails;
+using OblaVo.Bacchus.Common.Windows.WindowManagement;
+using OblaVo.Bacchus.Windows.Occurrences;
+using OblaVo.Bacchus.Windows.Occurrences.Controllers;
+using OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers;
+using Xunit;
+
+namespace Occurrences.Tests
+{
+    /// <summary>O1-O9: the occurrence jobs, run as the program joins them (tile, list and details forms, command helpers).</summary>
+    public class OccJobsTests : IDisposable
+    {
+        public OccJobsTests()
+        {
+            Assert.NotNull(ModuleHost.Host);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != ModuleHost.Host.MainForm).ToList())
+            {
+                form.Dispose();
+            }
+            ModuleHost.Host.MainForm.Hide();
+        }
+
+        [Fact]
+        public void O1_NewFromTileShowsTheTypesFormAndSaveNumbersIt()
+        {
+            ReportType type = MakeType("TA");
+            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            ModuleHost.Host.MainForm.Show();
+            tile.ModuleButton.Expanded = true;
+            BarListItem types = (BarListItem)Member(Member(tile, "mHost"), "ReportTypesItem");
+            ClickListItem(types, types.Strings.IndexOf(type.Name));
+
+            OccurrenceDetailsForm details = Open<OccurrenceDetailsForm>();
+            string field = FirstField(type);
+            Control editor = details.Controls.Find(field + "control", true).Single();
+            Assert.StartsWith("(", details.Text);
+            editor.Text = "Slipped on a wet floor";
+            Assert.True(Command(details, CommandLogicID.Save).ExecuteCommand());
+
+            Occurrence saved = (Occurrence)((BaseDetailsFormController)details.FormController).BusinessObject;
+            Assert.Equal("TA-001", saved.Number);
+            Assert.StartsWith("TA-001 - " + type.Name, details.Text);
+            Assert.Equal("Slipped on a wet floor", Occurrence.GetOccurrence(saved.ID).DataFieldList.GetDataFieldByName(field).Value);
+        }
+
+        [Fact]
+        public void O2_OpenFromListShowsTheOccurrenceAndOneInAnIncidentOpensInsideIt()
+        {
+            ReportType type = MakeType("TB");
+            Occurrence plain = NewSaved(type, "plain");
+            Occurrence inIncident = NewSaved(type, "in incident");
+            OccurrenceIncident incident = OccurrenceIncident.NewOccurrenceIncident(inIncident).Save();
+
+            OccurrenceListForm list = OpenList();
+            Select(list, plain.ID);
+            Assert.True(Command(list, CommandLogicID.ModuleOpen).ExecuteCommand());
+            OccurrenceDetailsForm details = Open<OccurrenceDetailsForm>();
+            BaseDetailsFormController controller = (BaseDetailsFormController)details.FormController;
+            Assert.Equal(plain.ID, ((Occurrence)controller.BusinessObject).ID);
+            Command(details, controller.CanNavigateBack() ? CommandLogicID.NavigateBack : CommandLogicID.NavigateForward).ExecuteCommand();
+            Assert.NotEqual(plain.ID, ((Occurrence)controller.BusinessObject).ID);
+
+            Select(list, inIncident.ID);
+            Assert.True(Command(list, CommandLogicID.ModuleOpen).ExecuteCommand());
+            OccurrenceIncidentDetailsForm incidentForm = Open<OccurrenceIncidentDetailsForm>();
+            Assert.Equal(incident.ID, ((OccurrenceIncident)((BaseDetailsFormController)incidentForm.FormController).BusinessObject).ID);
+        }
+
+        [Fact]
+        public void O3_RequiredFieldIsRefusedWithItsRuleThenSaved()
+        {
+            ReportType type = MakeType("TC", required: true);
+            Occurrence first = NewSaved(type, "first");
+            OccurrenceDetailsForm details = (OccurrenceDetailsForm)WindowManager.Instance.GetWindow(OccurrencesModule.OccurrenceDetailsFormName, Occurrence.NewOccurrence(type.ID));
+            details.Show();
+            BaseDetailsFormController controller = (BaseDetailsFormController)details.FormController;
+            Occurrence occurrence = (Occurrence)controller.BusinessObject;
+
+            string shown = null;
+            WhenModal<Form>(d => { shown = AllText(d); Ok(d); });
+            Assert.True(Command(details, CommandLogicID.Save).ExecuteCommand(), "save ran");
+            Assert.True(occurrence.IsNew, "not saved " + shown);
+            Assert.NotNull(shown);
+            Assert.Contains(occurrence.BrokenRulesCollection.Cast<object>(), r => r is DataFieldBrokenRule && ((DataFieldBrokenRule)r).Description == "Say what happened.");
+
+            details.Controls.Find(FirstField(type) + "control", true).Single().Text = "now filled";
+            Command(details, CommandLogicID.Save).ExecuteCommand();
+            Assert.Equal("TC-002", ((Occurrence)controller.BusinessObject).Number);
+            Assert.Equal(first.Number, "TC-001");
+        }
+
+        [Fact]
+        public void O4_TileKeywordSearchListsOnlyMatchingOccurrences()
+        {
+            ReportType type = MakeType("TD");
+            Occurrence hit = NewSaved(type, "zebra crossing");
+            NewSaved(type, "other");
+            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            ModuleHost.Host.MainForm.Show();
+            tile.ModuleButton.Expanded = true;
+            object host = Member(tile, "mHost");
+            var search = (OblaVo.Bacchus.Common.Windows.Controls.SearchFilter)Member(host, "KeywordSearchFilter");
+            search.Keywords = hit.Number;
+            Command(host, CommandLogicID.SearchForOccurrences).ExecuteCommand();
+            OccurrenceListForm list = Open<OccurrenceListForm>();
+            IList<int> ids = Rows(list);
+            Assert.Equal(new[] { hit.ID }, ids);
+        }
+
+        [Fact]
+        public void O5_AcceptIntoNewIncidentLinksWhenTheIncidentIsSaved()
+        {
+            ReportType type = MakeType("TE");
+            Occurrence occurrence = NewSaved(type, "accept me");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
+            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
+            OccurrenceIncidentDetailsForm incidentForm = Open<OccurrenceIncidentDetailsForm>();
+            Command(incidentForm, CommandLogicID.Save).ExecuteCommand();
+            Occurrence stored = Occurrence.GetOccurrence(occurrence.ID);
+            Assert.True(stored.ParentID > 0);
+            Assert.False(stored.IsRejected);
+        }
+
+        [Fact]
+        public void O6_RejectFromListSavesTheRejection()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TF"), "reject me");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            Assert.True(Command(list, CommandLogicID.Occurrence_Reject).ExecuteCommand());
+            Assert.True(Occurrence.GetOccurrence(occurrence.ID).IsRejected);
+        }
+
+        [Fact]
+        public void O7_CloseWithStandardEventCreatesAClosedIncident()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TG"), "close me");
+            StandardEventTemplate template = StandardEventTemplate.NewStandardEventTemplate();
+            template.Name = "Event " + occurrence.ID;
+            template = template.Save();
+            string shown = null;
+            WhenModal<IncidentCreatedConfirmationDialog>(d => { shown = AllText(d); Ok(d); });
+            var helper = new OccurrenceCloseCommandHelper();
+            var form = OpenList();
+            bool closed = helper.CloseOccurrence(new BusinessObjectSelection { occurrence }, template.ID,
+                new OblaVo.Bacchus.Common.Windows.Core.BusinessObjectSaveHelper(), new IncidentCreationConfirmation(form));
+            Assert.True(closed);
+            Occurrence stored = Occurrence.GetOccurrence(occurrence.ID);
+            OccurrenceIncident incident = OccurrenceIncident.GetOccurrenceIncident(stored.ParentID);
+            Assert.True(incident.Closed);
+            Assert.Contains(incident.Number, shown);
+        }
+
+        [Fact]
+        public void O8_DeleteFromListRemovesAFreeOccurrenceAndKeepsOneInAnIncident()
+        {
+            ReportType type = MakeType("TH");
+            Occurrence free = NewSaved(type, "delete me");
+            Occurrence held = NewSaved(type, "held");
+            OccurrenceIncident.NewOccurrenceIncident(held).Save();
+            OccurrenceListForm list = OpenList();
+            Select(list, free.ID, held.ID);
+            WhenModal<ConfirmDeleteOccurrencePrompt>(d => Ok(d));
+            bool toldHeld = false;
+            WhenModal<DeleteOccurrenceWithIncidentPrompt>(d => { toldHeld = true; Ok(d); });
+            Assert.True(Command(list, CommandLogicID.ModuleDelete).ExecuteCommand());
+            Assert.True(toldHeld);
+            Assert.True(Occurrence.GetOccurrence(free.ID).ID <= 0);
+            Assert.Equal(held.ID, Occurrence.GetOccurrence(held.ID).ID);
+        }
+
+        [Fact]
+        public void O9_AddNoteFromListSavesTheNote()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TI"), "note me");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            WhenModal<OblaVo.Bacchus.Common.Windows.Notes.EditNoteDialog>(d => { d.Response = "Called the site manager"; Ok(d); });
+            Assert.True(Command(list, CommandLogicID.Occurrence_AddNote).ExecuteCommand());
+            Occurrence stored = Occurrence.GetOccurrence(occurrence.ID);
+            stored.LoadNotes();
+            Assert.Contains(stored.Notes.Cast<OccurrenceNote>(), n => n.NoteText == "Called the site manager");
+        }
+
+        [Theory]
+        [InlineData(CommandLogicID.AcceptOccurrenceCommandLogic)]
+        [InlineData(CommandLogicID.RejectOccurrenceCommandLogic)]
+        public void CommandLogicsRefuseAnOccurrenceInAnIncident(CommandLogicID logic)
+        {
+            ReportType type = MakeType("TJ" + (int)logic);
+            Occurrence free = NewSaved(type, "free");
+            Occurrence held = NewSaved(type, "held");
+            OccurrenceIncident.NewOccurrenceIncident(held).Save();
+            ICommandLogic commandLogic = CommandLogicStore.Instance.GetCommandLogic(logic);
+            Assert.True(commandLogic.CanExecuteCommand(Occurrence.GetOccurrence(free.ID)));
+            Assert.False(commandLogic.CanExecuteCommand(Occurrence.GetOccurrence(held.ID)));
+        }
+
+        #region Helpers
+
+        /// <summary>An occurrence type with its number sequence ("TAG-001"...) and a designed form (a text and a yes/no field).</summary>
+        private static ReportType MakeType(string tag, bool required = false)
+        {
+            OccurrenceNumberSequence sequence = OccurrenceNumberSequence.NewOccurrenceNumberSequence();
+            sequence.Name = "Sequence " + tag + Guid.NewGuid().ToString("N");
+            sequence.Prefix = tag + "-";
+            sequence.NumberOfDigits = 3;
+            sequence = sequence.Save();
+            UIElement text = UIElement.NewUIElement("string");
+            text.FieldName = "What " + Guid.NewGuid().ToString("N");
+            text.DefaultLabel = "What happened";
+            if (required)
+            {
+                Validator validator = Validator.NewValidator();
+                validator.ElementName = text.ElementName;
+                validator.ValidatorName = "Required";
+                validator.Message = "Say what happened.";
+                text.ValidatorCollection.Add(validator);
+            }
+            text = text.Save();
+            UIElement yesNo = UIElement.NewUIElement("boolean");
+            yesNo.FieldName = "Injury " + Guid.NewGuid().ToString("N");
+            yesNo.DefaultLabel = "Injury";
+            yesNo = yesNo.Save();
+            ReportForm form = ReportForm.NewReportForm();
+            form.FormName = "Form " + tag + Guid.NewGuid().ToString("N");
+            form.FormElementList = text.ElementName + "," + yesNo.ElementName;
+            form.FormLayoutXml = Layout(text, yesNo);
+            form = form.Save();
+            ReportType type = ReportType.NewReportType();
+            type.Name = "Type " + tag + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            type.ReportFormID = form.ID;
+            type.OccurrenceNumberSequenceID = sequence.ID;
+            return type.Save();
+        }
+
+        /// <summary>The canvas layout the form designer saves: each field's item placed on the form.</summary>
+        private static string Layout(params UIElement[] fields)
+        {
+            using (LayoutControl layout = new LayoutControl())
+            {
+                foreach (UIElement field in fields)
+                {
+                    layout.AddItem(new LayoutControlItem { Name = field.ElementName + "LayoutControlItem", Text = field.DefaultLabel, Control = new TextBox { Name = field.ElementName + "control" } });
+                }
+                MemoryStream stream = new MemoryStream();
+                layout.SaveLayoutToStream(stream);
+                return new UTF8Encoding().GetString(stream.ToArray());
+            }
+        }
+
+        private static string FirstField(ReportType type)
+        {
+            return ReportForm.GetReportForm(type.ReportFormID).ElementCollection[0].ElementName;
+        }
+
+        private static Occurrence NewSaved(ReportType type, string title)
+        {
+            Occurrence occurrence = Occurrence.NewOccurrence(type.ID);
+            occurrence.Title = title;
+            occurrence.DataFieldList.GetDataFieldByName(FirstField(type)).Value = title;
+            return occurrence.Save();
+        }
+
+        private static OccurrenceListForm OpenList()
+        {
+            OccurrenceListForm list = (OccurrenceListForm)WindowManager.Instance.GetWindow(OccurrencesModule.OccurencesListFormName);
+            list.Show();
+            Application.DoEvents();
+            return list;
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        private static DevExpress.XtraGrid.Views.Grid.GridView ListView(OccurrenceListForm list)
+        {
+            return ((BaseListView)((OccurrenceListFormController)list.FormController).ListViewController.View).MainView;
+        }
+
+        private static IList<int> Rows(OccurrenceListForm list)
+        {
+            var view = ListView(list);
+            return Enumerable.Range(0, view.DataRowCount).Select(h => ((OccurrenceProxy)view.GetRow(h)).Occurrence.ID).ToList();
+        }
+
+        private static void Select(OccurrenceListForm list, params int[] ids)
+        {
+            Command(list, CommandLogicID.ModuleRefresh).ExecuteCommand();
+            var view = ListView(list);
+            view.ClearSelection();
+            List<int> handles = Enumerable.Range(0, view.DataRowCount).Where(h => ids.Contains(((OccurrenceProxy)view.GetRow(h)).Occurrence.ID)).ToList();
+            view.FocusedRowHandle = handles[0];
+            handles.ForEach(view.SelectRow);
+            Assert.Equal(ids.Length, ((OccurrenceListFormController)list.FormController).ListViewController.Selection.Count);
+        }
+
+        /// <summary>The form's (or control's) command with the ID, from its command managers.</summary>
+        private static Command Command(object owner, CommandLogicID id)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    CommandManager manager = typeof(CommandManager).IsAssignableFrom(field.FieldType) ? field.GetValue(owner) as CommandManager : null;
+                    Command command = manager == null ? null : manager.Commands.Cast<Command>().FirstOrDefault(c => c.ID == id);
+                    if (command != null)
+                    {
+                        return command;
+                    }
+                }
+            }
+            throw new InvalidOperationException("No command " + id + " on " + owner.GetType().Name);
+        }
+
+        private static object Member(object owner, string name)
+        {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, all);
+                if (field != null)
+                {
+                    return field.GetValue(owner);
+                }
+                PropertyInfo property = t.GetProperty(name, all);
+                if (property != null)
+                {
+                    return property.GetValue(owner, null);
+                }
+            }
+            throw new InvalidOperationException("No member " + name);
+        }
+
+        /// <summary>Clicks one string of a bar list item, as its menu entry does.</summary>
+        private static void ClickListItem(BarListItem item, int index)
+        {
+            item.GetType().GetMethod("OnListItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { null, index });
+        }
+
+        /// <summary>Acts on the next modal dialog of the type once it is shown (the person's part).</summary>
+        private static void WhenModal<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            int ticks = 0;
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
+                if (dialog != null || ++ticks > 200)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    if (dialog != null)
+                    {
+                        act(dialog);
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static void Ok(Form dialog)
+        {
+            if (dialog.AcceptButton != null)
+            {
+                dialog.AcceptButton.PerformClick();
+            }
+            if (dialog.Visible)
+            {
+                dialog.DialogResult = DialogResult.OK;
+            }
+        }
+
+        private static string AllText(Control control)
+        {
+            return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(AllText));
+        }
+
+        #endregion
+    }
+}
