@@ -171,6 +171,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                 mController.Activate(false);
                 mController.Close();
             }
+            base.OnFormClosed(e);
         }
 
         private void AddEditIncidentClassificationDialog_HelpRequested(object sender, HelpEventArgs hlpevent)

@@ -368,12 +368,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             {
                 var customCriteria = ListController.ListViewController.SearchCondition;
 
-                if (customCriteria.LookupValues is OblaVo.Bacchus.Common.Customisation.BusinessObjectDataProvider)
+                // Before any search the list has no search condition; the title is then the list's name.
+                if (customCriteria != null && customCriteria.LookupValues is OblaVo.Bacchus.Common.Customisation.BusinessObjectDataProvider)
                 {
                     customCriteria.LookupValues = new OblaVo.Bacchus.Common.Windows.Core.BusinessObjectDataProvider2();
                 }
 
-                return (string.IsNullOrEmpty(customCriteria.Description)) ? ListFormName : customCriteria.ToString();
+                return (customCriteria == null || string.IsNullOrEmpty(customCriteria.Description)) ? ListFormName : customCriteria.ToString();
             }
         }
 

@@ -1014,8 +1014,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                 {
                     // When the export helper reports failure, each incident that had been stamped
                     // gets its earlier exported date written back and saved again, so a failed
-                    // export leaves the stored dates as they were.
-                    SetExportedDate(occurrenceIncident, mPreviouslyExportedDates[occurrenceIncident.ID]);
+                    // export leaves the stored dates as they were. The stamp was saved from a
+                    // refetched copy, so the date goes back onto the stored incident: the selected
+                    // one still holds the old date and would not count as changed.
+                    SetExportedDate(OccurrenceIncident.GetOccurrenceIncident(occurrenceIncident.ID), mPreviouslyExportedDates[occurrenceIncident.ID]);
                 }
             }
         }

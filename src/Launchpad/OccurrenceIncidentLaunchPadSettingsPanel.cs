@@ -98,7 +98,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 		{
 			this.MyFoldersCheckedListBox.Items.Clear();
 
-			foreach(OccurrenceIncidentFolder folder in this.mMyFolders)
+			// The "My" folders list holds incident, stage and action folders (as the tile shows them).
+			foreach(OblaVo.Bacchus.BusinessObjects.Core.Folders.IFolder folder in this.mMyFolders)
 			{
 				this.MyFoldersCheckedListBox.Items.Add(new FolderDisplayItem(folder.Name, folder.ID));
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -59,6 +60,17 @@ namespace Occurrences.Tests
         private static void Type(TextEdit edit, string text)
         {
             edit.Controls.OfType<TextBox>().Single().Text = text;
+        }
+
+        /// <summary>Opens a lookup's drop-down and chooses the row with the value, as the user does.</summary>
+        private static void Pick(LookUpEdit edit, object value)
+        {
+            edit.ShowPopup();
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var dropDown = (ToolStripDropDown)typeof(PopupBaseEdit).GetField("mDropDown", flags).GetValue(edit);
+            var rows = (ListView)((ToolStripControlHost)dropDown.Items[0]).Control;
+            rows.Items.Cast<ListViewItem>().Single(i => Equals(edit.Properties.GetRowKey(i.Tag), value)).Selected = true;
+            typeof(ListView).GetMethod("OnItemActivate", flags).Invoke(rows, new object[] { EventArgs.Empty });
         }
 
         private static void PressOk(Form dialog)
@@ -128,7 +140,7 @@ namespace Occurrences.Tests
         {
             var type = AddAndEditListItem<ReportType>("ReportType", Unique("adm type"), d =>
             {
-                Field<LookUpEdit>(d, "mOccurrenceNumberEdit").EditValue = sequenceID;
+                Pick(Field<LookUpEdit>(d, "mOccurrenceNumberEdit"), sequenceID);
                 Tick(Field<CheckEdit>(d, "mLocationMandatoryCheckEdit"), options);
                 Tick(Field<CheckEdit>(d, "mConfidentialByDefaultCheckEdit"), options);
                 PressOk(d);
@@ -149,6 +161,9 @@ namespace Occurrences.Tests
             OccurrenceIncidentFolder folder = OccurrenceIncidentFolder.NewOccurrenceIncidentFolder(FolderType.Search);
             folder.Name = "adm search " + Guid.NewGuid().ToString("N").Substring(0, 6);
             folder = folder.Save();
+            OccurrenceIncidentStageFolder mine = OccurrenceIncidentStageFolder.NewOccurrenceIncidentStageFolder(FolderType.Virtual);
+            mine.Name = Unique("adm my stages"); // "My" folders hold stage and action folders too
+            mine = mine.Save();
             OccurrenceIncidentsModule.OccurrenceIncidentsModuleListCache.RefreshFolders();
             IPlugin2 module = host.Plugins.OfType<OccurrenceIncidentsModule>().Single();
             var tile = (OccurrenceIncidentsTile)host.MainForm.TileControls["Occurrences.OccurrenceIncidentsTile"];
@@ -157,6 +172,7 @@ namespace Occurrences.Tests
             var panel = (OccurrenceIncidentLaunchPadSettingsPanel)module.GetLaunchPadSettingsPanel();
             panel.Initialize(host.MainForm.Administration.GetModuleSettingsList());
             panel.LoadFromSettings();
+            Assert.Contains(mine.ID, Field<CheckedListBoxControl>(panel, "MyFoldersCheckedListBox").Items.Cast<CheckedListBoxItem>().Select(i => ((FolderDisplayItem)i.Value).ID));
             Field<CheckEdit>(panel, "KeywordSearchCheckBox").Checked = false;
             CheckedListBoxControl box = Field<CheckedListBoxControl>(panel, "SearchFoldersCheckedListBox");
             foreach (CheckedListBoxItem item in box.Items)
@@ -222,7 +238,7 @@ namespace Occurrences.Tests
             Assert.True(type.ConfidentialByDefault);
         }
 
-        [Fact(Skip = "Order-dependent: after other tests the type dialog keeps sequence 1; passes alone. To be mended.")]
+        [Fact]
         public void AdmTypeSequenceNumbersNewOccurrences()
         {
             OccurrenceNumberSequence sequence = NewSequence("ADM-", 7);
@@ -264,6 +280,113 @@ namespace Occurrences.Tests
             });
             Assert.Equal(StageDisplayOptions.Actions | StageDisplayOptions.TeamMembers,
                 OccurrenceIncidentStageType.GetOccurrenceIncidentStageType(type.ID).StageDisplayOptions);
+        }
+
+        [Fact]
+        public void AdmUserListItemSavedWithExtraColumn()
+        {
+            ListDefinition list = ListDefinition.NewTableDefinition();
+            list.DisplayName = Unique("adm list");
+            list.AddColumn("Code");
+            list = list.Save();
+            var item = AddAndEditListItem<ReferenceListItem>("ReferenceListItem-" + list.ID, "Forklift", d =>
+            {
+                Type((TextEdit)Field<Dictionary<string, Control>>(d, "mControls")["Code"], "FL-7");
+                PressOk(d);
+            });
+            ReferenceListItem saved = ReferenceListItem.GetReferenceListItem(item.ID);
+            Assert.Equal("Forklift", saved.Name);
+            Assert.Equal("FL-7", saved.AdditionalData.Single(c => c.ColumnName == "Code").ColumnValue);
+        }
+
+        [Fact]
+        public void AdmTileNewMenuOffersTypeAddedAfterLoad()
+        {
+            var tile = (OblaVo.Bacchus.Common.Windows.Launchpad.BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            ModuleHost.Host.MainForm.Show();
+            tile.ModuleButton.Expanded = true;
+            Control buttons = tile.Controls.Find("mHostPanel", false)[0].Controls[0];
+            try
+            {
+                Application.DoEvents(); // shown: the panel's menu of types is filled now
+                ReportType type = NewOccurrenceType(1, false);
+                Field<SimpleButton>(buttons, "mNewOccurrenceButton").PerformClick();
+                var menu = Field<ContextMenuStrip>(Field<DevExpress.XtraBars.PopupMenu>(buttons, "mReportTypesPopupMenu"), "mMenu");
+                var before = Application.OpenForms.Cast<Form>().ToList();
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == type.Name).PerformClick();
+                menu.Close();
+                using (var details = Application.OpenForms.Cast<Form>().Except(before).OfType<OccurrenceDetailsForm>().Single())
+                {
+                    var occurrence = (Occurrence)((OblaVo.Bacchus.Common.Windows.ListDetails.BaseDetailsFormController)details.FormController).BusinessObject;
+                    Assert.Equal(type.ID, occurrence.ReportTypeID);
+                }
+            }
+            finally
+            {
+                tile.ModuleButton.Expanded = false;
+                ModuleHost.Host.MainForm.Hide();
+            }
+        }
+
+        /// <summary>
+        /// L1 in a fresh program (its own application domain, so the shared host stays as it is), as the
+        /// example runs it: start, the user opens an occurrence, shut down; start again. Returns the recent
+        /// items saved in the settings and those the Occurrences tile then lists.
+        /// </summary>
+        public class AdmProgramRun : MarshalByRefObject
+        {
+            public string[][] Run()
+            {
+                var modules = new OblaVo.Bacchus.NewCommonInterfaces.IPlugin[] { new OccurrencesModule(), new OccurrenceIncidentsModule() };
+                Host host = new Host();
+                host.LoadPlugins(modules);
+                ReportType type = ReportType.NewReportType();
+                type.Name = "adm mru type";
+                type = type.Save();
+                var opened = new List<Occurrence>();
+                foreach (string title in new[] { "adm first", "adm second" })
+                {
+                    Occurrence occurrence = Occurrence.NewOccurrence(type.ID);
+                    occurrence.Title = title;
+                    opened.Insert(0, occurrence = occurrence.Save());
+                    using (var details = (Form)OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.GetWindow(OccurrencesModule.OccurrenceDetailsFormName, occurrence.ID))
+                    {
+                        details.Show();
+                        details.Close();
+                    }
+                }
+                host.UnloadPlugins();
+                foreach (IPlugin2 module in modules)
+                {
+                    module.SaveSettings();
+                }
+                var stored = OccurrenceSettings.GetOccurrenceModuleSettings(OblaVo.Bacchus.IdentityUtils.GetCurrentUserID());
+                OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.GetMRUList(typeof(Occurrence)).Clear(); // a new process starts with none
+                host = new Host();
+                host.LoadPlugins(new OccurrencesModule(), new OccurrenceIncidentsModule());
+                host.MainForm.Show();
+                var tile = (OblaVo.Bacchus.Common.Windows.Launchpad.BaseTile)host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+                tile.ModuleButton.Expanded = true;
+                var recent = Field<DevExpress.XtraBars.BarListItem>(tile.Controls.Find("mHostPanel", false)[0].Controls[0], "mMRUListItem");
+                return new[] { stored.MRUList.Select(m => m.Key + " " + m.Description).ToArray(), recent.Strings.Cast<string>().ToArray(), opened.Select(o => o.ID + " " + o.Number).ToArray() };
+            }
+        }
+
+        [Fact]
+        public void AdmShutdownSavesRecentOccurrences()
+        {
+            AppDomain domain = AppDomain.CreateDomain("adm program", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var run = (AdmProgramRun)domain.CreateInstanceAndUnwrap(typeof(AdmProgramRun).Assembly.FullName, typeof(AdmProgramRun).FullName);
+                string[][] result = run.Run();
+                Assert.Equal(result[2], result[0]); // newest first
+                Assert.Equal(result[2].Select(o => o.Split(' ')[1]), result[1]);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
     }
 }

@@ -447,37 +447,97 @@ namespace Occurrences.Tests
             Assert.False(Edited(form).Closed);
             Assert.Equal(2, Edited(form).Occurrences.Count);
         }
-            /// <summary>The register window: each register (incidents, stages, actions) is selected and searched and lists the incident's rows.</summary>
-        [Fact]
-        public void I10_RegistersListTheIncidentItsStageAndAction()
+        /// <summary>Waits for the active register's fetch to end; returns the IDs of its rows.</summary>
+        private static List<int> Rows(IncidentListFormController controller)
         {
-            OccurrenceIncident incident = WithStages(OccurrenceIncident.GetOccurrenceIncident(SavedIncident().ID), SavedStageType().ID);
+            for (int i = 0; i < 300 && controller.GetActiveController().IsFetching; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Application.DoEvents();
+            return controller.GetActiveController().Data.Cast<object>().Select(r => (int)r.GetType().GetProperty("ID").GetValue(r, null)).ToList();
+        }
+
+        /// <summary>
+        /// The register window as a user meets it: the tile's keyword search lists one incident; the register
+        /// picked in the Register box shows its grid, the task pane search lists one stage and the advanced
+        /// search one action; a saved view brings its search back.
+        /// </summary>
+        [Fact]
+        public void I10_KeywordTaskPaneAndAdvancedSearchesAndSavedViewListTheRightRecords()
+        {
+            OccurrenceIncidentStageType type = SavedStageType();
+            WithStages(OccurrenceIncident.GetOccurrenceIncident(SavedIncident().ID), SavedStageType().ID);
+            OccurrenceIncident incident = WithStages(OccurrenceIncident.GetOccurrenceIncident(SavedIncident().ID), type.ID);
             OccurrenceIncidentAction action = incident.Stages[0].Actions.AddNewOccurrenceIncidentAction();
             action.Description = Unique("action");
             incident = incident.Save();
-            var form = (Form)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            var tile = (OblaVo.Bacchus.Common.Windows.Launchpad.BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrenceIncidentsTile"];
+            tile.ModuleButton.Expanded = true;
+            Control buttons = tile.Controls.Find("mHostPanel", false)[0].Controls[0];
+            buttons.CreateControl();
+            IncUi.Field<OblaVo.Bacchus.Common.Windows.Controls.SearchFilter>(buttons, "mSearchFilter").Keywords = incident.Number;
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Assert.True(IncUi.Press(buttons, "SearchForIncidentsCommand"));
+            tile.ModuleButton.Expanded = false;
+            var form = Application.OpenForms.Cast<Form>().Except(before).OfType<OccurrenceIncidentListForm>().Single();
             mForms.Add(form);
-            form.Show();
-            Application.DoEvents();
             var controller = (IncidentListFormController)IncUi.Field<object>(form, "mListFormController");
-            var registers = ((System.Collections.IEnumerable)IncUi.Field<DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit>(form, "mRegisterLookUpEdit").DataSource)
-                .Cast<OblaVo.Bacchus.Common.Windows.ListDetails.RegisterInfo>().ToList();
-            Assert.Equal(3, registers.Count);
-            foreach (var register in registers)
+            Assert.Equal(new[] { incident.ID }, Rows(controller));
+
+            var register = IncUi.All(form).OfType<DevExpress.XtraEditors.LookUpEdit>().Single(l => l.Properties.DisplayMember == "RegisterName");
+            register.EditValue = (int)IncidentsViewType.Stages;
+            Application.DoEvents();
+            Assert.True(((Control)form.StageListView).Visible && !((Control)form.IncidentListView).Visible);
+            Assert.Equal(controller.GetRegisterName((int)IncidentsViewType.Stages), IncUi.All(register).OfType<TextBox>().Single().Text);
+            var stagePane = IncUi.All(form).OfType<IncidentStageListFilterPane>().Single();
+            Assert.True(stagePane.Visible);
+            IncUi.Field<OblaVo.Filters.Controls.HierLookupComboFilter>(stagePane, "mTypeLookupCombo").Value = type.ID;
+            stagePane.PerformSearch();
+            Assert.Equal(new[] { incident.Stages[0].ID }, Rows(controller));
+            IncUi.Shot("I10-stages");
+
+            register.EditValue = (int)IncidentsViewType.Actions;
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "LaunchFilterBuilderCommand")), d =>
             {
-                IncUi.Field<DevExpress.XtraBars.BarEditItem>(form, "mRegisterEdit").EditValue = register.ViewType;
-                Assert.True(IncUi.Press(form, "mSelectRegisterCommand"));
-                var list = controller.GetActiveController();
-                list.Search();
-                for (int i = 0; i < 200 && list.IsFetching; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                IncUi.Shot("I10-" + register.ViewType);
-                Assert.Contains(list.Data.Cast<object>(), row => new[] { "IncidentID", "ID" }
-                    .Select(name => row.GetType().GetProperty(name)).First(p => p != null).GetValue(row, null).Equals(incident.ID));
-            }
+                var fields = OccurrenceIncidentStageActionFields.Get();
+                ((DevExpress.XtraEditors.BaseEdit)((OblaVo.Filters.Controls.FilterForm)d).AddFilter(fields["OccurrenceIncidentAction.Description"]).Editor).EditValue = action.Description;
+                IncUi.Button(d, DialogResult.OK);
+            });
+            Assert.Equal(new[] { incident.Stages[0].Actions[0].ID }, Rows(controller));
+            IncUi.Shot("I10-actions");
+
+            register.EditValue = (int)IncidentsViewType.Incidents;
+            string view = Unique("view");
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "SaveViewCommand")), d => { IncUi.All(d).OfType<TextBox>().Single().Text = view; IncUi.Button(d, DialogResult.OK); });
+            controller.Search(null);
+            Assert.True(Rows(controller).Count > 1);
+            IncUi.Field<DevExpress.XtraBars.BarEditItem>(form, "mLoadViewItem").EditValue = controller.GetUserViewsList().Cast<OblaVo.Bacchus.BusinessObjects.Core.UserViewInfo>().Single(v => v.ViewName == view).ID;
+            Assert.Equal(new[] { incident.ID }, Rows(controller));
+        }
+
+        /// <summary>I8: a stage inserted from the workflow dialog before the second stage is saved in that place.</summary>
+        [Fact]
+        public void I8_InsertStageInWorkflowIsSavedInPlace()
+        {
+            OccurrenceIncidentStageType first = SavedStageType(), second = SavedStageType(), inserted = SavedStageType();
+            OccurrenceIncident incident = WithStages(OccurrenceIncident.GetOccurrenceIncident(SavedIncident().ID), first.ID, second.ID);
+            BaseDetailsForm form = Open(incident.ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "EditWorkflow")), d =>
+            {
+                IncUi.Field<ListBox>(d, "mItemsListBox").SelectedIndex = 1;
+                IncUi.Field<Button>(d, "mInsertButton").PerformClick();
+                IncUi.Shot("I8-inserted");
+                IncUi.Button(d, DialogResult.OK);
+            }, stage =>
+            {
+                IncUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(stage, "mStageTypeEdit").EditValue = inserted.ID;
+                stage.ValidateChildren();
+                IncUi.Button(stage, DialogResult.OK);
+            });
+            Assert.True(IncUi.Press(form, "Save"));
+            Assert.Equal(new[] { first.ID, inserted.ID, second.ID }, WorkflowOrder(OccurrenceIncident.GetOccurrenceIncident(incident.ID)));
         }
     }
 }

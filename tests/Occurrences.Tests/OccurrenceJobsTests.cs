@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout;
+using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents;
@@ -124,6 +125,65 @@ namespace Occurrences.Tests
             OccurrenceListForm list = Open<OccurrenceListForm>();
             IList<int> ids = Rows(list);
             Assert.Equal(new[] { hit.ID }, ids);
+        }
+
+        [Fact]
+        public void O4_AdvancedSearchIsSavedAsAViewThatLoadsRenamesAndDeletes()
+        {
+            ReportType type = MakeType("TK");
+            Occurrence hit = NewSaved(type, "kilo");
+            NewSaved(type, "lima");
+            OccurrenceListForm list = OpenList();
+            var controller = (OccurrenceListFormController)list.FormController;
+            WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
+            {
+                var fields = OblaVo.Bacchus.Windows.Occurrences.OccurrenceFields.Get();
+                ((DevExpress.XtraEditors.BaseEdit)f.AddFilter(fields["Occurrence.Number"]).Editor).EditValue = hit.Number;
+                Ok(f);
+            });
+            Assert.True(Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand());
+            Assert.Equal(new[] { hit.ID }, Rows(list));
+            var status = ListView(list).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.Caption == "Status");
+            status.Visible = false;
+
+            string name = "View " + Guid.NewGuid().ToString("N");
+            WhenModal<Form>(d => { d.Controls.OfType<TextBox>().Single().Text = name; Ok(d); });
+            Assert.True(Command(list, CommandLogicID.Views_Save).ExecuteCommand());
+            UserViewInfo view = controller.GetUserViewsList().Cast<UserViewInfo>().Single(v => v.ViewName == name);
+
+            controller.Search(null);
+            status.Visible = true;
+            Assert.Contains(hit.ID, Rows(list));
+            Assert.True(Rows(list).Count > 1);
+            list.LoadViewItem.EditValue = view.ID;
+            Assert.True(Command(list, CommandLogicID.Views_Load).ExecuteCommand());
+            Assert.Equal(new[] { hit.ID }, Rows(list));
+            Assert.False(ListView(list).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.Caption == "Status").Visible);
+
+            WhenModal<Form>(d => { d.Controls.OfType<TextBox>().Single().Text = name + " renamed"; Ok(d); });
+            Assert.True(Command(list, CommandLogicID.Views_Rename).ExecuteCommand());
+            Assert.Equal(name + " renamed", UserViewInfo.GetUserViewInfo(view.ID).ViewName);
+            Assert.True(Command(list, CommandLogicID.Views_Delete).ExecuteCommand());
+            Assert.DoesNotContain(controller.GetUserViewsList().Cast<UserViewInfo>(), v => v.ID == view.ID);
+        }
+
+        [Fact]
+        public void O2_RecentListsHoldTheOpenedOccurrenceAndTheTileEntryOpensIt()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TL"), "recent");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            Command(list, CommandLogicID.ModuleOpen).ExecuteCommand();
+            Open<OccurrenceDetailsForm>().Dispose();
+            Assert.Equal(occurrence.ID, WindowManager.Instance.GetMRUList(typeof(Occurrence))[0].Key);
+
+            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            tile.ModuleButton.Expanded = true;
+            BarListItem recent = (BarListItem)Member(Member(tile, "mHost"), "mMRUListItem");
+            Assert.Equal(occurrence.Number, recent.Strings[0]);
+            ClickListItem(recent, 0);
+            OccurrenceDetailsForm details = Open<OccurrenceDetailsForm>();
+            Assert.Equal(occurrence.ID, ((Occurrence)((BaseDetailsFormController)details.FormController).BusinessObject).ID);
         }
 
         [Fact]

@@ -245,6 +245,7 @@ namespace Occurrences.Tests
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mStageController"), "mView"), "AddStageCommand");
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mStageController"), "mView"), "EditWorkflowCommand");
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mClassificationController"), "mView"), "AddClassificationCommand");
+                        Assert.True(dialog.Enabled); // given back to the user when the picker closed
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mRiskAssessmentController"), "mView"), "AddRiskAssessmentCommand");
                         TplUi.Press(dialog, "AssignTypesCommand");
                         TplUi.Ok(dialog);
@@ -393,6 +394,56 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void K2_TheTemplateOfAnOccurrenceTypeFillsTheIncidentAcceptedFromIt()
+        {
+            OccurrenceIncidentStageType stageType = OccurrenceIncidentStageType.NewOccurrenceIncidentStageType();
+            stageType.Name = TplUi.Unique("tpl clean");
+            stageType = stageType.Save();
+            ClassificationItem item = TplUi.NewClassificationItem();
+            OccurrenceIncidentTemplate template = OccurrenceIncidentTemplate.NewOccurrenceIncidentTemplate();
+            template.Name = TplUi.Unique("tpl spill");
+            OccurrenceIncidentTemplateStage stage = template.Stages.AddNewOccurrenceIncidentTemplateStage();
+            stage.StageTypeID = stageType.ID;
+            stage.Actions.AddNewOccurrenceIncidentTemplateAction().Description = "fetch the mop";
+            stage.TeamMembers.AddNewOccurrenceIncidentTemplateTeamMember(2);
+            template.Classifications.AddNewOccurrenceIncidentTemplateClassification(item);
+            template.RiskAssessments.AddNewOccurrenceIncidentTemplateRiskAssessment().Title = "slip";
+            template = template.Save();
+            ReportType type = TplUi.NewReportType();
+            Occurrence occurrence = Occurrence.NewOccurrence(type.ID);
+            occurrence.Title = TplUi.Unique("tpl oil on the floor");
+            occurrence = occurrence.Save();
+            using (Form templates = TplUi.Open(Key))
+            {
+                TplUi.Select(templates, "mTemplatesView", r => ((OccurrenceIncidentTemplate)r).ID == template.ID);
+                TplUi.Run(() => TplUi.Press(templates, "AssignOccurrenceTypesCommand"),
+                    assign =>
+                    {
+                        TplUi.Invoke(assign, "SetChecked", type.ID, true);
+                        TplUi.Ok(assign);
+                    });
+            }
+
+            using (Form list = TplUi.Open(OccurrencesModule.OccurencesListFormName))
+            {
+                TplUi.Select(list, "MainView", r => ((OccurrenceProxy)r).Occurrence.ID == occurrence.ID);
+                TplUi.Run(() => Assert.True(TplUi.Press(list, "AcceptOccurrence")), accept => accept.DialogResult = DialogResult.OK);
+                using (Form incidentForm = Application.OpenForms.OfType<OccurrenceIncidentDetailsForm>().Last())
+                {
+                    Assert.True(TplUi.Press(incidentForm, "Save"));
+                }
+            }
+
+            OccurrenceIncident incident = OccurrenceIncident.GetOccurrenceIncident(Occurrence.GetOccurrence(occurrence.ID).ParentID);
+            OccurrenceIncidentStage incidentStage = incident.Stages.Cast<OccurrenceIncidentStage>().Single();
+            Assert.Equal(stageType.ID, incidentStage.StageTypeID);
+            Assert.Equal("fetch the mop", incidentStage.Actions.Cast<OccurrenceIncidentAction>().Single().Description);
+            Assert.Equal(2, incidentStage.TeamMembers.Cast<TeamMember>().Single().PersonID);
+            Assert.Equal(item.ID, incident.Classifications.Cast<OccurrenceIncidentClassification>().Single().ClassificationItemID);
+            Assert.Equal("slip", incident.RiskAssessments.Cast<OccurrenceIncidentRiskAssessment>().Single().Title);
+        }
+
+        [Fact]
         public void K3_RoutingSavesTheIncidentOwnerOfALocation()
         {
             OccurrenceIncidentTemplate template = Saved(TplUi.Unique("tpl k3"));
@@ -465,16 +516,15 @@ namespace Occurrences.Tests
                     {
                         TplUi.Type(dialog, "mTitleEdit", title);
                         TplUi.Press(TplUi.Get(dialog, "ClassificationsView"), "mAddClassificationCommand");
+                        Assert.True(dialog.Enabled);
                         TplUi.Press(TplUi.Get(dialog, "RiskAssessmentsView"), "mAddRiskAssessmentCommand");
                         TplUi.Ok(dialog);
                     },
                     TplUi.PickClassification(item),
                     TplUi.RiskAssessment("slip"));
-                list.Close();
-            }
-            StandardEventTemplate saved = Stored(title);
-            using (Form list = TplUi.Open(OccurrenceIncidentsModule.StandardEventsListFormName))
-            {
+
+                // The list reloads when the dialog over it has closed: the new event is there to select.
+                StandardEventTemplate saved = Stored(title);
                 Assert.Equal(item.ID, saved.Classifications.Cast<StandardEventTemplateClassification>().Single().ClassificationItemID);
                 Assert.Equal("slip", saved.RiskAssessments.Cast<StandardEventTemplateRiskAssessment>().Single().Title);
 
@@ -532,11 +582,6 @@ namespace Occurrences.Tests
                 MatrixYValue y = saved.MatrixYValuesCollection.InOrder().First();
                 MatrixCell cell = saved.MatrixCellsCollection.ItemByPosition(x.TempID, y.TempID);
                 Assert.Equal(saved.MatrixResultsCollection.InOrder()[2].TempID, cell.MatrixResultID);
-                list.Close();
-            }
-            using (Form list = TplUi.Open(OccurrenceIncidentsModule.RiskAssessmentMatrixListFormName))
-            {
-                RiskAssessmentMatrix saved = stored();
 
                 TplUi.Select(list, "mRiskAssessmentMatrixView", r => ((RiskAssessmentMatrix)r).ID == saved.ID);
                 TplUi.Run(() => Assert.True(TplUi.Press(list, "DeleteRiskAssessmentMatrix")), TplUi.Confirm);

@@ -158,7 +158,11 @@ namespace ImportExport
             XmlSchemaComplexType complex = child.ElementSchemaType as XmlSchemaComplexType;
             if (complex == null)
             {
-                writer.WriteElementString(child.Name, ToText(value));
+                string text = ToText(value, child.ElementSchemaType != null ? child.ElementSchemaType.Datatype : null);
+                if (text != null)
+                {
+                    writer.WriteElementString(child.Name, text);
+                }
                 return;
             }
             XmlSchemaElement repeated = FirstChild(child);
@@ -227,6 +231,32 @@ namespace ImportExport
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The value as text of the schema's data type: a date held as text is written as an XML date; an
+        /// empty text of a type other than string is left out (null).
+        /// </summary>
+        private static string ToText(object value, XmlSchemaDatatype datatype)
+        {
+            XmlTypeCode code = datatype != null ? datatype.TypeCode : XmlTypeCode.String;
+            string text = value as string;
+            if (text != null && code != XmlTypeCode.String)
+            {
+                if (text.Trim().Length == 0)
+                {
+                    return null;
+                }
+                if (code == XmlTypeCode.DateTime || code == XmlTypeCode.Date)
+                {
+                    value = DateTime.Parse(text, CultureInfo.CurrentCulture);
+                }
+            }
+            if (value is DateTime && code == XmlTypeCode.Date)
+            {
+                return XmlConvert.ToString((DateTime)value, "yyyy-MM-dd");
+            }
+            return ToText(value);
         }
 
         private static string ToText(object value)

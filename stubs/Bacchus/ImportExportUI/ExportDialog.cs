@@ -58,7 +58,7 @@ namespace ImportExportUI
         /// <summary>How many objects the last Execute wrote.</summary>
         public int ExportedCount { get; private set; }
 
-        /// <summary>Exports the objects; false when the user cancelled or nothing could be written.</summary>
+        /// <summary>Exports the objects; false when the user cancelled or the export failed (see LastError).</summary>
         public bool Execute(IWin32Window owner, string title, Stream schema, IEnumerable<object> objects,
             EventHandler<GetPropertyValueEventArgs> getPropertyValue, EventHandler<BusinessObjectExportedEventArgs> businessObjectExported)
         {
@@ -90,12 +90,29 @@ namespace ImportExportUI
             {
                 exporter.BusinessObjectExported += businessObjectExported;
             }
-            using (StreamWriter output = new StreamWriter(FileName, false, System.Text.Encoding.UTF8))
+            bool unattended = !string.IsNullOrEmpty(AutomaticFileName) && FileName == AutomaticFileName;
+            try
             {
-                ExportedCount = exporter.Export(objects, output);
+                using (StreamWriter output = new StreamWriter(FileName, false, System.Text.Encoding.UTF8))
+                {
+                    ExportedCount = exporter.Export(objects, output);
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failed export (file not writable, disk full, an object that cannot be read) is reported, not thrown.
+                LastError = ex;
+                if (!unattended)
+                {
+                    MessageBox.Show(owner, "The export failed: " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                return false;
             }
             return true;
         }
+
+        /// <summary>Why the last Execute failed, or null.</summary>
+        public Exception LastError { get; private set; }
 
         private void Browse()
         {

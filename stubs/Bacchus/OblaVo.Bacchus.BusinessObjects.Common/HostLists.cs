@@ -38,9 +38,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
 
         public static Country NewCountry()
         {
-            Country country = CreateNew();
-            country.ValidationRules.CheckRules();
-            return country;
+            return CreateChecked();
         }
 
         /// <summary>The stored country, or null.</summary>
@@ -60,14 +58,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
 
         public static Customer NewCustomer()
         {
-            Customer customer = CreateNew();
-            customer.ValidationRules.CheckRules();
-            return customer;
-        }
-
-        internal static List<Customer> AllCustomers()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
@@ -81,14 +72,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
 
         public static Supplier NewSupplier()
         {
-            Supplier supplier = CreateNew();
-            supplier.ValidationRules.CheckRules();
-            return supplier;
-        }
-
-        internal static List<Supplier> AllSuppliers()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
@@ -102,14 +86,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
 
         public static EquipmentItem NewEquipmentItem()
         {
-            EquipmentItem item = CreateNew();
-            item.ValidationRules.CheckRules();
-            return item;
-        }
-
-        internal static List<EquipmentItem> AllItems()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
@@ -124,7 +101,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
         public static CustomerLookupList GetCustomerLookupList()
         {
             CustomerLookupList list = new CustomerLookupList();
-            list.FillFrom(Customer.AllCustomers(), null, c => new ROReferenceItem(c.ID, c.Name, c.Description, c.ParentID));
+            list.FillFrom(Customer.FetchAllFromStore(), null, c => new ROReferenceItem(c.ID, c.Name, c.Description, c.ParentID));
             return list;
         }
 
@@ -132,7 +109,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
         public static CustomerLookupList GetCustomerLookupList(int includeID)
         {
             CustomerLookupList list = new CustomerLookupList();
-            List<ROReferenceItem> items = Customer.AllCustomers().FindAll(c => c.IsVisible || c.ID == includeID).ConvertAll(c => new ROReferenceItem(c.ID, c.Name, c.Description, c.ParentID));
+            List<ROReferenceItem> items = Customer.FetchAllFromStore().FindAll(c => c.IsVisible || c.ID == includeID).ConvertAll(c => new ROReferenceItem(c.ID, c.Name, c.Description, c.ParentID));
             list.Fill(items);
             return list;
         }
@@ -159,7 +136,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
         public static SupplierLookupList GetSupplierLookupList(int includeID)
         {
             SupplierLookupList list = new SupplierLookupList();
-            list.Fill(Supplier.AllSuppliers().FindAll(s => s.IsVisible || s.ID == includeID).ConvertAll(s => new ROReferenceItem(s.ID, s.Name, s.Description, s.ParentID)));
+            list.Fill(Supplier.FetchAllFromStore().FindAll(s => s.IsVisible || s.ID == includeID).ConvertAll(s => new ROReferenceItem(s.ID, s.Name, s.Description, s.ParentID)));
             return list;
         }
 
@@ -185,7 +162,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
         public static EquipmentItemLookupList GetEquipmentItemLookupList(Condition condition)
         {
             EquipmentItemLookupList list = new EquipmentItemLookupList();
-            list.FillFrom(EquipmentItem.AllItems(), condition, e => new ROReferenceItem(e.ID, e.Name, e.Description, e.ParentID));
+            list.FillFrom(EquipmentItem.FetchAllFromStore(), condition, e => new ROReferenceItem(e.ID, e.Name, e.Description, e.ParentID));
             return list;
         }
 

@@ -22,14 +22,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
 
         public static Location NewLocation()
         {
-            Location location = CreateNew();
-            location.ValidationRules.CheckRules();
-            return location;
-        }
-
-        internal static List<Location> AllLocations()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
 
         public override bool IsHierarchical
@@ -60,7 +53,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
         public static LocationLookupList GetLocationLookupList(Condition condition)
         {
             LocationLookupList list = new LocationLookupList();
-            list.FillFrom(Location.AllLocations(), condition, l => new ROReferenceItem(l.ID, l.Name, l.Description, l.ParentID));
+            list.FillFrom(Location.FetchAllFromStore(), condition, l => new ROReferenceItem(l.ID, l.Name, l.Description, l.ParentID));
             return list;
         }
 

@@ -52,10 +52,10 @@ namespace OblaVo.Bacchus.BusinessObjects.CommonTypes
         WIP = 6
     }
 
-    /// <summary>Which register an assignment metric counts.</summary>
+    /// <summary>Which register an assignment metric counts; the values are the incident list's register view types (1 is the incident register).</summary>
     public enum OccurrenceRegisterAssignmentStatus
     {
-        Stage = 0,
-        Action = 1
+        Stage = 2,
+        Action = 3
     }
 }

@@ -40,20 +40,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
 
         public static ListDefinition NewTableDefinition()
         {
-            ListDefinition definition = CreateNew();
-            definition.ValidationRules.CheckRules();
-            return definition;
+            return CreateChecked();
         }
 
         /// <summary>The stored definition (ID -1 when it does not exist).</summary>
         public static ListDefinition GetTableDefinition(int id)
         {
             return FetchByID(id);
-        }
-
-        internal static List<ListDefinition> AllDefinitions()
-        {
-            return FetchAllFromStore();
         }
 
         protected override void AddBusinessRules()
@@ -105,7 +98,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
         /// <summary>The list's items go with it.</summary>
         protected override void OnDeleting()
         {
-            foreach (ReferenceListItem item in ReferenceListItem.AllItems())
+            foreach (ReferenceListItem item in ReferenceListItem.FetchAllFromStore())
             {
                 if (item.ListTypeID == ID)
                 {
@@ -176,11 +169,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
             return FetchByID(id);
         }
 
-        internal static List<ReferenceListItem> AllItems()
-        {
-            return FetchAllFromStore();
-        }
-
         /// <summary>The list the item belongs to.</summary>
         public int ListTypeID
         {
@@ -200,6 +188,31 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
             get { return mAdditionalData; }
         }
 
+        private string mStoredColumns;
+
+        /// <summary>Also true when an extra column's value changed since the item was read or saved.</summary>
+        public override bool IsDirty
+        {
+            get { return base.IsDirty || ColumnsText() != mStoredColumns; }
+        }
+
+        private string ColumnsText()
+        {
+            return String.Join("\n", mAdditionalData.ConvertAll(r => r.ColumnName + "=" + r.ColumnValue).ToArray());
+        }
+
+        protected override void AfterFetch()
+        {
+            base.AfterFetch();
+            mStoredColumns = ColumnsText();
+        }
+
+        public override void AcceptSaved()
+        {
+            base.AcceptSaved();
+            mStoredColumns = ColumnsText();
+        }
+
         public override bool IsHierarchical
         {
             get
@@ -211,7 +224,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
 
         public override bool HasChildren
         {
-            get { return ID > 0 && AllItems().Exists(i => i.ParentID == ID); }
+            get { return ID > 0 && FetchAllFromStore().Exists(i => i.ParentID == ID); }
         }
 
         public new int ParentID
@@ -269,7 +282,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
         /// <summary>Children go with the item.</summary>
         protected override void OnDeleting()
         {
-            foreach (ReferenceListItem item in AllItems())
+            foreach (ReferenceListItem item in FetchAllFromStore())
             {
                 if (item.ParentID == ID)
                 {
@@ -308,7 +321,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
         public static ReferenceListItemsList GetReferenceListItemsList(int listTypeID, Condition condition)
         {
             ReferenceListItemsList list = NewReferenceListItemsList(listTypeID);
-            List<ReferenceListItem> items = ReferenceListItem.AllItems().FindAll(i => i.ListTypeID == listTypeID && (condition == null || condition.Evaluate(i)));
+            List<ReferenceListItem> items = ReferenceListItem.FetchAllFromStore().FindAll(i => i.ListTypeID == listTypeID && (condition == null || condition.Evaluate(i)));
             items.Sort((a, b) => a.SortOrder != b.SortOrder ? a.SortOrder.CompareTo(b.SortOrder) : String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             list.Load(items);
             return list;
@@ -319,12 +332,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
             return GetReferenceListItemsList(listTypeID, null);
         }
 
-        /// <summary>Adds a new item of the list (ReferenceListDeletedException when the list is gone).</summary>
+        /// <summary>
+        /// Adds a new item of the list (ReferenceListDeletedException when the list is gone); the item is
+        /// saved on its own (its editor saves it), not through the list.
+        /// </summary>
         public ReferenceListItem AddNewReferenceListItem(int listID)
         {
             mListTypeID = listID;
             ReferenceListItem item = ReferenceListItem.NewReferenceListItem(listID);
-            item.MarkChild();
             Add(item);
             return item;
         }
@@ -336,7 +351,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
 
         protected override IEnumerable<ReferenceListItem> StoredChildren(int parentID)
         {
-            return ReferenceListItem.AllItems().FindAll(i => i.ListTypeID == mListTypeID && i.ParentID == parentID);
+            return ReferenceListItem.FetchAllFromStore().FindAll(i => i.ListTypeID == mListTypeID && i.ParentID == parentID);
         }
 
         protected override ReferenceListItemsList CreateList()
@@ -384,7 +399,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
         {
             ReferenceListItemLookupList list = new ReferenceListItemLookupList();
             list.mListTypeID = listTypeID;
-            List<ReferenceListItem> items = ReferenceListItem.AllItems().FindAll(i => i.ListTypeID == listTypeID && i.IsVisible);
+            List<ReferenceListItem> items = ReferenceListItem.FetchAllFromStore().FindAll(i => i.ListTypeID == listTypeID && i.IsVisible);
             items.Sort((a, b) => a.SortOrder != b.SortOrder ? a.SortOrder.CompareTo(b.SortOrder) : String.Compare(a.DisplayValue, b.DisplayValue, StringComparison.CurrentCultureIgnoreCase));
             list.Fill(items.ConvertAll(i => new ROReferenceListItem(i)));
             return list;

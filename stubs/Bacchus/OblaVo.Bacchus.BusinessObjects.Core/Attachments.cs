@@ -84,20 +84,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
 
     /// <summary>The files of an attachment.</summary>
     [Serializable]
-    public class AttachmentItemsCollection : BacchusBusinessListBase<AttachmentItemsCollection, AttachmentItem>
+    public class AttachmentItemsCollection : ChildListBase<AttachmentItemsCollection, AttachmentItem>
     {
-        public AttachmentItemsCollection()
-        {
-            MarkAsChild();
-        }
-
         /// <summary>Delete the local source files once they were uploaded.</summary>
         public bool DeleteAfterUpload { get; set; }
-
-        public AttachmentItem ItemByID(int id)
-        {
-            return FindByID(id);
-        }
 
         /// <summary>Adds a file or link.</summary>
         public AttachmentItem AddNewItem(string sourceLocation, bool isURL)
@@ -240,22 +230,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
 
     /// <summary>The attachments of an object.</summary>
     [Serializable]
-    public class AttachmentsCollection : BacchusBusinessListBase<AttachmentsCollection, Attachment>
+    public class AttachmentsCollection : ChildListBase<AttachmentsCollection, Attachment>
     {
-        public AttachmentsCollection()
-        {
-            MarkAsChild();
-        }
-
         /// <summary>Attachments removed since the last save.</summary>
         public List<Attachment> DeletedAttachmentsList
         {
             get { return new List<Attachment>(DeletedList); }
-        }
-
-        public Attachment ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         /// <summary>Adds a new attachment.</summary>

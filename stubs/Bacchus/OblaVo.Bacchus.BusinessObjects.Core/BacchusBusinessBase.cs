@@ -807,10 +807,24 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             return Csla.DataPortal.Create<T>();
         }
 
-        /// <summary>Fresh copies of all stored objects of this type.</summary>
-        protected static List<T> FetchAllFromStore()
+        /// <summary>A new object with its rules checked.</summary>
+        protected static T CreateChecked()
         {
-            List<T> items = ObjectStore.All<T>(typeof(T).Name);
+            T item = CreateNew();
+            item.ValidationRules.CheckRules();
+            return item;
+        }
+
+        /// <summary>Fresh copies of all stored objects of this type.</summary>
+        protected internal static List<T> FetchAllFromStore()
+        {
+            return FetchAllFromStore(item => true);
+        }
+
+        /// <summary>Fresh copies of the stored objects of this type that match accepts (it reads the stored rows).</summary>
+        protected internal static List<T> FetchAllFromStore(Func<T, bool> match)
+        {
+            List<T> items = ObjectStore.All<T>(typeof(T).Name, match);
             foreach (T item in items)
             {
                 item.AfterFetch();

@@ -39,14 +39,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             return AddNewItem();
         }
 
-        /// <summary>Adds a new item under the parent with the ID (-1 = top level).</summary>
+        /// <summary>
+        /// A new item of the list's kind starting with the ID (-1 = new), not put in the list: such as the
+        /// "All" root the managed-list window shows above the items, which is never saved.
+        /// </summary>
         public IEditableReferenceItem AddNewItem(int initialID)
         {
-            C item = AddNewItem();
-            if (initialID > 0)
-            {
-                ((IEditableReferenceItem)item).ParentID = initialID;
-            }
+            C item = CreateItem();
+            ((IStoreItem)item).StoreID = initialID;
             return item;
         }
 

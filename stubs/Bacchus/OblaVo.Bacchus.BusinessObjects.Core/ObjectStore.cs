@@ -80,10 +80,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
         /// <summary>Fresh copies of all rows of a table, in ID order.</summary>
         public static List<T> All<T>(string table)
         {
+            return All<T>(table, row => true);
+        }
+
+        /// <summary>Fresh copies of the rows that match accepts, in ID order; match only reads the stored rows.</summary>
+        public static List<T> All<T>(string table, Func<T, bool> match)
+        {
             List<object> rows;
             lock (mLock)
             {
-                rows = Table(table).Values.ToList();
+                rows = Table(table).Values.Where(r => match((T)r)).ToList();
             }
             return rows.Select(r => (T)Deserialize(r)).ToList();
         }

@@ -36,9 +36,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
 
         public static ClassificationListType NewClassificationListType()
         {
-            ClassificationListType type = CreateNew();
-            type.ValidationRules.CheckRules();
-            return type;
+            return CreateChecked();
         }
 
         public static ClassificationListType GetClassificationListType(int id)
@@ -49,11 +47,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         internal static ClassificationListType FindStored(int id)
         {
             return id > 0 ? ObjectStore.Get<ClassificationListType>("ClassificationListType", id) : null;
-        }
-
-        internal static List<ClassificationListType> AllTypes()
-        {
-            return FetchAllFromStore();
         }
 
         protected override void AddBusinessRules()
@@ -98,7 +91,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         /// <summary>The list's items go with it.</summary>
         protected override void OnDeleting()
         {
-            foreach (ClassificationItem item in ClassificationItem.AllItems())
+            foreach (ClassificationItem item in ClassificationItem.FetchAllFromStore())
             {
                 if (item.ListTypeID == ID)
                 {
@@ -149,7 +142,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         public static ClassificationListTypeLookupList GetClassificationListTypeLookupList(Condition condition)
         {
             ClassificationListTypeLookupList list = new ClassificationListTypeLookupList();
-            List<ClassificationListType> types = ClassificationListType.AllTypes();
+            List<ClassificationListType> types = ClassificationListType.FetchAllFromStore();
             types.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             List<ROClassificationListType> items = new List<ROClassificationListType>();
             foreach (ClassificationListType type in Where(types, condition))
@@ -189,7 +182,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         public static ClassificationListTypesList GetClassificationListTypesList(Condition condition)
         {
             ClassificationListTypesList list = new ClassificationListTypesList();
-            List<ClassificationListType> types = ClassificationListType.AllTypes().FindAll(t => condition == null || condition.Evaluate(t));
+            List<ClassificationListType> types = ClassificationListType.FetchAllFromStore().FindAll(t => condition == null || condition.Evaluate(t));
             types.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             list.Load(types);
             return list;
@@ -245,11 +238,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
             return FetchByID(id);
         }
 
-        internal static List<ClassificationItem> AllItems()
-        {
-            return FetchAllFromStore();
-        }
-
         protected override void AddBusinessRules()
         {
             base.AddBusinessRules();
@@ -292,7 +280,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
                 {
                     return false;
                 }
-                return AllItems().Exists(i => i.ParentID == ID);
+                return FetchAllFromStore().Exists(i => i.ParentID == ID);
             }
         }
 
@@ -348,7 +336,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         /// <summary>Children go with the item.</summary>
         protected override void OnDeleting()
         {
-            foreach (ClassificationItem item in AllItems())
+            foreach (ClassificationItem item in FetchAllFromStore())
             {
                 if (item.ParentID == ID)
                 {
@@ -450,7 +438,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         {
             ClassificationItemsList list = new ClassificationItemsList();
             list.mListTypeID = listTypeID;
-            List<ClassificationItem> items = ClassificationItem.AllItems().FindAll(i =>
+            List<ClassificationItem> items = ClassificationItem.FetchAllFromStore().FindAll(i =>
                 (listTypeID <= 0 || i.ListTypeID == listTypeID) && (includeHidden || i.IsVisible) && (condition == null || condition.Evaluate(i)));
             list.Load(Sorted(items, listTypeID));
             return list;
@@ -488,7 +476,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
 
         protected override IEnumerable<ClassificationItem> StoredChildren(int parentID)
         {
-            return Sorted(ClassificationItem.AllItems().FindAll(i => (mListTypeID <= 0 || i.ListTypeID == mListTypeID) && i.ParentID == parentID), mListTypeID);
+            return Sorted(ClassificationItem.FetchAllFromStore().FindAll(i => (mListTypeID <= 0 || i.ListTypeID == mListTypeID) && i.ParentID == parentID), mListTypeID);
         }
 
         protected override ClassificationItemsList CreateList()

@@ -131,6 +131,15 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
         {
             get { return mIsPublished || mOwnerPersonID == SeedData.CurrentUserID; }
         }
+
+        /// <summary>A new folder of the type, its rules checked.</summary>
+        protected internal static T CreateFolder(FolderType type)
+        {
+            T folder = CreateNew();
+            folder.Type = type;
+            folder.ValidationRules.CheckRules();
+            return folder;
+        }
     }
 
     /// <summary>A folder of occurrences.</summary>
@@ -139,20 +148,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
     {
         public static OccurrenceFolder NewOccurrenceFolder(FolderType type)
         {
-            OccurrenceFolder folder = CreateNew();
-            folder.Type = type;
-            folder.ValidationRules.CheckRules();
-            return folder;
+            return CreateFolder(type);
         }
 
         public static OccurrenceFolder GetOccurrenceFolder(int id)
         {
             return FetchByID(id);
-        }
-
-        internal static List<OccurrenceFolder> AllFolders()
-        {
-            return FetchAllFromStore();
         }
 
         protected override void SetMembership(int recordID, bool member)
@@ -167,46 +168,20 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
 
     /// <summary>The occurrence folders of one kind the signed-in user sees.</summary>
     [Serializable]
-    public class OccurrenceFoldersList : BacchusBusinessListBase<OccurrenceFoldersList, OccurrenceFolder>, IBacchusRootListBase
+    public class OccurrenceFoldersList : FoldersListBase<OccurrenceFoldersList, OccurrenceFolder>
     {
-        private FolderType mType;
-
         private OccurrenceFoldersList()
         {
         }
 
-        public FolderType Type
-        {
-            get { return mType; }
-        }
-
         public static OccurrenceFoldersList NewOccurrenceFoldersList(FolderType type)
         {
-            OccurrenceFoldersList list = new OccurrenceFoldersList();
-            list.mType = type;
-            return list;
+            return new OccurrenceFoldersList().Init(type, false);
         }
 
         public static OccurrenceFoldersList GetOccurrenceFoldersList(FolderType type)
         {
-            OccurrenceFoldersList list = NewOccurrenceFoldersList(type);
-            list.Load(OccurrenceFolder.AllFolders().FindAll(f => f.Type == type && f.Visible));
-            return list;
-        }
-
-        /// <summary>Replaces the content with the folders of a fetched list.</summary>
-        public void ApplyList(OccurrenceFoldersList fetched)
-        {
-            bool raise = RaiseListChangedEvents;
-            RaiseListChangedEvents = false;
-            Items.Clear();
-            RaiseListChangedEvents = raise;
-            Load(new List<OccurrenceFolder>(fetched));
-        }
-
-        public OccurrenceFolder ItemByID(int id)
-        {
-            return FindByID(id);
+            return new OccurrenceFoldersList().Init(type, true);
         }
     }
 
@@ -216,15 +191,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
     {
         public static OccurrenceIncidentFolder NewOccurrenceIncidentFolder(FolderType type)
         {
-            OccurrenceIncidentFolder folder = CreateNew();
-            folder.Type = type;
-            folder.ValidationRules.CheckRules();
-            return folder;
-        }
-
-        internal static List<OccurrenceIncidentFolder> AllFolders()
-        {
-            return FetchAllFromStore();
+            return CreateFolder(type);
         }
 
         protected override void SetMembership(int recordID, bool member)
@@ -243,15 +210,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
     {
         public static OccurrenceIncidentStageFolder NewOccurrenceIncidentStageFolder(FolderType type)
         {
-            OccurrenceIncidentStageFolder folder = CreateNew();
-            folder.Type = type;
-            folder.ValidationRules.CheckRules();
-            return folder;
-        }
-
-        internal static List<OccurrenceIncidentStageFolder> AllFolders()
-        {
-            return FetchAllFromStore();
+            return CreateFolder(type);
         }
 
         protected override void SetMembership(int recordID, bool member)
@@ -277,15 +236,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
     {
         public static OccurrenceIncidentActionFolder NewOccurrenceIncidentActionFolder(FolderType type)
         {
-            OccurrenceIncidentActionFolder folder = CreateNew();
-            folder.Type = type;
-            folder.ValidationRules.CheckRules();
-            return folder;
-        }
-
-        internal static List<OccurrenceIncidentActionFolder> AllFolders()
-        {
-            return FetchAllFromStore();
+            return CreateFolder(type);
         }
 
         protected override void SetMembership(int recordID, bool member)
@@ -310,45 +261,20 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
 
     /// <summary>The incident folders of one kind the signed-in user sees.</summary>
     [Serializable]
-    public class OccurrenceIncidentFoldersList : BacchusBusinessListBase<OccurrenceIncidentFoldersList, OccurrenceIncidentFolder>, IBacchusRootListBase
+    public class OccurrenceIncidentFoldersList : FoldersListBase<OccurrenceIncidentFoldersList, OccurrenceIncidentFolder>
     {
-        private FolderType mType;
-
         private OccurrenceIncidentFoldersList()
         {
         }
 
-        public FolderType Type
-        {
-            get { return mType; }
-        }
-
         public static OccurrenceIncidentFoldersList NewOccurrenceIncidentFoldersList(FolderType type)
         {
-            OccurrenceIncidentFoldersList list = new OccurrenceIncidentFoldersList();
-            list.mType = type;
-            return list;
+            return new OccurrenceIncidentFoldersList().Init(type, false);
         }
 
         public static OccurrenceIncidentFoldersList GetOccurrenceIncidentFoldersList(FolderType type)
         {
-            OccurrenceIncidentFoldersList list = NewOccurrenceIncidentFoldersList(type);
-            list.Load(OccurrenceIncidentFolder.AllFolders().FindAll(f => f.Type == type && f.Visible));
-            return list;
-        }
-
-        public void ApplyList(OccurrenceIncidentFoldersList fetched)
-        {
-            bool raise = RaiseListChangedEvents;
-            RaiseListChangedEvents = false;
-            Items.Clear();
-            RaiseListChangedEvents = raise;
-            Load(new List<OccurrenceIncidentFolder>(fetched));
-        }
-
-        public OccurrenceIncidentFolder ItemByID(int id)
-        {
-            return FindByID(id);
+            return new OccurrenceIncidentFoldersList().Init(type, true);
         }
     }
 
@@ -371,9 +297,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Folders
         public static OccurrenceIncidentCombinedVirtualListFetcher GetOccurrenceIncidentCombinedVirtualListFetcher()
         {
             OccurrenceIncidentCombinedVirtualListFetcher fetcher = new OccurrenceIncidentCombinedVirtualListFetcher();
-            fetcher.mIncidentFolders = OccurrenceIncidentFolder.AllFolders().FindAll(f => f.Type == FolderType.Virtual && f.Visible);
-            fetcher.mIncidentStageFolders = OccurrenceIncidentStageFolder.AllFolders().FindAll(f => f.Type == FolderType.Virtual && f.Visible);
-            fetcher.mIncidentActionFolders = OccurrenceIncidentActionFolder.AllFolders().FindAll(f => f.Type == FolderType.Virtual && f.Visible);
+            fetcher.mIncidentFolders = OccurrenceIncidentFolder.FetchAllFromStore().FindAll(f => f.Type == FolderType.Virtual && f.Visible);
+            fetcher.mIncidentStageFolders = OccurrenceIncidentStageFolder.FetchAllFromStore().FindAll(f => f.Type == FolderType.Virtual && f.Visible);
+            fetcher.mIncidentActionFolders = OccurrenceIncidentActionFolder.FetchAllFromStore().FindAll(f => f.Type == FolderType.Virtual && f.Visible);
             return fetcher;
         }
 

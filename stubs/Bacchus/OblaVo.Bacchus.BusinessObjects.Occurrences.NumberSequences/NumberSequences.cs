@@ -24,6 +24,35 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
         {
         }
 
+        private static readonly object mDefaultLock = new object();
+        private static bool mDefaultStored;
+
+        /// <summary>The prefix of the default sequence of this kind.</summary>
+        protected abstract string DefaultPrefix { get; }
+
+        /// <summary>
+        /// Stores the default sequence (ID 1: the one new types get and an emptied choice falls back to)
+        /// before the first sequence of this kind is used, as the host's data has it.
+        /// </summary>
+        internal static void StoreDefault()
+        {
+            lock (mDefaultLock)
+            {
+                if (mDefaultStored)
+                {
+                    return;
+                }
+                mDefaultStored = true;
+                if (!ObjectStore.Contains(typeof(T).Name, 1))
+                {
+                    T sequence = CreateNew();
+                    sequence.Name = "Default";
+                    sequence.Prefix = sequence.DefaultPrefix;
+                    sequence.Save();
+                }
+            }
+        }
+
         protected override void AddBusinessRules()
         {
             AddRequiredRule("Name", "A number sequence needs a name.");
@@ -83,12 +112,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
             return mPrefix + number.ToString(CultureInfo.InvariantCulture).PadLeft(mNumberOfDigits, '0') + mSuffix;
         }
 
-        /// <summary>Takes the next number of the stored sequence with the ID (a built-in default when there is none).</summary>
+        /// <summary>Takes the next number of the stored sequence with the ID (of the default sequence when there is none).</summary>
         protected static string Take(int sequenceID, string defaultPrefix)
         {
+            StoreDefault();
             lock (mTakeLock)
             {
-                T sequence = sequenceID > 0 ? ObjectStore.Get<T>(typeof(T).Name, sequenceID) : null;
+                T sequence = ObjectStore.Get<T>(typeof(T).Name, sequenceID > 0 && ObjectStore.Contains(typeof(T).Name, sequenceID) ? sequenceID : 1);
                 if (sequence == null)
                 {
                     int next = ObjectStore.NextId(typeof(T).Name + ".Default");
@@ -110,21 +140,21 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
         {
         }
 
+        protected override string DefaultPrefix
+        {
+            get { return "OCC"; }
+        }
+
         public static OccurrenceNumberSequence NewOccurrenceNumberSequence()
         {
-            OccurrenceNumberSequence sequence = CreateNew();
-            sequence.ValidationRules.CheckRules();
-            return sequence;
+            StoreDefault();
+            return CreateChecked();
         }
 
         public static OccurrenceNumberSequence GetOccurrenceNumberSequence(int id)
         {
+            StoreDefault();
             return FetchByID(id);
-        }
-
-        internal static List<OccurrenceNumberSequence> AllSequences()
-        {
-            return FetchAllFromStore();
         }
 
         /// <summary>The next occurrence number of the sequence.</summary>
@@ -142,21 +172,21 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
         {
         }
 
+        protected override string DefaultPrefix
+        {
+            get { return "INC"; }
+        }
+
         public static OccurrenceIncidentNumberSequence NewOccurrenceIncidentNumberSequence()
         {
-            OccurrenceIncidentNumberSequence sequence = CreateNew();
-            sequence.ValidationRules.CheckRules();
-            return sequence;
+            StoreDefault();
+            return CreateChecked();
         }
 
         public static OccurrenceIncidentNumberSequence GetOccurrenceIncidentNumberSequence(int id)
         {
+            StoreDefault();
             return FetchByID(id);
-        }
-
-        internal static List<OccurrenceIncidentNumberSequence> AllSequences()
-        {
-            return FetchAllFromStore();
         }
 
         /// <summary>The next incident number of the sequence.</summary>
@@ -183,6 +213,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
         /// <summary>The sequences that meet the condition.</summary>
         protected static T Fetch(Condition condition)
         {
+            NumberSequenceBase<C>.StoreDefault();
             T list = new T();
             List<C> items = list.Stored().FindAll(s => condition == null || condition.Evaluate(s));
             items.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
@@ -278,7 +309,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
 
         protected override List<OccurrenceNumberSequence> Stored()
         {
-            return OccurrenceNumberSequence.AllSequences();
+            return OccurrenceNumberSequence.FetchAllFromStore();
         }
 
         public static OccurrenceNumberSequencesList NewOccurrenceNumberSequencesList()
@@ -317,7 +348,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
 
         protected override List<OccurrenceIncidentNumberSequence> Stored()
         {
-            return OccurrenceIncidentNumberSequence.AllSequences();
+            return OccurrenceIncidentNumberSequence.FetchAllFromStore();
         }
 
         public static OccurrenceIncidentNumberSequencesList NewOccurrenceIncidentNumberSequencesList()

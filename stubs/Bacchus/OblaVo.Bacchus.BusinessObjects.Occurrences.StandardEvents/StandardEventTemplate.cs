@@ -32,19 +32,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
 
         public static StandardEventTemplate NewStandardEventTemplate()
         {
-            StandardEventTemplate template = CreateNew();
-            template.ValidationRules.CheckRules();
-            return template;
+            return CreateChecked();
         }
 
         public static StandardEventTemplate GetStandardEventTemplate(int id)
         {
             return FetchByID(id);
-        }
-
-        internal static List<StandardEventTemplate> AllTemplates()
-        {
-            return FetchAllFromStore();
         }
 
         protected override void AddBusinessRules()
@@ -120,79 +113,20 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
 
     /// <summary>A classification item a standard event applies.</summary>
     [Serializable]
-    public class StandardEventTemplateClassification : BacchusBusinessBase<StandardEventTemplateClassification>
+    public class StandardEventTemplateClassification : AppliedClassificationBase<StandardEventTemplateClassification>
     {
-        private int mClassificationItemID = -1;
-        private string mName = String.Empty;
-        private string mCode = String.Empty;
-        private string mCalculatedPath = String.Empty;
-        private int mListTypeID = -1;
-
-        public StandardEventTemplateClassification()
-        {
-            MarkAsChild();
-        }
-
-        internal void Init(ClassificationItem item)
-        {
-            mClassificationItemID = item.ID;
-            mName = item.Name;
-            mCode = item.Code;
-            mCalculatedPath = item.CalculatedPath;
-            mListTypeID = item.ListTypeID;
-        }
-
-        public int ClassificationItemID
-        {
-            get { return mClassificationItemID; }
-        }
-
-        public string Name
-        {
-            get { return mName; }
-        }
-
-        public string Code
-        {
-            get { return mCode; }
-        }
-
-        public string CalculatedPath
-        {
-            get { return mCalculatedPath; }
-        }
-
-        public int ListTypeID
-        {
-            get { return mListTypeID; }
-        }
-
-        public override string FriendlyName
-        {
-            get { return mName; }
-        }
     }
 
     /// <summary>The classifications of a standard event.</summary>
     [Serializable]
-    public class StandardEventTemplateClassificationsCollection : BacchusBusinessListBase<StandardEventTemplateClassificationsCollection, StandardEventTemplateClassification>
+    public class StandardEventTemplateClassificationsCollection : ChildListBase<StandardEventTemplateClassificationsCollection, StandardEventTemplateClassification>
     {
-        public StandardEventTemplateClassificationsCollection()
-        {
-            MarkAsChild();
-        }
-
         public StandardEventTemplateClassification AddNewStandardEventTemplateClassification(ClassificationItem item)
         {
             StandardEventTemplateClassification classification = new StandardEventTemplateClassification();
             classification.Init(item);
             Add(classification);
             return classification;
-        }
-
-        public StandardEventTemplateClassification ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public int IndexOfID(int id)
@@ -212,24 +146,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
 
     /// <summary>The risk assessments of a standard event.</summary>
     [Serializable]
-    public class StandardEventTemplateRiskAssessmentsCollection : BacchusBusinessListBase<StandardEventTemplateRiskAssessmentsCollection, StandardEventTemplateRiskAssessment>
+    public class StandardEventTemplateRiskAssessmentsCollection : ChildListBase<StandardEventTemplateRiskAssessmentsCollection, StandardEventTemplateRiskAssessment>
     {
-        public StandardEventTemplateRiskAssessmentsCollection()
-        {
-            MarkAsChild();
-        }
-
         public StandardEventTemplateRiskAssessment AddNewStandardEventTemplateRiskAssessment()
         {
             StandardEventTemplateRiskAssessment assessment = new StandardEventTemplateRiskAssessment();
             Add(assessment);
             assessment.CheckAllRules();
             return assessment;
-        }
-
-        public StandardEventTemplateRiskAssessment ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public int IndexOfID(int id)
@@ -257,7 +181,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
         public static StandardEventTemplatesList GetStandardEventTemplatesList(Condition condition)
         {
             StandardEventTemplatesList list = new StandardEventTemplatesList();
-            List<StandardEventTemplate> templates = StandardEventTemplate.AllTemplates().FindAll(t => condition == null || condition.Evaluate(t));
+            List<StandardEventTemplate> templates = StandardEventTemplate.FetchAllFromStore().FindAll(t => condition == null || condition.Evaluate(t));
             templates.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             list.Load(templates);
             return list;
@@ -306,7 +230,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.StandardEvents
 
         public static StandardEventTemplatesLookupList GetStandardEventTemplatesLookupList()
         {
-            List<StandardEventTemplate> templates = StandardEventTemplate.AllTemplates();
+            List<StandardEventTemplate> templates = StandardEventTemplate.FetchAllFromStore();
             templates.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             StandardEventTemplatesLookupList list = new StandardEventTemplatesLookupList();
             list.Fill(templates.ConvertAll(t => new ROStandardEventTemplate(t)));

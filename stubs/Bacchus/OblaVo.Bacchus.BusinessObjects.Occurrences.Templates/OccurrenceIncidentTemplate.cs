@@ -47,9 +47,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
         public static OccurrenceIncidentTemplate NewOccurrenceIncidentTemplate()
         {
-            OccurrenceIncidentTemplate template = CreateNew();
-            template.ValidationRules.CheckRules();
-            return template;
+            return CreateChecked();
         }
 
         /// <summary>A new template based on an existing one (a copy with no identity and no assigned types).</summary>
@@ -86,15 +84,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             return FetchByID(id);
         }
 
-        internal static List<OccurrenceIncidentTemplate> AllTemplates()
-        {
-            return FetchAllFromStore();
-        }
-
         /// <summary>The template for new incidents of the type: the type's template, one assigned to it, else the default.</summary>
         internal static OccurrenceIncidentTemplate TemplateForReportType(int reportTypeID)
         {
-            List<OccurrenceIncidentTemplate> templates = AllTemplates();
+            List<OccurrenceIncidentTemplate> templates = FetchAllFromStore();
             ReportType type = ReportType.FindStored(reportTypeID);
             if (type != null && type.IncidentTemplateID > 0)
             {
@@ -297,7 +290,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             if (mIsDefault)
             {
                 // Only one default template.
-                foreach (OccurrenceIncidentTemplate other in AllTemplates())
+                foreach (OccurrenceIncidentTemplate other in FetchAllFromStore())
                 {
                     if (other.ID != ID && other.IsDefault)
                     {
@@ -309,7 +302,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             // An occurrence type is assigned to one template at most.
             foreach (OccurrenceIncidentTemplateAssignedType assigned in mAssignedTypes)
             {
-                foreach (OccurrenceIncidentTemplate other in AllTemplates())
+                foreach (OccurrenceIncidentTemplate other in FetchAllFromStore())
                 {
                     if (other.ID != ID && other.IsAssigned(assigned.ReportTypeID))
                     {
@@ -437,13 +430,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
     /// <summary>The stages of a template; keeps the template's workflow in step.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateStagesCollection : BacchusBusinessListBase<OccurrenceIncidentTemplateStagesCollection, OccurrenceIncidentTemplateStage>
+    public class OccurrenceIncidentTemplateStagesCollection : ChildListBase<OccurrenceIncidentTemplateStagesCollection, OccurrenceIncidentTemplateStage>
     {
-        public OccurrenceIncidentTemplateStagesCollection()
-        {
-            MarkAsChild();
-        }
-
         private OccurrenceIncidentTemplate Template
         {
             get { return Parent as OccurrenceIncidentTemplate; }
@@ -454,11 +442,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             OccurrenceIncidentTemplateStage stage = new OccurrenceIncidentTemplateStage();
             Add(stage);
             return stage;
-        }
-
-        public OccurrenceIncidentTemplateStage ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         protected override void InsertItem(int index, OccurrenceIncidentTemplateStage item)
@@ -490,70 +473,30 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
     /// <summary>The place of a template stage in the template's workflow.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateStageWorkflow : Core.Workflow.WorkflowItem<OccurrenceIncidentTemplateStageWorkflow>
+    public class OccurrenceIncidentTemplateStageWorkflow : Core.Workflow.StageWorkflowItem<OccurrenceIncidentTemplateStageWorkflow, OccurrenceIncidentTemplateStage>
     {
-        [ReferenceField]
-        private OccurrenceIncidentTemplateStage mStage;
-
         public OccurrenceIncidentTemplateStageWorkflow()
         {
         }
 
         internal OccurrenceIncidentTemplateStageWorkflow(OccurrenceIncidentTemplateStage stage)
+            : base(stage, 0)
         {
-            mStage = stage;
-        }
-
-        public OccurrenceIncidentTemplateStage Stage
-        {
-            get { return mStage; }
-        }
-
-        public int StageID
-        {
-            get { return mStage == null ? -1 : mStage.ID; }
-        }
-
-        public override int RelatedItemID
-        {
-            get { return StageID; }
         }
 
         public override string DisplayText
         {
-            get { return mStage == null ? String.Empty : mStage.StageTypeName; }
+            get { return Stage == null ? String.Empty : Stage.StageTypeName; }
         }
     }
 
     /// <summary>The workflow order of a template's stages.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateStageWorkflowsCollection : Core.Workflow.WorkflowCollection<OccurrenceIncidentTemplateStageWorkflowsCollection, OccurrenceIncidentTemplateStageWorkflow>
+    public class OccurrenceIncidentTemplateStageWorkflowsCollection : Core.Workflow.StageWorkflowCollection<OccurrenceIncidentTemplateStageWorkflowsCollection, OccurrenceIncidentTemplateStageWorkflow, OccurrenceIncidentTemplateStage>
     {
-        internal OccurrenceIncidentTemplateStageWorkflow ItemForStage(OccurrenceIncidentTemplateStage stage)
-        {
-            foreach (OccurrenceIncidentTemplateStageWorkflow item in this)
-            {
-                if (ReferenceEquals(item.Stage, stage))
-                {
-                    return item;
-                }
-            }
-            return null;
-        }
-
         internal void AddForStage(OccurrenceIncidentTemplateStage stage)
         {
             InsertAt(new OccurrenceIncidentTemplateStageWorkflow(stage), -1);
-        }
-
-        internal void RemoveForStage(OccurrenceIncidentTemplateStage stage)
-        {
-            OccurrenceIncidentTemplateStageWorkflow item = ItemForStage(stage);
-            if (item != null)
-            {
-                Remove(item);
-                Renumber();
-            }
         }
     }
 
@@ -611,13 +554,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
     /// <summary>The actions of a template stage.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateActionsCollection : BacchusBusinessListBase<OccurrenceIncidentTemplateActionsCollection, OccurrenceIncidentTemplateAction>
+    public class OccurrenceIncidentTemplateActionsCollection : ChildListBase<OccurrenceIncidentTemplateActionsCollection, OccurrenceIncidentTemplateAction>
     {
-        public OccurrenceIncidentTemplateActionsCollection()
-        {
-            MarkAsChild();
-        }
-
         public OccurrenceIncidentTemplateAction AddNewOccurrenceIncidentTemplateAction()
         {
             OccurrenceIncidentTemplateAction action = new OccurrenceIncidentTemplateAction();
@@ -630,11 +568,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
                 template.Ownership.ActionAdded(stage, action);
             }
             return action;
-        }
-
-        public OccurrenceIncidentTemplateAction ItemByID(int id)
-        {
-            return FindByID(id);
         }
     }
 
@@ -690,13 +623,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
     /// <summary>The team of a template stage.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateTeamMembersCollection : BacchusBusinessListBase<OccurrenceIncidentTemplateTeamMembersCollection, OccurrenceIncidentTemplateTeamMember>
+    public class OccurrenceIncidentTemplateTeamMembersCollection : ChildListBase<OccurrenceIncidentTemplateTeamMembersCollection, OccurrenceIncidentTemplateTeamMember>
     {
-        public OccurrenceIncidentTemplateTeamMembersCollection()
-        {
-            MarkAsChild();
-        }
-
         /// <summary>Adds the person (once).</summary>
         public OccurrenceIncidentTemplateTeamMember AddNewOccurrenceIncidentTemplateTeamMember(int personID)
         {
@@ -712,77 +640,18 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             Add(member);
             return member;
         }
-
-        public OccurrenceIncidentTemplateTeamMember ItemByID(int id)
-        {
-            return FindByID(id);
-        }
     }
 
     /// <summary>A classification item a template applies.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateClassification : BacchusBusinessBase<OccurrenceIncidentTemplateClassification>
+    public class OccurrenceIncidentTemplateClassification : AppliedClassificationBase<OccurrenceIncidentTemplateClassification>
     {
-        private int mClassificationItemID = -1;
-        private string mName = String.Empty;
-        private string mCode = String.Empty;
-        private string mCalculatedPath = String.Empty;
-        private int mListTypeID = -1;
-
-        public OccurrenceIncidentTemplateClassification()
-        {
-            MarkAsChild();
-        }
-
-        internal void Init(int itemID, string name, string code, string path, int listTypeID)
-        {
-            mClassificationItemID = itemID;
-            mName = name;
-            mCode = code;
-            mCalculatedPath = path;
-            mListTypeID = listTypeID;
-        }
-
-        public int ClassificationItemID
-        {
-            get { return mClassificationItemID; }
-        }
-
-        public string Name
-        {
-            get { return mName; }
-        }
-
-        public string Code
-        {
-            get { return mCode; }
-        }
-
-        public string CalculatedPath
-        {
-            get { return mCalculatedPath; }
-        }
-
-        public int ListTypeID
-        {
-            get { return mListTypeID; }
-        }
-
-        public override string FriendlyName
-        {
-            get { return mName; }
-        }
     }
 
     /// <summary>The classifications of a template.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateClassificationsCollection : BacchusBusinessListBase<OccurrenceIncidentTemplateClassificationsCollection, OccurrenceIncidentTemplateClassification>
+    public class OccurrenceIncidentTemplateClassificationsCollection : ChildListBase<OccurrenceIncidentTemplateClassificationsCollection, OccurrenceIncidentTemplateClassification>
     {
-        public OccurrenceIncidentTemplateClassificationsCollection()
-        {
-            MarkAsChild();
-        }
-
         public OccurrenceIncidentTemplateClassification AddNewOccurrenceIncidentTemplateClassification(ClassificationItem item)
         {
             OccurrenceIncidentTemplateClassification classification = new OccurrenceIncidentTemplateClassification();
@@ -796,11 +665,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             OccurrenceIncidentTemplateClassification classification = new OccurrenceIncidentTemplateClassification();
             classification.Init(source.ClassificationItemID, source.Name, source.Code, source.CalculatedPath, source.ListTypeID);
             Add(classification);
-        }
-
-        public OccurrenceIncidentTemplateClassification ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public int IndexOfID(int id)
@@ -820,13 +684,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
     /// <summary>The risk assessments of a template.</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplateRiskAssessmentsCollection : BacchusBusinessListBase<OccurrenceIncidentTemplateRiskAssessmentsCollection, OccurrenceIncidentTemplateRiskAssessment>
+    public class OccurrenceIncidentTemplateRiskAssessmentsCollection : ChildListBase<OccurrenceIncidentTemplateRiskAssessmentsCollection, OccurrenceIncidentTemplateRiskAssessment>
     {
-        public OccurrenceIncidentTemplateRiskAssessmentsCollection()
-        {
-            MarkAsChild();
-        }
-
         public OccurrenceIncidentTemplateRiskAssessment AddNewOccurrenceIncidentTemplateRiskAssessment()
         {
             OccurrenceIncidentTemplateRiskAssessment assessment = new OccurrenceIncidentTemplateRiskAssessment();
@@ -838,11 +697,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
                 template.Ownership.RiskAssessmentAdded(assessment);
             }
             return assessment;
-        }
-
-        public OccurrenceIncidentTemplateRiskAssessment ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public int IndexOfID(int id)
@@ -981,7 +835,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
         public static OccurrenceIncidentTemplateLookupList GetOccurrenceIncidentTemplateLookupList(Condition condition)
         {
-            List<OccurrenceIncidentTemplate> templates = OccurrenceIncidentTemplate.AllTemplates();
+            List<OccurrenceIncidentTemplate> templates = OccurrenceIncidentTemplate.FetchAllFromStore();
             templates.Sort((a, b) => String.Compare(a.Title, b.Title, StringComparison.CurrentCultureIgnoreCase));
             OccurrenceIncidentTemplateLookupList list = new OccurrenceIncidentTemplateLookupList();
             List<ROOccurrenceIncidentTemplate> items = new List<ROOccurrenceIncidentTemplate>();
@@ -1025,7 +879,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
         public static OccurrenceIncidentTemplatesList GetOccurrenceIncidentTemplatesList(Condition condition)
         {
             OccurrenceIncidentTemplatesList list = new OccurrenceIncidentTemplatesList();
-            List<OccurrenceIncidentTemplate> templates = OccurrenceIncidentTemplate.AllTemplates().FindAll(t => condition == null || condition.Evaluate(t));
+            List<OccurrenceIncidentTemplate> templates = OccurrenceIncidentTemplate.FetchAllFromStore().FindAll(t => condition == null || condition.Evaluate(t));
             templates.Sort((a, b) => String.Compare(a.Title, b.Title, StringComparison.CurrentCultureIgnoreCase));
             list.Load(templates);
             return list;

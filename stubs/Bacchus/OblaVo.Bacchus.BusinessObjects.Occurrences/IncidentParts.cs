@@ -10,13 +10,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 {
     /// <summary>A classification item applied to an incident (optionally through a finding).</summary>
     [Serializable]
-    public class OccurrenceIncidentClassification : BacchusBusinessBase<OccurrenceIncidentClassification>
+    public class OccurrenceIncidentClassification : AppliedClassificationBase<OccurrenceIncidentClassification>
     {
-        private int mClassificationItemID = -1;
-        private string mName = String.Empty;
-        private string mCode = String.Empty;
-        private string mCalculatedPath = String.Empty;
-        private int mListTypeID = -1;
         private int mFindingID = -1;
         private int mStageID = -1;
         private int mNCID = -1;
@@ -25,18 +20,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         [ReferenceField, Csla.NotUndoable]
         private OccurrenceIncidentFinding mFinding;
 
-        public OccurrenceIncidentClassification()
-        {
-            MarkAsChild();
-        }
-
         internal void Init(ClassificationItem item, OccurrenceIncidentFinding finding)
         {
-            mClassificationItemID = item.ID;
-            mName = item.Name;
-            mCode = item.Code;
-            mCalculatedPath = item.CalculatedPath;
-            mListTypeID = item.ListTypeID;
+            Init(item);
             LinkFinding(finding);
         }
 
@@ -54,41 +40,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             mNCID = nc == null ? -1 : nc.NonConformanceID;
         }
 
-        public override string FriendlyName
-        {
-            get { return mName; }
-        }
-
-        public int ClassificationItemID
-        {
-            get { return mClassificationItemID; }
-        }
-
-        public string Name
-        {
-            get { return mName; }
-        }
-
-        public string Code
-        {
-            get { return mCode; }
-        }
-
-        public string CalculatedPath
-        {
-            get { return mCalculatedPath; }
-        }
-
-        public int ListTypeID
-        {
-            get { return mListTypeID; }
-        }
-
         public string ListTypeName
         {
             get
             {
-                ClassificationListType type = ClassificationListType.FindStored(mListTypeID);
+                ClassificationListType type = ClassificationListType.FindStored(ListTypeID);
                 return type == null ? String.Empty : type.Name;
             }
         }
@@ -122,7 +78,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public string GetCode()
         {
-            return mCode;
+            return Code;
         }
 
         public OccurrenceIncident GetParentIncident()
@@ -152,13 +108,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The classifications of an incident.</summary>
     [Serializable]
-    public class OccurrenceIncidentClassificationsCollection : BacchusBusinessListBase<OccurrenceIncidentClassificationsCollection, OccurrenceIncidentClassification>
+    public class OccurrenceIncidentClassificationsCollection : ChildListBase<OccurrenceIncidentClassificationsCollection, OccurrenceIncidentClassification>
     {
-        public OccurrenceIncidentClassificationsCollection()
-        {
-            MarkAsChild();
-        }
-
         /// <summary>Adds a classification item (raised from the finding when given).</summary>
         public OccurrenceIncidentClassification AddNewOccurrenceIncidentClassification(ClassificationItem item, OccurrenceIncidentFinding finding)
         {
@@ -166,11 +117,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             classification.Init(item, finding);
             Add(classification);
             return classification;
-        }
-
-        public OccurrenceIncidentClassification ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         internal bool ContainsItem(int classificationItemID)
@@ -417,13 +363,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The risk assessments of an incident.</summary>
     [Serializable]
-    public class OccurrenceIncidentRiskAssessmentsCollection : BacchusBusinessListBase<OccurrenceIncidentRiskAssessmentsCollection, OccurrenceIncidentRiskAssessment>
+    public class OccurrenceIncidentRiskAssessmentsCollection : ChildListBase<OccurrenceIncidentRiskAssessmentsCollection, OccurrenceIncidentRiskAssessment>
     {
-        public OccurrenceIncidentRiskAssessmentsCollection()
-        {
-            MarkAsChild();
-        }
-
         public OccurrenceIncidentRiskAssessment AddNewOccurrenceIncidentRiskAssessment()
         {
             return AddNewOccurrenceIncidentRiskAssessment(null);
@@ -437,11 +378,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             Add(assessment);
             assessment.CheckAllRules();
             return assessment;
-        }
-
-        public OccurrenceIncidentRiskAssessment ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public int IndexOfID(int id)

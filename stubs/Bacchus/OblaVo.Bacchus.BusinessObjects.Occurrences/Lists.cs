@@ -132,62 +132,31 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The occurrences register: occurrences that meet a condition (newest first).</summary>
     [Serializable]
-    public class OccurrencesList : BacchusBusinessListBase<OccurrencesList, Occurrence>, IBacchusRootListBase, ILiveList
+    public class OccurrencesList : LiveRegister<OccurrencesList, Occurrence>
     {
-        [NonSerialized]
-        private Condition mCondition;
-        [NonSerialized]
-        private bool mAddsNew;
-
         private OccurrencesList()
         {
         }
 
-        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
-        private OccurrencesList(Condition condition, bool addsNew)
-            : this(condition, addsNew, true)
-        {
-        }
-
-        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
         private OccurrencesList(Condition condition, bool addsNew, bool follow)
+            : base(condition, addsNew, follow)
         {
-            mCondition = condition;
-            mAddsNew = addsNew;
-            if (follow)
-            {
-                LiveLists.Register(this);
-            }
-        }
-
-        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
-        private void Follow(OccurrencesList page)
-        {
-            if (page.mAddsNew)
-            {
-                mCondition = page.mCondition;
-                mAddsNew = true;
-            }
         }
 
         public static OccurrencesList NewOccurrencesList()
         {
-            return new OccurrencesList(null, false);
+            return new OccurrencesList(null, false, true);
         }
 
         public static OccurrencesList GetOccurrencesList(Condition condition)
         {
-            OccurrencesList list = new OccurrencesList(condition, true);
-            list.Load(Fetch(condition));
-            return list;
+            return new OccurrencesList(condition, true, true).Fetched(0, 0);
         }
 
         /// <summary>A page of the occurrences that meet the condition.</summary>
         public static OccurrencesList PageOccurrencesList(Condition condition, int pageIndex, int pageSize)
         {
-            OccurrencesList list = new OccurrencesList(condition, true, false);
-            list.Load(Paging.Page(Fetch(condition), pageIndex, pageSize));
-            return list;
+            return new OccurrencesList(condition, true, false).Fetched(pageIndex, pageSize);
         }
 
         internal static void Prepare(Occurrence occurrence, Dictionary<int, int> statuses)
@@ -203,7 +172,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
 
         /// <summary>Follows the store: the changed occurrence (or the occurrences of the changed incident) is fetched again.</summary>
-        void ILiveList.StoreChanged(string table, int id)
+        protected override void StoreChanged(string table, int id)
         {
             List<int> ids = new List<int>();
             if (table == "Occurrence")
@@ -223,28 +192,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             Dictionary<int, int> statuses = new Dictionary<int, int>();
             foreach (int occurrenceID in ids)
             {
-                Occurrence current = FindByID(occurrenceID);
-                int index = current == null ? -1 : IndexOf(current);
                 Occurrence stored = Occurrence.FetchStored(occurrenceID);
                 if (stored != null)
                 {
                     Prepare(stored, statuses);
                 }
-                if (stored == null || (mCondition != null && !mCondition.Evaluate(stored)))
-                {
-                    if (current != null)
-                    {
-                        RemoveItemNoDelete(current);
-                    }
-                }
-                else if (index >= 0 || (table == "Occurrence" && mAddsNew))
-                {
-                    ReplaceItemNoDelete(index, stored);
-                }
+                Refresh(occurrenceID, stored, table == "Occurrence");
             }
         }
 
-        private static List<Occurrence> Fetch(Condition condition)
+        protected override List<Occurrence> Fetch(Condition condition)
         {
             List<Occurrence> all = Occurrence.AllOccurrences();
             Dictionary<int, int> statuses = new Dictionary<int, int>();
@@ -256,119 +213,51 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             found.Sort((a, b) => b.ReportedDateTime.CompareTo(a.ReportedDateTime));
             return found;
         }
-
-        /// <summary>Adds the occurrences of a fetched page (not those already there).</summary>
-        public void ApplyList(OccurrencesList page)
-        {
-            Follow(page);
-            Load(new List<Occurrence>(page).FindAll(o => FindByID(o.ID) == null));
-        }
-
-        public Occurrence ItemByID(int id)
-        {
-            return FindByID(id);
-        }
     }
 
     /// <summary>The incidents register: incidents that meet a condition (newest first).</summary>
     [Serializable]
-    public class OccurrenceIncidentsList : BacchusBusinessListBase<OccurrenceIncidentsList, OccurrenceIncident>, IBacchusRootListBase, ILiveList
+    public class OccurrenceIncidentsList : LiveRegister<OccurrenceIncidentsList, OccurrenceIncident>
     {
-        [NonSerialized]
-        private Condition mCondition;
-        [NonSerialized]
-        private bool mAddsNew;
-
         private OccurrenceIncidentsList()
         {
         }
 
-        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
-        private OccurrenceIncidentsList(Condition condition, bool addsNew)
-            : this(condition, addsNew, true)
-        {
-        }
-
-        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
         private OccurrenceIncidentsList(Condition condition, bool addsNew, bool follow)
+            : base(condition, addsNew, follow)
         {
-            mCondition = condition;
-            mAddsNew = addsNew;
-            if (follow)
-            {
-                LiveLists.Register(this);
-            }
-        }
-
-        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
-        private void Follow(OccurrenceIncidentsList page)
-        {
-            if (page.mAddsNew)
-            {
-                mCondition = page.mCondition;
-                mAddsNew = true;
-            }
         }
 
         /// <summary>Follows the store: the changed incident is fetched again.</summary>
-        void ILiveList.StoreChanged(string table, int id)
+        protected override void StoreChanged(string table, int id)
         {
-            if (table != "OccurrenceIncident")
+            if (table == "OccurrenceIncident")
             {
-                return;
-            }
-            OccurrenceIncident current = FindByID(id);
-            int index = current == null ? -1 : IndexOf(current);
-            OccurrenceIncident stored = OccurrenceIncident.FetchStored(id);
-            if (stored == null || (mCondition != null && !mCondition.Evaluate(stored)))
-            {
-                if (current != null)
-                {
-                    RemoveItemNoDelete(current);
-                }
-            }
-            else if (index >= 0 || mAddsNew)
-            {
-                ReplaceItemNoDelete(index, stored);
+                Refresh(id, OccurrenceIncident.FetchStored(id), true);
             }
         }
 
         public static OccurrenceIncidentsList NewOccurrenceIncidentsList()
         {
-            return new OccurrenceIncidentsList(null, false);
+            return new OccurrenceIncidentsList(null, false, true);
         }
 
         public static OccurrenceIncidentsList GetOccurrenceIncidentsList(Condition condition)
         {
-            OccurrenceIncidentsList list = new OccurrenceIncidentsList(condition, true);
-            list.Load(Fetch(condition));
-            return list;
+            return new OccurrenceIncidentsList(condition, true, true).Fetched(0, 0);
         }
 
         /// <summary>A page of the incidents that meet the condition.</summary>
         public static OccurrenceIncidentsList PageOccurrenceIncidentsList(Condition condition, int pageIndex, int pageSize)
         {
-            OccurrenceIncidentsList list = new OccurrenceIncidentsList(condition, true, false);
-            list.Load(Paging.Page(Fetch(condition), pageIndex, pageSize));
-            return list;
+            return new OccurrenceIncidentsList(condition, true, false).Fetched(pageIndex, pageSize);
         }
 
-        private static List<OccurrenceIncident> Fetch(Condition condition)
+        protected override List<OccurrenceIncident> Fetch(Condition condition)
         {
             List<OccurrenceIncident> found = OccurrenceIncident.AllIncidents().FindAll(i => condition == null || condition.Evaluate(i));
             found.Sort((a, b) => b.DateCreated.CompareTo(a.DateCreated));
             return found;
-        }
-
-        public void ApplyList(OccurrenceIncidentsList page)
-        {
-            Follow(page);
-            Load(new List<OccurrenceIncident>(page).FindAll(i => FindByID(i.ID) == null));
-        }
-
-        public OccurrenceIncident ItemByID(int id)
-        {
-            return FindByID(id);
         }
     }
 
@@ -424,7 +313,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             Closed = action.Closed;
             CanClose = !action.Closed && !stage.Closed && !incident.Closed;
             CanDelete = !stage.Closed && !incident.Closed;
+            ActionResponse = action.ResponseDetails;
         }
+
+        /// <summary>The columns of the stage register's nested actions grid.</summary>
+        public string ActionNumber { get { return Number; } }
+        public string ActionDetails { get { return Description; } }
+        public string ActionOwnerPersonName { get { return OwnerPersonName; } }
+        public string ActionTargetDateTime { get { return TargetDate; } }
+        public string ActionCompletedDateTime { get { return ClosedDate; } }
+        public string ActionResponse { get; private set; }
 
         public int ID { get; private set; }
         public int StageID { get; private set; }
@@ -457,6 +355,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             OccurrenceIncidentNonConformance nc = finding as OccurrenceIncidentNonConformance;
             NonConformanceID = nc == null ? -1 : nc.NonConformanceID;
         }
+
+        /// <summary>The columns of the stage register's nested findings grid.</summary>
+        public string FindingNumber { get { return Number; } }
+        public FindingType Type { get { return FindingType; } }
+        public string RaisedBy { get { return RaisedByPersonName; } }
+        public string RaisedDateTime { get { return RaisedDate; } }
 
         public int ID { get; private set; }
         public int StageID { get; private set; }
@@ -515,7 +419,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>A stage in the stage register (read only), with its actions, findings and team.</summary>
     [Serializable]
-    public class ROIncidentStageInfo
+    public class ROIncidentStageInfo : IIncidentRow
     {
         private readonly List<ROIncidentStageActionInfo> mActions = new List<ROIncidentStageActionInfo>();
         private readonly List<ROOccurrenceIncidentFindingInfo> mFindings = new List<ROOccurrenceIncidentFindingInfo>();
@@ -539,6 +443,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             WorkflowStatus = stage.WorkflowStatus;
             CanCloseStage = !stage.Closed && !incident.Closed && !stage.HasOutstandingActions && stage.WorkflowStatus != CommonTypes.WorkflowStatus.None;
             CanReOpenStage = stage.Closed && !incident.Closed;
+            IncidentReportTypeName = incident.ReportTypeName;
+            IncidentTargetDateTime = incident.TargetDate;
+            IncidentStatusName = incident.StatusName;
+            IncidentPriorityName = incident.PriorityName;
+            StageClosedPersonName = stage.Closed ? SeedData.FullName(stage.ClosedByPersonID) : string.Empty;
             foreach (OccurrenceIncidentAction action in stage.Actions)
             {
                 mActions.Add(new ROIncidentStageActionInfo(action, stage, incident));
@@ -568,6 +477,17 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public CommonTypes.WorkflowStatus WorkflowStatus { get; private set; }
         public bool CanCloseStage { get; private set; }
         public bool CanReOpenStage { get; private set; }
+
+        // The columns of the stage register grid.
+        public string StageDescription { get { return Description; } }
+        public string StageTargetDateTime { get { return TargetDate; } }
+        public string StageOwnerPersonName { get { return OwnerPersonName; } }
+        public string StageClosedDateTime { get { return ClosedDate; } }
+        public string StageClosedPersonName { get; private set; }
+        public string IncidentReportTypeName { get; private set; }
+        public string IncidentTargetDateTime { get; private set; }
+        public string IncidentStatusName { get; private set; }
+        public string IncidentPriorityName { get; private set; }
 
         public List<ROIncidentStageActionInfo> IncidentStageChildActions
         {
@@ -607,126 +527,45 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The stage register: stages of all incidents that meet a condition.</summary>
     [Serializable]
-    public class ROIncidentStageInfoList : BacchusReadOnlyListBase<ROIncidentStageInfoList, ROIncidentStageInfo>, ILiveList
+    public class ROIncidentStageInfoList : IncidentRowRegister<ROIncidentStageInfoList, ROIncidentStageInfo>
     {
-        [NonSerialized]
-        private Condition mCondition;
-        [NonSerialized]
-        private bool mAddsNew;
-
         private ROIncidentStageInfoList()
         {
         }
 
-        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
-        private ROIncidentStageInfoList(Condition condition, bool addsNew)
-            : this(condition, addsNew, true)
-        {
-        }
-
-        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
         private ROIncidentStageInfoList(Condition condition, bool addsNew, bool follow)
+            : base(condition, addsNew, follow)
         {
-            mCondition = condition;
-            mAddsNew = addsNew;
-            if (follow)
-            {
-                LiveLists.Register(this);
-            }
         }
 
-        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
-        private void Follow(ROIncidentStageInfoList page)
+        protected override void AddRows(OccurrenceIncident incident, Condition condition, List<ROIncidentStageInfo> rows)
         {
-            if (page.mAddsNew)
+            foreach (OccurrenceIncidentStage stage in Where(incident.Stages, condition))
             {
-                mCondition = page.mCondition;
-                mAddsNew = true;
+                rows.Add(new ROIncidentStageInfo(stage, incident));
             }
-        }
-
-        /// <summary>Follows the store: the rows of a changed incident are built again.</summary>
-        void ILiveList.StoreChanged(string table, int id)
-        {
-            if (table != "OccurrenceIncident")
-            {
-                return;
-            }
-            List<ROIncidentStageInfo> fresh = new List<ROIncidentStageInfo>();
-            OccurrenceIncident incident = OccurrenceIncident.FetchStored(id);
-            if (incident != null)
-            {
-                foreach (OccurrenceIncidentStage stage in incident.Stages)
-                {
-                    if (mCondition == null || mCondition.Evaluate(stage))
-                    {
-                        fresh.Add(new ROIncidentStageInfo(stage, incident));
-                    }
-                }
-            }
-            List<ROIncidentStageInfo> rows = new List<ROIncidentStageInfo>(this);
-            if (!mAddsNew)
-            {
-                fresh = fresh.FindAll(f => rows.Exists(r => r.ID == f.ID));
-            }
-            Fill(LiveLists.ReplaceIncidentRows(rows, r => r.IncidentID, id, fresh));
         }
 
         public static ROIncidentStageInfoList NewROIncidentStageInfoList()
         {
-            return new ROIncidentStageInfoList(null, false);
+            return new ROIncidentStageInfoList(null, false, true);
         }
 
         public static ROIncidentStageInfoList GetROIncidentStageInfoList(Condition condition)
         {
-            ROIncidentStageInfoList list = new ROIncidentStageInfoList(condition, true);
-            list.Fill(Fetch(condition));
-            return list;
+            return new ROIncidentStageInfoList(condition, true, true).Fetched(0, 0);
         }
 
         /// <summary>A page of the stages that meet the condition.</summary>
         public static ROIncidentStageInfoList PageROIncidentStageInfoList(Condition condition, int pageIndex, int pageSize)
         {
-            ROIncidentStageInfoList list = new ROIncidentStageInfoList(condition, true, false);
-            list.Fill(Paging.Page(Fetch(condition), pageIndex, pageSize));
-            return list;
-        }
-
-        private static List<ROIncidentStageInfo> Fetch(Condition condition)
-        {
-            List<ROIncidentStageInfo> found = new List<ROIncidentStageInfo>();
-            foreach (OccurrenceIncident incident in OccurrenceIncident.AllIncidents())
-            {
-                foreach (OccurrenceIncidentStage stage in incident.Stages)
-                {
-                    if (condition == null || condition.Evaluate(stage))
-                    {
-                        found.Add(new ROIncidentStageInfo(stage, incident));
-                    }
-                }
-            }
-            return found;
-        }
-
-        /// <summary>Adds the stages of a fetched page (not those already there).</summary>
-        public void MergeList(ROIncidentStageInfoList page)
-        {
-            Follow(page);
-            List<ROIncidentStageInfo> items = new List<ROIncidentStageInfo>(this);
-            foreach (ROIncidentStageInfo item in page)
-            {
-                if (!items.Exists(i => i.ID == item.ID))
-                {
-                    items.Add(item);
-                }
-            }
-            Fill(items);
+            return new ROIncidentStageInfoList(condition, true, false).Fetched(pageIndex, pageSize);
         }
     }
 
     /// <summary>An action in the action register (read only).</summary>
     [Serializable]
-    public class ROIncidentActionInfo
+    public class ROIncidentActionInfo : IIncidentRow
     {
         internal ROIncidentActionInfo(OccurrenceIncidentAction action, OccurrenceIncidentStage stage, OccurrenceIncident incident)
         {
@@ -745,7 +584,23 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             ResponseDetails = action.ResponseDetails;
             Closed = action.Closed;
             CanCompleteAction = !action.Closed && !stage.Closed && !incident.Closed;
+            ClosedByPersonName = action.Closed ? SeedData.FullName(action.ClosedByPersonID) : string.Empty;
+            StageOwnerPersonName = stage.OwnerPersonName;
+            StageDescription = stage.Description;
+            IncidentReportTypeDescription = incident.ReportTypeName;
+            IncidentStatusDescription = incident.StatusName;
+            IncidentTargetDate = incident.TargetDate;
+            IncidentPriorityDescription = incident.PriorityName;
         }
+
+        // The columns of the action register grid.
+        public string ClosedByPersonName { get; private set; }
+        public string StageOwnerPersonName { get; private set; }
+        public string StageDescription { get; private set; }
+        public string IncidentReportTypeDescription { get; private set; }
+        public string IncidentStatusDescription { get; private set; }
+        public string IncidentTargetDate { get; private set; }
+        public string IncidentPriorityDescription { get; private set; }
 
         public int ID { get; private set; }
         public int StageID { get; private set; }
@@ -766,126 +621,42 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The action register: actions of all incidents that meet a condition.</summary>
     [Serializable]
-    public class ROIncidentActionInfoList : BacchusReadOnlyListBase<ROIncidentActionInfoList, ROIncidentActionInfo>, ILiveList
+    public class ROIncidentActionInfoList : IncidentRowRegister<ROIncidentActionInfoList, ROIncidentActionInfo>
     {
-        [NonSerialized]
-        private Condition mCondition;
-        [NonSerialized]
-        private bool mAddsNew;
-
         private ROIncidentActionInfoList()
         {
         }
 
-        /// <summary>A register that follows the store; with addsNew, records that newly meet the condition join it.</summary>
-        private ROIncidentActionInfoList(Condition condition, bool addsNew)
-            : this(condition, addsNew, true)
-        {
-        }
-
-        /// <summary>A page is not followed itself: the list it is merged into follows the store.</summary>
         private ROIncidentActionInfoList(Condition condition, bool addsNew, bool follow)
+            : base(condition, addsNew, follow)
         {
-            mCondition = condition;
-            mAddsNew = addsNew;
-            if (follow)
-            {
-                LiveLists.Register(this);
-            }
         }
 
-        /// <summary>Takes over the condition of a fetched page merged into this list, so new records that meet it join.</summary>
-        private void Follow(ROIncidentActionInfoList page)
+        protected override void AddRows(OccurrenceIncident incident, Condition condition, List<ROIncidentActionInfo> rows)
         {
-            if (page.mAddsNew)
+            foreach (OccurrenceIncidentStage stage in incident.Stages)
             {
-                mCondition = page.mCondition;
-                mAddsNew = true;
-            }
-        }
-
-        /// <summary>Follows the store: the rows of a changed incident are built again.</summary>
-        void ILiveList.StoreChanged(string table, int id)
-        {
-            if (table != "OccurrenceIncident")
-            {
-                return;
-            }
-            List<ROIncidentActionInfo> fresh = new List<ROIncidentActionInfo>();
-            OccurrenceIncident incident = OccurrenceIncident.FetchStored(id);
-            if (incident != null)
-            {
-                foreach (OccurrenceIncidentStage stage in incident.Stages)
+                foreach (OccurrenceIncidentAction action in Where(stage.Actions, condition))
                 {
-                    foreach (OccurrenceIncidentAction action in stage.Actions)
-                    {
-                        if (mCondition == null || mCondition.Evaluate(action))
-                        {
-                            fresh.Add(new ROIncidentActionInfo(action, stage, incident));
-                        }
-                    }
+                    rows.Add(new ROIncidentActionInfo(action, stage, incident));
                 }
             }
-            List<ROIncidentActionInfo> rows = new List<ROIncidentActionInfo>(this);
-            if (!mAddsNew)
-            {
-                fresh = fresh.FindAll(f => rows.Exists(r => r.ID == f.ID));
-            }
-            Fill(LiveLists.ReplaceIncidentRows(rows, r => r.IncidentID, id, fresh));
         }
 
         public static ROIncidentActionInfoList NewROIncidentActionInfoList()
         {
-            return new ROIncidentActionInfoList(null, false);
+            return new ROIncidentActionInfoList(null, false, true);
         }
 
         public static ROIncidentActionInfoList GetROIncidentActionInfoList(Condition condition)
         {
-            ROIncidentActionInfoList list = new ROIncidentActionInfoList(condition, true);
-            list.Fill(Fetch(condition));
-            return list;
+            return new ROIncidentActionInfoList(condition, true, true).Fetched(0, 0);
         }
 
         /// <summary>A page of the actions that meet the condition.</summary>
         public static ROIncidentActionInfoList PageROIncidentActionInfoList(Condition condition, int pageIndex, int pageSize)
         {
-            ROIncidentActionInfoList list = new ROIncidentActionInfoList(condition, true, false);
-            list.Fill(Paging.Page(Fetch(condition), pageIndex, pageSize));
-            return list;
-        }
-
-        private static List<ROIncidentActionInfo> Fetch(Condition condition)
-        {
-            List<ROIncidentActionInfo> found = new List<ROIncidentActionInfo>();
-            foreach (OccurrenceIncident incident in OccurrenceIncident.AllIncidents())
-            {
-                foreach (OccurrenceIncidentStage stage in incident.Stages)
-                {
-                    foreach (OccurrenceIncidentAction action in stage.Actions)
-                    {
-                        if (condition == null || condition.Evaluate(action))
-                        {
-                            found.Add(new ROIncidentActionInfo(action, stage, incident));
-                        }
-                    }
-                }
-            }
-            return found;
-        }
-
-        /// <summary>Adds the actions of a fetched page (not those already there).</summary>
-        public void MergeList(ROIncidentActionInfoList page)
-        {
-            Follow(page);
-            List<ROIncidentActionInfo> items = new List<ROIncidentActionInfo>(this);
-            foreach (ROIncidentActionInfo item in page)
-            {
-                if (!items.Exists(i => i.ID == item.ID))
-                {
-                    items.Add(item);
-                }
-            }
-            Fill(items);
+            return new ROIncidentActionInfoList(condition, true, false).Fetched(pageIndex, pageSize);
         }
     }
 
@@ -1182,13 +953,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             List<PropertyDescriptor> properties = new List<PropertyDescriptor>();
             foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(typeof(OccurrenceIncident)))
             {
-                properties.Add(new IncidentPropertyDescriptor(property));
+                properties.Add(new ProxyPropertyDescriptor(property, p => p.OccurrenceIncident));
             }
             foreach (PropertyDescriptor property in occurrenceProperties ?? new PropertyDescriptor[0])
             {
                 if (!properties.Exists(p => p.Name == property.Name))
                 {
-                    properties.Add(new MainOccurrencePropertyDescriptor(property));
+                    properties.Add(new ProxyPropertyDescriptor(property, MainOccurrenceProxy));
                 }
             }
             mProperties = new PropertyDescriptorCollection(properties.ToArray());
@@ -1204,41 +975,23 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return "OccurrenceIncident";
         }
 
-        /// <summary>An incident property read through a proxy.</summary>
-        private sealed class IncidentPropertyDescriptor : PropertyDescriptor
+        private static object MainOccurrenceProxy(OccurrenceIncidentProxy proxy)
         {
-            private readonly PropertyDescriptor mInner;
-
-            public IncidentPropertyDescriptor(PropertyDescriptor inner)
-                : base(inner.Name, null)
-            {
-                mInner = inner;
-            }
-
-            public override Type ComponentType { get { return typeof(OccurrenceIncidentProxy); } }
-            public override bool IsReadOnly { get { return true; } }
-            public override Type PropertyType { get { return mInner.PropertyType; } }
-            public override bool CanResetValue(object component) { return false; }
-            public override void ResetValue(object component) { }
-            public override void SetValue(object component, object value) { }
-            public override bool ShouldSerializeValue(object component) { return false; }
-
-            public override object GetValue(object component)
-            {
-                OccurrenceIncidentProxy proxy = component as OccurrenceIncidentProxy;
-                return proxy == null || proxy.OccurrenceIncident == null ? null : mInner.GetValue(proxy.OccurrenceIncident);
-            }
+            Occurrence main = proxy.MainOccurrence;
+            return main == null ? null : new OccurrenceProxy(main);
         }
 
-        /// <summary>A column of the main occurrence read through an incident proxy.</summary>
-        private sealed class MainOccurrencePropertyDescriptor : PropertyDescriptor
+        /// <summary>A property of the incident, or a column of the main occurrence, read through a proxy.</summary>
+        private sealed class ProxyPropertyDescriptor : PropertyDescriptor
         {
             private readonly PropertyDescriptor mInner;
+            private readonly Func<OccurrenceIncidentProxy, object> mTarget;
 
-            public MainOccurrencePropertyDescriptor(PropertyDescriptor inner)
+            public ProxyPropertyDescriptor(PropertyDescriptor inner, Func<OccurrenceIncidentProxy, object> target)
                 : base(inner.Name, null)
             {
                 mInner = inner;
+                mTarget = target;
             }
 
             public override Type ComponentType { get { return typeof(OccurrenceIncidentProxy); } }
@@ -1252,8 +1005,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             public override object GetValue(object component)
             {
                 OccurrenceIncidentProxy proxy = component as OccurrenceIncidentProxy;
-                Occurrence main = proxy == null ? null : proxy.MainOccurrence;
-                return main == null ? null : mInner.GetValue(new OccurrenceProxy(main));
+                object target = proxy == null ? null : mTarget(proxy);
+                return target == null ? null : mInner.GetValue(target);
             }
         }
     }

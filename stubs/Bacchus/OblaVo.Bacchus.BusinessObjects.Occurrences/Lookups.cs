@@ -78,9 +78,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static OccurrenceIncidentStageType NewOccurrenceIncidentStageType()
         {
-            OccurrenceIncidentStageType type = CreateNew();
-            type.ValidationRules.CheckRules();
-            return type;
+            return CreateChecked();
         }
 
         public static OccurrenceIncidentStageType GetOccurrenceIncidentStageType(int id)
@@ -91,11 +89,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         internal static OccurrenceIncidentStageType FindStored(int id)
         {
             return id > 0 ? ObjectStore.Get<OccurrenceIncidentStageType>("OccurrenceIncidentStageType", id) : null;
-        }
-
-        internal static List<OccurrenceIncidentStageType> AllTypes()
-        {
-            return FetchAllFromStore();
         }
 
         public StageDisplayOptions StageDisplayOptions
@@ -134,7 +127,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static OccurrenceIncidentStageTypeLookupList GetOccurrenceIncidentStageTypeLookupList(Condition condition)
         {
             OccurrenceIncidentStageTypeLookupList list = new OccurrenceIncidentStageTypeLookupList();
-            list.FillFrom(OccurrenceIncidentStageType.AllTypes(), condition, t => new ROOccurrenceIncidentStageType(t));
+            list.FillFrom(OccurrenceIncidentStageType.FetchAllFromStore(), condition, t => new ROOccurrenceIncidentStageType(t));
             return list;
         }
     }
@@ -154,14 +147,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static IncidentCostCategory NewIncidentCostCategory()
         {
-            IncidentCostCategory category = CreateNew();
-            category.ValidationRules.CheckRules();
-            return category;
-        }
-
-        internal static List<IncidentCostCategory> AllCategories()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
@@ -186,7 +172,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static IncidentCostCategoryLookupList GetIncidentCostCategoryLookupList()
         {
             IncidentCostCategoryLookupList list = new IncidentCostCategoryLookupList();
-            list.FillFrom(IncidentCostCategory.AllCategories(), null, c => new ROIncidentCostCategory(c));
+            list.FillFrom(IncidentCostCategory.FetchAllFromStore(), null, c => new ROIncidentCostCategory(c));
             return list;
         }
     }
@@ -206,20 +192,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static FieldCategory NewFieldCategory()
         {
-            FieldCategory category = CreateNew();
-            category.ValidationRules.CheckRules();
-            return category;
-        }
-
-        internal static List<FieldCategory> AllCategories()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
     /// <summary>The field categories.</summary>
     [Serializable]
-    public class FieldCategoryLookupList : ReferenceLookupListBase<FieldCategoryLookupList, ROReferenceItem>
+    public class FieldCategoryLookupList : NamedLookupList<FieldCategoryLookupList, FieldCategory>
     {
         private FieldCategoryLookupList()
         {
@@ -227,15 +206,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static FieldCategoryLookupList GetFieldCategoryLookupList()
         {
-            FieldCategoryLookupList list = new FieldCategoryLookupList();
-            list.FillFrom(FieldCategory.AllCategories(), null, c => new ROReferenceItem(c.ID, c.Name, c.Description, -1));
-            return list;
-        }
-
-        public static string NameOf(int id)
-        {
-            FieldCategory category = id > 0 ? ObjectStore.Get<FieldCategory>("FieldCategory", id) : null;
-            return category == null ? String.Empty : category.Name;
+            return new FieldCategoryLookupList().FillNames();
         }
     }
 
@@ -254,20 +225,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static DefaultAction NewDefaultAction()
         {
-            DefaultAction action = CreateNew();
-            action.ValidationRules.CheckRules();
-            return action;
-        }
-
-        internal static List<DefaultAction> AllActions()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
     /// <summary>The default actions.</summary>
     [Serializable]
-    public class DefaultActionsLookupList : ReferenceLookupListBase<DefaultActionsLookupList, ROReferenceItem>
+    public class DefaultActionsLookupList : NamedLookupList<DefaultActionsLookupList, DefaultAction>
     {
         protected DefaultActionsLookupList()
         {
@@ -275,15 +239,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static DefaultActionsLookupList GetDefaultActionsLookupList()
         {
-            DefaultActionsLookupList list = new DefaultActionsLookupList();
-            list.FillFrom(DefaultAction.AllActions(), null, a => new ROReferenceItem(a.ID, a.Name, a.Description, -1));
-            return list;
-        }
-
-        public static string NameOf(int id)
-        {
-            DefaultAction action = id > 0 ? ObjectStore.Get<DefaultAction>("DefaultAction", id) : null;
-            return action == null ? String.Empty : action.Name;
+            return new DefaultActionsLookupList().FillNames();
         }
     }
 
@@ -323,7 +279,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The summary fields (shown as list columns).</summary>
     [Serializable]
-    public class SummaryUIElementLookupList : BacchusReadOnlyListBase<SummaryUIElementLookupList, ROSummaryUIElement>
+    public class SummaryUIElementLookupList : UIElementLookupListBase<SummaryUIElementLookupList>
     {
         private SummaryUIElementLookupList()
         {
@@ -331,27 +287,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static SummaryUIElementLookupList GetSummaryUIElementLookupList()
         {
-            SummaryUIElementLookupList list = new SummaryUIElementLookupList();
-            list.Fill(UIElement.AllElements().FindAll(e => e.IsSummaryField && !e.Archived).ConvertAll(e => new ROSummaryUIElement(e)));
-            return list;
-        }
-
-        public ROSummaryUIElement ItemByElementName(string elementName)
-        {
-            foreach (ROSummaryUIElement element in this)
-            {
-                if (String.Equals(element.ElementName, elementName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return element;
-                }
-            }
-            return null;
+            return new SummaryUIElementLookupList().FillWith(e => e.IsSummaryField);
         }
     }
 
     /// <summary>The matching fields (compared to find related occurrences).</summary>
     [Serializable]
-    public class MatchingUIElementLookupList : BacchusReadOnlyListBase<MatchingUIElementLookupList, ROSummaryUIElement>
+    public class MatchingUIElementLookupList : UIElementLookupListBase<MatchingUIElementLookupList>
     {
         private MatchingUIElementLookupList()
         {
@@ -359,21 +301,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static MatchingUIElementLookupList GetMatchingUIElementLookupList()
         {
-            MatchingUIElementLookupList list = new MatchingUIElementLookupList();
-            list.Fill(UIElement.AllElements().FindAll(e => e.IsMatchingField && !e.Archived).ConvertAll(e => new ROSummaryUIElement(e)));
-            return list;
-        }
-
-        public ROSummaryUIElement ItemByElementName(string elementName)
-        {
-            foreach (ROSummaryUIElement element in this)
-            {
-                if (String.Equals(element.ElementName, elementName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return element;
-                }
-            }
-            return null;
+            return new MatchingUIElementLookupList().FillWith(e => e.IsMatchingField);
         }
     }
 
@@ -384,7 +312,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static DefaultActionLookupList GetDefaultActionLookupList()
         {
             DefaultActionLookupList list = new DefaultActionLookupList();
-            list.FillFrom(DefaultAction.AllActions(), null, a => new ROReferenceItem(a.ID, a.Name, a.Description, -1));
+            list.FillNames();
             return list;
         }
     }
@@ -404,20 +332,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static OccurrenceIncidentPriority NewOccurrenceIncidentPriority()
         {
-            OccurrenceIncidentPriority priority = CreateNew();
-            priority.ValidationRules.CheckRules();
-            return priority;
-        }
-
-        internal static List<OccurrenceIncidentPriority> AllPriorities()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
     /// <summary>The incident priorities.</summary>
     [Serializable]
-    public class OccurrenceIncidentPriorityLookupList : ReferenceLookupListBase<OccurrenceIncidentPriorityLookupList, ROReferenceItem>
+    public class OccurrenceIncidentPriorityLookupList : NamedLookupList<OccurrenceIncidentPriorityLookupList, OccurrenceIncidentPriority>
     {
         private OccurrenceIncidentPriorityLookupList()
         {
@@ -425,15 +346,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static OccurrenceIncidentPriorityLookupList GetOccurrenceIncidentPriorityLookupList()
         {
-            OccurrenceIncidentPriorityLookupList list = new OccurrenceIncidentPriorityLookupList();
-            list.FillFrom(OccurrenceIncidentPriority.AllPriorities(), null, p => new ROReferenceItem(p.ID, p.Name, p.Description, -1));
-            return list;
-        }
-
-        public static string NameOf(int id)
-        {
-            OccurrenceIncidentPriority priority = id > 0 ? ObjectStore.Get<OccurrenceIncidentPriority>("OccurrenceIncidentPriority", id) : null;
-            return priority == null ? String.Empty : priority.Name;
+            return new OccurrenceIncidentPriorityLookupList().FillNames();
         }
     }
 
@@ -452,20 +365,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static Currency NewCurrency()
         {
-            Currency currency = CreateNew();
-            currency.ValidationRules.CheckRules();
-            return currency;
-        }
-
-        internal static List<Currency> AllCurrencies()
-        {
-            return FetchAllFromStore();
+            return CreateChecked();
         }
     }
 
     /// <summary>The currencies.</summary>
     [Serializable]
-    public class CurrencyLookupList : ReferenceLookupListBase<CurrencyLookupList, ROReferenceItem>
+    public class CurrencyLookupList : NamedLookupList<CurrencyLookupList, Currency>
     {
         private CurrencyLookupList()
         {
@@ -473,15 +379,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static CurrencyLookupList GetCurrencyLookupList()
         {
-            CurrencyLookupList list = new CurrencyLookupList();
-            list.FillFrom(Currency.AllCurrencies(), null, c => new ROReferenceItem(c.ID, c.Name, c.Description, -1));
-            return list;
-        }
-
-        public static string NameOf(int id)
-        {
-            Currency currency = id > 0 ? ObjectStore.Get<Currency>("Currency", id) : null;
-            return currency == null ? String.Empty : currency.Name;
+            return new CurrencyLookupList().FillNames();
         }
     }
 

@@ -13,7 +13,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         where C : ManagedListItemBase<C>
     {
         /// <summary>All stored items of the type.</summary>
-        protected abstract List<C> Stored();
+        protected List<C> Stored()
+        {
+            return ManagedListItemBase<C>.FetchAllFromStore();
+        }
 
         /// <summary>The stored items, by sort order and name.</summary>
         protected static T FetchList()
@@ -45,11 +48,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return FetchList();
         }
 
-        protected override List<ReportType> Stored()
-        {
-            return ReportType.AllTypes();
-        }
-
         protected override ReportType CreateItem()
         {
             return ReportType.NewReportType();
@@ -63,11 +61,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static OccurrenceIncidentStageTypesList GetOccurrenceIncidentStageTypesList()
         {
             return FetchList();
-        }
-
-        protected override List<OccurrenceIncidentStageType> Stored()
-        {
-            return OccurrenceIncidentStageType.AllTypes();
         }
 
         protected override OccurrenceIncidentStageType CreateItem()
@@ -85,11 +78,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return FetchList();
         }
 
-        protected override List<IncidentCostCategory> Stored()
-        {
-            return IncidentCostCategory.AllCategories();
-        }
-
         protected override IncidentCostCategory CreateItem()
         {
             return IncidentCostCategory.NewIncidentCostCategory();
@@ -103,11 +91,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static LocationsList GetLocationsList()
         {
             return FetchList();
-        }
-
-        protected override List<Location> Stored()
-        {
-            return Location.AllLocations();
         }
 
         protected override Location CreateItem()

@@ -52,9 +52,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>A new occurrence of no particular type.</summary>
         public static Occurrence NewOccurrence()
         {
-            Occurrence occurrence = CreateNew();
-            occurrence.ValidationRules.CheckRules();
-            return occurrence;
+            return CreateChecked();
         }
 
         /// <summary>A new occurrence of the report type (its form's fields ready, defaults applied).</summary>
@@ -674,13 +672,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The occurrences of an incident.</summary>
     [Serializable]
-    public class OccurrencesCollection : BacchusBusinessListBase<OccurrencesCollection, Occurrence>
+    public class OccurrencesCollection : ChildListBase<OccurrencesCollection, Occurrence>
     {
-        public OccurrencesCollection()
-        {
-            MarkAsChild();
-        }
-
         private OccurrenceIncident Incident
         {
             get { return Parent as OccurrenceIncident; }
@@ -738,11 +731,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
 
         /// <summary>The occurrence with the ID, or null.</summary>
-        public Occurrence ItemByID(int id)
-        {
-            return FindByID(id);
-        }
-
         /// <summary>Removes an occurrence that moves to another incident.</summary>
         public void RemoveItemNoDelete(Occurrence occurrence)
         {

@@ -95,9 +95,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>A new empty incident.</summary>
         public static OccurrenceIncident NewOccurrenceIncident()
         {
-            OccurrenceIncident incident = CreateNew();
-            incident.ValidationRules.CheckRules();
-            return incident;
+            return CreateChecked();
         }
 
         /// <summary>A new incident built from an occurrence (its main occurrence), with the type's template applied.</summary>
@@ -942,7 +940,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         protected override void AfterFetch()
         {
             base.AfterFetch();
-            mOccurrences.ReplaceWith(OccurrenceBO.AllOccurrences().FindAll(o => o.IncidentID == ID && ID > 0));
+            mOccurrences.ReplaceWith(OccurrenceBO.FetchAllFromStore(o => o.IncidentID == ID && ID > 0));
             foreach (Occurrence occurrence in mOccurrences)
             {
                 occurrence.IncidentStatusID = mStatusID;

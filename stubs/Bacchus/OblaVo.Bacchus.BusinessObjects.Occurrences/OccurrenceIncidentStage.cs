@@ -360,13 +360,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The stages of an incident; keeps the workflow in step.</summary>
     [Serializable]
-    public class OccurrenceIncidentStagesCollection : BacchusBusinessListBase<OccurrenceIncidentStagesCollection, OccurrenceIncidentStage>
+    public class OccurrenceIncidentStagesCollection : ChildListBase<OccurrenceIncidentStagesCollection, OccurrenceIncidentStage>
     {
-        public OccurrenceIncidentStagesCollection()
-        {
-            MarkAsChild();
-        }
-
         private OccurrenceIncident Incident
         {
             get { return base.Parent as OccurrenceIncident; }
@@ -413,7 +408,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             }
         }
 
-        [NonSerialized]
+        // Kept when the list is copied (a field left out of the copy would come back as 0: "insert first").
         private int mInsertPosition = -1;
 
         protected override void InsertItem(int index, OccurrenceIncidentStage item)
@@ -436,11 +431,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             {
                 incident.StageWorkflows.RemoveForStage(stage);
             }
-        }
-
-        public OccurrenceIncidentStage ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         /// <summary>Index of a finding within its stage (and the stage's index), or -1.</summary>
@@ -485,92 +475,43 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The place of a stage in its incident's workflow.</summary>
     [Serializable]
-    public class OccurrenceIncidentStageWorkflow : Core.Workflow.WorkflowItem<OccurrenceIncidentStageWorkflow>
+    public class OccurrenceIncidentStageWorkflow : Core.Workflow.StageWorkflowItem<OccurrenceIncidentStageWorkflow, OccurrenceIncidentStage>
     {
-        [ReferenceField]
-        private OccurrenceIncidentStage mStage;
-
         public OccurrenceIncidentStageWorkflow()
         {
         }
 
         internal OccurrenceIncidentStageWorkflow(OccurrenceIncidentStage stage, int sortOrder)
+            : base(stage, sortOrder)
         {
-            mStage = stage;
-            SetSortOrder(sortOrder);
-        }
-
-        /// <summary>The stage this item places.</summary>
-        public OccurrenceIncidentStage Stage
-        {
-            get { return mStage; }
-        }
-
-        public int StageID
-        {
-            get { return mStage == null ? -1 : mStage.ID; }
-        }
-
-        public override int RelatedItemID
-        {
-            get { return StageID; }
         }
 
         public override string DisplayText
         {
-            get { return mStage == null ? String.Empty : mStage.StageTypeDescription; }
+            get { return Stage == null ? String.Empty : Stage.StageTypeDescription; }
         }
     }
 
     /// <summary>The workflow order of an incident's stages.</summary>
     [Serializable]
-    public class OccurrenceIncidentStageWorkflowsCollection : Core.Workflow.WorkflowCollection<OccurrenceIncidentStageWorkflowsCollection, OccurrenceIncidentStageWorkflow>
+    public class OccurrenceIncidentStageWorkflowsCollection : Core.Workflow.StageWorkflowCollection<OccurrenceIncidentStageWorkflowsCollection, OccurrenceIncidentStageWorkflow, OccurrenceIncidentStage>
     {
-        internal OccurrenceIncidentStageWorkflow ItemForStage(OccurrenceIncidentStage stage)
-        {
-            foreach (OccurrenceIncidentStageWorkflow item in this)
-            {
-                if (ReferenceEquals(item.Stage, stage))
-                {
-                    return item;
-                }
-            }
-            return null;
-        }
-
         internal void AddForStage(OccurrenceIncidentStage stage, int position)
         {
             InsertAt(new OccurrenceIncidentStageWorkflow(stage, 0), position);
-        }
-
-        internal void RemoveForStage(OccurrenceIncidentStage stage)
-        {
-            OccurrenceIncidentStageWorkflow item = ItemForStage(stage);
-            if (item != null)
-            {
-                Remove(item);
-                Renumber();
-            }
         }
     }
 
     /// <summary>An action of a stage.</summary>
     [Serializable]
-    public class OccurrenceIncidentAction : BacchusBusinessBase<OccurrenceIncidentAction>
+    public class OccurrenceIncidentAction : StageChildBase<OccurrenceIncidentAction>
     {
-        private int mNumber;
-        private string mDescription = String.Empty;
         private int mOwnerPersonID = SeedData.CurrentUserID;
         private string mTargetDate = String.Empty;
         private string mClosedDate = String.Empty;
         private int mClosedByPersonID = -1;
         private string mResponseDetails = String.Empty;
         private List<int> mFolderIDs = new List<int>();
-
-        public OccurrenceIncidentAction()
-        {
-            MarkAsChild();
-        }
 
         protected override void AddBusinessRules()
         {
@@ -583,28 +524,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return ShortNumber; }
         }
 
-        /// <summary>The action's number within its stage ("1", "2"...), empty until numbered.</summary>
-        public string Number
-        {
-            get { return mNumber > 0 ? mNumber.ToString() : String.Empty; }
-        }
-
-        internal int NumberValue
-        {
-            get { return mNumber; }
-            set { mNumber = value; }
-        }
-
         /// <summary>"A1", "A2"... within the stage.</summary>
         public string ShortNumber
         {
-            get { return mNumber > 0 ? "A" + mNumber : String.Empty; }
-        }
-
-        public string Description
-        {
-            get { return mDescription; }
-            set { SetField(ref mDescription, value); }
+            get { return NumberValue > 0 ? "A" + NumberValue : String.Empty; }
         }
 
         public int OwnerPersonID
@@ -658,29 +581,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mClosedDate.Length > 0; }
         }
 
-        public int StageID
-        {
-            get
-            {
-                OccurrenceIncidentStage stage = GetParentStage();
-                return stage == null ? -1 : stage.ID;
-            }
-        }
-
-        public int IncidentID
-        {
-            get
-            {
-                OccurrenceIncidentStage stage = GetParentStage();
-                return stage == null ? -1 : stage.IncidentID;
-            }
-        }
-
-        public override int ParentID
-        {
-            get { return StageID; }
-        }
-
         [Browsable(false)]
         public List<int> FolderIDs
         {
@@ -692,33 +592,18 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
             get { return mFolderIDs.ConvertAll(id => new Folders.FolderLink(id)); }
         }
-
-        public OccurrenceIncidentStage GetParentStage()
-        {
-            return FindOwner<OccurrenceIncidentStage>();
-        }
     }
 
     /// <summary>The actions of a stage.</summary>
     [Serializable]
-    public class OccurrenceIncidentActionsCollection : BacchusBusinessListBase<OccurrenceIncidentActionsCollection, OccurrenceIncidentAction>
+    public class OccurrenceIncidentActionsCollection : StageChildrenBase<OccurrenceIncidentActionsCollection, OccurrenceIncidentAction>
     {
-        public OccurrenceIncidentActionsCollection()
-        {
-            MarkAsChild();
-        }
-
         public OccurrenceIncidentAction AddNewOccurrenceIncidentAction()
         {
             OccurrenceIncidentAction action = new OccurrenceIncidentAction();
             Add(action);
             action.NumberValue = NextNumber();
             return action;
-        }
-
-        public OccurrenceIncidentAction ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public int CompletedCount
@@ -736,46 +621,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
                 return count;
             }
         }
-
-        private int NextNumber()
-        {
-            int max = 0;
-            foreach (OccurrenceIncidentAction action in this)
-            {
-                max = Math.Max(max, action.NumberValue);
-            }
-            foreach (OccurrenceIncidentAction action in DeletedList)
-            {
-                max = Math.Max(max, action.NumberValue);
-            }
-            return max + 1;
-        }
-
-        internal void NumberItems()
-        {
-            foreach (OccurrenceIncidentAction action in this)
-            {
-                if (action.NumberValue <= 0)
-                {
-                    action.NumberValue = NextNumber();
-                }
-            }
-        }
     }
 
     /// <summary>A finding of a stage: an observation or a non-conformance.</summary>
     [Serializable]
-    public abstract class OccurrenceIncidentFinding : BacchusBusinessBase<OccurrenceIncidentFinding>
+    public abstract class OccurrenceIncidentFinding : StageChildBase<OccurrenceIncidentFinding>
     {
-        private int mNumber;
-        private string mDescription = String.Empty;
         private int mRaisedByPersonID = SeedData.CurrentUserID;
         private string mRaisedDate = DateTime.Now.ToString();
-
-        protected OccurrenceIncidentFinding()
-        {
-            MarkAsChild();
-        }
 
         public abstract FindingType FindingType { get; }
 
@@ -784,28 +637,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return FindingNumber; }
         }
 
-        /// <summary>The finding's number within its stage ("1", "2"...), empty until numbered.</summary>
-        public string Number
-        {
-            get { return mNumber > 0 ? mNumber.ToString() : String.Empty; }
-        }
-
-        internal int NumberValue
-        {
-            get { return mNumber; }
-            set { mNumber = value; }
-        }
-
         /// <summary>"F1", "F2"... within the stage.</summary>
         public string FindingNumber
         {
-            get { return mNumber > 0 ? "F" + mNumber : String.Empty; }
-        }
-
-        public string Description
-        {
-            get { return mDescription; }
-            set { SetField(ref mDescription, value); }
+            get { return NumberValue > 0 ? "F" + NumberValue : String.Empty; }
         }
 
         public int RaisedByPersonID
@@ -827,34 +662,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
             get { return mRaisedDate; }
             set { SetField(ref mRaisedDate, value); }
-        }
-
-        public int StageID
-        {
-            get
-            {
-                OccurrenceIncidentStage stage = GetParentStage();
-                return stage == null ? -1 : stage.ID;
-            }
-        }
-
-        public int IncidentID
-        {
-            get
-            {
-                OccurrenceIncidentStage stage = GetParentStage();
-                return stage == null ? -1 : stage.IncidentID;
-            }
-        }
-
-        public override int ParentID
-        {
-            get { return StageID; }
-        }
-
-        public OccurrenceIncidentStage GetParentStage()
-        {
-            return FindOwner<OccurrenceIncidentStage>();
         }
     }
 
@@ -943,13 +750,8 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The findings of a stage.</summary>
     [Serializable]
-    public class OccurrenceIncidentFindingsCollection : BacchusBusinessListBase<OccurrenceIncidentFindingsCollection, OccurrenceIncidentFinding>
+    public class OccurrenceIncidentFindingsCollection : StageChildrenBase<OccurrenceIncidentFindingsCollection, OccurrenceIncidentFinding>
     {
-        public OccurrenceIncidentFindingsCollection()
-        {
-            MarkAsChild();
-        }
-
         public OccurrenceIncidentObservationFinding AddNewOccurrenceIncidentObservationFinding()
         {
             OccurrenceIncidentObservationFinding finding = new OccurrenceIncidentObservationFinding();
@@ -967,11 +769,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             Add(finding);
             finding.NumberValue = NextNumber();
             return finding;
-        }
-
-        public OccurrenceIncidentFinding ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         /// <summary>The finding with the ID and kind (GeneralFinding for any), or null; a non-conformance also matches its record's ID.</summary>
@@ -999,31 +796,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         internal List<OccurrenceIncidentFinding> DeletedFindings
         {
             get { return new List<OccurrenceIncidentFinding>(DeletedList); }
-        }
-
-        private int NextNumber()
-        {
-            int max = 0;
-            foreach (OccurrenceIncidentFinding finding in this)
-            {
-                max = Math.Max(max, finding.NumberValue);
-            }
-            foreach (OccurrenceIncidentFinding finding in DeletedList)
-            {
-                max = Math.Max(max, finding.NumberValue);
-            }
-            return max + 1;
-        }
-
-        internal void NumberItems()
-        {
-            foreach (OccurrenceIncidentFinding finding in this)
-            {
-                if (finding.NumberValue <= 0)
-                {
-                    finding.NumberValue = NextNumber();
-                }
-            }
         }
     }
 
@@ -1099,23 +871,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
     /// <summary>The team of a stage.</summary>
     [Serializable]
-    public class TeamMembersCollection : BacchusBusinessListBase<TeamMembersCollection, TeamMember>
+    public class TeamMembersCollection : ChildListBase<TeamMembersCollection, TeamMember>
     {
-        public TeamMembersCollection()
-        {
-            MarkAsChild();
-        }
-
         public TeamMember AddNewTeamMember()
         {
             TeamMember member = new TeamMember();
             Add(member);
             return member;
-        }
-
-        public TeamMember ItemByID(int id)
-        {
-            return FindByID(id);
         }
 
         public TeamMember ItemByPersonID(int personID)

@@ -60,7 +60,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static ROTableInfoList GetROTableInfoList()
         {
-            List<ListDefinition> definitions = ListDefinition.AllDefinitions();
+            List<ListDefinition> definitions = ListDefinition.FetchAllFromStore();
             definitions.Sort((a, b) => String.Compare(a.DisplayName, b.DisplayName, StringComparison.CurrentCultureIgnoreCase));
             ROTableInfoList list = new ROTableInfoList();
             list.Fill(definitions.ConvertAll(d => new ROTableInfo(d)));

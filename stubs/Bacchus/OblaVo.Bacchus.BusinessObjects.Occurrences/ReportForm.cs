@@ -33,9 +33,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static ReportForm NewReportForm()
         {
-            ReportForm form = CreateNew();
-            form.ValidationRules.CheckRules();
-            return form;
+            return CreateChecked();
         }
 
         /// <summary>The stored form (ID -1 when it does not exist).</summary>
@@ -77,11 +75,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
                 }
             }
             return false;
-        }
-
-        internal static List<ReportForm> AllForms()
-        {
-            return FetchAllFromStore();
         }
 
         #endregion
@@ -194,7 +187,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             {
                 return;
             }
-            foreach (ReportType type in ReportType.AllTypes())
+            foreach (ReportType type in ReportType.FetchAllFromStore())
             {
                 if (type.ReportFormID == ID)
                 {
@@ -324,7 +317,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         protected override void OnSaved()
         {
             // The occurrence types follow the assigned list: assigned ones use this form, removed ones none.
-            foreach (ReportType type in ReportType.AllTypes())
+            foreach (ReportType type in ReportType.FetchAllFromStore())
             {
                 bool assigned = false;
                 foreach (ROReportType item in mAssignedTypes)
@@ -361,7 +354,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         protected override void OnDeleting()
         {
-            foreach (ReportType type in ReportType.AllTypes())
+            foreach (ReportType type in ReportType.FetchAllFromStore())
             {
                 if (type.ReportFormID == ID)
                 {
@@ -395,7 +388,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static ReportFormsList GetReportFormsList(Condition condition)
         {
             ReportFormsList list = new ReportFormsList();
-            List<ReportForm> forms = ReportForm.AllForms().FindAll(f => condition == null || condition.Evaluate(f));
+            List<ReportForm> forms = ReportForm.FetchAllFromStore().FindAll(f => condition == null || condition.Evaluate(f));
             forms.Sort((a, b) => String.Compare(a.FormName, b.FormName, StringComparison.CurrentCultureIgnoreCase));
             list.Load(forms);
             return list;
@@ -432,7 +425,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
             if (table == "ReportForm")
             {
-                LiveLists.Follow(this, id, f => f.ID, ReportForm.AllForms().Find(f => f.ID == id), mCondition, ReplaceItemNoDelete, RemoveItemNoDelete);
+                LiveLists.Follow(this, id, f => f.ID, ReportForm.FetchAllFromStore().Find(f => f.ID == id), mCondition, ReplaceItemNoDelete, RemoveItemNoDelete);
             }
         }
     }

@@ -33,9 +33,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static ReportType NewReportType()
         {
-            ReportType type = CreateNew();
-            type.ValidationRules.CheckRules();
-            return type;
+            return CreateChecked();
         }
 
         public static ReportType GetReportType(int id)
@@ -46,11 +44,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         internal static ReportType FindStored(int id)
         {
             return id > 0 ? ObjectStore.Get<ReportType>("ReportType", id) : null;
-        }
-
-        internal static List<ReportType> AllTypes()
-        {
-            return FetchAllFromStore();
         }
 
         public string ImageFileName
@@ -262,35 +255,75 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>The occurrence types that meet the condition.</summary>
         public static ReportTypeLookupList GetReportTypeLookupList(Condition condition)
         {
-            ReportTypeLookupList list = new ReportTypeLookupList();
-            List<ReportType> types = ReportType.AllTypes();
-            types.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
-            List<ROReportType> items = new List<ROReportType>();
-            foreach (ReportType type in Where(types, condition))
-            {
-                items.Add(new ROReportType(type));
-            }
-            list.Fill(items);
-            return list;
+            return Follow(() => Sorted(Where(ReportType.FetchAllFromStore(), condition)));
         }
 
         /// <summary>Active types the signed-in user's job role may report.</summary>
         public static ReportTypeLookupList GetActiveReportTypesFilteredByJobRole()
         {
-            SeedPerson user = SeedData.CurrentUser;
-            ReportTypeLookupList list = new ReportTypeLookupList();
-            List<ReportType> types = ReportType.AllTypes();
-            types.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
-            List<ROReportType> items = new List<ROReportType>();
-            foreach (ReportType type in types)
+            return Follow(() =>
             {
-                if (type.IsActive && type.IsVisible && (user == null || type.AllowsJobRole(user.JobRoleID)))
+                SeedPerson user = SeedData.CurrentUser;
+                return Sorted(ReportType.FetchAllFromStore().FindAll(type => type.IsActive && type.IsVisible && (user == null || type.AllowsJobRole(user.JobRoleID))));
+            });
+        }
+
+        private static List<ROReportType> Sorted(IEnumerable<ReportType> types)
+        {
+            List<ReportType> sorted = new List<ReportType>(types);
+            sorted.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
+            return sorted.ConvertAll(type => new ROReportType(type));
+        }
+
+        [NonSerialized]
+        private Func<List<ROReportType>> mSource;
+        private static readonly List<WeakReference> mFollowing = new List<WeakReference>();
+        private static bool mListening;
+
+        /// <summary>
+        /// A list filled from the source that follows the lookup cache's updates of "ReportType" (sent when a
+        /// type is saved or the host says the list changed): it is filled again and tells its binders.
+        /// </summary>
+        private static ReportTypeLookupList Follow(Func<List<ROReportType>> source)
+        {
+            ReportTypeLookupList list = new ReportTypeLookupList();
+            list.mSource = source;
+            list.Fill(source());
+            lock (mFollowing)
+            {
+                if (!mListening)
                 {
-                    items.Add(new ROReportType(type));
+                    mListening = true;
+                    OblaVo.Bacchus.Core.Components.LookupListCache.Instance.ListsUpdated += CacheListsUpdated;
+                }
+                mFollowing.RemoveAll(r => !r.IsAlive);
+                mFollowing.Add(new WeakReference(list));
+            }
+            return list;
+        }
+
+        private static void CacheListsUpdated(object sender, OblaVo.Bacchus.Core.Components.LookupListsUpdatedEventArgs e)
+        {
+            if (e.ListNames == null || Array.IndexOf(e.ListNames, "ReportType") < 0)
+            {
+                return;
+            }
+            List<ReportTypeLookupList> lists = new List<ReportTypeLookupList>();
+            lock (mFollowing)
+            {
+                foreach (WeakReference reference in mFollowing)
+                {
+                    ReportTypeLookupList list = reference.Target as ReportTypeLookupList;
+                    if (list != null && list.mSource != null)
+                    {
+                        lists.Add(list);
+                    }
                 }
             }
-            list.Fill(items);
-            return list;
+            foreach (ReportTypeLookupList list in lists)
+            {
+                list.Fill(list.mSource());
+            }
         }
 
         public ROReportType ItemByID(int id)

@@ -29,9 +29,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static RiskAssessmentMatrix NewRiskAssessmentMatrix()
         {
-            RiskAssessmentMatrix matrix = CreateNew();
-            matrix.ValidationRules.CheckRules();
-            return matrix;
+            return CreateChecked();
         }
 
         /// <summary>A new 3 x 3 matrix (low/medium/high) to start from.</summary>
@@ -65,15 +63,10 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return FetchByID(id);
         }
 
-        internal static List<RiskAssessmentMatrix> AllMatrices()
-        {
-            return FetchAllFromStore();
-        }
-
         protected override void AddBusinessRules()
         {
             AddRequiredRule("Name", "A matrix needs a name.");
-            AddRule("Name", () => !AllMatrices().Exists(m => m.ID != ID && String.Equals(m.Name, mName, StringComparison.OrdinalIgnoreCase)), "Another matrix has this name.");
+            AddRule("Name", () => !FetchAllFromStore().Exists(m => m.ID != ID && String.Equals(m.Name, mName, StringComparison.OrdinalIgnoreCase)), "Another matrix has this name.");
         }
 
         public override string FriendlyName
@@ -476,7 +469,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public static RiskAssessmentMatrixList GetRiskAssessmentMatrixList(Condition condition)
         {
             RiskAssessmentMatrixList list = new RiskAssessmentMatrixList();
-            List<RiskAssessmentMatrix> matrices = RiskAssessmentMatrix.AllMatrices().FindAll(m => condition == null || condition.Evaluate(m));
+            List<RiskAssessmentMatrix> matrices = RiskAssessmentMatrix.FetchAllFromStore().FindAll(m => condition == null || condition.Evaluate(m));
             matrices.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             list.Load(matrices);
             return list;

@@ -64,9 +64,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             {
                 return FetchByID(stored[0].ID);
             }
-            IncidentReactionTime time = CreateNew();
-            time.ValidationRules.CheckRules();
-            return time;
+            return CreateChecked();
         }
 
         protected override void AddBusinessRules()

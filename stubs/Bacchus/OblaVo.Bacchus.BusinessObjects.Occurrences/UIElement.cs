@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists;
 using OblaVo.Filters.Conditions;
@@ -650,14 +651,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         /// <summary>The stored definition with the element (or column) name, or null.</summary>
         internal static UIElement FindStoredElement(string name)
         {
-            foreach (UIElement element in UIElement.AllElements())
-            {
-                if (String.Equals(element.ElementName, name, StringComparison.OrdinalIgnoreCase) || String.Equals(element.FieldName, name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return element;
-                }
-            }
-            return null;
+            return UIElement.FetchAllFromStore(element => String.Equals(element.ElementName, name, StringComparison.OrdinalIgnoreCase) || String.Equals(element.FieldName, name, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
         }
 
         public UIElement GetUIElementByName(string elementName)

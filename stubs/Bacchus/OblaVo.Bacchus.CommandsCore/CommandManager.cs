@@ -99,6 +99,9 @@ namespace OblaVo.Bacchus.CommandsCore
         /// <summary>Raised after a command's Execute.</summary>
         public event CommandEventHandler AfterCommandExecute;
 
+        /// <summary>Raised after UpdateAllCommands refreshed the commands (items not bound to a command can follow it).</summary>
+        public event EventHandler CommandsUpdated;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CommandCollection Commands
         {
@@ -210,6 +213,11 @@ namespace OblaVo.Bacchus.CommandsCore
                 mLastUpdate = DateTime.Now;
             }
             ApplyAllStates();
+            EventHandler updated = CommandsUpdated;
+            if (updated != null)
+            {
+                updated(this, EventArgs.Empty);
+            }
         }
 
         /// <summary>Raises Update for one command.</summary>

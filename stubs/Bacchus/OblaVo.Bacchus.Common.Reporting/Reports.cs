@@ -155,7 +155,8 @@ namespace OblaVo.Bacchus.Common.Reporting
                         for (int i = 0; i < properties.Count; i++)
                         {
                             object value = item != null ? properties[i].GetValue(item) : null;
-                            row[i] = Convert.ToString(value, CultureInfo.CurrentCulture);
+                            OblaVo.Bacchus.BusinessObjects.Core.IBacchusGenericBusinessBase record = value as OblaVo.Bacchus.BusinessObjects.Core.IBacchusGenericBusinessBase;
+                            row[i] = record != null ? record.FriendlyName : Convert.ToString(value, CultureInfo.CurrentCulture);
                         }
                         rows.Add(row);
                     }

@@ -78,7 +78,7 @@ namespace OblaVo.Bacchus.Common.UI.DevX
             }
         }
 
-        /// <summary>Draws the image at the left of a cell, then the cell's text beside it.</summary>
+        /// <summary>Draws the cell's background, the image at its left, then the cell's text beside it.</summary>
         public static void DrawCellImage(object sender, RowCellCustomDrawEventArgs e, Image image)
         {
             if (image == null || e.Graphics == null)
@@ -86,6 +86,13 @@ namespace OblaVo.Bacchus.Common.UI.DevX
                 return;
             }
             Rectangle bounds = e.Bounds;
+            if (!e.Appearance.BackColor.IsEmpty)
+            {
+                using (Brush background = new SolidBrush(e.Appearance.BackColor))
+                {
+                    e.Graphics.FillRectangle(background, bounds);
+                }
+            }
             int size = Math.Min(image.Height, bounds.Height);
             e.Graphics.DrawImage(image, new Rectangle(bounds.Left, bounds.Top + (bounds.Height - size) / 2, size, size));
             Rectangle textBounds = new Rectangle(bounds.Left + size + 2, bounds.Top, Math.Max(0, bounds.Width - size - 2), bounds.Height);

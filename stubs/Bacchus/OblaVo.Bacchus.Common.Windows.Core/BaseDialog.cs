@@ -148,6 +148,14 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             base.OnLoad(e);
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            // Kept on the screen: centred on a small window near the screen's edge it would stand partly off it.
+            System.Drawing.Rectangle area = Screen.FromControl(this).WorkingArea;
+            Location = new System.Drawing.Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)), Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
+            base.OnShown(e);
+        }
+
         /// <summary>The Apply button was clicked: raises ApplyClicked.</summary>
         protected virtual void OnApplyClicked()
         {

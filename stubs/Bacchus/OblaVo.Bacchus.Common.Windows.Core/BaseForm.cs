@@ -112,7 +112,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.Unregister(this);
         }
 
-        /// <summary>Closes every open window of the module.</summary>
+        /// <summary>Closes every open window of the module (this one last, when it is one of them).</summary>
         public void CloseAllWindows(ModuleKeys moduleKey)
         {
             foreach (BaseForm form in OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.GetOpenWindows())
@@ -122,9 +122,13 @@ namespace OblaVo.Bacchus.Common.Windows.Core
                     form.Close();
                 }
             }
+            if (Equals(WindowModuleKey, moduleKey))
+            {
+                Close();
+            }
         }
 
-        /// <summary>Closes every open window registered under the key.</summary>
+        /// <summary>Closes every open window registered under the key (this one last, when it is one of them).</summary>
         public void CloseAllWindows(string windowKey)
         {
             foreach (BaseForm form in OblaVo.Bacchus.Common.Windows.WindowManagement.WindowManager.Instance.GetOpenWindows())
@@ -133,6 +137,10 @@ namespace OblaVo.Bacchus.Common.Windows.Core
                 {
                     form.Close();
                 }
+            }
+            if (string.Equals(WindowKey, windowKey, StringComparison.Ordinal))
+            {
+                Close();
             }
         }
 

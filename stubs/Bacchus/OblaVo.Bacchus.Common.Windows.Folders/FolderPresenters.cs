@@ -25,6 +25,17 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
         public IFolder Folder { get; private set; }
     }
 
+    /// <summary>Where a folder menu was asked for.</summary>
+    public class ContextMenuRequestedEventArgs : EventArgs
+    {
+        public ContextMenuRequestedEventArgs(Point screenPoint)
+        {
+            ScreenPoint = screenPoint;
+        }
+
+        public Point ScreenPoint { get; private set; }
+    }
+
     /// <summary>The menu items that file the selected records of one register in a folder or take them out.</summary>
     public class VirtualFolderAddRemoveCommandsSetupData
     {
@@ -56,7 +67,7 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
 
         public FoldersView()
         {
-            mFoldersListBox = new ListBox { Name = "mFoldersListBox", Dock = DockStyle.Fill, IntegralHeight = false, BorderStyle = BorderStyle.None };
+            mFoldersListBox = new ListBox { Name = "mFoldersListBox", Dock = DockStyle.Fill, IntegralHeight = false, BorderStyle = BorderStyle.None, FormattingEnabled = true };
             mFoldersListBox.Format += delegate(object sender, ListControlConvertEventArgs e)
             {
                 IFolder folder = e.ListItem as IFolder;
@@ -74,6 +85,15 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
                 }
             };
             mFoldersListBox.SelectedIndexChanged += delegate { OnSelectedFolderChanged(); };
+            mFoldersListBox.MouseUp += delegate(object sender, MouseEventArgs e)
+            {
+                if (e.Button == MouseButtons.Right)
+                {
+                    int index = mFoldersListBox.IndexFromPoint(e.Location);
+                    mFoldersListBox.SelectedIndex = index;
+                    OnContextMenuRequested(mFoldersListBox.PointToScreen(e.Location));
+                }
+            };
             Controls.Add(mFoldersListBox);
             Size = new Size(200, 150);
         }
@@ -83,6 +103,22 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
 
         /// <summary>Raised when another folder is selected.</summary>
         public event EventHandler SelectedFolderChanged;
+
+        /// <summary>Raised on a right click (the folder under the mouse is selected first); the point is on the screen.</summary>
+        public event EventHandler<ContextMenuRequestedEventArgs> ContextMenuRequested;
+
+        /// <summary>Which folders of the data source are shown (null: all).</summary>
+        public Predicate<object> Filter { get; set; }
+
+        /// <summary>Asks for the folder menu at a point of the screen.</summary>
+        public void OnContextMenuRequested(Point screenPoint)
+        {
+            EventHandler<ContextMenuRequestedEventArgs> handler = ContextMenuRequested;
+            if (handler != null)
+            {
+                handler(this, new ContextMenuRequestedEventArgs(screenPoint));
+            }
+        }
 
         /// <summary>The folders shown (a list of IFolder).</summary>
         public object DataSource
@@ -115,7 +151,23 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
         /// <summary>The folders shown.</summary>
         public IList Folders
         {
-            get { return mDataSource as IList; }
+            get
+            {
+                IList all = mDataSource as IList;
+                if (all == null || Filter == null)
+                {
+                    return all;
+                }
+                ArrayList shown = new ArrayList();
+                foreach (object folder in all)
+                {
+                    if (Filter(folder))
+                    {
+                        shown.Add(folder);
+                    }
+                }
+                return shown;
+            }
         }
 
         /// <summary>Opens the selected folder.</summary>
@@ -145,7 +197,10 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             {
                 foreach (object folder in folders)
                 {
-                    mFoldersListBox.Items.Add(folder);
+                    if (Filter == null || Filter(folder))
+                    {
+                        mFoldersListBox.Items.Add(folder);
+                    }
                 }
             }
             mFoldersListBox.EndUpdate();
@@ -267,49 +322,88 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             get { return mFolderDataProvider != null ? mFolderDataProvider.ParentWindow : null; }
         }
 
-        /// <summary>Adds a new folder to the list of the view and saves the list; returns the folder, or null.</summary>
+        /// <summary>Shows the form's folder menu (the form property named) when the view asks for it, after update ran.</summary>
+        protected void ShowMenuOnRightClick(FoldersView view, string popupMenuPropertyName, Action update)
+        {
+            PopupMenu menu = Read(popupMenuPropertyName) as PopupMenu;
+            if (view == null || menu == null)
+            {
+                return;
+            }
+            EventHandler<ContextMenuRequestedEventArgs> handler = delegate(object sender, ContextMenuRequestedEventArgs e)
+            {
+                update();
+                menu.ShowPopup(e.ScreenPoint);
+            };
+            view.ContextMenuRequested += handler;
+            OnDetach(delegate { view.ContextMenuRequested -= handler; });
+        }
+
+        /// <summary>A new folder for a list that can't make one itself (null: none).</summary>
+        protected virtual IFolder CreateFolder()
+        {
+            return null;
+        }
+
+        /// <summary>Adds a new folder to the list of the view (the caller saves it); returns the folder, or null.</summary>
         protected IFolder NewFolder(FoldersView view, string name)
         {
             IBindingList list = view != null ? view.DataSource as IBindingList : null;
-            if (list == null || !list.AllowNew)
+            IFolder folder = list == null ? null : list.AllowNew ? list.AddNew() as IFolder : CreateFolder();
+            if (folder == null)
             {
                 MessageBox.Show(Owner, "Folders can't be added here.", "New Folder", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return null;
             }
-            IFolder folder = list.AddNew() as IFolder;
-            if (folder == null)
+            if (!list.Contains(folder))
             {
-                return null;
+                list.Add(folder);
             }
             folder.Name = name;
             return folder;
         }
 
-        /// <summary>Saves a folder list (root lists have a Save method); shows the error and returns false when it fails.</summary>
+        /// <summary>Saves a folder just added to the view's list; takes it out again when it can't be saved.</summary>
+        protected IFolder SaveNew(FoldersView view, IFolder folder)
+        {
+            if (SaveFolders(view))
+            {
+                return folder;
+            }
+            ((IList)view.DataSource).Remove(folder);
+            view.Reload();
+            return null;
+        }
+
+        /// <summary>Saves the changed folders of the view's list; shows the error and returns false when one can't be saved.</summary>
         protected bool SaveFolders(FoldersView view)
         {
-            object list = view != null ? view.DataSource : null;
+            IList list = view != null ? view.DataSource as IList : null;
             if (list == null)
             {
                 return false;
             }
-            MethodInfo save = list.GetType().GetMethod("Save", BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
             try
             {
-                if (save != null)
+                foreach (object item in new ArrayList(list))
                 {
-                    object saved = save.Invoke(list, null);
-                    if (saved != null && !ReferenceEquals(saved, list))
+                    Csla.Core.IEditableBusinessObject folder = item as Csla.Core.IEditableBusinessObject;
+                    Csla.Core.ISavable savable = item as Csla.Core.ISavable;
+                    if (folder != null && savable != null && folder.IsDirty)
                     {
-                        view.DataSource = saved;
+                        object saved = savable.Save();
+                        if (saved != null && !ReferenceEquals(saved, item))
+                        {
+                            list[list.IndexOf(item)] = saved;
+                        }
                     }
                 }
                 view.Reload();
                 return true;
             }
-            catch (TargetInvocationException ex)
+            catch (Exception ex)
             {
-                MessageBox.Show(Owner, "The folders can't be saved: " + (ex.InnerException ?? ex).Message, "Folders", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Owner, "The folder can't be saved: " + (ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex).Message, "Folders", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
         }
@@ -357,11 +451,17 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             {
                 list.Remove(folder);
             }
-            else if (bo != null)
+            Csla.Core.IEditableBusinessObject editable = folder as Csla.Core.IEditableBusinessObject;
+            if (bo != null && editable != null && !editable.IsDeleted)
             {
                 bo.Delete();
             }
-            SaveFolders(view);
+            Csla.Core.ISavable savable = folder as Csla.Core.ISavable;
+            if (savable != null && editable != null && !editable.IsNew)
+            {
+                savable.Save();
+            }
+            view.Reload();
         }
     }
 
@@ -395,6 +495,7 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             Hook("DeleteSearchFolderItem", delegate { DeleteFolder(mView); });
             Hook("PublishSearchFolderItem", PublishSearchFolder);
             Hook("EditSearchCriteriaItem", EditCriteria);
+            ShowMenuOnRightClick(mView, "SearchFolderPopupMenu", UpdateCommands);
             UpdateCommands();
         }
 
@@ -420,7 +521,7 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
                 return null;
             }
             folder.SearchCondition = mFolderDataProvider.SearchCondition;
-            return SaveFolders(mView) ? folder : null;
+            return SaveNew(mView, folder);
         }
 
         /// <summary>Enables the commands that need a selected saved search.</summary>
@@ -498,6 +599,7 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
     {
         private readonly IVirtualFolderProvider mProvider;
         private readonly FoldersView mView;
+        private Type mShownType;
 
         public VirtualFolderPresenter(IVirtualFolderProvider provider)
             : base(provider != null ? provider.FolderDataProvider : null)
@@ -531,9 +633,27 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
                         VirtualFolderAddRemoveCommandsSetupData current = setup;
                         Hook(setup.AddItem, delegate { AddRecords(current, ChooseFolder("Add to Folder")); });
                         Hook(setup.RemoveItem, delegate { RemoveRecords(current, SelectedFolder ?? ChooseFolder("Remove from Folder")); });
+                        if (setup.CommandManager != null)
+                        {
+                            // The record commands follow the selection: they are refreshed with the form's commands.
+                            EventHandler updated = delegate { UpdateCommands(); };
+                            setup.CommandManager.CommandsUpdated += updated;
+                            OnDetach(delegate { current.CommandManager.CommandsUpdated -= updated; });
+                        }
                     }
                 }
             }
+            if (mView != null)
+            {
+                // A list of several kinds of folders shows those of the active register's kind.
+                mView.Filter = delegate(object folder)
+                {
+                    Type type = mProvider.FolderObjectType;
+                    return type == null || type.IsInstanceOfType(folder);
+                };
+                mView.Reload();
+            }
+            ShowMenuOnRightClick(mView, "VirtualFolderPopupMenu", UpdateCommands);
             UpdateCommands();
         }
 
@@ -547,7 +667,7 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
         public IFolder NewVirtualFolder(string name)
         {
             IFolder folder = NewFolder(mView, name);
-            return folder != null && SaveFolders(mView) ? folder : null;
+            return folder != null ? SaveNew(mView, folder) : null;
         }
 
         /// <summary>Files the records selected in the setup's register in the folder.</summary>
@@ -579,9 +699,22 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             return saved;
         }
 
-        /// <summary>Enables the commands by the selected folder and records.</summary>
+        /// <summary>A folder of the active register's kind, for a list of several kinds.</summary>
+        protected override IFolder CreateFolder()
+        {
+            Type type = mProvider.FolderObjectType;
+            return type != null && typeof(IFolder).IsAssignableFrom(type) && !type.IsAbstract ? Activator.CreateInstance(type, true) as IFolder : null;
+        }
+
+        /// <summary>Enables the commands by the selected folder and records; shows the folders of the active register.</summary>
         public void UpdateCommands()
         {
+            Type type = mProvider.FolderObjectType;
+            if (mView != null && type != mShownType)
+            {
+                mShownType = type;
+                mView.Reload();
+            }
             bool selected = SelectedFolder != null;
             Enable("EditVirtualFolderItem", selected);
             Enable("DeleteVirtualFolderItem", selected);
@@ -612,19 +745,29 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             }
         }
 
-        private static List<int> SelectedIDs(VirtualFolderAddRemoveCommandsSetupData setup)
+        /// <summary>The IDs of the records selected in the setup's register (the form's current selection for the active one).</summary>
+        private List<int> SelectedIDs(VirtualFolderAddRemoveCommandsSetupData setup)
         {
             List<int> ids = new List<int>();
-            if (setup == null || setup.CommandManager == null || setup.CommandManager.Selection == null)
+            IEnumerable selection = setup == null ? null : setup.CommandManager != null ? setup.CommandManager.Selection : null;
+            IDictionary setups = Read("AddRemoveFolderCommandsDict") as IDictionary;
+            if (setup != null && mFolderDataProvider != null && setups != null && setups.Contains(mFolderDataProvider.FolderContext)
+                && ReferenceEquals(setups[mFolderDataProvider.FolderContext], setup) && mFolderDataProvider.CurrentSelection != null)
+            {
+                selection = mFolderDataProvider.CurrentSelection;
+            }
+            if (selection == null)
             {
                 return ids;
             }
-            foreach (object item in setup.CommandManager.Selection)
+            foreach (object item in selection)
             {
+                // A register row is a business object or a read-only row of one (with its ID).
                 IBacchusGenericBusinessBase bo = item as IBacchusGenericBusinessBase;
-                if (bo != null && bo.ID > 0 && !ids.Contains(bo.ID))
+                int id = bo != null ? bo.ID : FolderReader.GetID(item);
+                if (id > 0 && !ids.Contains(id))
                 {
-                    ids.Add(bo.ID);
+                    ids.Add(id);
                 }
             }
             return ids;
@@ -649,6 +792,10 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
                     list.Items.Add(folder);
                 }
                 list.SelectedItem = SelectedFolder;
+                if (list.SelectedIndex < 0)
+                {
+                    list.SelectedIndex = 0;
+                }
                 chooser.Controls.Add(list);
                 chooser.Controls.Add(ok);
                 chooser.AcceptButton = ok;

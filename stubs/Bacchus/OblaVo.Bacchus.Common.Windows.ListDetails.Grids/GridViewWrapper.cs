@@ -216,6 +216,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
                 }
             }
             mGridView.OptionsDetail.EnableMasterViewMode = mDefaultRelationIndex >= 0;
+            // The details below the rows are laid out again for the relation now shown.
+            mGridView.LayoutChanged();
         }
 
         public bool IsNestedViewEnabled(int relationIndex)

@@ -115,10 +115,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Taskpane
 
         public void ActivateViewType(int viewType)
         {
-            if (mViewType != -1)
-            {
-                HideGroupsForView(mViewType);
-            }
+            // Before the first register is shown (-1) the groups of every register are hidden.
+            HideGroupsForView(mViewType);
             mViewType = viewType;
             ShowGroupsForView(viewType);
             ExpandDefaultPanelForView(viewType);

@@ -114,12 +114,89 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         }
 
         private ITaskPaneView mTaskPaneView;
+        private Timer mReactivateTimer;
+        private int mReactivateDepth;
 
         /// <summary>Tells the form which task pane it shows.</summary>
         internal void SetTaskPaneView(ITaskPaneView taskPaneView)
         {
             mTaskPaneView = taskPaneView;
+            // A pane the form did not place itself is shown in the left panel.
+            if (taskPaneView != null && taskPaneView.Control != null && taskPaneView.Control.Parent == null)
+            {
+                taskPaneView.Control.Dock = DockStyle.Fill;
+                NavBarPanel.Controls.Add(taskPaneView.Control);
+            }
             ApplyMyActionsVisible();
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            ComeToFront();
+        }
+
+        /// <summary>Under Mono a modal dialog disables the open windows and enables them again when it closes.</summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled)
+            {
+                ComeToFront();
+            }
+        }
+
+        /// <summary>
+        /// The window comes to the front again (e.g. a dialog over it closed): a plain list (one without a
+        /// task pane; a register keeps the view the user is in) has its controller activated again once the
+        /// command that showed the dialog (and may save after it) has finished, so the list reloads.
+        /// </summary>
+        private void ComeToFront()
+        {
+            if (mTaskPaneView != null || IsDisposed || !IsHandleCreated || mFormController == null || !mFormController.IsActive)
+            {
+                return;
+            }
+            mReactivateDepth = ModalDepth();
+            if (mReactivateTimer == null)
+            {
+                mReactivateTimer = new Timer { Interval = 10 };
+                mReactivateTimer.Tick += ReactivateTimer_Tick;
+                Disposed += delegate { mReactivateTimer.Dispose(); };
+            }
+            mReactivateTimer.Start();
+        }
+
+        /// <summary>Activates the controller once the closing dialog's ShowDialog call has returned.</summary>
+        private void ReactivateTimer_Tick(object sender, EventArgs e)
+        {
+            // Still inside the closing dialog's message loop: wait.
+            if (mReactivateDepth > 0 && ModalDepth() >= mReactivateDepth)
+            {
+                return;
+            }
+            mReactivateTimer.Stop();
+            AppControllerBase controller = mFormController;
+            // Disabled again: another dialog runs over the window, and its closing comes back here.
+            if (!IsDisposed && Enabled && controller != null && controller.IsActive)
+            {
+                controller.Activate(true);
+            }
+        }
+
+        /// <summary>How deep in modal dialogs the current code runs (ShowDialog calls on the stack).</summary>
+        private static int ModalDepth()
+        {
+            int depth = 0;
+            foreach (System.Diagnostics.StackFrame frame in new System.Diagnostics.StackTrace().GetFrames())
+            {
+                System.Reflection.MethodBase method = frame.GetMethod();
+                if (method != null && method.DeclaringType == typeof(Form) && method.Name == "ShowDialog")
+                {
+                    depth++;
+                }
+            }
+            return depth;
         }
 
         private void ApplyMyActionsVisible()

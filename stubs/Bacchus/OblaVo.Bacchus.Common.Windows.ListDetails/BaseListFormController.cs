@@ -280,6 +280,15 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             if (mListViewControllers.TryGetValue(viewType, out controller))
             {
                 mActiveViewType = viewType;
+                // Only the active register's view is shown; the others are hidden.
+                foreach (KeyValuePair<int, IListViewController> other in mListViewControllers)
+                {
+                    BaseListViewController otherController = other.Value as BaseListViewController;
+                    if (otherController != null && otherController.View != null && other.Key != viewType)
+                    {
+                        otherController.View.Visible = false;
+                    }
+                }
                 BaseListViewController listController = controller as BaseListViewController;
                 if (listController != null)
                 {
@@ -287,6 +296,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                     AppViewBase view = listController.View;
                     if (view != null)
                     {
+                        view.Visible = true;
                         view.BringToFront();
                     }
                 }

@@ -25,8 +25,8 @@ namespace OblaVo.Bacchus.Common.Windows.MRU
     }
 
     /// <summary>
-    /// The last opened records of one type, newest first. Adding a record that is already in the list
-    /// moves it to the top; the list keeps at most MaxEntries records.
+    /// The last opened records of one type, newest first. Opening a record (MoveToTop) puts it at the top;
+    /// Add appends, so a list saved top to bottom is rebuilt in the same order. At most MaxEntries records.
     /// </summary>
     public class MRUCollection : BindingList<MRUEntry>
     {
@@ -43,14 +43,26 @@ namespace OblaVo.Bacchus.Common.Windows.MRU
             }
         }
 
-        /// <summary>Puts the record at the top of the list, replacing an older entry for the same key.</summary>
+        /// <summary>Adds the record below the others (a record already listed keeps its place, with the new text).</summary>
         public MRUEntry Add(string displayName, int key)
         {
             MRUEntry existing = Find(key);
             if (existing != null)
             {
-                Remove(existing);
+                existing.DisplayName = displayName;
+                ResetItem(IndexOf(existing));
+                return existing;
             }
+            MRUEntry entry = new MRUEntry(displayName, key);
+            Add(entry);
+            Trim();
+            return entry;
+        }
+
+        /// <summary>Puts the record at the top of the list, replacing an older entry for the same key.</summary>
+        public MRUEntry MoveToTop(string displayName, int key)
+        {
+            RemoveKey(key);
             MRUEntry entry = new MRUEntry(displayName, key);
             Insert(0, entry);
             Trim();

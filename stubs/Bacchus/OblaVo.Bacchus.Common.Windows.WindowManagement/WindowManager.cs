@@ -248,7 +248,7 @@ namespace OblaVo.Bacchus.Common.Windows.WindowManagement
             {
                 name = businessObject.GetType().Name + " " + businessObject.ID;
             }
-            GetMRUList(businessObject.GetType()).Add(name, businessObject.ID);
+            GetMRUList(businessObject.GetType()).MoveToTop(name, businessObject.ID);
         }
 
         /// <summary>Arranges the visible windows side by side.</summary>

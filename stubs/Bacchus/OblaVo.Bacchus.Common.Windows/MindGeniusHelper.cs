@@ -1,43 +1,56 @@
-// Stand-in for the host application's framework: the link to the MindGenius mind-mapping program.
+// Stand-in for the host application's framework: the link to MindGenius, an outside mind-mapping program. A plain
+// stand-in: it reports the program present and, asked to start it, records the request and shows that it was asked.
 using System;
-using System.Diagnostics;
-using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace OblaVo.Bacchus.Common.Windows
 {
     /// <summary>Finds and starts the MindGenius program (a separate product the application can open).</summary>
     public static class MindGeniusHelper
     {
-        /// <summary>The program's path, from the MINDGENIUS_PATH environment variable or the usual install folder.</summary>
-        public static string ProgramPath
+        private static Form sStartWindow;
+
+        static MindGeniusHelper()
         {
-            get
-            {
-                string path = Environment.GetEnvironmentVariable("MINDGENIUS_PATH");
-                if (!string.IsNullOrEmpty(path))
-                {
-                    return path;
-                }
-                string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-                return Path.Combine(Path.Combine(programFiles, "MindGenius"), "MindGenius.exe");
-            }
+            ShowStartWindow = true;
         }
 
-        /// <summary>True when the program is installed.</summary>
+        /// <summary>How many times the program was asked to start.</summary>
+        public static int StartRequests { get; private set; }
+
+        /// <summary>When it was last asked to start, or null.</summary>
+        public static DateTime? LastStartRequest { get; private set; }
+
+        /// <summary>False records the requests without showing a window (tests).</summary>
+        public static bool ShowStartWindow { get; set; }
+
+        /// <summary>True: the stand-in stands for an installed program.</summary>
         public static bool IsMindGeniusInstalled()
         {
-            string path = ProgramPath;
-            return !string.IsNullOrEmpty(path) && File.Exists(path);
+            return true;
         }
 
-        /// <summary>Starts the program; false when it is not installed.</summary>
+        /// <summary>"Starts" the program: records the request and shows that it was made; true when it was asked.</summary>
         public static bool LaunchMindGenius()
         {
             if (!IsMindGeniusInstalled())
             {
                 return false;
             }
-            Process.Start(ProgramPath);
+            StartRequests++;
+            LastStartRequest = DateTime.Now;
+            if (ShowStartWindow)
+            {
+                if (sStartWindow == null || sStartWindow.IsDisposed)
+                {
+                    sStartWindow = new Form { Text = "MindGenius", Size = new Size(360, 140), StartPosition = FormStartPosition.CenterScreen };
+                    sStartWindow.Controls.Add(new Label { Dock = DockStyle.Fill, Padding = new Padding(12) });
+                }
+                sStartWindow.Controls[0].Text = string.Format("MindGenius was asked to start ({0} time(s), last at {1:T}).", StartRequests, LastStartRequest.Value);
+                sStartWindow.Show();
+                sStartWindow.Activate();
+            }
             return true;
         }
     }

@@ -117,12 +117,14 @@ namespace OblaVo.CustomControls
             get { return mIndicators.AsReadOnly(); }
         }
 
+        /// <summary>Adds an indicator, hidden until the next evaluation (DataSource set, UpdateIndicators, Refresh).</summary>
         public void AddIndicator(PropertyIndicator indicator)
         {
             if (indicator != null)
             {
+                indicator.Visible = false;
+                indicator.Bounds = Rectangle.Empty;
                 mIndicators.Add(indicator);
-                UpdateIndicators();
             }
         }
 

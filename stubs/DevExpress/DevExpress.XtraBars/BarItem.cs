@@ -265,6 +265,12 @@ namespace DevExpress.XtraBars
             }
             view.Enabled = mEnabled;
             view.Available = IsVisible && link.Visible;
+            ToolStripControlHost host = view as ToolStripControlHost;
+            if (host != null && host.Control != null)
+            {
+                // A hidden host must hide its control too (the control stays drawn in the bar otherwise).
+                host.Control.Visible = view.Available;
+            }
             if (info.Separator != null)
             {
                 info.Separator.Available = view.Available;

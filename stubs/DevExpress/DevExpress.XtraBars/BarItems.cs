@@ -588,6 +588,8 @@ namespace DevExpress.XtraBars
                 width += label.PreferredWidth + 4;
             }
             host.Size = new Size(width, height);
+            // The hosted control keeps its own size in a host: it is given the host's.
+            host.Control.Size = host.Size;
             host.ToolTipText = Hint.Length > 0 ? Hint : Caption.Replace("&", string.Empty);
         }
 

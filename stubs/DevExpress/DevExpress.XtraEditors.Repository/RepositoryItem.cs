@@ -123,7 +123,8 @@ namespace DevExpress.XtraEditors.Repository
             RepositoryItem copy = edit.Properties;
             copy.Assign(this);
             copy.SourceItem = this;
-            EventHandler follow = delegate { copy.Assign(this); };
+            // The whole copy is made before the editor hears of it (derived items copy their own settings after the base's).
+            EventHandler follow = delegate { copy.BeginUpdate(); copy.Assign(this); copy.EndUpdate(); };
             PropertiesChanged += follow;
             edit.Disposed += delegate { PropertiesChanged -= follow; };
             return edit;

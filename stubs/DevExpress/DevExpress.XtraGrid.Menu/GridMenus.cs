@@ -31,6 +31,13 @@ namespace DevExpress.XtraGrid.Menu
                 Items.Add(group);
             }
             Items.Add(new DXMenuItem("Best Fit", delegate { column.BestFit(); }));
+            if (view.OptionsCustomization.AllowColumnMoving && column.OptionsColumn.ShowInCustomizationForm)
+            {
+                DXMenuItem remove = new DXMenuItem("Remove This Column", delegate { column.Visible = false; });
+                remove.BeginGroup = true;
+                Items.Add(remove);
+                Items.Add(new DXMenuItem("Column Chooser", delegate { view.ColumnsCustomization(); }));
+            }
         }
 
         public GridColumn Column { get; private set; }

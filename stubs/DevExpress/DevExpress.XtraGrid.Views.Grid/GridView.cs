@@ -26,6 +26,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         private readonly ViewGrid mGrid;
+        private readonly Label mGroupPanel;
         private bool mSyncing;
         private bool mColumnsDirty = true;
         private readonly Dictionary<string, GridView> mDefaultDetailViews = new Dictionary<string, GridView>();
@@ -52,6 +53,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             ChildGridLevelName = string.Empty;
             NewItemRowText = string.Empty;
             IndicatorWidth = -1;
+            mGroupPanel = new Label { Dock = DockStyle.Top, Height = 24, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ControlDark, ForeColor = SystemColors.ControlLightLight, Padding = new Padding(6, 0, 0, 0) };
+            mGroupPanel.MouseUp += delegate (object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Right) ShowGroupPanelMenu(e.Location); };
+            OptionsView.GroupPanelChanged += delegate { UpdateGroupPanel(); };
+            UpdateGroupPanel();
         }
 
         public GridView(GridControl grid) : this() { GridControl = grid; }
@@ -96,6 +101,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>The DataGridView the view paints in.</summary>
         internal Control Presenter { get { return mGrid; } }
+
+        /// <summary>The group panel shown above the rows (while OptionsView.ShowGroupPanel): the columns grouped by, with the group panel menu on right-click.</summary>
+        internal Control GroupPanel { get { return mGroupPanel; } }
+
+        private void UpdateGroupPanel()
+        {
+            mGroupPanel.Visible = OptionsView.ShowGroupPanel;
+            List<string> captions = new List<string>();
+            for (int i = 0; i < SortInfo.GroupCount; i++) captions.Add(SortInfo[i].Column.GetTextCaption());
+            mGroupPanel.Text = captions.Count == 0 ? "Group by a column: right-click its header, Group By This Column" : "Grouped by: " + string.Join(" > ", captions.ToArray());
+        }
+
+        private void ShowGroupPanelMenu(Point location)
+        {
+            GridViewMenu menu = new GridViewGroupPanelMenu(this);
+            PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(GridMenuType.Group, menu, CalcHitInfo(location), location);
+            PopupMenuShowing?.Invoke(this, args);
+            if (args.Allow && args.Menu != null && args.Menu.Items.Count > 0) args.Menu.ShowPopup(mGroupPanel, location);
+        }
 
         /// <summary>The grouped columns in grouping order.</summary>
         public GridColumnReadOnlyCollection GroupedColumns
@@ -179,6 +203,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 if (mColumnsDirty) BuildGridColumns();
+                UpdateGroupPanel();
                 mGrid.RowHeadersVisible = OptionsView.ShowIndicator;
                 if (IndicatorWidth > 4) mGrid.RowHeadersWidth = IndicatorWidth;
                 mGrid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
@@ -187,7 +212,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 mGrid.CellBorderStyle = OptionsView.ShowHorzLines && OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single
                     : OptionsView.ShowHorzLines ? DataGridViewCellBorderStyle.SingleHorizontal
                     : OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
-                mGrid.ScrollBars = VertScrollVisibility == ScrollVisibility.Never ? (HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.None : ScrollBars.Horizontal) : ScrollBars.Both;
+                // Columns that fill the width never need a horizontal bar; offering it lets the two bars flip each other on and off while painting.
+                bool fill = mGrid.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill;
+                mGrid.ScrollBars = VertScrollVisibility == ScrollVisibility.Never ? (HorzScrollVisibility == ScrollVisibility.Never || fill ? ScrollBars.None : ScrollBars.Horizontal) : (fill ? ScrollBars.Vertical : ScrollBars.Both);
                 int count = mGrid.ColumnCount == 0 ? 0 : VisibleRows.Count;
                 mGrid.RowCount = 0;
                 if (count > 0)

@@ -32,7 +32,21 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>Display options of a grid view.</summary>
     public class GridOptionsView
     {
-        public bool ShowGroupPanel { get; set; } = true;
+        private bool mShowGroupPanel = true;
+
+        /// <summary>Raised when ShowGroupPanel changes (the view shows or hides its group panel).</summary>
+        internal event EventHandler GroupPanelChanged;
+
+        public bool ShowGroupPanel
+        {
+            get { return mShowGroupPanel; }
+            set
+            {
+                if (mShowGroupPanel == value) return;
+                mShowGroupPanel = value;
+                GroupPanelChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
         public bool ShowIndicator { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
         public DefaultBoolean ShowHorizontalLines { get; set; }

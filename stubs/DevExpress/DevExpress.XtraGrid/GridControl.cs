@@ -116,7 +116,11 @@ namespace DevExpress.XtraGrid
             {
                 if (mMainView == value) return;
                 GridView old = mMainView as GridView;
-                if (old != null) mMainPanel.Controls.Remove(old.Presenter);
+                if (old != null)
+                {
+                    mMainPanel.Controls.Remove(old.Presenter);
+                    mMainPanel.Controls.Remove(old.GroupPanel);
+                }
                 mMainView = value;
                 if (value != null)
                 {
@@ -127,6 +131,8 @@ namespace DevExpress.XtraGrid
                     {
                         grid.Presenter.Dock = DockStyle.Fill;
                         mMainPanel.Controls.Add(grid.Presenter);
+                        mMainPanel.Controls.Add(grid.GroupPanel);
+                        grid.Presenter.BringToFront();
                     }
                     ColumnView view = value as ColumnView;
                     if (view != null) view.OnDataSourceChanged();
