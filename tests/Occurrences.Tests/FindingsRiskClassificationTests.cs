@@ -50,7 +50,7 @@ namespace Occurrences.Tests
                 try
                 {
                     Application.DoEvents();
-                    Shot(top.GetType().Name);
+                    IncUi.Shot(top.GetType().Name);
                     queue.Dequeue()(top);
                 }
                 catch (Exception ex)
@@ -76,37 +76,11 @@ namespace Occurrences.Tests
             Assert.Empty(queue);
         }
 
-        /// <summary>Saves a screenshot of the X screen when FRC_SHOTS names a folder.</summary>
-        public static void Shot(string name)
-        {
-            string dir = Environment.GetEnvironmentVariable("FRC_SHOTS");
-            if (!string.IsNullOrEmpty(dir))
-            {
-                using (var p = System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(dir, DateTime.Now.ToString("HHmmssfff") + "-" + name + ".png")))
-                {
-                    p.WaitForExit();
-                }
-            }
-        }
-
-        public static T Field<T>(object owner, string name) where T : class
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return field.GetValue(owner) as T;
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
         /// <summary>Types text into an editor and leaves it, as a person does (a lookup takes the row shown by that text).</summary>
         public static void Type(object owner, string name, string text)
         {
-            var edit = Field<DevExpress.XtraEditors.BaseEdit>(owner, name);
-            All(edit).OfType<TextBoxBase>().First().Text = text;
+            var edit = IncUi.Field<DevExpress.XtraEditors.BaseEdit>(owner, name);
+            IncUi.All(edit).OfType<TextBoxBase>().First().Text = text;
             // Then leaves the field, which commits the typed text (a lookup takes it on leaving its box).
             if (edit is DevExpress.XtraEditors.LookUpEdit)
             {
@@ -118,7 +92,7 @@ namespace Occurrences.Tests
         /// <summary>Selects the grid rows (held in the named field) whose objects match, as clicks on them do.</summary>
         public static void Select(object owner, string name, Func<object, bool> match)
         {
-            var grid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(owner, name);
+            var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(owner, name);
             grid.ClearSelection();
             for (int row = 0; row < grid.RowCount; row++)
             {
@@ -132,7 +106,7 @@ namespace Occurrences.Tests
 
         public static void Click(object owner, string name)
         {
-            object item = Field<object>(owner, name);
+            object item = IncUi.Field<object>(owner, name);
             if (item is DevExpress.XtraBars.BarItem)
             {
                 ((DevExpress.XtraBars.BarItem)item).PerformClick();
@@ -148,22 +122,10 @@ namespace Occurrences.Tests
         {
             // The dialog is enabled again once a nested dialog's close is processed.
             Application.DoEvents();
-            Shot("ok-" + form.GetType().Name);
-            Button ok = All(form).OfType<Button>().First(b => b.Visible && (b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes));
+            IncUi.Shot("ok-" + form.GetType().Name);
+            Button ok = IncUi.All(form).OfType<Button>().First(b => b.Visible && (b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes));
             // What a click on a button with a DialogResult does (PerformClick needs the button focusable).
             form.DialogResult = ok.DialogResult;
-        }
-
-        public static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                {
-                    yield return grandChild;
-                }
-            }
         }
     }
 
@@ -215,7 +177,7 @@ namespace Occurrences.Tests
 
         private static T View<T>(Control form) where T : Control
         {
-            return FrcModal.All(form).OfType<T>().First();
+            return IncUi.All(form).OfType<T>().First();
         }
 
         /// <summary>A saved risk matrix (the 3 x 3 default) with a unique name.</summary>
@@ -255,8 +217,8 @@ namespace Occurrences.Tests
         {
             return dialog =>
             {
-                BrowseForClassificationView browse = FrcModal.All(dialog).OfType<BrowseForClassificationView>().First();
-                var tree = FrcModal.Field<DevExpress.XtraTreeList.TreeList>(browse, "mBrowseTreeList");
+                BrowseForClassificationView browse = IncUi.All(dialog).OfType<BrowseForClassificationView>().First();
+                var tree = IncUi.Field<DevExpress.XtraTreeList.TreeList>(browse, "mBrowseTreeList");
                 var listNode = tree.Nodes.First(n => (int)n.GetValue("ID") == -item.ListTypeID);
                 listNode.Expanded = true;
                 tree.FocusedNode = listNode.Nodes.First(n => (int)n.GetValue("ID") == item.ID);
@@ -324,7 +286,7 @@ namespace Occurrences.Tests
             FrcModal.Select(classifications, "mClassificationGridView", row => true);
             FrcModal.Run(() => FrcModal.Click(classifications, "mEditOpenFindingItem"), dialog =>
             {
-                Assert.Equal("frc from risk", FrcModal.Field<Control>(dialog, "mDescriptionEdit").Text);
+                Assert.Equal("frc from risk", IncUi.Field<Control>(dialog, "mDescriptionEdit").Text);
                 FrcModal.Type(dialog, "mDescriptionEdit", "frc from classification");
                 FrcModal.Ok(dialog);
             });
@@ -393,8 +355,8 @@ namespace Occurrences.Tests
 
         private static bool Enabled(object view, string commandField)
         {
-            FrcModal.Field<OblaVo.Bacchus.CommandsCore.Command>(view, commandField).UpdateCommand();
-            return FrcModal.Field<OblaVo.Bacchus.CommandsCore.Command>(view, commandField).Enabled;
+            IncUi.Field<OblaVo.Bacchus.CommandsCore.Command>(view, commandField).UpdateCommand();
+            return IncUi.Field<OblaVo.Bacchus.CommandsCore.Command>(view, commandField).Enabled;
         }
 
         [Fact]
@@ -405,8 +367,8 @@ namespace Occurrences.Tests
             Assert.True(Enabled(findings, "AddObservationFindingCommand"));
             Assert.Equal(new[] { false, false, false, false },
                 new[] { "AddNCFindingStandardCommand", "AddNCFindingFromTemplateCommand", "AddNCFindingFromWizardCommand", "AssociateExistingNCCommand" }.Select(c => Enabled(findings, c)));
-            Assert.Equal(OblaVo.Bacchus.Windows.Occurrences.Strings.SNoPublishedTemplatesText, FrcModal.Field<DevExpress.XtraBars.BarListItem>(findings, "mTemplateListItem").Strings.Cast<string>().Single());
-            Assert.Equal(OblaVo.Bacchus.Windows.Occurrences.Strings.SNoPublishedWizardsText, FrcModal.Field<DevExpress.XtraBars.BarListItem>(findings, "mWizardListItem").Strings.Cast<string>().Single());
+            Assert.Equal(OblaVo.Bacchus.Windows.Occurrences.Strings.SNoPublishedTemplatesText, IncUi.Field<DevExpress.XtraBars.BarListItem>(findings, "mTemplateListItem").Strings.Cast<string>().Single());
+            Assert.Equal(OblaVo.Bacchus.Windows.Occurrences.Strings.SNoPublishedWizardsText, IncUi.Field<DevExpress.XtraBars.BarListItem>(findings, "mWizardListItem").Strings.Cast<string>().Single());
         }
 
         /// <summary>Answers OK to a prompt of the named type.</summary>
@@ -433,7 +395,7 @@ namespace Occurrences.Tests
             FrcModal.Select(findings, "mFindingsView", row => true);
             Action<Form> choose = dialog =>
             {
-                FrcModal.Field<DevExpress.XtraEditors.RadioGroup>(dialog, "mDeleteDisassociateRadioGroup").EditValue = deleteRecord;
+                IncUi.Field<DevExpress.XtraEditors.RadioGroup>(dialog, "mDeleteDisassociateRadioGroup").EditValue = deleteRecord;
                 FrcModal.Ok(dialog);
             };
             FrcModal.Run(() => FrcModal.Click(findings, "mDeleteFindingItem"), new[] { choose }.Concat(prompts.Split(',').Select(OkTo)).ToArray());
@@ -450,7 +412,7 @@ namespace Occurrences.Tests
             incident.Stages[0].Findings.AddNewOccurrenceIncidentObservationFinding().Description = "frc observation";
             BaseDetailsForm form = OpenIncident(AddNonConformance(incident, -1).ID);
             IncidentFindingsView findings = View<IncidentFindingsView>(form);
-            var delete = FrcModal.Field<OblaVo.Bacchus.CommandsCore.Command>(findings, "DeleteFindingCommand");
+            var delete = IncUi.Field<OblaVo.Bacchus.CommandsCore.Command>(findings, "DeleteFindingCommand");
             var all = new OblaVo.Bacchus.Common.UI.BusinessObjectSelection();
             foreach (OccurrenceIncidentFinding finding in ((OccurrenceIncident)form.DetailsFormController.BusinessObject).Stages[0].Findings)
             {
@@ -530,7 +492,7 @@ namespace Occurrences.Tests
             {
                 Application.DoEvents();
                 FrcModal.Select(dialog, "mClassificationItemsView", row => ((ClassificationItem)row).ID == item.ID);
-                var types = FrcModal.Field<DevExpress.XtraEditors.CheckedListBoxControl>(dialog, "mReportTypesListControl");
+                var types = IncUi.Field<DevExpress.XtraEditors.CheckedListBoxControl>(dialog, "mReportTypesListControl");
                 int index = Enumerable.Range(0, types.ItemCount).Single(i => ((ROReportType)types.GetItem(i)).ID == type.ID);
                 types.SetItemChecked(index, true);
                 FrcModal.Ok(dialog);

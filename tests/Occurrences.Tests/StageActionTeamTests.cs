@@ -45,7 +45,7 @@ namespace Occurrences.Tests
                 }
                 handled.Add(top);
                 stuck.Restart();
-                Shot(top.GetType().Name);
+                IncUi.Shot(top.GetType().Name);
                 try
                 {
                     queue.Dequeue()(top);
@@ -69,59 +69,6 @@ namespace Occurrences.Tests
             }
             Assert.Null(failure);
             Assert.Empty(queue);
-        }
-
-        /// <summary>Saves a screenshot when STG_SHOTS names a folder.</summary>
-        public static void Shot(string name)
-        {
-            string dir = Environment.GetEnvironmentVariable("STG_SHOTS");
-            if (string.IsNullOrEmpty(dir))
-            {
-                return;
-            }
-            Application.DoEvents();
-            using (var p = System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(dir, DateTime.Now.ToString("HHmmssfff") + "-" + name + ".png")))
-            {
-                p.WaitForExit();
-            }
-        }
-
-        public static T Field<T>(object owner, string name) where T : class
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return field.GetValue(owner) as T;
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        /// <summary>Presses a command as its button would (update, then execute when enabled); returns whether it ran.</summary>
-        public static bool Press(object owner, string commandField)
-        {
-            bool ran = Field<Command>(owner, commandField).ExecuteCommand();
-            Application.DoEvents();
-            return ran;
-        }
-
-        public static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                {
-                    yield return grandChild;
-                }
-            }
-        }
-
-        public static void Button(Form form, DialogResult result)
-        {
-            All(form).OfType<Button>().First(b => b.DialogResult == result).PerformClick();
         }
     }
 
@@ -203,8 +150,8 @@ namespace Occurrences.Tests
 
         private static IncidentStageViewController StageController(BaseDetailsForm form, int index)
         {
-            object incidents = StgUi.Field<object>(form.DetailsFormController, "mIncidentsController");
-            return StgUi.Field<System.Collections.ObjectModel.Collection<IncidentStageViewController>>(incidents, "mStageControllers")[index];
+            object incidents = IncUi.Field<object>(form.DetailsFormController, "mIncidentsController");
+            return IncUi.Field<System.Collections.ObjectModel.Collection<IncidentStageViewController>>(incidents, "mStageControllers")[index];
         }
 
         [Fact]
@@ -213,16 +160,16 @@ namespace Occurrences.Tests
             OccurrenceIncidentStageType type = StageType(StageDisplayOptions.Actions);
             OccurrenceIncident incident = SavedIncident(type, 0);
             BaseDetailsForm form = Open(incident);
-            StgUi.Run(() => Assert.True(StgUi.Press(form, "AddStage")), dialog =>
+            StgUi.Run(() => Assert.True(IncUi.Press(form, "AddStage")), dialog =>
             {
-                StgUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(dialog, "mStageTypeEdit").EditValue = type.ID;
+                IncUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(dialog, "mStageTypeEdit").EditValue = type.ID;
                 dialog.ValidateChildren();
-                StgUi.Shot("S1-picked");
-                StgUi.Button(dialog, DialogResult.OK);
+                IncUi.Shot("S1-picked");
+                IncUi.Button(dialog, DialogResult.OK);
             });
-            StgUi.Shot("S1-added");
+            IncUi.Shot("S1-added");
             Assert.Single(Edited(form).Stages);
-            Assert.True(StgUi.Press(form, "Save"));
+            Assert.True(IncUi.Press(form, "Save"));
             OccurrenceIncidentStage saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID).Stages.Cast<OccurrenceIncidentStage>().Single();
             Assert.Equal(type.ID, saved.StageTypeID);
         }
@@ -252,25 +199,25 @@ namespace Occurrences.Tests
             {
                 panel.IsCollapsed = panel != stage;
             }
-            StgUi.Shot(name);
+            IncUi.Shot(name);
         }
 
         private static T Tab<T>(BaseDetailsForm form, string controllerField) where T : class
         {
-            object child = StgUi.Field<object>(StageController(form, 0), "mChildDataController");
-            return StgUi.Field<T>(child, controllerField);
+            object child = IncUi.Field<object>(StageController(form, 0), "mChildDataController");
+            return IncUi.Field<T>(child, controllerField);
         }
 
         private static DevExpress.XtraTab.XtraTabControl Tabs(BaseDetailsForm form)
         {
-            object child = StgUi.Field<object>(StageController(form, 0), "mChildDataController");
-            return StgUi.Field<DevExpress.XtraTab.XtraTabControl>(StgUi.Field<object>(child, "mView"), "mChildDataTabControl");
+            object child = IncUi.Field<object>(StageController(form, 0), "mChildDataController");
+            return IncUi.Field<DevExpress.XtraTab.XtraTabControl>(IncUi.Field<object>(child, "mView"), "mChildDataTabControl");
         }
 
         /// <summary>Selects the grid row of the tab view (and only it), as a click would.</summary>
         private static void SelectRow(object view, string gridViewField, int row)
         {
-            var grid = StgUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, gridViewField);
+            var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, gridViewField);
             grid.ClearSelection();
             grid.FocusedRowHandle = row;
             grid.SelectRow(row);
@@ -284,9 +231,9 @@ namespace Occurrences.Tests
 
         private static void Action(Form dialog, string details)
         {
-            StgUi.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "mActionDetailsMemoEdit").Text = details;
+            IncUi.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "mActionDetailsMemoEdit").Text = details;
             dialog.ValidateChildren();
-            StgUi.Button(dialog, DialogResult.OK);
+            IncUi.Button(dialog, DialogResult.OK);
         }
 
         /// <summary>S2: the stage panel's details are typed in; Edit Stage Type takes a type typed into the box, quick-added with its tabs.</summary>
@@ -296,7 +243,7 @@ namespace Occurrences.Tests
             OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.Actions), 1);
             BaseDetailsForm form = Open(incident);
             IncidentStageView view = StageView(form);
-            StgUi.Field<DevExpress.XtraEditors.MemoEdit>(view, "mDescriptionEdit").EditValue = "stg details";
+            IncUi.Field<DevExpress.XtraEditors.MemoEdit>(view, "mDescriptionEdit").EditValue = "stg details";
             view.ValidateChildren();
             string typeName = Unique("quick");
             // The new name typed into a stage-type box goes to the box's quick-add controller.
@@ -308,23 +255,23 @@ namespace Occurrences.Tests
                 StgUi.Run(() => Assert.True((bool)quickAdd.GetType().GetMethod("AddNewItem", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(quickAdd, new object[] { "OccurrenceIncidentStageType", typed })), dialog =>
                 {
-                    StgUi.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "mFindingsCheck").Checked = false;
-                    StgUi.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "mAttachmentsCheck").Checked = false;
-                    StgUi.Button(dialog, DialogResult.OK);
+                    IncUi.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "mFindingsCheck").Checked = false;
+                    IncUi.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "mAttachmentsCheck").Checked = false;
+                    IncUi.Button(dialog, DialogResult.OK);
                 });
                 Assert.True(typed.Handled);
             }
             ROOccurrenceIncidentStageType added = OccurrenceIncidentStageTypeLookupList.GetOccurrenceIncidentStageTypeLookupList()
                 .Cast<ROOccurrenceIncidentStageType>().Single(t => t.Name == typeName);
             Assert.Equal(StageDisplayOptions.Actions | StageDisplayOptions.TeamMembers, added.StageDisplayOptions);
-            StgUi.Run(() => Assert.True(StgUi.Press(view, "EditStageCommand")), dialog =>
+            StgUi.Run(() => Assert.True(IncUi.Press(view, "EditStageCommand")), dialog =>
             {
-                StgUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(dialog, "mStageTypeEdit").EditValue = added.ID;
+                IncUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(dialog, "mStageTypeEdit").EditValue = added.ID;
                 dialog.ValidateChildren();
-                StgUi.Shot("S2-type-picked");
-                StgUi.Button(dialog, DialogResult.OK);
+                IncUi.Shot("S2-type-picked");
+                IncUi.Button(dialog, DialogResult.OK);
             });
-            Assert.True(StgUi.Press(form, "Save"));
+            Assert.True(IncUi.Press(form, "Save"));
             OccurrenceIncidentStage saved = SavedStage(incident);
             Assert.Equal(added.ID, saved.StageTypeID);
             Assert.Equal("stg details", saved.Description);
@@ -335,16 +282,16 @@ namespace Occurrences.Tests
         {
             OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.Actions), 1);
             BaseDetailsForm form = Open(incident);
-            Assert.True(StgUi.Press(StageView(form), "CloseStage"));
+            Assert.True(IncUi.Press(StageView(form), "CloseStage"));
             ShotStage(form, "S3-completed");
             Assert.True(Edited(form).Stages[0].Closed);
             string reason = Unique("reason");
-            StgUi.Run(() => Assert.True(StgUi.Press(StageView(form), "ReopenStage")), dialog =>
+            StgUi.Run(() => Assert.True(IncUi.Press(StageView(form), "ReopenStage")), dialog =>
             {
-                StgUi.Field<TextBox>(dialog, "mNoteTextBox").Text = reason;
-                StgUi.Button(dialog, DialogResult.OK);
+                IncUi.Field<TextBox>(dialog, "mNoteTextBox").Text = reason;
+                IncUi.Button(dialog, DialogResult.OK);
             });
-            Assert.True(StgUi.Press(form, "Save"));
+            Assert.True(IncUi.Press(form, "Save"));
             OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID);
             Assert.False(saved.Stages[0].Closed);
             saved.LoadNotes();
@@ -357,8 +304,8 @@ namespace Occurrences.Tests
             OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.Actions), 2);
             BaseDetailsForm form = Open(incident);
             int kept = Edited(form).Stages[1].ID;
-            StgUi.Run(() => Assert.True(StgUi.Press(StageView(form), "DeleteStage")), dialog => StgUi.Button(dialog, DialogResult.OK));
-            Assert.True(StgUi.Press(form, "Save"));
+            StgUi.Run(() => Assert.True(IncUi.Press(StageView(form), "DeleteStage")), dialog => IncUi.Button(dialog, DialogResult.OK));
+            Assert.True(IncUi.Press(form, "Save"));
             Assert.Equal(new[] { kept }, OccurrenceIncident.GetOccurrenceIncident(incident.ID).Stages.Cast<OccurrenceIncidentStage>().Select(s => s.ID).ToArray());
         }
 
@@ -372,15 +319,15 @@ namespace Occurrences.Tests
         {
             OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.Actions), 1);
             BaseDetailsForm form = Open(incident);
-            StgUi.Run(() => Assert.True(StgUi.Press(StageView(form), "AddAction")), d => Action(d, "stg first"));
+            StgUi.Run(() => Assert.True(IncUi.Press(StageView(form), "AddAction")), d => Action(d, "stg first"));
             AppViewBase actions = TabView(form, "mActionsController");
-            StgUi.Run(() => Assert.True(StgUi.Press(actions, "AddAction")), d => Action(d, "stg second"));
+            StgUi.Run(() => Assert.True(IncUi.Press(actions, "AddAction")), d => Action(d, "stg second"));
             SelectRow(actions, "mActionsView", 0);
-            StgUi.Run(() => Assert.True(StgUi.Press(actions, "EditAction")), d => Action(d, "stg edited"));
+            StgUi.Run(() => Assert.True(IncUi.Press(actions, "EditAction")), d => Action(d, "stg edited"));
             SelectRow(actions, "mActionsView", 1);
             ShotStage(form, "A1-actions");
-            StgUi.Run(() => Assert.True(StgUi.Press(actions, "DeleteAction")), d => StgUi.Button(d, DialogResult.OK));
-            Assert.True(StgUi.Press(form, "Save"));
+            StgUi.Run(() => Assert.True(IncUi.Press(actions, "DeleteAction")), d => IncUi.Button(d, DialogResult.OK));
+            Assert.True(IncUi.Press(form, "Save"));
             Assert.Equal(new[] { "stg edited" }, SavedStage(incident).Actions.Cast<OccurrenceIncidentAction>().Select(a => a.Description).ToArray());
         }
 
@@ -391,9 +338,9 @@ namespace Occurrences.Tests
             BaseDetailsForm form = Open(incident);
             AppViewBase actions = TabView(form, "mActionsController");
             SelectRow(actions, "mActionsView", 0);
-            StgUi.Run(() => Assert.True(StgUi.Press(actions, "CompleteAction")), d => StgUi.Button(d, DialogResult.OK));
+            StgUi.Run(() => Assert.True(IncUi.Press(actions, "CompleteAction")), d => IncUi.Button(d, DialogResult.OK));
             ShotStage(form, "A2-completed");
-            Assert.True(StgUi.Press(form, "Save"));
+            Assert.True(IncUi.Press(form, "Save"));
             OccurrenceIncidentAction saved = SavedStage(incident).Actions[0];
             Assert.Equal(OblaVo.Bacchus.IdentityUtils.GetCurrentUserID(), saved.ClosedByPersonID);
             Assert.False(string.IsNullOrEmpty(Convert.ToString(saved.ClosedDate)));
@@ -404,11 +351,11 @@ namespace Occurrences.Tests
         {
             OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.Actions), 1, "stg open action");
             BaseDetailsForm form = Open(incident);
-            Assert.False(StgUi.Press(StageView(form), "CloseStage"));
+            Assert.False(IncUi.Press(StageView(form), "CloseStage"));
             Assert.False(Edited(form).Stages[0].Closed);
             Edited(form).Stages[0].Actions.Clear();
-            Assert.True(StgUi.Press(StageView(form), "CloseStage"));
-            Assert.False(StgUi.Press(StageView(form), "AddAction"));
+            Assert.True(IncUi.Press(StageView(form), "CloseStage"));
+            Assert.False(IncUi.Press(StageView(form), "AddAction"));
             Assert.Empty(Edited(form).Stages[0].Actions);
         }
 
@@ -417,20 +364,20 @@ namespace Occurrences.Tests
         {
             OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.TeamMembers), 1);
             BaseDetailsForm form = Open(incident);
-            StgUi.Run(() => Assert.True(StgUi.Press(StageView(form), "AddTeamMember")), d => People(d, 0, 1));
+            StgUi.Run(() => Assert.True(IncUi.Press(StageView(form), "AddTeamMember")), d => People(d, 0, 1));
             AppViewBase team = TabView(form, "mTeamMembersController");
-            StgUi.Run(() => Assert.True(StgUi.Press(team, "mAddTeamMember")), d => People(d, 1, 2));
+            StgUi.Run(() => Assert.True(IncUi.Press(team, "mAddTeamMember")), d => People(d, 1, 2));
             Assert.Equal(3, Edited(form).Stages[0].TeamMembers.Count);
             SelectRow(team, "mTeamMembersView", 0);
-            StgUi.Run(() => Assert.True(StgUi.Press(team, "mEditTeamMember")), d =>
+            StgUi.Run(() => Assert.True(IncUi.Press(team, "mEditTeamMember")), d =>
             {
-                StgUi.Field<TextBox>(d, "mNoteTextBox").Text = "stg note";
-                StgUi.Button(d, DialogResult.OK);
+                IncUi.Field<TextBox>(d, "mNoteTextBox").Text = "stg note";
+                IncUi.Button(d, DialogResult.OK);
             });
             SelectRow(team, "mTeamMembersView", 2);
             ShotStage(form, "T1-team");
-            StgUi.Run(() => Assert.True(StgUi.Press(team, "mRemoveTeamMember")), d => StgUi.Button(d, DialogResult.OK));
-            Assert.True(StgUi.Press(form, "Save"));
+            StgUi.Run(() => Assert.True(IncUi.Press(team, "mRemoveTeamMember")), d => IncUi.Button(d, DialogResult.OK));
+            Assert.True(IncUi.Press(form, "Save"));
             TeamMember[] saved = SavedStage(incident).TeamMembers.Cast<TeamMember>().ToArray();
             Assert.Equal(2, saved.Length);
             Assert.Equal("stg note", saved[0].Note);
@@ -439,12 +386,12 @@ namespace Occurrences.Tests
         /// <summary>Picks the rows of the person picker and presses OK.</summary>
         private static void People(Form picker, params int[] rows)
         {
-            ListView list = StgUi.Field<ListView>(picker, "mList");
+            ListView list = IncUi.Field<ListView>(picker, "mList");
             foreach (int row in rows)
             {
                 list.Items[row].Selected = true;
             }
-            StgUi.Button(picker, DialogResult.OK);
+            IncUi.Button(picker, DialogResult.OK);
         }
 
         /// <summary>Each Add item of the stage panel shows and selects the tab it names, even one the stage type hides.</summary>
@@ -459,10 +406,10 @@ namespace Occurrences.Tests
             AppViewBase view = TabView(form, tabController);
             Assert.False(Tabs(form).TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Controls.Contains(view)).PageVisible);
             DevExpress.XtraTab.XtraTabPage page = null;
-            StgUi.Run(() => Assert.True(StgUi.Press(StageView(form), command)), d =>
+            StgUi.Run(() => Assert.True(IncUi.Press(StageView(form), command)), d =>
             {
                 page = Tabs(form).SelectedTabPage;
-                StgUi.Button(d, DialogResult.Cancel);
+                IncUi.Button(d, DialogResult.Cancel);
             });
             Assert.Contains(view, page.Controls.Cast<Control>());
         }
@@ -478,8 +425,8 @@ namespace Occurrences.Tests
             list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
             Application.DoEvents();
             ROIncidentStageInfo info = ROIncidentStageInfoList.GetROIncidentStageInfoList(null).Cast<ROIncidentStageInfo>().Single(i => i.ID == incident.Stages[0].ID);
-            StgUi.Field<OblaVo.Bacchus.Common.UI.BusinessObjectSelection>(list, "mStageRegisterActionSelection").Add(info.IncidentStageChildActions[0]);
-            StgUi.Run(() => Assert.True(StgUi.Press(list, "mStageRegisterDeleteActionCommand")), d => StgUi.Button(d, DialogResult.OK));
+            IncUi.Field<OblaVo.Bacchus.Common.UI.BusinessObjectSelection>(list, "mStageRegisterActionSelection").Add(info.IncidentStageChildActions[0]);
+            StgUi.Run(() => Assert.True(IncUi.Press(list, "mStageRegisterDeleteActionCommand")), d => IncUi.Button(d, DialogResult.OK));
             Assert.Empty(SavedStage(incident).Actions);
         }
     }

@@ -25,42 +25,7 @@ namespace Occurrences.Tests
     {
         public static void Run(Action action, params Action<Form>[] steps)
         {
-            var queue = new Queue<Action<Form>>(steps);
-            var handled = new HashSet<Form>();
-            Exception failure = null;
-            EventHandler idle = delegate
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !handled.Contains(f));
-                if (top == null || queue.Count == 0)
-                {
-                    return;
-                }
-                handled.Add(top);
-                try
-                {
-                    queue.Dequeue()(top);
-                }
-                catch (Exception ex)
-                {
-                    failure = failure ?? ex;
-                    top.DialogResult = DialogResult.Cancel;
-                }
-            };
-            Application.Idle += idle;
-            try
-            {
-                action();
-                Pump();
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-            if (failure != null)
-            {
-                throw new InvalidOperationException("A dialog step failed", failure);
-            }
-            Assert.Empty(queue);
+            IncUi.Run(() => { action(); Pump(); }, steps);
         }
 
         /// <summary>OK as the user gives it (editors validated first); fails, cancelling, when the dialog stays open.</summary>
