@@ -68,7 +68,7 @@ namespace Occurrences.Tests
 
             list.PublishVirtualFolderItem.PerformClick();
             Assert.True(OccurrenceFolder.GetOccurrenceFolder(folder.ID).IsPublished);
-            WhenModal<ConfirmDeletePrompt>(d => d.DialogResult = DialogResult.OK);
+            OccJobsTests.WhenModal<ConfirmDeletePrompt>(d => d.DialogResult = DialogResult.OK);
             list.DeleteVirtualFolderItem.PerformClick();
             Assert.True(OccurrenceFolder.GetOccurrenceFolder(folder.ID).ID <= 0, "deleted from the store");
             Assert.DoesNotContain(folder, view.Folders.Cast<IFolder>());
@@ -153,7 +153,7 @@ namespace Occurrences.Tests
             Assert.Equal(ApplicationHelp.ContentsTopic, ApplicationHelp.LastTopic);
 
             string about = null;
-            WhenModal<Form>(d => { about = d.Text; d.Close(); });
+            OccJobsTests.WhenModal<Form>(d => { about = d.Text; d.Close(); });
             Click(list, "mAboutItem");
             Assert.Equal("About", about);
 
@@ -245,26 +245,6 @@ namespace Occurrences.Tests
             throw new InvalidOperationException("No member " + name);
         }
 
-        /// <summary>Acts on the next modal dialog of the type once it is shown (the person's part).</summary>
-        private static void WhenModal<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            int ticks = 0;
-            timer.Tick += delegate
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
-                if (dialog != null || ++ticks > 200)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    if (dialog != null)
-                    {
-                        act(dialog);
-                    }
-                }
-            };
-            timer.Start();
-        }
 
         #endregion
     }

@@ -423,7 +423,7 @@ namespace Occurrences.Tests
         }
 
         /// <summary>Acts on the next modal dialog of the type once it is shown (the person's part).</summary>
-        private static void WhenModal<T>(Action<T> act) where T : Form
+        internal static void WhenModal<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             int ticks = 0;
