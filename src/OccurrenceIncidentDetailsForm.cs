@@ -144,6 +144,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         private Command ManageStandardEventsCommand;
         private Command ExpandAllSectionsCommand;
         private Command CollapseAllSectionsCommand;
+        private Command StartMindGeniusCommand;
 
 		public OccurrenceIncidentDetailsForm()
 		{
@@ -743,6 +744,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             this.ManageStandardEventsCommand = new OblaVo.Bacchus.CommandsCore.Command(this.components);
             this.ExpandAllSectionsCommand = new OblaVo.Bacchus.CommandsCore.Command(this.components);
             this.CollapseAllSectionsCommand = new OblaVo.Bacchus.CommandsCore.Command(this.components);
+            this.StartMindGeniusCommand = new OblaVo.Bacchus.CommandsCore.Command(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.mBarManager)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mBarAndDockingController)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemMRUEdit1)).BeginInit();
@@ -788,7 +790,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             this.EditReactionTimeCommand,
             this.ManageStandardEventsCommand,
             this.ExpandAllSectionsCommand,
-            this.CollapseAllSectionsCommand});
+            this.CollapseAllSectionsCommand,
+            this.StartMindGeniusCommand});
             // 
             // mBarManager
             // 
@@ -1577,6 +1580,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // 
             this.mLargeMindGeniusItem.Caption = "Mindgenius";
             this.mLargeMindGeniusItem.CategoryGuid = new System.Guid("a9b4e09f-181f-44de-b48c-6ecbf4577123");
+            this.mCommandManager.SetCommand(this.mLargeMindGeniusItem, this.StartMindGeniusCommand);
             this.mLargeMindGeniusItem.Id = 59;
             this.mLargeMindGeniusItem.Glyph = global::OblaVo.Bacchus.NewCommon.MindGeniusImages.MindGeniusIcon;
             this.mLargeMindGeniusItem.Name = "mLargeMindGeniusItem";
@@ -1965,6 +1969,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // 
             this.CollapseAllSectionsCommand.ID = OblaVo.Bacchus.CommandsCore.CommandLogicID.CollapseAllSections;
             this.CollapseAllSectionsCommand.Execute += new OblaVo.Bacchus.CommandsCore.CommandEventHandler(this.ExecuteHandler);
+            // 
+            // StartMindGeniusCommand
+            // 
+            this.StartMindGeniusCommand.ID = OblaVo.Bacchus.CommandsCore.CommandLogicID.StartMindGenius;
+            this.StartMindGeniusCommand.Execute += new OblaVo.Bacchus.CommandsCore.CommandEventHandler(this.ExecuteHandler);
+            this.StartMindGeniusCommand.Update += new OblaVo.Bacchus.CommandsCore.CommandEventHandler(this.UpdateHandler);
             // 
             // IncidentDetailsForm
             // 

@@ -621,6 +621,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 			this.mNewOccurrenceButton.Appearance.Options.UseBorderColor = true;
 			this.mNewOccurrenceButton.Appearance.Options.UseTextOptions = true;
 			this.mNewOccurrenceButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+			this.mCommandManager.SetCommand(this.mNewOccurrenceButton, this.ShowNewCommand);
 			this.mNewOccurrenceButton.ImageIndex = 1;
 			this.mNewOccurrenceButton.ImageList = this.mImages;
 			this.mNewOccurrenceButton.Location = new System.Drawing.Point(0, 0);

@@ -24,6 +24,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         {
             InitializeComponent();
 
+            OblaVo.Bacchus.Common.UI.DevX.ComplexXtraGridController.SetupGrid(mActionGrid);
+
             // Runs after InitializeComponent, because the columns exist only from then on.
             DateFormatColumns();
 

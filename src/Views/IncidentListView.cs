@@ -32,6 +32,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         {
             InitializeComponent();
 
+            ComplexXtraGridController.SetupGrid(mAviationIncidentsGrid);
+
             // These columns sort through GridView_CustomColumnSort, which only handles the field
             // name "Number". Any other field name falls through with Handled left false, so the
             // grid uses its default ordering.

@@ -92,6 +92,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 		public IncidentStageListView()
 		{
 			InitializeComponent();
+			OblaVo.Bacchus.Common.UI.DevX.ComplexXtraGridController.SetupGrid(mGridControl);
 			DateFormatColumns();
 			CustomiseColumns();
 		}

@@ -155,6 +155,35 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void AdmOccurrenceTileNewButtonFollowsShowNew()
+        {
+            Host host = ShownHost();
+            IPlugin2 module = host.Plugins.OfType<OccurrencesModule>().Single();
+            var tile = (OccurrencesTile)host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            tile.ModuleButton.Expanded = true;
+            var buttons = tile.Controls.Find("mHostPanel", false)[0].Controls.OfType<OccurrencesCommandButtonHost>().Single();
+            var panel = (OccurrencesLaunchPadSettingsPanel)module.GetLaunchPadSettingsPanel();
+            panel.Initialize(host.MainForm.Administration.GetModuleSettingsList());
+            host.MainForm.Show();
+            try
+            {
+                foreach (bool showNew in new[] { false, true })
+                {
+                    panel.LoadFromSettings();
+                    Field<CheckEdit>(panel, "ShowNewOccurrenceCheckBox").Checked = showNew;
+                    host.MainForm.Administration.ApplySettings(module, panel, true);
+                    Application.DoEvents();
+                    Assert.Equal(showNew, Field<Control>(buttons, "mNewOccurrenceButton").Visible);
+                }
+            }
+            finally
+            {
+                host.MainForm.Hide();
+                tile.ModuleButton.Expanded = false;
+            }
+        }
+
+        [Fact]
         public void AdmIncidentLaunchpadSettingsSaveTickedFolders()
         {
             Host host = ModuleHost.Host;

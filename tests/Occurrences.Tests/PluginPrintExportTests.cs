@@ -210,12 +210,13 @@ namespace Occurrences.Tests
         }
 
         /// <summary>Selects the incident in the register and presses File, Export: to file unasked, or (file null) through answer.</summary>
-        private void Export(OccurrenceIncident incident, string file, Action<Form> answer = null)
+        private void Export(OccurrenceIncident incident, string file, Action<Form> answer = null, OccurrenceIncident other = null)
         {
             Form form;
             Grid grid = ((BaseListView)((BaseListViewController)OpenRegister(out form)).View).MainView;
-            grid.FocusedRowHandle = Enumerable.Range(0, grid.DataRowCount).Single(h => ((OccurrenceIncident)grid.GetRow(h)).ID == incident.ID);
-            grid.SelectRow(grid.FocusedRowHandle);
+            var handles = Enumerable.Range(0, grid.DataRowCount).Where(h => ((OccurrenceIncident)grid.GetRow(h)).ID == incident.ID || ((OccurrenceIncident)grid.GetRow(h)).ID == other?.ID).ToList();
+            grid.FocusedRowHandle = handles[0];
+            handles.ForEach(grid.SelectRow); // shift-click: the incident list takes several rows
             Exception failure = null;
             EventHandler idle = delegate
             {
@@ -240,16 +241,26 @@ namespace Occurrences.Tests
         [Fact]
         public void P2_ExportWritesAValidFileAndStampsTheExportedDate()
         {
-            OccurrenceIncident incident = NewIncident();
+            OccurrenceIncident incident = NewIncident(), other = NewIncident();
             string file = Path.GetTempPath() + Unique("export") + ".xml";
-            Export(incident, file);
+            Export(incident, file, null, other);
             var schemas = new XmlSchemaSet();
             schemas.Add(XmlSchema.Read(OblaVo.Bacchus.Windows.Occurrences.Schema.Schemas.GetOccurrenceIncidentObjectSchema(), null));
             var document = XDocument.Load(file);
             document.Validate(schemas, (s, e) => Assert.True(false, e.Message));
-            Assert.Equal(new[] { incident.Number }, document.Root.Elements("OccurrenceIncident").Select(i => (string)i.Element("Number")));
+            Assert.Equal(new[] { incident.Number, other.Number }, document.Root.Elements("OccurrenceIncident").Select(i => (string)i.Element("Number")).OrderBy(n => n));
             Assert.InRange(DateTime.Parse(OccurrenceIncident.GetOccurrenceIncident(incident.ID).ExportedDate), DateTime.Now.AddMinutes(-2), DateTime.Now);
             File.Delete(file);
+        }
+
+        [Fact]
+        public void H1_TheIncidentFormsMindGeniusButtonStartsMindGenius()
+        {
+            OblaVo.Bacchus.Common.Windows.MindGeniusHelper.ShowStartWindow = false;
+            Form form = Open(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName, NewIncident().ID);
+            int started = OblaVo.Bacchus.Common.Windows.MindGeniusHelper.StartRequests;
+            Field<DevExpress.XtraBars.BarItem>(form, "mLargeMindGeniusItem").PerformClick();
+            Assert.Equal(started + 1, OblaVo.Bacchus.Common.Windows.MindGeniusHelper.StartRequests);
         }
 
         [Fact]
