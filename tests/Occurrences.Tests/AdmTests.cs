@@ -63,7 +63,7 @@ namespace Occurrences.Tests
         }
 
         /// <summary>Opens a lookup's drop-down and chooses the row with the value, as the user does.</summary>
-        private static void Pick(LookUpEdit edit, object value)
+        internal static void Pick(LookUpEdit edit, object value)
         {
             edit.ShowPopup();
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;

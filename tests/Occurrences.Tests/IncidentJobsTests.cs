@@ -415,14 +415,24 @@ namespace Occurrences.Tests
         {
             BaseDetailsForm form = Open(SavedIncident().ID);
             int hours = new Random().Next(2, 90);
+            int hourUnit = 3 - IncidentReactionTime.GetIncidentReactionTime().ReactionTimeUnitID;
             IncUi.Run(() => Assert.True(IncUi.Press(form, "EditReactionTimeCommand")), d =>
             {
                 var edit = IncUi.Field<DevExpress.XtraEditors.BaseEdit>(d, "mReactionTimeEdit");
                 edit.EditValue = hours;
                 edit.DataBindings[0].WriteValue();
+                // The unit is picked from its drop-down; Ctrl+Backspace in its box cannot take away the unit the time needs.
+                var unit = IncUi.Field<DevExpress.XtraEditors.LookUpEdit>(d, "mDurationEdit");
+                AdmLaunchpadTests.Pick(unit, hourUnit);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(unit.Controls.OfType<TextBox>().Single(), new object[] { new KeyEventArgs(Keys.Back | Keys.Control) });
                 IncUi.Button(d, DialogResult.OK);
             });
             Assert.Equal(hours, IncidentReactionTime.GetIncidentReactionTime().ReactionTime);
+            Assert.Equal(hourUnit, IncidentReactionTime.GetIncidentReactionTime().ReactionTimeUnitID);
+            // The closed drop-down no longer holds the keyboard of Mono's message loop, which fails on it once disposed.
+            var capture = typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.Null(capture == null ? null : capture.GetValue(null, null));
         }
 
         /// <summary>Refusals of the command logics as the details form's buttons meet them: the button does not run.</summary>

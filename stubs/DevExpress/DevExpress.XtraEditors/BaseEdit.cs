@@ -207,7 +207,7 @@ namespace DevExpress.XtraEditors
             {
                 return true;
             }
-            if (!mProperties.RaiseEditValueChanging(this, mEditValue, value))
+            if (byUser && value == null && !BindingsAcceptNull() || !mProperties.RaiseEditValueChanging(this, mEditValue, value))
             {
                 UpdateInnerFromValue();
                 return false;
@@ -240,12 +240,31 @@ namespace DevExpress.XtraEditors
         {
             foreach (Binding b in DataBindings)
             {
-                if ((b.PropertyName == "EditValue" || b.PropertyName == "Text" || b.PropertyName == "Checked" || b.PropertyName == "Value")
-                    && b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding)
+                if (IsValueBinding(b))
                 {
                     b.WriteValue();
                 }
             }
+        }
+
+        private static bool IsValueBinding(Binding b)
+        {
+            return (b.PropertyName == "EditValue" || b.PropertyName == "Text" || b.PropertyName == "Checked" || b.PropertyName == "Value")
+                && b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding;
+        }
+
+        /// <summary>False when a value binding's property is a value type that cannot hold "no value" (null).</summary>
+        private bool BindingsAcceptNull()
+        {
+            foreach (Binding b in DataBindings)
+            {
+                PropertyDescriptor property = IsValueBinding(b) ? b.BindingManagerBase.GetItemProperties().Find(b.BindingMemberInfo.BindingField, true) : null;
+                if (property != null && property.PropertyType.IsValueType && Nullable.GetUnderlyingType(property.PropertyType) == null)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>True while the hosted control is being set from the value (its change events are then ignored).</summary>

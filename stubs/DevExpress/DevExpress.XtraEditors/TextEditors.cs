@@ -384,6 +384,11 @@ namespace DevExpress.XtraEditors
             mDropDown.Closed += delegate (object s, ToolStripDropDownClosedEventArgs e)
             {
                 Properties.RaiseClosed(this, e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || e.CloseReason == ToolStripDropDownCloseReason.CloseCalled ? PopupCloseMode.Normal : PopupCloseMode.Cancel);
+                // Closed by a pick or a key (not by a click elsewhere): the focus, which was in the drop-down, comes back.
+                if (e.CloseReason != ToolStripDropDownCloseReason.AppClicked && e.CloseReason != ToolStripDropDownCloseReason.AppFocusChange && !IsDisposed && CanFocus)
+                {
+                    Focus();
+                }
             };
             Properties.RaisePopup(this);
             mDropDown.Show(this, new Point(0, Height));
@@ -395,11 +400,29 @@ namespace DevExpress.XtraEditors
         {
             if (mDropDown != null)
             {
-                // The drop-down is only closed here: Mono's message loop may still refer to it. It is
-                // disposed when the next one opens or with the editor.
+                // The drop-down is disposed when the next one opens or with the editor.
                 ToolStripDropDown d = mDropDown;
                 mDropDown = null;
-                if (d.Visible) d.Close(ToolStripDropDownCloseReason.CloseCalled);
+                Dismiss(d, ToolStripDropDownCloseReason.CloseCalled);
+            }
+        }
+
+        /// <summary>
+        /// Closes a drop-down as a click outside it does. Mono's ToolStripDropDown.Close only hides it: it stays
+        /// the application's keyboard capture, to which Mono's message loop hands the next keys and mouse-downs
+        /// (and fails once it is disposed). Its internal Dismiss also releases that capture.
+        /// </summary>
+        private static void Dismiss(ToolStripDropDown dropDown, ToolStripDropDownCloseReason reason)
+        {
+            System.Reflection.MethodInfo dismiss = typeof(ToolStripDropDown).GetMethod("Dismiss",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new Type[] { typeof(ToolStripDropDownCloseReason) }, null);
+            if (dismiss != null)
+            {
+                dismiss.Invoke(dropDown, new object[] { reason });
+            }
+            else if (dropDown.Visible)
+            {
+                dropDown.Close(reason);
             }
         }
 
@@ -407,6 +430,7 @@ namespace DevExpress.XtraEditors
         {
             if (disposing && mLastDropDown != null)
             {
+                ClosePopup();
                 mLastDropDown.Dispose();
                 mLastDropDown = null;
                 mDropDown = null;
