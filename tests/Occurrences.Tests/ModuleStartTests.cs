@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using OblaVo.Bacchus.CommandsCore;
 using OblaVo.Bacchus.Common.Windows.ManagedLists;
 using OblaVo.Bacchus.Common.Windows.WindowManagement;
 using OblaVo.Bacchus.Common.Windows.WindowRegistration;
+using OblaVo.Bacchus.HostStandIn;
 using OblaVo.Bacchus.Windows.Occurrences;
 using OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates;
 using OblaVo.Bacchus.Windows.Occurrences.ManagedLists;
@@ -50,6 +53,49 @@ namespace Occurrences.Tests
             Assert.Equal(typeof(UserDefinedManagedListItemDialog), ManagedListEditorFactory.Instance.GetEditorType("ReferenceListItem"));
             Assert.True(CommandLogicStore.Instance.Contains(CommandLogicID.CloseIncidentCommandLogic));
             Assert.True(CommandLogicStore.Instance.Contains(CommandLogicID.AcceptOccurrenceCommandLogic));
+        }
+
+        /// <summary>
+        /// File > Exit closes the open windows first; the editors their menus host are disposed then, on this
+        /// thread, not left to the finalizer thread (where disposing them fails and ends the program).
+        /// </summary>
+        [Fact]
+        public void ExitClosesOpenWindowsWithTheEditorsOfTheirMenus()
+        {
+            Host moduleHost = ModuleHost.Host;
+            Form list = (Form)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            list.Show();
+            Application.DoEvents();
+            List<Control> hosted = list.Controls.OfType<Control>().SelectMany(Descendants).OfType<ToolStrip>()
+                .SelectMany(s => HostedControls(s.Items)).ToList();
+            Assert.NotEmpty(hosted);
+            using (HostMainForm host = new HostMainForm(moduleHost))
+            {
+                host.Show();
+                host.Close();
+            }
+            Assert.True(list.IsDisposed);
+            Assert.All(hosted, c => Assert.True(c.IsDisposed, c.GetType().Name));
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));
+        }
+
+        private static IEnumerable<Control> HostedControls(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripControlHost host = item as ToolStripControlHost;
+                ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+                IEnumerable<Control> found = host != null ? new[] { host.Control }
+                    : dropDown != null && dropDown.HasDropDownItems ? HostedControls(dropDown.DropDownItems) : Enumerable.Empty<Control>();
+                foreach (Control control in found)
+                {
+                    yield return control;
+                }
+            }
         }
     }
 }

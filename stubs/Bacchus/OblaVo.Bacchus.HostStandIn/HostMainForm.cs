@@ -114,6 +114,28 @@ namespace OblaVo.Bacchus.HostStandIn
             }
         }
 
+        /// <summary>
+        /// Closing the host window (File > Exit) first closes the other open windows, newest first, as the host
+        /// does on exit; one that stays open (its user cancelled) keeps the host open.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            List<Form> open = new List<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form != this)
+                {
+                    open.Add(form);
+                }
+            }
+            for (int i = open.Count - 1; i >= 0 && !e.Cancel; i--)
+            {
+                open[i].Close();
+                e.Cancel = !open[i].IsDisposed;
+            }
+            base.OnFormClosing(e);
+        }
+
         /// <summary>Rebuilds the per-module settings menus.</summary>
         public void RefreshAdministration()
         {

@@ -377,6 +377,12 @@ namespace DevExpress.XtraBars
                     Release(dropDown.DropDownItems);
                 }
                 view.Dispose();
+                // Mono's host disposes its control only once the control's window was made.
+                ToolStripControlHost host = view as ToolStripControlHost;
+                if (host != null)
+                {
+                    host.Control.Dispose();
+                }
             }
         }
     }

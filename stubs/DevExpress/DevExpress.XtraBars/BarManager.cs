@@ -389,6 +389,12 @@ namespace DevExpress.XtraBars
             {
                 UnhookKeys();
                 mForm = null;
+                // The bars' strips with their views: WinForms on Mono does not dispose a menu item's drop-down
+                // items, so editors hosted there would otherwise be disposed by the finalizer thread.
+                foreach (Bar bar in new List<Bar>(mBars))
+                {
+                    bar.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
