@@ -202,7 +202,7 @@ namespace Occurrences.Tests
             string name = "DesBase" + sKey;
             UIElement field = DesNewField("DesBaseA" + sKey);
             DesDesignNewForm(name, new List<UIElement> { field });
-            using (var admin = new DesAdmin(AdministrationConsole.FormManagement, true))
+            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
             using (var dialogs = new DesDialogs())
             {
                 admin.Select(DesForm(name));
@@ -268,7 +268,7 @@ namespace Occurrences.Tests
             Occurrence occurrence = Occurrence.NewOccurrence(type.ID);
             occurrence.ReportFormID = DesForm(name).ID;
             occurrence.Save();
-            using (var admin = new DesAdmin(AdministrationConsole.FormManagement, true))
+            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
             using (var dialogs = new DesDialogs())
             {
                 // Opening it asks first; "create a new form based on it" (set the old one inactive) opens a new copy.
@@ -385,17 +385,12 @@ namespace Occurrences.Tests
         {
             private readonly Form mWindow;
 
-            public DesAdmin(string name, bool withIcon = false)
+            public DesAdmin(string name)
             {
                 HostMainForm main = ModuleHost.Host.MainForm;
                 mWindow = main.Administration.Open(name);
                 Controller = (BaseListViewController)main.Administration.LastController;
                 View = mWindow.Controls.Cast<Control>().First(c => c is BaseListView);
-                if (withIcon)
-                {
-                    // The host gives the management controller its icon (EditProperties uses it).
-                    Controller.GetType().GetProperty("Icon").SetValue(Controller, new Bitmap(16, 16));
-                }
             }
 
             public BaseListViewController Controller { get; private set; }

@@ -67,6 +67,12 @@ namespace OblaVo.Bacchus.HostStandIn
             Control view = names[0] != null ? (Control)Activator.CreateInstance(FindType(names[0], typeof(Control))) : null;
             AppControllerBase controller = (AppControllerBase)CreateWithArguments(FindType(names[1], typeof(AppControllerBase)), view, form);
             controller.ParentForm = form;
+            // The host hands a management controller its window's icon, which the controller gives its dialogs.
+            PropertyInfo icon = controller.GetType().GetProperty("Icon", typeof(Image));
+            if (icon != null && icon.CanWrite)
+            {
+                icon.SetValue(controller, form.Icon.ToBitmap(), null);
+            }
             controller.InitializeAppController();
             Control shown = view ?? controller.View;
             if (shown != null)
