@@ -372,8 +372,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 
         public void SaveLayoutInfo()
         {
-            // The layout is saved only if the canvas was clicked or the record is dirty. Changes
-            // made only through code paths that never set either flag are not written.
+            // The layout is saved only if the canvas was touched or the record is dirty.
             if (this.mTouchedCanvas || mDataSource.IsDirty)
             {
                 this.SaveLayout();
@@ -714,6 +713,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                 element.CopyFrom(theElement, false);
                 element.MarkChild();
                 this.mDataSource.ElementCollection.Add(element);
+                this.mTouchedCanvas = true;
 
                 // Add a controller to the canvas for this item.
                 LayoutItemDragController controller = new LayoutItemDragController(theCanvasItem, (this.mCanvasDataLayoutControl.Root), LastDragPoint);

@@ -727,9 +727,26 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             AssignIds();
             AcceptSaved();
             mStoreVersion++;
-            ObjectStore.Put(StoreTable, mID, this);
+            ObjectStore.Put(StoreTable, mID, StoreRow());
             OnSaved();
             Publish(inserted ? "Added" : UpdatedEventName);
+        }
+
+        /// <summary>
+        /// The row written for the object. A child written to its own table (a managed list's item, a detached
+        /// clone) is stored as a record of its own, without its owner and child mark, so that a fetched copy
+        /// saves on its own.
+        /// </summary>
+        private object StoreRow()
+        {
+            if (!IsChild)
+            {
+                return this;
+            }
+            T row = (T)Activator.CreateInstance(typeof(T), true);
+            row.CopyStoreFieldsFrom((T)Csla.Core.ObjectCloner.Clone(this));
+            row.MarkOld();
+            return row;
         }
 
         /// <summary>True for types whose saves are refused when the stored record changed since the object was read.</summary>

@@ -385,6 +385,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return new ReportFormsList();
         }
 
+        /// <summary>All the designed forms, by name.</summary>
+        public static ReportFormsList GetReportFormsList()
+        {
+            return GetReportFormsList(null);
+        }
+
+        /// <summary>The designed forms that meet the condition (all when null), by name.</summary>
         public static ReportFormsList GetReportFormsList(Condition condition)
         {
             ReportFormsList list = new ReportFormsList();

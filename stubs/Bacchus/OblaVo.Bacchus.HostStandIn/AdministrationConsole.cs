@@ -10,13 +10,14 @@ using OblaVo.Bacchus.Common.Windows.ListDetails;
 using OblaVo.Bacchus.Common.Windows.ManagedLists;
 using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.NewCommonInterfaces;
+using OblaVo.Filters.Controls;
 
 namespace OblaVo.Bacchus.HostStandIn
 {
     /// <summary>
-    /// Opens what the host's administration console opens. The management views and controllers and the
-    /// managed-list controllers come from the loaded modules (found by class name); the settings panels from
-    /// the modules' IPlugin2.
+    /// Opens what the host's administration console opens. The management views and controllers, their filter
+    /// panes and the managed-list controllers come from the loaded modules (found by class name); the settings
+    /// panels from the modules' IPlugin2.
     /// </summary>
     public class AdministrationConsole
     {
@@ -27,10 +28,10 @@ namespace OblaVo.Bacchus.HostStandIn
 
         private static readonly Dictionary<string, string[]> sViews = new Dictionary<string, string[]>
         {
-            { FormManagement, new[] { "FormManagementView", "FormManagementViewController" } },
-            { FieldManagement, new[] { "FieldManagementView", "FieldManagementViewController" } },
-            { ClassificationLists, new[] { "ClassificationListManagementView", "ClassificationManagementViewController" } },
-            { NumberSequences, new[] { null, "OccurrenceNumberSequencesViewController" } },
+            { FormManagement, new[] { "FormManagementView", "FormManagementViewController", "FormFilterViewController" } },
+            { FieldManagement, new[] { "FieldManagementView", "FieldManagementViewController", "FieldFilterViewController" } },
+            { ClassificationLists, new[] { "ClassificationListManagementView", "ClassificationManagementViewController", "ClassificationListFilterViewController" } },
+            { NumberSequences, new[] { null, "OccurrenceNumberSequencesViewController", null } },
         };
 
         private readonly Host mHost;
@@ -76,6 +77,10 @@ namespace OblaVo.Bacchus.HostStandIn
             }
             controller.Activate(true);
             form.FormClosed += (s, e) => controller.Activate(false);
+            if (names[2] != null)
+            {
+                PlaceFilterPane(form, CreateFilterController(FindType(names[2], typeof(AppControllerBase)), controller, view));
+            }
             form.Show(mOwner);
             BaseListViewController listController = controller as BaseListViewController;
             if (listController != null)
@@ -215,6 +220,38 @@ namespace OblaVo.Bacchus.HostStandIn
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// A management window's filter controller: given the management controller when its constructor takes
+        /// it, else given the management view through the property that takes it.
+        /// </summary>
+        private static AppControllerBase CreateFilterController(Type type, AppControllerBase management, Control view)
+        {
+            ConstructorInfo constructor = type.GetConstructor(new[] { management.GetType() });
+            if (constructor != null)
+            {
+                return (AppControllerBase)constructor.Invoke(new object[] { management });
+            }
+            AppControllerBase filter = (AppControllerBase)Activator.CreateInstance(type);
+            PropertyInfo viewProperty = type.GetProperties().First(p => p.CanWrite && view != null && p.PropertyType.IsInstanceOfType(view));
+            viewProperty.SetValue(filter, view, null);
+            return filter;
+        }
+
+        /// <summary>Places the filter controller's pane beside the management window's list, active while the window is open.</summary>
+        private static void PlaceFilterPane(Form form, AppControllerBase filter)
+        {
+            PropertyInfo paneProperty = filter.GetType().GetProperties().First(p => typeof(FilterPane).IsAssignableFrom(p.PropertyType));
+            Control pane = (Control)paneProperty.GetValue(filter, null);
+            filter.InitializeAppController();
+            pane.Dock = DockStyle.Left;
+            pane.Width = 230;
+            form.Width += pane.Width;
+            form.Controls.Add(new Splitter { Dock = DockStyle.Left });
+            form.Controls.Add(pane);
+            filter.Activate(true);
+            form.FormClosed += (s, e) => filter.Activate(false);
         }
 
         private static object CreateWithArguments(Type type, Control view, Form form)
