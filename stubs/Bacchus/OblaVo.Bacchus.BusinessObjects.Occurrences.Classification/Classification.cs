@@ -168,8 +168,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
 
     /// <summary>The classification lists (editable rows of the management view, paged).</summary>
     [Serializable]
-    public class ClassificationListTypesList : BacchusBusinessListBase<ClassificationListTypesList, ClassificationListType>, IBacchusRootListBase
+    public class ClassificationListTypesList : BacchusBusinessListBase<ClassificationListTypesList, ClassificationListType>, IBacchusRootListBase, ILiveList
     {
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mFollowing;
+
         private ClassificationListTypesList()
         {
         }
@@ -182,6 +187,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         public static ClassificationListTypesList GetClassificationListTypesList(Condition condition)
         {
             ClassificationListTypesList list = new ClassificationListTypesList();
+            list.mCondition = condition;
             List<ClassificationListType> types = ClassificationListType.FetchAllFromStore().FindAll(t => condition == null || condition.Evaluate(t));
             types.Sort((a, b) => String.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase));
             list.Load(types);
@@ -198,13 +204,29 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
                 items.Add(all[i]);
             }
             ClassificationListTypesList page = new ClassificationListTypesList();
+            page.mCondition = condition;
             page.Load(items);
             return page;
         }
 
+        /// <summary>Adds the lists of a fetched page; the list then follows the store with the page's condition (edited rows show as saved).</summary>
         public void ApplyList(ClassificationListTypesList page)
         {
             Load(new List<ClassificationListType>(page));
+            mCondition = page.mCondition;
+            if (!mFollowing)
+            {
+                mFollowing = true;
+                LiveLists.Register(this);
+            }
+        }
+
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table == "ClassificationListType")
+            {
+                LiveLists.Follow(this, id, t => t.ID, ClassificationListType.FindStored(id), mCondition, ReplaceItemNoDelete, RemoveItemNoDelete);
+            }
         }
     }
 

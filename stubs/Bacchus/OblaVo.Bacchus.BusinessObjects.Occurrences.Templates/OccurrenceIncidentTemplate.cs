@@ -862,10 +862,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
 
     /// <summary>The templates (the templates list form's rows).</summary>
     [Serializable]
-    public class OccurrenceIncidentTemplatesList : BacchusBusinessListBase<OccurrenceIncidentTemplatesList, OccurrenceIncidentTemplate>, IBacchusRootListBase
+    public class OccurrenceIncidentTemplatesList : BacchusBusinessListBase<OccurrenceIncidentTemplatesList, OccurrenceIncidentTemplate>, IBacchusRootListBase, ILiveList
     {
         [field: NonSerialized]
         public event EventHandler DataLoaded;
+        [NonSerialized]
+        private Condition mCondition;
+        [NonSerialized]
+        private bool mFollowing;
 
         private OccurrenceIncidentTemplatesList()
         {
@@ -879,6 +883,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
         public static OccurrenceIncidentTemplatesList GetOccurrenceIncidentTemplatesList(Condition condition)
         {
             OccurrenceIncidentTemplatesList list = new OccurrenceIncidentTemplatesList();
+            list.mCondition = condition;
             List<OccurrenceIncidentTemplate> templates = OccurrenceIncidentTemplate.FetchAllFromStore().FindAll(t => condition == null || condition.Evaluate(t));
             templates.Sort((a, b) => String.Compare(a.Title, b.Title, StringComparison.CurrentCultureIgnoreCase));
             list.Load(templates);
@@ -891,14 +896,31 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Templates
             ApplyList(GetOccurrenceIncidentTemplatesList(condition));
         }
 
-        /// <summary>Adds the rows of a fetched page (not those already there) and raises DataLoaded.</summary>
+        /// <summary>
+        /// Adds the rows of a fetched page (not those already there) and raises DataLoaded; the list then follows
+        /// the store with the page's condition (an edited template, such as a new default, shows as saved).
+        /// </summary>
         public void ApplyList(OccurrenceIncidentTemplatesList fetched)
         {
             Load(new List<OccurrenceIncidentTemplate>(fetched).FindAll(item => FindByID(item.ID) == null));
+            mCondition = fetched.mCondition;
+            if (!mFollowing)
+            {
+                mFollowing = true;
+                LiveLists.Register(this);
+            }
             EventHandler handler = DataLoaded;
             if (handler != null)
             {
                 handler(this, EventArgs.Empty);
+            }
+        }
+
+        void ILiveList.StoreChanged(string table, int id)
+        {
+            if (table == "OccurrenceIncidentTemplate")
+            {
+                LiveLists.Follow(this, id, t => t.ID, OccurrenceIncidentTemplate.FetchAllFromStore().Find(t => t.ID == id), mCondition, ReplaceItemNoDelete, RemoveItemNoDelete);
             }
         }
     }

@@ -99,7 +99,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         private static void OnStoreChanged(object sender, StoreChangedEventArgs e)
         {
-            if (e.Table != "Occurrence" && e.Table != "OccurrenceIncident" && e.Table != "ReportForm" && e.Table != "UIElement")
+            if (Array.IndexOf(new[] { "Occurrence", "OccurrenceIncident", "ReportForm", "UIElement", "ClassificationListType", "OccurrenceIncidentTemplate" }, e.Table) < 0)
             {
                 return;
             }

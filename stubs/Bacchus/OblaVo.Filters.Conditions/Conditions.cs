@@ -442,9 +442,13 @@ namespace OblaVo.Filters.Conditions
             Add(new SimpleCondition(fieldName, code));
         }
 
+        /// <summary>Inserts a condition at the index; a filter with no value (null) adds nothing, as with Add.</summary>
         public void Insert(int index, Condition condition)
         {
-            mConditions.Insert(index, condition);
+            if (condition != null)
+            {
+                mConditions.Insert(Math.Min(index, mConditions.Count), condition);
+            }
         }
 
         protected override bool EvaluateCore(object target)
