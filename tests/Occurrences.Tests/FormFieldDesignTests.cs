@@ -112,6 +112,25 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void DesEditingASavedFieldShowsAndKeepsItsLabel()
+        {
+            UIElement field = DesNewField("DesLabel" + sKey);
+            field.DefaultLabel = "Saved label";
+            field = field.Save();
+            string shown = null;
+            using (var admin = new DesAdmin(AdministrationConsole.FieldManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                admin.Select(admin.Controller.Data.Cast<UIElement>().Single(e => e.ID == field.ID));
+                dialogs.Answer(f => { shown = ((Control)DesDialogs.Get(f, "mDefaultLabelTextEdit")).Text; return DesDialogs.Ok(f); });
+                admin.Execute("mEditFieldCommand");
+                dialogs.AssertAllAnswered();
+            }
+            Assert.Equal("Saved label", shown);
+            Assert.Equal("Saved label", DesField(field.FieldName).DefaultLabel);
+        }
+
+        [Fact]
         public void DesArchiveHidesAFieldAndReinstateBringsItBack()
         {
             UIElement field = DesNewField("DesArchive" + sKey);

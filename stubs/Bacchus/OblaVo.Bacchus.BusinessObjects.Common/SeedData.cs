@@ -46,6 +46,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
             new SeedPerson { ID = 4, FirstName = "David", LastName = "Hughes", DepartmentID = 2, JobRoleID = 2, JobRole = "Operator", Email = "david.hughes@example.com", UserName = "dhughes" },
         }.AsReadOnly();
 
+        /// <summary>The description of each job role the people hold, by job role ID.</summary>
+        public static readonly IDictionary<int, string> JobRoleDescriptions = new Dictionary<int, string>
+        {
+            { 1, "Runs the quality system and reviews occurrences" },
+            { 2, "Works on the production line" },
+            { 3, "Maintains and repairs the equipment" },
+        };
+
         /// <summary>The account's setting: incident templates may set owners per location (routing).</summary>
         public static readonly bool OccurrenceRoutingEnabled = true;
 

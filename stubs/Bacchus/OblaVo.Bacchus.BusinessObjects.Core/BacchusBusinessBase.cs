@@ -178,6 +178,13 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             return SetField<string>(ref field, value ?? String.Empty, propertyName);
         }
 
+        /// <summary>A date kept as text as a DateTime, for the grids' date columns (DateTime.MinValue, shown blank, when none).</summary>
+        protected static DateTime AsDateTime(string date)
+        {
+            DateTime value;
+            return DateTime.TryParse(date, out value) ? value : DateTime.MinValue;
+        }
+
         #endregion
 
         #region Security

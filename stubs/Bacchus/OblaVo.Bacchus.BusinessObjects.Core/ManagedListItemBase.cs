@@ -149,6 +149,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
 
         public string Name { get; private set; }
 
+        /// <summary>The job role's description, as the host keeps it.</summary>
+        public string Description
+        {
+            get
+            {
+                string description;
+                return SeedData.JobRoleDescriptions.TryGetValue(ID, out description) ? description : String.Empty;
+            }
+        }
+
         public override string ToString()
         {
             return Name;

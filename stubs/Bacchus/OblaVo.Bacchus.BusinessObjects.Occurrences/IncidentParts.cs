@@ -221,6 +221,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return DefaultActionsLookupList.NameOf(mDefaultActionID); }
         }
 
+        /// <summary>The suggested action's name (the grids' Suggested Action column).</summary>
+        public string DefaultActionName
+        {
+            get { return DefaultAction; }
+        }
+
         public int OwnerPersonID
         {
             get { return mOwnerPersonID; }
@@ -298,6 +304,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mPerformedDate; }
             set { SetField(ref mPerformedDate, value); }
         }
+
+        /// <summary>The performed date as a DateTime, for the grids (MinValue when not yet performed).</summary>
+        public DateTime PerformedDateTime { get { return AsDateTime(mPerformedDate); } }
 
         public override bool HasPerformedDate
         {

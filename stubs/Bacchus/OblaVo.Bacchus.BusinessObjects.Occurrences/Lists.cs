@@ -352,6 +352,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             Description = finding.Description;
             RaisedByPersonName = finding.RaisedByPersonName;
             RaisedDate = finding.RaisedDate;
+            Status = finding.Status;
             OccurrenceIncidentNonConformance nc = finding as OccurrenceIncidentNonConformance;
             NonConformanceID = nc == null ? -1 : nc.NonConformanceID;
         }
@@ -361,6 +362,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public FindingType Type { get { return FindingType; } }
         public string RaisedBy { get { return RaisedByPersonName; } }
         public string RaisedDateTime { get { return RaisedDate; } }
+        public string Status { get; private set; }
 
         public int ID { get; private set; }
         public int StageID { get; private set; }

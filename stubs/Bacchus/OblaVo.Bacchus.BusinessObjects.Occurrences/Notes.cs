@@ -56,6 +56,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mCreatedDate; }
         }
 
+        /// <summary>When the note was written (the notes pages' Date/Time column).</summary>
+        public DateTime DateTimeCreated
+        {
+            get { return mCreatedDate; }
+        }
+
         public override string FriendlyName
         {
             get { return mNoteSubject.Length > 0 ? mNoteSubject : mNoteText; }

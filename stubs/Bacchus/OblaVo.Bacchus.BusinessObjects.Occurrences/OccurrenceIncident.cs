@@ -420,6 +420,24 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             set { SetField(ref mExportedDate, value); }
         }
 
+        /// <summary>The event date as a DateTime, for the register's date column (MinValue when none).</summary>
+        public DateTime EventDateTime { get { return AsDateTime(mEventDate); } }
+
+        /// <summary>The target date as a DateTime (MinValue when none).</summary>
+        public DateTime TargetDateTime { get { return AsDateTime(mTargetDate); } }
+
+        /// <summary>The report sent date as a DateTime (MinValue when none).</summary>
+        public DateTime ReportSentDateTime { get { return AsDateTime(mReportSentDate); } }
+
+        /// <summary>The closed date as a DateTime (MinValue while open).</summary>
+        public DateTime ClosedDateTime { get { return AsDateTime(mClosedDate); } }
+
+        /// <summary>When the incident was created (the register's Date Created column).</summary>
+        public DateTime DateCreatedTime { get { return mDateCreated; } }
+
+        /// <summary>The last export date as a DateTime (MinValue if never).</summary>
+        public DateTime ExportedDateTime { get { return AsDateTime(mExportedDate); } }
+
         public string CustomerDescription
         {
             get { return mCustomerDescription; }

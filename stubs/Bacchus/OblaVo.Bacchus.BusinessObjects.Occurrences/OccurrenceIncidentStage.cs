@@ -140,6 +140,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             set { SetField(ref mClosedDate, value); }
         }
 
+        /// <summary>The target date as a DateTime, for the stages grid (MinValue when none).</summary>
+        public DateTime TargetDateTime { get { return AsDateTime(mTargetDate); } }
+
         public int ClosedByPersonID
         {
             get { return mClosedByPersonID; }
@@ -581,6 +584,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mClosedDate.Length > 0; }
         }
 
+        /// <summary>The target date as a DateTime, for the actions grids (MinValue when none).</summary>
+        public DateTime TargetDateTime { get { return AsDateTime(mTargetDate); } }
+
+        /// <summary>The completed date as a DateTime (MinValue while open).</summary>
+        public DateTime ClosedDateTime { get { return AsDateTime(mClosedDate); } }
+
         [Browsable(false)]
         public List<int> FolderIDs
         {
@@ -631,6 +640,25 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private string mRaisedDate = DateTime.Now.ToString();
 
         public abstract FindingType FindingType { get; }
+
+        /// <summary>The finding's type (the findings grids' Type column).</summary>
+        public FindingType Type
+        {
+            get { return FindingType; }
+        }
+
+        /// <summary>
+        /// The status of a non-conformance finding (the grids' Status column): open until its stage is closed;
+        /// empty for an observation.
+        /// </summary>
+        public string Status
+        {
+            get
+            {
+                OccurrenceIncidentStage stage = GetParentStage();
+                return FindingType != FindingType.NonConformance ? String.Empty : stage != null && stage.Closed ? "Closed" : "Open";
+            }
+        }
 
         public override string FriendlyName
         {

@@ -150,6 +150,18 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mName; }
         }
 
+        /// <summary>The job role's title (the Job Roles grid's first column).</summary>
+        public string Title
+        {
+            get { return mName; }
+        }
+
+        /// <summary>The job role's description, read from the host's job roles.</summary>
+        public string Description
+        {
+            get { return new ROJobRole(mJobRoleID, mName).Description; }
+        }
+
         public override string FriendlyName
         {
             get { return mName; }

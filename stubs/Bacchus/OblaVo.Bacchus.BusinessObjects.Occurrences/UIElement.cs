@@ -491,6 +491,36 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return mValidatorName; }
         }
 
+        /// <summary>The validator's name in the field editor's list: its message, else its kind.</summary>
+        public string DisplayName
+        {
+            get { return mMessage.Length > 0 ? mMessage : ValidatorFriendlyName; }
+        }
+
+        /// <summary>The kind of check, as the user reads it.</summary>
+        public string ValidatorFriendlyName
+        {
+            get { return mValidatorName == "MaxLength" ? "Maximum length" : mValidatorName; }
+        }
+
+        /// <summary>The limits of the check ("1 - 9", "at most 9", the maximum length), empty for Required.</summary>
+        public string Parameter
+        {
+            get
+            {
+                switch (mValidatorName)
+                {
+                    case "Range":
+                        return mMinimum.Length > 0 && mMaximum.Length > 0 ? mMinimum + " - " + mMaximum
+                            : mMinimum.Length > 0 ? "at least " + mMinimum : mMaximum.Length > 0 ? "at most " + mMaximum : String.Empty;
+                    case "MaxLength":
+                        return mMaximum;
+                    default:
+                        return String.Empty;
+                }
+            }
+        }
+
         /// <summary>Null when the value passes, else the message.</summary>
         public string Validate(object value)
         {
@@ -709,6 +739,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
 
         public string DataTypeName { get; private set; }
+
+        /// <summary>The name shown in the data type drop-down's rows.</summary>
+        public string Name
+        {
+            get { return DataTypeFriendlyName; }
+        }
 
         public string DataTypeFriendlyName
         {

@@ -262,6 +262,25 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
+        /// <summary>True while a binding hooked to EditValueChanged is not yet in the editor's bindings (it is being added).</summary>
+        internal bool HasBindingBeingAdded(System.Windows.Forms.ControlBindingsCollection bindings)
+        {
+            foreach (Delegate handler in EditValueChanged == null ? new Delegate[0] : EditValueChanged.GetInvocationList())
+            {
+                System.Windows.Forms.Binding binding = handler.Target as System.Windows.Forms.Binding;
+                bool added = false;
+                foreach (System.Windows.Forms.Binding bound in bindings)
+                {
+                    added |= bound == binding;
+                }
+                if (binding != null && !added)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         protected internal void RaiseEditValueChanged(object sender) { EditValueChanged?.Invoke(sender, EventArgs.Empty); SourceItem?.RaiseEditValueChanged(sender); }
         protected internal void RaiseModified(object sender) { Modified?.Invoke(sender, EventArgs.Empty); SourceItem?.RaiseModified(sender); }
         protected internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)

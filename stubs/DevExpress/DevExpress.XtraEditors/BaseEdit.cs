@@ -81,6 +81,7 @@ namespace DevExpress.XtraEditors
         private object mOldEditValue;
         private int mUpdatingInner;
         private string mErrorText = string.Empty;
+        private bool mQuietChange;
 
         public BaseEdit()
         {
@@ -198,6 +199,10 @@ namespace DevExpress.XtraEditors
         /// <summary>Sets the value; byUser tells a change the person made (which is then written to the data binding).</summary>
         protected bool SetEditValue(object value, bool byUser)
         {
+            // A real editor does not raise EditValueChanged when a data binding first pushes the bound value
+            // into it (the form's handlers see later changes only): that push comes while the binding is
+            // being added, hooked to the editor but not yet in DataBindings.
+            bool firstPush = !byUser && mProperties.HasBindingBeingAdded(DataBindings);
             if (byUser)
             {
                 bool handled;
@@ -220,7 +225,15 @@ namespace DevExpress.XtraEditors
                 IsModified = true;
                 mProperties.RaiseModified(this);
             }
-            OnEditValueChanged();
+            mQuietChange = firstPush;
+            try
+            {
+                OnEditValueChanged();
+            }
+            finally
+            {
+                mQuietChange = false;
+            }
             if (byUser)
             {
                 WriteBindings();
@@ -231,7 +244,10 @@ namespace DevExpress.XtraEditors
         /// <summary>Raises EditValueChanged.</summary>
         protected virtual void OnEditValueChanged()
         {
-            mProperties.RaiseEditValueChanged(this);
+            if (!mQuietChange)
+            {
+                mProperties.RaiseEditValueChanged(this);
+            }
             base.OnTextChanged(EventArgs.Empty);
         }
 

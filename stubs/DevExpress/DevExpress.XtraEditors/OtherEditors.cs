@@ -137,8 +137,15 @@ namespace DevExpress.XtraEditors
         /// <summary>The date (DateTime.MinValue for none).</summary>
         public DateTime DateTime
         {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
+            get { object v = ShownValue(); return v is DateTime ? (DateTime)v : DateTime.MinValue; }
             set { EditValue = value; }
+        }
+
+        /// <summary>The value as a date when it is one or is text that reads as one (an object may keep a date as text).</summary>
+        private object ShownValue()
+        {
+            DateTime parsed;
+            return EditValue is string && DateTime.TryParse((string)EditValue, out parsed) ? parsed : EditValue;
         }
 
         /// <summary>The value the picker shows, as a DateTime or null.</summary>
@@ -183,7 +190,7 @@ namespace DevExpress.XtraEditors
         {
             base.UpdateInner();
             if (mPicker == null) return;
-            object v = EditValue;
+            object v = ShownValue();
             if (Properties.IsNullDate(v) || !(v is DateTime))
             {
                 mPicker.Checked = false;
