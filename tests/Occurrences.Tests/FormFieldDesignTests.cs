@@ -117,16 +117,22 @@ namespace Occurrences.Tests
             UIElement field = DesNewField("DesLabel" + sKey);
             field.DefaultLabel = "Saved label";
             field = field.Save();
-            string shown = null;
+            string shown = null, controlType = null;
             using (var admin = new DesAdmin(AdministrationConsole.FieldManagement))
             using (var dialogs = new DesDialogs())
             {
                 admin.Select(admin.Controller.Data.Cast<UIElement>().Single(e => e.ID == field.ID));
-                dialogs.Answer(f => { shown = ((Control)DesDialogs.Get(f, "mDefaultLabelTextEdit")).Text; return DesDialogs.Ok(f); });
+                dialogs.Answer(f =>
+                {
+                    shown = ((Control)DesDialogs.Get(f, "mDefaultLabelTextEdit")).Text;
+                    controlType = ((Control)DesDialogs.Get(f, "mControlTypeLookupEdit")).Text;
+                    return DesDialogs.Ok(f);
+                });
                 admin.Execute("mEditFieldCommand");
                 dialogs.AssertAllAnswered();
             }
             Assert.Equal("Saved label", shown);
+            Assert.Equal(field.ControlTypeFriendlyName, controlType);
             Assert.Equal("Saved label", DesField(field.FieldName).DefaultLabel);
         }
 

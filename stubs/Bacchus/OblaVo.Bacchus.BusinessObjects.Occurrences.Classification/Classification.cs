@@ -255,6 +255,22 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
             get { return mListTypeID; }
         }
 
+        /// <summary>The name of the item's classification list (the search and selection grids' List column).</summary>
+        public string ListName
+        {
+            get
+            {
+                ClassificationListType list = ClassificationListType.FindStored(mListTypeID);
+                return list != null ? list.Name : String.Empty;
+            }
+        }
+
+        /// <summary>The item's path in its list (the grids' Path column).</summary>
+        public string ClassificationPath
+        {
+            get { return CalculatedPath; }
+        }
+
         /// <summary>The item's list uses codes.</summary>
         public bool CodifiedList
         {

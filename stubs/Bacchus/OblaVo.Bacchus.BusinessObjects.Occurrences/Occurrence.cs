@@ -245,6 +245,35 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return LocationLookupList.NameOf(mLocationID); }
         }
 
+        /// <summary>The location's name (the register's Location column).</summary>
+        public string LocationName
+        {
+            get { return Location; }
+        }
+
+        /// <summary>The number of the incident the occurrence belongs to (the register's incident columns); empty when none.</summary>
+        public string IncidentNumber
+        {
+            get { OccurrenceIncident incident = StoredIncident(); return incident == null ? String.Empty : incident.Number; }
+        }
+
+        /// <summary>The status of the incident the occurrence belongs to; empty when none.</summary>
+        public string IncidentStatusName
+        {
+            get { OccurrenceIncident incident = StoredIncident(); return incident == null ? String.Empty : incident.StatusName; }
+        }
+
+        /// <summary>When the occurrence's incident was reported to the regulator; empty when none.</summary>
+        public string IncidentReportSentDate
+        {
+            get { OccurrenceIncident incident = StoredIncident(); return incident == null ? String.Empty : incident.ReportSentDate; }
+        }
+
+        private OccurrenceIncident StoredIncident()
+        {
+            return mIncidentID > 0 ? OccurrenceIncident.FindStored(mIncidentID) : null;
+        }
+
         public int ReportedByPersonID
         {
             get { return mReportedByPersonID; }

@@ -82,6 +82,7 @@ namespace DevExpress.XtraEditors
         private int mUpdatingInner;
         private string mErrorText = string.Empty;
         private bool mQuietChange;
+        private bool mBoundValuePending;
 
         public BaseEdit()
         {
@@ -199,10 +200,11 @@ namespace DevExpress.XtraEditors
         /// <summary>Sets the value; byUser tells a change the person made (which is then written to the data binding).</summary>
         protected bool SetEditValue(object value, bool byUser)
         {
-            // A real editor does not raise EditValueChanged when a data binding first pushes the bound value
-            // into it (the form's handlers see later changes only): that push comes while the binding is
-            // being added, hooked to the editor but not yet in DataBindings.
-            bool firstPush = !byUser && mProperties.HasBindingBeingAdded(DataBindings);
+            // A binding first pushes its value into a real editor when the editor is created (a form's editors
+            // in the order they are created, so the handlers see the values bound before them); here the push
+            // comes at DataBindings.Add (the binding is hooked to the editor but not yet in DataBindings). Before
+            // the editor is created, EditValueChanged waits for its creation (OnCreateControl).
+            bool firstPush = !byUser && !IsHandleCreated && mProperties.HasBindingBeingAdded(DataBindings);
             if (byUser)
             {
                 bool handled;
@@ -226,6 +228,7 @@ namespace DevExpress.XtraEditors
                 mProperties.RaiseModified(this);
             }
             mQuietChange = firstPush;
+            mBoundValuePending |= firstPush;
             try
             {
                 OnEditValueChanged();
@@ -239,6 +242,17 @@ namespace DevExpress.XtraEditors
                 WriteBindings();
             }
             return true;
+        }
+
+        /// <summary>Raises the EditValueChanged a binding's first push held back until the editor was created.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (mBoundValuePending)
+            {
+                mBoundValuePending = false;
+                mProperties.RaiseEditValueChanged(this);
+            }
         }
 
         /// <summary>Raises EditValueChanged.</summary>
