@@ -81,6 +81,8 @@ namespace DevExpress.XtraEditors
         private object mOldEditValue;
         private int mUpdatingInner;
         private string mErrorText = string.Empty;
+        private bool mQuietChange;
+        private bool mBoundValuePending;
 
         public BaseEdit()
         {
@@ -198,6 +200,11 @@ namespace DevExpress.XtraEditors
         /// <summary>Sets the value; byUser tells a change the person made (which is then written to the data binding).</summary>
         protected bool SetEditValue(object value, bool byUser)
         {
+            // A binding first pushes its value into a real editor when the editor is created (a form's editors
+            // in the order they are created, so the handlers see the values bound before them); here the push
+            // comes at DataBindings.Add (the binding is hooked to the editor but not yet in DataBindings). Before
+            // the editor is created, EditValueChanged waits for its creation (OnCreateControl).
+            bool firstPush = !byUser && !IsHandleCreated && mProperties.HasBindingBeingAdded(DataBindings);
             if (byUser)
             {
                 bool handled;
@@ -220,7 +227,16 @@ namespace DevExpress.XtraEditors
                 IsModified = true;
                 mProperties.RaiseModified(this);
             }
-            OnEditValueChanged();
+            mQuietChange = firstPush;
+            mBoundValuePending |= firstPush;
+            try
+            {
+                OnEditValueChanged();
+            }
+            finally
+            {
+                mQuietChange = false;
+            }
             if (byUser)
             {
                 WriteBindings();
@@ -228,10 +244,24 @@ namespace DevExpress.XtraEditors
             return true;
         }
 
+        /// <summary>Raises the EditValueChanged a binding's first push held back until the editor was created.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (mBoundValuePending)
+            {
+                mBoundValuePending = false;
+                mProperties.RaiseEditValueChanged(this);
+            }
+        }
+
         /// <summary>Raises EditValueChanged.</summary>
         protected virtual void OnEditValueChanged()
         {
-            mProperties.RaiseEditValueChanged(this);
+            if (!mQuietChange)
+            {
+                mProperties.RaiseEditValueChanged(this);
+            }
             base.OnTextChanged(EventArgs.Empty);
         }
 
