@@ -345,6 +345,22 @@ namespace Occurrences.Tests
             Assert.Equal(0, OccurrenceIncident.GetOccurrenceIncident(incident.ID).Classifications.Count);
         }
 
+        [Fact]
+        public void C1_ClassificationPanelShowsKeywordBoxAndToolbarBelowTheGrid()
+        {
+            BaseDetailsForm form = OpenIncident(NewIncident().ID);
+            var panel = IncUi.Field<OblaVo.CustomControls.CollapsablePanel>(IncUi.Find<IncidentsView>(form), "mClassificationPanel");
+            panel.IsCollapsed = false;
+            Application.DoEvents();
+            IncidentClassificationView view = View<IncidentClassificationView>(form);
+            Control grid = IncUi.Field<Control>(view, "mClassificationGrid");
+            foreach (string name in new[] { "mKeywordTextEdit", "mStandaloneBarDockControl" })
+            {
+                Control strip = IncUi.Field<Control>(view, name);
+                Assert.True(strip.Top >= grid.Bottom && strip.Bottom <= view.ClientSize.Height, name + " " + strip.Bounds + " grid " + grid.Bounds + " view " + view.ClientSize);
+            }
+        }
+
         /// <summary>Adds a non-conformance finding (a record of the non-conformance module) to the incident's stage.</summary>
         private static OccurrenceIncident AddNonConformance(OccurrenceIncident incident, int auditID)
         {

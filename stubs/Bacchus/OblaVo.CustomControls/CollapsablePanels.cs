@@ -145,13 +145,18 @@ namespace OblaVo.CustomControls
             mTooltipText = mIsCollapsed ? "Click to expand" : "Click to collapse";
         }
 
-        /// <summary>The area below the header: docked content fills it, never the header.</summary>
+        /// <summary>
+        /// The area below the header: docked content fills it, never the header. A collapsed panel keeps
+        /// the expanded area, so docked content is hidden rather than shrunk to nothing (which would lose
+        /// the places of its anchored children).
+        /// </summary>
         public override Rectangle DisplayRectangle
         {
             get
             {
                 Rectangle area = base.DisplayRectangle;
-                return new Rectangle(area.X, area.Y + mHeaderHeight, area.Width, Math.Max(0, area.Height - mHeaderHeight));
+                int height = mIsCollapsed ? Math.Max(area.Height, mExpandedHeight) : area.Height;
+                return new Rectangle(area.X, area.Y + mHeaderHeight, area.Width, Math.Max(0, height - mHeaderHeight));
             }
         }
 
