@@ -34,13 +34,6 @@ namespace Occurrences.Tests
         public void DesNewFieldOfEachDataTypeIsSavedFromFieldManagement(string dataType)
         {
             string name = "DesField" + dataType + sKey;
-            if (dataType == "list-reference" && ROTableInfoList.GetROTableInfoList().Count == 0)
-            {
-                // The host always has reference lists; the dialog links to the first by default.
-                ListDefinition host = ListDefinition.NewTableDefinition();
-                host.DisplayName = "DesHostList" + sKey;
-                host.Save();
-            }
             using (var admin = new DesAdmin(AdministrationConsole.FieldManagement))
             using (var dialogs = new DesDialogs())
             {
@@ -105,6 +98,8 @@ namespace Occurrences.Tests
                         Assert.Equal("Red|Green", saved.FixedList);
                         break;
                     default:
+                        // Numbered after the host's reference tables, which the editor linked to first.
+                        Assert.True(saved.ListID > ListDefinition.LastHostTableID);
                         Assert.Equal(new[] { "Name", "Code" }, ListDefinition.GetTableDefinition(saved.ListID).Columns);
                         break;
                 }

@@ -95,6 +95,18 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists
             return true;
         }
 
+        /// <summary>The register of reference tables numbers the host's own tables up to this ID.</summary>
+        public const int LastHostTableID = 10;
+
+        /// <summary>A new list is numbered in the register after the host's tables.</summary>
+        protected override void OnSaving()
+        {
+            if (ID <= 0)
+            {
+                ((IStoreItem)this).StoreID = Math.Max(ObjectStore.NextId(StoreTable), LastHostTableID + 1);
+            }
+        }
+
         /// <summary>The list's items go with it.</summary>
         protected override void OnDeleting()
         {

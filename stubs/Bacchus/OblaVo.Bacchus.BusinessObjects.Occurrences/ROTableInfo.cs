@@ -1,4 +1,4 @@
-// Stand-in for the application's business objects: the user-defined lists as tables the module registers as managed lists.
+// Stand-in for the application's business objects: the register of reference tables (the host's own and the user-defined lists) that list fields link to.
 using System;
 using System.Collections.Generic;
 using OblaVo.Bacchus.BusinessObjects.Core;
@@ -6,7 +6,7 @@ using OblaVo.Bacchus.BusinessObjects.Core.ReferenceLists;
 
 namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 {
-    /// <summary>A list (table) the module manages, for the managed-list registrations.</summary>
+    /// <summary>A reference table of the register: one of the host's own lists or a user-defined list.</summary>
     [Serializable]
     public class ROTableInfo
     {
@@ -18,18 +18,40 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             SearchableColumnNames = new List<string>(definition.Columns);
         }
 
+        private ROTableInfo(int id, string displayName, string fetchContext)
+        {
+            ID = id;
+            DisplayName = displayName;
+            FetchContext = fetchContext;
+            SearchableColumnNames = new List<string> { "Name" };
+        }
+
+        /// <summary>
+        /// The host's own reference tables, with the IDs the register gives them (user-defined lists are
+        /// numbered after ListDefinition.LastHostTableID) and their object names as fetch context.
+        /// </summary>
+        internal static readonly ROTableInfo[] HostTables =
+        {
+            new ROTableInfo(1, "People", "Person"),
+            new ROTableInfo(2, "Equipment", "EquipmentItem"),
+            new ROTableInfo(3, "Countries", "Country"),
+            new ROTableInfo(4, "Customers", "Customer"),
+            new ROTableInfo(5, "Departments", "Department"),
+            new ROTableInfo(6, "Suppliers", "Supplier")
+        };
+
         public int ID { get; private set; }
         public string DisplayName { get; private set; }
 
-        /// <summary>"ReferenceListItem" for user-defined lists.</summary>
+        /// <summary>"ReferenceListItem" for user-defined lists; the object name of the items of a host table.</summary>
         public string FetchContext { get; private set; }
 
         public List<string> SearchableColumnNames { get; private set; }
 
-        /// <summary>A list can be deleted while no field uses it.</summary>
+        /// <summary>A user-defined list can be deleted while no field uses it; a host table never.</summary>
         public bool CanDelete
         {
-            get { return !UIElementList.GetUIElementList().Contains(ID) && !UsedByField(); }
+            get { return ID > ListDefinition.LastHostTableID && !UIElementList.GetUIElementList().Contains(ID) && !UsedByField(); }
         }
 
         private bool UsedByField()
@@ -50,7 +72,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
     }
 
-    /// <summary>The user-defined lists.</summary>
+    /// <summary>The register of reference tables: the host's tables and the user-defined lists, by name.</summary>
     [Serializable]
     public class ROTableInfoList : BacchusReadOnlyListBase<ROTableInfoList, ROTableInfo>
     {
@@ -60,10 +82,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public static ROTableInfoList GetROTableInfoList()
         {
-            List<ListDefinition> definitions = ListDefinition.FetchAllFromStore();
-            definitions.Sort((a, b) => String.Compare(a.DisplayName, b.DisplayName, StringComparison.CurrentCultureIgnoreCase));
+            List<ROTableInfo> tables = new List<ROTableInfo>(ROTableInfo.HostTables);
+            tables.AddRange(ListDefinition.FetchAllFromStore().ConvertAll(d => new ROTableInfo(d)));
+            tables.Sort((a, b) => String.Compare(a.DisplayName, b.DisplayName, StringComparison.CurrentCultureIgnoreCase));
             ROTableInfoList list = new ROTableInfoList();
-            list.Fill(definitions.ConvertAll(d => new ROTableInfo(d)));
+            list.Fill(tables);
             return list;
         }
 
