@@ -128,6 +128,24 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void O4_TileKeywordFindsTheWordInASummaryField()
+        {
+            ReportType type = MakeType("TQ");
+            UIElement field = UIElement.GetUIElement(ReportForm.GetReportForm(type.ReportFormID).ElementCollection[0].ID);
+            field.IsSummaryField = true;
+            field.Save();
+            Application.DoEvents();
+            Occurrence hit = NewSaved(type, "Oil spill");
+            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            ModuleHost.Host.MainForm.Show();
+            tile.ModuleButton.Expanded = true;
+            object host = Member(tile, "mHost");
+            ((OblaVo.Bacchus.Common.Windows.Controls.SearchFilter)Member(host, "KeywordSearchFilter")).Keywords = "Oil";
+            Command(host, CommandLogicID.SearchForOccurrences).ExecuteCommand();
+            Assert.Contains(hit.ID, Rows(Open<OccurrenceListForm>()));
+        }
+
+        [Fact]
         public void O4_AdvancedSearchIsSavedAsAViewThatLoadsRenamesAndDeletes()
         {
             ReportType type = MakeType("TK");

@@ -272,6 +272,10 @@ namespace OblaVo.Filters.Controls
                 conditions[0].Description = Title + ": " + text;
                 return conditions[0];
             }
+            // Over several fields each field's comparison is a group of its own, as the host's keyword filter
+            // builds it: the list controllers flatten such groups and rewrite only plain comparisons on the
+            // dynamic form fields (those of the advanced search).
+            conditions = conditions.ConvertAll(c => (Condition)new Conjunction(c));
             CompoundCondition any = new CompoundCondition(Junction.Or, conditions.ToArray());
             any.Description = Title + ": " + text;
             return any;
