@@ -425,6 +425,23 @@ namespace Occurrences.Tests
             Assert.Equal(hours, IncidentReactionTime.GetIncidentReactionTime().ReactionTime);
         }
 
+        [Fact]
+        public void I11_ZeroReactionTimeIsRefusedWithItsRule()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            int before = IncidentReactionTime.GetIncidentReactionTime().ReactionTime;
+            string shown = null;
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "EditReactionTimeCommand")), d =>
+            {
+                var edit = IncUi.Field<DevExpress.XtraEditors.BaseEdit>(d, "mReactionTimeEdit");
+                edit.EditValue = 0;
+                edit.DataBindings[0].WriteValue();
+                IncUi.Button(d, DialogResult.OK);
+            }, m => { /* Mono's message box draws its text from this field */ shown = (string)m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m); m.Close(); });
+            Assert.Contains("The reaction time must be positive.", shown);
+            Assert.Equal(before, IncidentReactionTime.GetIncidentReactionTime().ReactionTime);
+        }
+
         /// <summary>Refusals of the command logics as the details form's buttons meet them: the button does not run.</summary>
         [Theory]
         [InlineData("close with an open stage")]

@@ -1,6 +1,7 @@
 // Stand-in for the host application's framework: saves a business object and reports the outcome by events.
 using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 using Csla.Core;
 using Csla.Validation;
 using OblaVo.Bacchus.BusinessObjects.Core;
@@ -21,7 +22,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
     /// <summary>
     /// Saves business objects: checks the rules, asks for a signature when a signature rule is broken,
     /// offers the concurrency choice when the store holds a newer version, and raises SaveSuccess or
-    /// SaveFailure.
+    /// SaveFailure; a helper with an Owner window also tells the user why a save failed.
     /// </summary>
     public class BusinessObjectSaveHelper : IBusinessObjectSaveHelper
     {
@@ -45,6 +46,9 @@ namespace OblaVo.Bacchus.Common.Windows.Core
 
         /// <summary>The error of the last failed save, if any.</summary>
         public Exception LastError { get; private set; }
+
+        /// <summary>The window (set by the host's window controllers) over which a failed save shows its broken rules or error.</summary>
+        public Control Owner { get; set; }
 
         /// <summary>Saves the object; true when it was saved.</summary>
         public bool SaveBusinessObject(IBacchusGenericBusinessBase businessObject)
@@ -127,6 +131,10 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             if (handler != null)
             {
                 handler(this, new BusinessObjectSaveEventArgs(businessObject, error));
+            }
+            if (Owner != null && Owner.Visible && !OblaVo.Bacchus.Common.Windows.Rules.BrokenRulesProcessor.DisplayRemainingBrokenRules(businessObject, Owner) && error != null)
+            {
+                MessageBox.Show(Owner, error.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

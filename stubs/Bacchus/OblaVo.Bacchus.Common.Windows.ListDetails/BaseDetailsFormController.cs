@@ -33,6 +33,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         public BaseDetailsFormController(BaseDetailsForm form)
         {
             mDetailsForm = form;
+            mSaveHelper.Owner = form;
         }
 
         /// <summary>Raised after the object was saved.</summary>

@@ -43,6 +43,7 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
         public BaseListFormController(IListForm form, ICurrentViewProvider viewProvider, ModuleKey moduleKey)
         {
             mListForm = form as BaseListForm;
+            mSaveHelper.Owner = mListForm;
             mCurrentViewProvider = viewProvider;
             mModuleKey = moduleKey;
         }
