@@ -214,6 +214,18 @@ namespace Occurrences.Tests
             Assert.Equal(title, saved.Title);
             Assert.False(string.IsNullOrEmpty(saved.Number));
         }
+        [Fact]
+        public void I1_CaptionsAndTheDeletePromptUseTheHostsLabelForAnIncident()
+        {
+            BaseDetailsForm form = Open();
+            Assert.Equal("&New Incident", IncUi.Field<DevExpress.XtraBars.BarItem>(form, "mNewIncidentItem").Caption);
+            using (var prompt = new DeleteIncidentPrompt())
+            {
+                string choices = string.Join("|", IncUi.Field<Control>(prompt, "mDeleteOccurrenceRadioGroup").Controls[0].Controls.Cast<Control>().Select(c => c.Text));
+                Assert.Contains("managed by an Incident.", choices);
+            }
+        }
+
             [Fact]
         public void I2_OpenFromRegisterSelectionThenStepForwardAndBack()
         {

@@ -7,12 +7,18 @@ namespace OblaVo.Bacchus.Common.Customisation
 {
     /// <summary>
     /// Holds the labels the customer gave to object paths and tokens ("Occurrence.Title", "Incidents").
-    /// A key without a custom label gets a label made from its last part ("Occurrence.ReportedDate" gives
+    /// A key without a custom label gets the host's own wording for it when it has one ("OccurrenceIncident"
+    /// is an "Incident" to the user), else a label made from its last part ("Occurrence.ReportedDate" gives
     /// "Reported Date").
     /// </summary>
     public class ClientCustomisationCache
     {
         private static readonly ClientCustomisationCache sInstance = new ClientCustomisationCache();
+        private static readonly Dictionary<string, string> sHostLabels = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "OccurrenceIncident", "Incident" },
+            { "OccurrenceIncidents", "Incidents" }
+        };
         private readonly Dictionary<string, string> mLabels = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public static ClientCustomisationCache Instance
@@ -38,7 +44,8 @@ namespace OblaVo.Bacchus.Common.Customisation
                     return label;
                 }
             }
-            return DefaultLabel(key);
+            string hostLabel;
+            return sHostLabels.TryGetValue(key, out hostLabel) ? hostLabel : DefaultLabel(key);
         }
 
         /// <summary>True when the customer set a label for the key.</summary>

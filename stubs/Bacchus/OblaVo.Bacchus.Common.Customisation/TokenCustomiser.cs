@@ -90,7 +90,7 @@ namespace OblaVo.Bacchus.Common.Customisation
             return ResolveTokens(text);
         }
 
-        /// <summary>Replaces each {Token} with the customer's label for the token.</summary>
+        /// <summary>Replaces each {Token} with the label for the token (the customer's, else the host's).</summary>
         public static string ResolveTokens(string text)
         {
             if (string.IsNullOrEmpty(text) || text.IndexOf('{') < 0)
@@ -154,8 +154,7 @@ namespace OblaVo.Bacchus.Common.Customisation
 
         private static string LabelForToken(string token)
         {
-            ClientCustomisationCache cache = ClientCustomisationCache.Instance;
-            return cache.HasLabel(token) ? cache.GetLabel(token) : token;
+            return ClientCustomisationCache.Instance.GetLabel(token);
         }
     }
 }

@@ -181,8 +181,11 @@ namespace DevExpress.XtraEditors.Controls
     {
         public RadioGroupItem() { Description = string.Empty; Enabled = true; }
         public RadioGroupItem(object value, string description) : this() { Value = value; Description = description; }
+        private string mDescription;
+        internal event EventHandler Changed;
         public object Value { get; set; }
-        public string Description { get; set; }
+        /// <summary>The choice's text; a change is shown by the group at once.</summary>
+        public string Description { get { return mDescription; } set { mDescription = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool Enabled { get; set; }
         public object Tag { get; set; }
     }
@@ -201,9 +204,10 @@ namespace DevExpress.XtraEditors.Controls
             for (int i = 0; i < List.Count; i++) { if (Equals(this[i].Value, value)) return i; }
             return -1;
         }
-        protected override void OnInsertComplete(int index, object value) { CollectionChanged?.Invoke(this, EventArgs.Empty); }
-        protected override void OnRemoveComplete(int index, object value) { CollectionChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnInsertComplete(int index, object value) { ((RadioGroupItem)value).Changed += ItemChanged; ItemChanged(value, EventArgs.Empty); }
+        protected override void OnRemoveComplete(int index, object value) { ((RadioGroupItem)value).Changed -= ItemChanged; ItemChanged(value, EventArgs.Empty); }
         protected override void OnClearComplete() { CollectionChanged?.Invoke(this, EventArgs.Empty); }
+        private void ItemChanged(object sender, EventArgs e) { CollectionChanged?.Invoke(this, EventArgs.Empty); }
     }
 
     /// <summary>The items of a combo box editor.</summary>
