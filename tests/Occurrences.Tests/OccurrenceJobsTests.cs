@@ -251,6 +251,23 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void O7_I7_EventsAndTemplatesMadeWhileWindowsAreOpenAreOfferedThere()
+        {
+            OccurrenceListForm list = OpenList();
+            var incidentForm = (OccurrenceIncidentDetailsForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName);
+            incidentForm.Show();
+            StandardEventTemplate standardEvent = StandardEventTemplate.NewStandardEventTemplate();
+            standardEvent.Name = "Event " + Guid.NewGuid().ToString("N");
+            standardEvent.Save();
+            var template = OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.OccurrenceIncidentTemplate.NewOccurrenceIncidentTemplate();
+            template.Name = "Template " + Guid.NewGuid().ToString("N");
+            template.Save();
+            Application.DoEvents();
+            Assert.Contains(standardEvent.Name, ((BarListItem)Member(list, "StandardEventsListItem")).Strings.Cast<string>());
+            Assert.Contains(template.Name, ((BarListItem)Member(incidentForm, "TemplatesListItem")).Strings.Cast<string>());
+        }
+
+        [Fact]
         public void O8_DeleteFromListRemovesAFreeOccurrenceAndKeepsOneInAnIncident()
         {
             ReportType type = MakeType("TH");

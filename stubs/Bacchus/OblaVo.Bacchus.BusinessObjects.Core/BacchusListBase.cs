@@ -146,9 +146,15 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
 
     /// <summary>A read-only list filled from the store.</summary>
     [Serializable]
-    public abstract class BacchusReadOnlyListBase<T, C> : Csla.ReadOnlyListBase<T, C>, IBacchusReadOnlyListBase, OblaVo.Bacchus.Core.Components.Interfaces.ICachableLookupList
+    public abstract class BacchusReadOnlyListBase<T, C> : Csla.ReadOnlyListBase<T, C>, IBacchusReadOnlyListBase, OblaVo.Bacchus.Core.Components.Interfaces.ICachableLookupList,
+        OblaVo.Bacchus.Core.Components.IRefillableLookupList
         where T : BacchusReadOnlyListBase<T, C>
     {
+        void OblaVo.Bacchus.Core.Components.IRefillableLookupList.Refill(System.Collections.IList items)
+        {
+            Fill(System.Linq.Enumerable.Cast<C>(items));
+        }
+
         /// <summary>Replaces the content.</summary>
         protected void Fill(IEnumerable<C> items)
         {

@@ -24,9 +24,17 @@ namespace OblaVo.Bacchus.Core.Components
         public bool CompletedSynchronously { get; internal set; }
     }
 
+    /// <summary>A cached list that takes the items of a newer fetch in place, so that its binders show them.</summary>
+    internal interface IRefillableLookupList
+    {
+        void Refill(System.Collections.IList items);
+    }
+
     /// <summary>
     /// Lookup lists by name: fetched once through LookupListFactory (or added by a caller) and then shared.
-    /// UpdateLists drops the named lists so the next GetList fetches them again, and raises ListsUpdated.
+    /// UpdateLists fetches the named lists again (a name X also names list XLookupList, as for the factory):
+    /// in place where the list can take the new items, else dropped so the next GetList fetches it; then it
+    /// raises ListsUpdated.
     /// </summary>
     public class LookupListCache
     {
@@ -114,20 +122,34 @@ namespace OblaVo.Bacchus.Core.Components
             return null;
         }
 
-        /// <summary>Drops the named lists so they are fetched again, and tells the listeners.</summary>
+        /// <summary>Fetches the named lists again (in place, else on the next GetList), and tells the listeners.</summary>
         public void UpdateLists(object sender, string[] listNames)
         {
             if (listNames == null)
             {
                 return;
             }
-            lock (mLists)
+            foreach (string name in listNames)
             {
-                foreach (string name in listNames)
+                foreach (string key in name == null ? new string[0] : new[] { name, name + "LookupList" })
                 {
-                    if (name != null)
+                    ICachableLookupList cached;
+                    lock (mLists)
                     {
-                        mLists.Remove(name);
+                        if (!mLists.TryGetValue(key, out cached))
+                        {
+                            continue;
+                        }
+                    }
+                    ICachableLookupList fresh = LookupListFactory.Instance.GetLookupList(key) as ICachableLookupList;
+                    if (fresh != null && fresh.GetType() == cached.GetType() && cached is IRefillableLookupList)
+                    {
+                        ((IRefillableLookupList)cached).Refill(fresh);
+                        continue;
+                    }
+                    lock (mLists)
+                    {
+                        mLists.Remove(key);
                     }
                 }
             }

@@ -105,8 +105,8 @@ namespace OblaVo.Bacchus.HostStandIn
                 }
             }
             mMainForm.RefreshAdministration();
-            // Like the server's change notices: a change of the field definitions is passed to the modules
-            // with the window since the previous notice; the modules queue their updates on the host window.
+            // Like the server's change notices: each changed list (store table) is passed to the modules with
+            // the window since the previous notice; the modules queue their updates on the host window.
             IntPtr handle = mMainForm.Handle;
             mListWindowEnd = DateTime.Now;
             OblaVo.Bacchus.BusinessObjects.Core.ObjectStore.Changed += StoreChanged;
@@ -116,13 +116,15 @@ namespace OblaVo.Bacchus.HostStandIn
 
         private void StoreChanged(object sender, OblaVo.Bacchus.BusinessObjects.Core.StoreChangedEventArgs e)
         {
-            // Only the field definitions are kept by the modules as a windowed list (other lists follow their channels).
-            if (e.Table != "UIElement")
-            {
-                return;
-            }
+            // The modules pick the lists they keep (field definitions, standard events, ...); the lookup lists
+            // of the table are refreshed through ListUpdated.
             DateTime windowStart = mListWindowEnd;
             mListWindowEnd = DateTime.Now;
+            ListUpdatedEventHandler handler = ListUpdated;
+            if (handler != null)
+            {
+                handler(this, new[] { e.Table });
+            }
             foreach (IPlugin2 plugin in mPlugins.OfType<IPlugin2>())
             {
                 plugin.ListsUpdated(windowStart, new[] { e.Table });
