@@ -298,6 +298,25 @@ namespace Occurrences.Tests
             Assert.Contains(stored.Notes.Cast<OccurrenceNote>(), n => n.NoteText == "Called the site manager");
         }
 
+        [Fact]
+        public void O9_NoteAddedFromListShowsOnTheNotesPage()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TN"), "note page");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            WhenModal<OblaVo.Bacchus.Common.Windows.Notes.EditNoteDialog>(d => { d.Response = "Cable taped down by ramp crew"; Ok(d); });
+            Command(list, CommandLogicID.Occurrence_AddNote).ExecuteCommand();
+            IList<string> shown = null;
+            WhenModal<OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties.OccurrencePropertiesDialog>(d =>
+            {
+                var grid = (DevExpress.XtraGrid.GridControl)d.Controls.Find("mNotesGrid", true).Single();
+                shown = ((IEnumerable<OccurrenceNote>)grid.DataSource).Select(n => n.NoteText).ToList();
+                d.Close();
+            });
+            Command(list, CommandLogicID.Occurrence_ViewProperties).ExecuteCommand();
+            Assert.Equal(new[] { "Cable taped down by ramp crew" }, shown);
+        }
+
         [Theory]
         [InlineData(CommandLogicID.AcceptOccurrenceCommandLogic)]
         [InlineData(CommandLogicID.RejectOccurrenceCommandLogic)]

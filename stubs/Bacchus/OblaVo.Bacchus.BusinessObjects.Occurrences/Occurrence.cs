@@ -420,10 +420,17 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return true; }
         }
 
+        /// <summary>True once LoadNotes read the notes from the store for this copy (or it is new).</summary>
         public bool NotesLoaded
         {
-            get { return true; }
+            get { return mNotesLoaded || IsNew; }
         }
+
+        // Each copy read from the store (a list row, a clone) reads its notes again on LoadNotes, as a
+        // lazily loaded child list: notes saved through another copy then show.
+        [NonSerialized]
+        [Csla.NotUndoable]
+        private bool mNotesLoaded;
 
         /// <summary>All parts of the occurrence are in memory.</summary>
         public bool FullyLoaded
@@ -485,9 +492,21 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         #region Operations
 
-        // Children come from the store together with their object, so they are always loaded: the Load* calls have nothing left to fetch.
+        // Attachments come from the store together with their object; notes are read again by each copy's first LoadNotes.
         public void LoadNotes()
         {
+            if (NotesLoaded)
+            {
+                return;
+            }
+            mNotesLoaded = true;
+            Occurrence stored = ObjectStore.Get<Occurrence>("Occurrence", ID);
+            if (stored != null)
+            {
+                mNotes = stored.mNotes;
+                AdoptChild(mNotes);
+                ((Csla.Core.IUndoableObject)mNotes).CopyState(EditLevel);
+            }
         }
 
         public void LoadAttachments()
