@@ -214,6 +214,18 @@ namespace Occurrences.Tests
             Assert.Equal(title, saved.Title);
             Assert.False(string.IsNullOrEmpty(saved.Number));
         }
+        [Fact]
+        public void I1_CaptionsAndTheDeletePromptUseTheHostsLabelForAnIncident()
+        {
+            BaseDetailsForm form = Open();
+            Assert.Equal("&New Incident", IncUi.Field<DevExpress.XtraBars.BarItem>(form, "mNewIncidentItem").Caption);
+            using (var prompt = new DeleteIncidentPrompt())
+            {
+                string choices = string.Join("|", IncUi.Field<Control>(prompt, "mDeleteOccurrenceRadioGroup").Controls[0].Controls.Cast<Control>().Select(c => c.Text));
+                Assert.Contains("managed by an Incident.", choices);
+            }
+        }
+
             [Fact]
         public void I2_OpenFromRegisterSelectionThenStepForwardAndBack()
         {
@@ -433,6 +445,23 @@ namespace Occurrences.Tests
             // The closed drop-down no longer holds the keyboard of Mono's message loop, which fails on it once disposed.
             var capture = typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic);
             Assert.Null(capture == null ? null : capture.GetValue(null, null));
+        }
+
+        [Fact]
+        public void I11_ZeroReactionTimeIsRefusedWithItsRule()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            int before = IncidentReactionTime.GetIncidentReactionTime().ReactionTime;
+            string shown = null;
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "EditReactionTimeCommand")), d =>
+            {
+                var edit = IncUi.Field<DevExpress.XtraEditors.BaseEdit>(d, "mReactionTimeEdit");
+                edit.EditValue = 0;
+                edit.DataBindings[0].WriteValue();
+                IncUi.Button(d, DialogResult.OK);
+            }, m => { /* Mono's message box draws its text from this field */ shown = (string)m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m); m.Close(); });
+            Assert.Contains("The reaction time must be positive.", shown);
+            Assert.Equal(before, IncidentReactionTime.GetIncidentReactionTime().ReactionTime);
         }
 
         /// <summary>Refusals of the command logics as the details form's buttons meet them: the button does not run.</summary>

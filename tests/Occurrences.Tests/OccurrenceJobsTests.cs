@@ -128,6 +128,24 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void O4_TileKeywordFindsTheWordInASummaryField()
+        {
+            ReportType type = MakeType("TQ");
+            UIElement field = UIElement.GetUIElement(ReportForm.GetReportForm(type.ReportFormID).ElementCollection[0].ID);
+            field.IsSummaryField = true;
+            field.Save();
+            Application.DoEvents();
+            Occurrence hit = NewSaved(type, "Oil spill");
+            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            ModuleHost.Host.MainForm.Show();
+            tile.ModuleButton.Expanded = true;
+            object host = Member(tile, "mHost");
+            ((OblaVo.Bacchus.Common.Windows.Controls.SearchFilter)Member(host, "KeywordSearchFilter")).Keywords = "Oil";
+            Command(host, CommandLogicID.SearchForOccurrences).ExecuteCommand();
+            Assert.Contains(hit.ID, Rows(Open<OccurrenceListForm>()));
+        }
+
+        [Fact]
         public void O4_AdvancedSearchIsSavedAsAViewThatLoadsRenamesAndDeletes()
         {
             ReportType type = MakeType("TK");
@@ -233,6 +251,23 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void O7_I7_EventsAndTemplatesMadeWhileWindowsAreOpenAreOfferedThere()
+        {
+            OccurrenceListForm list = OpenList();
+            var incidentForm = (OccurrenceIncidentDetailsForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName);
+            incidentForm.Show();
+            StandardEventTemplate standardEvent = StandardEventTemplate.NewStandardEventTemplate();
+            standardEvent.Name = "Event " + Guid.NewGuid().ToString("N");
+            standardEvent.Save();
+            var template = OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.OccurrenceIncidentTemplate.NewOccurrenceIncidentTemplate();
+            template.Name = "Template " + Guid.NewGuid().ToString("N");
+            template.Save();
+            Application.DoEvents();
+            Assert.Contains(standardEvent.Name, ((BarListItem)Member(list, "StandardEventsListItem")).Strings.Cast<string>());
+            Assert.Contains(template.Name, ((BarListItem)Member(incidentForm, "TemplatesListItem")).Strings.Cast<string>());
+        }
+
+        [Fact]
         public void O8_DeleteFromListRemovesAFreeOccurrenceAndKeepsOneInAnIncident()
         {
             ReportType type = MakeType("TH");
@@ -261,6 +296,25 @@ namespace Occurrences.Tests
             Occurrence stored = Occurrence.GetOccurrence(occurrence.ID);
             stored.LoadNotes();
             Assert.Contains(stored.Notes.Cast<OccurrenceNote>(), n => n.NoteText == "Called the site manager");
+        }
+
+        [Fact]
+        public void O9_NoteAddedFromListShowsOnTheNotesPage()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TN"), "note page");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            WhenModal<OblaVo.Bacchus.Common.Windows.Notes.EditNoteDialog>(d => { d.Response = "Cable taped down by ramp crew"; Ok(d); });
+            Command(list, CommandLogicID.Occurrence_AddNote).ExecuteCommand();
+            IList<string> shown = null;
+            WhenModal<OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties.OccurrencePropertiesDialog>(d =>
+            {
+                var grid = (DevExpress.XtraGrid.GridControl)d.Controls.Find("mNotesGrid", true).Single();
+                shown = ((IEnumerable<OccurrenceNote>)grid.DataSource).Select(n => n.NoteText).ToList();
+                d.Close();
+            });
+            Command(list, CommandLogicID.Occurrence_ViewProperties).ExecuteCommand();
+            Assert.Equal(new[] { "Cable taped down by ramp crew" }, shown);
         }
 
         [Theory]
