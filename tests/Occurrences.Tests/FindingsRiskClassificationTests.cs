@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using OblaVo.Bacchus.BusinessObjects.Incidents;
 using OblaVo.Bacchus.BusinessObjects.Occurrences;
 using OblaVo.Bacchus.BusinessObjects.Occurrences.Classification;
 using OblaVo.Bacchus.Common.Windows.Core;
@@ -345,12 +346,37 @@ namespace Occurrences.Tests
             Assert.Equal(0, OccurrenceIncident.GetOccurrenceIncident(incident.ID).Classifications.Count);
         }
 
-        /// <summary>Adds a non-conformance finding (a record of the non-conformance module) to the incident's stage.</summary>
+        /// <summary>Adds a finding of a stored non-conformance (a record of the non-conformance module) to the incident's stage.</summary>
         private static OccurrenceIncident AddNonConformance(OccurrenceIncident incident, int auditID)
         {
-            int id = new Random().Next(100000, 900000);
-            incident.Stages[0].Findings.AddNewOccurrenceIncidentNonConformance(new OblaVo.Bacchus.BusinessObjects.Common.ROIncident(id, "NC" + id, "frc nc", auditID));
+            NonConformance record = NewNonConformance(Unique("nc"));
+            incident.Stages[0].Findings.AddNewOccurrenceIncidentNonConformance(new OblaVo.Bacchus.BusinessObjects.Common.ROIncident(record.ID, record.Number, record.Title, auditID));
             return incident.Save();
+        }
+
+        private static NonConformance NewNonConformance(string title)
+        {
+            NonConformance record = NonConformance.NewNonConformance(null);
+            record.Title = title;
+            record.Save();
+            return record;
+        }
+
+        /// <summary>Checks what the non-conformance window shows, types the title and saves.</summary>
+        private static Action<Form> NcWindow(string shows, string title)
+        {
+            return dialog =>
+            {
+                Assert.Contains(shows, IncUi.Field<Label>(dialog, "mAboutLabel").Text);
+                IncUi.Field<TextBox>(dialog, "mTitleEdit").Text = title;
+                FrcModal.Ok(dialog);
+            };
+        }
+
+        /// <summary>The non-conformance findings of the first stage of the incident the form edits.</summary>
+        private static List<OccurrenceIncidentNonConformance> NcFindings(BaseDetailsForm form)
+        {
+            return ((OccurrenceIncident)form.DetailsFormController.BusinessObject).Stages[0].Findings.OfType<OccurrenceIncidentNonConformance>().ToList();
         }
 
         private static bool Enabled(object view, string commandField)
@@ -360,15 +386,59 @@ namespace Occurrences.Tests
         }
 
         [Fact]
-        public void F2_WithoutTheNonConformanceModuleOnlyObservationsCanBeAdded()
+        public void F2_F3_RaiseNonConformanceOnStandardFormThenOneBasedOnItAndOpenIt()
         {
             BaseDetailsForm form = OpenIncident(NewIncident().ID);
             IncidentFindingsView findings = View<IncidentFindingsView>(form);
-            Assert.True(Enabled(findings, "AddObservationFindingCommand"));
-            Assert.Equal(new[] { false, false, false, false },
-                new[] { "AddNCFindingStandardCommand", "AddNCFindingFromTemplateCommand", "AddNCFindingFromWizardCommand", "AssociateExistingNCCommand" }.Select(c => Enabled(findings, c)));
-            Assert.Equal(OblaVo.Bacchus.Windows.Occurrences.Strings.SNoPublishedTemplatesText, IncUi.Field<DevExpress.XtraBars.BarListItem>(findings, "mTemplateListItem").Strings.Cast<string>().Single());
-            Assert.Equal(OblaVo.Bacchus.Windows.Occurrences.Strings.SNoPublishedWizardsText, IncUi.Field<DevExpress.XtraBars.BarListItem>(findings, "mWizardListItem").Strings.Cast<string>().Single());
+            string title = Unique("seal worn");
+            FrcModal.Run(() => FrcModal.Click(findings, "mAddNCStandardItem"), NcWindow("Number: (new)", title));
+            NonConformance first = NonConformance.GetNonConformance(NcFindings(form).Single().NonConformanceID);
+            Assert.Equal(new[] { title, title }, new[] { first.Title, NcFindings(form)[0].Description });
+            FrcModal.Select(findings, "mFindingsView", row => true);
+            FrcModal.Run(() => FrcModal.Click(findings, "mNerwBasedOnItem"), NcWindow("Based on: " + first.Number, title + " again"));
+            Assert.True(form.DetailsFormController.SaveBusinessObject());
+            var saved = OccurrenceIncident.GetOccurrenceIncident(form.DetailsFormController.BusinessObject.ID).Stages[0].Findings.OfType<OccurrenceIncidentNonConformance>();
+            Assert.Equal(new[] { title, title + " again" }, saved.Select(f => NonConformance.GetNonConformance(f.NonConformanceID).Title));
+            FrcModal.Select(findings, "mFindingsView", row => row == NcFindings(form)[0]);
+            FrcModal.Click(findings, "mEditFindingItem");
+            Form window = Application.OpenForms.OfType<OblaVo.Bacchus.Windows.Incidents.IncidentDetailsForm>().Single();
+            mForms.Add(window);
+            Assert.Contains("Number: " + first.Number, IncUi.Field<Label>(window, "mAboutLabel").Text);
+        }
+
+        [Fact]
+        public void F2_AssociateExistingNonConformance()
+        {
+            NonConformance record = NewNonConformance(Unique("existing nc"));
+            BaseDetailsForm form = OpenIncident(NewIncident().ID);
+            IncidentFindingsView findings = View<IncidentFindingsView>(form);
+            FrcModal.Run(() => FrcModal.Click(findings, "mAssociateExistingItem"), dialog =>
+            {
+                var pick = (OblaVo.Bacchus.Common.Windows.Selection.SelectItemForm)dialog;
+                pick.SelectItems(pick.Items.Where(item => ((OblaVo.Bacchus.BusinessObjects.Common.ROIncident)item).ID == record.ID).ToList());
+                FrcModal.Ok(dialog);
+            });
+            Assert.Equal(new[] { record.Number, record.Title }, new[] { NcFindings(form).Single().NonConformanceNumber, NcFindings(form)[0].Description });
+        }
+
+        [Fact]
+        public void F2_RaiseNonConformanceFromStoredTemplateAndWizard()
+        {
+            IncidentTemplate template = IncidentTemplate.NewIncidentTemplate(Unique("template"), Unique("template title"));
+            var wizard = IncidentWizardsList.NewWizard(Unique("wizard"), "describe, contain, close");
+            BaseDetailsForm form = OpenIncident(NewIncident().ID);
+            IncidentFindingsView findings = View<IncidentFindingsView>(form);
+            var templates = IncUi.Field<DevExpress.XtraBars.BarListItem>(findings, "mTemplateListItem");
+            templates.ItemIndex = templates.Strings.IndexOf(template.Name);
+            FrcModal.Run(() => templates.PerformClick(), NcWindow("Template: " + template.Name, template.Details));
+            var wizards = IncUi.Field<DevExpress.XtraBars.BarListItem>(findings, "mWizardListItem");
+            wizards.ItemIndex = wizards.Strings.IndexOf(wizard.Name);
+            FrcModal.Run(() => wizards.PerformClick(), NcWindow("Wizard steps: describe, contain, close", "from wizard"));
+            Assert.Equal(new[] { template.Details, "from wizard" }, NcFindings(form).Select(f => f.Description));
+            // The wizard's record is opened after it.
+            Form window = Application.OpenForms.OfType<OblaVo.Bacchus.Windows.Incidents.IncidentDetailsForm>().Single(f => f.Visible);
+            mForms.Add(window);
+            Assert.Contains(NcFindings(form)[1].NonConformanceNumber, window.Text);
         }
 
         /// <summary>Answers OK to a prompt of the named type.</summary>
@@ -403,6 +473,7 @@ namespace Occurrences.Tests
             Assert.True(form.DetailsFormController.SaveBusinessObject());
             OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(incident.ID);
             Assert.Equal(new[] { 0, 0 }, new[] { saved.Stages[0].Findings.Count, saved.Classifications.Count });
+            Assert.Equal(deleteRecord, NonConformance.GetNonConformance(incident.Stages[0].Findings[0].ID) == null);
         }
 
         [Fact]

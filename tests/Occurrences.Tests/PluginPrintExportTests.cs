@@ -19,7 +19,6 @@ using OblaVo.Bacchus.Windows.Occurrences.Controllers;
 using OblaVo.QPulse.Windows.Extensibility.Interfaces;
 using Xunit;
 using Grid = DevExpress.XtraGrid.Views.Grid.GridView;
-using Nci = OblaVo.Bacchus.NewCommonInterfaces;
 
 namespace Occurrences.Tests
 {
@@ -188,25 +187,14 @@ namespace Occurrences.Tests
         [Fact]
         public void P1_NonConformanceFindingPrintHandsTheFindingToTheRenderer()
         {
-            FieldInfo legacy = typeof(ModuleInitialiser).GetField("mGetLegacyWindowDelegate", BindingFlags.Instance | BindingFlags.NonPublic);
-            object old = legacy.GetValue(ModuleInitialiser.Instance);
-            // The non-conformance module is present: the host finds its incident window.
-            legacy.SetValue(ModuleInitialiser.Instance, new Nci.GetWindowDelegate((key, data) => data is bool ? new Nci.WindowExistsResult { WindowExists = true } : null));
-            try
-            {
-                OccurrenceIncident incident = NewIncident(nc: true);
-                Form form = Open(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName, incident.ID);
-                Control findings = All(form).OfType<OblaVo.Bacchus.Windows.Occurrences.Views.IncidentFindingsView>().First();
-                Field<Grid>(findings, "mFindingsView").SelectRow(0);
-                Field<DevExpress.XtraBars.BarItem>(findings, "mPrintFindingItem").PerformClick();
-                var request = Reports.LastRequest;
-                Assert.Equal(new[] { incident.Stages[0].Findings[0].ID }, request.IDs);
-                Assert.Equal(new object[] { ReportAction.PrintUI, form.Text, 1, "Incident" }, new object[] { request.Action, request.Title, request.DataContext, request.ObjectName });
-            }
-            finally
-            {
-                legacy.SetValue(ModuleInitialiser.Instance, old);
-            }
+            OccurrenceIncident incident = NewIncident(nc: true);
+            Form form = Open(OccurrenceIncidentsModule.OccurrenceIncidentDetailsFormName, incident.ID);
+            Control findings = All(form).OfType<OblaVo.Bacchus.Windows.Occurrences.Views.IncidentFindingsView>().First();
+            Field<Grid>(findings, "mFindingsView").SelectRow(0);
+            Field<DevExpress.XtraBars.BarItem>(findings, "mPrintFindingItem").PerformClick();
+            var request = Reports.LastRequest;
+            Assert.Equal(new[] { ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceID }, request.IDs);
+            Assert.Equal(new object[] { ReportAction.PrintUI, form.Text, 1, "Incident" }, new object[] { request.Action, request.Title, request.DataContext, request.ObjectName });
         }
 
         /// <summary>Selects the incident in the register and presses File, Export: to file unasked, or (file null) through answer.</summary>

@@ -222,7 +222,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Common
 
         public override string ToString()
         {
-            return Number;
+            return Number + " - " + Details;
         }
     }
 }

@@ -872,6 +872,14 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             }
             mStages.NumberChildren();
             mRemovedOccurrences = mOccurrences.RemovedOccurrences();
+            // The non-conformance module deletes the records of findings deleted with them.
+            foreach (OccurrenceIncidentNonConformance finding in System.Linq.Enumerable.OfType<OccurrenceIncidentNonConformance>(mStages.GetDeletedFindingList()))
+            {
+                if (finding.DeleteNonConformanceRecord)
+                {
+                    Incidents.NonConformance.DeleteNonConformance(finding.NonConformanceID);
+                }
+            }
         }
 
         protected override void OnSaved()

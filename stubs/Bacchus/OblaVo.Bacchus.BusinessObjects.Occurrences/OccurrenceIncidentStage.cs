@@ -637,6 +637,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             get { return FindingNumber; }
         }
 
+        /// <summary>The kind of finding as the findings grid shows it (a non-conformance with its record's number).</summary>
+        public string Type
+        {
+            get
+            {
+                OccurrenceIncidentNonConformance nc = this as OccurrenceIncidentNonConformance;
+                return nc == null ? "Observation" : "Non-Conformance " + nc.NonConformanceNumber;
+            }
+        }
+
         /// <summary>"F1", "F2"... within the stage.</summary>
         public string FindingNumber
         {
@@ -699,6 +709,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         internal void Init(Common.ROIncident nonConformance)
         {
+            // The finding goes by its record's ID: the module prints, bases new records on and checks the
+            // deletion of non-conformances by the finding's ID.
+            mID = nonConformance.ID;
             mNonConformanceID = nonConformance.ID;
             mAuditID = nonConformance.AuditID;
             mNonConformanceNumber = nonConformance.Number;

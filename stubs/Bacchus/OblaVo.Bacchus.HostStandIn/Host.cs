@@ -13,8 +13,8 @@ namespace OblaVo.Bacchus.HostStandIn
     /// <summary>
     /// The host: loads plug-in modules (BeginInit, Initialise, EndInit, then PostInitialise), keeps the tiles
     /// they register and shows them in its main window, passes list updates and custom merges to the modules,
-    /// and offers the window and wizard lookups. There is no older (legacy) module: asked whether one of its
-    /// windows exists, the host answers no.
+    /// and offers the window and wizard lookups of the older (legacy) non-conformance module, a plain stand-in
+    /// (OblaVo.Bacchus.Windows.Incidents.NonConformanceModule).
     /// </summary>
     public class Host : IHost, ISharedDataListCache
     {
@@ -23,12 +23,10 @@ namespace OblaVo.Bacchus.HostStandIn
         private readonly TileMap mTiles = new TileMap();
         private readonly Dictionary<string, Type> mManagedListControllers = new Dictionary<string, Type>(StringComparer.Ordinal);
         private readonly HashSet<string> mSharedLists = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        private readonly System.ComponentModel.BindingList<object> mWizards = new System.ComponentModel.BindingList<object>();
 
         public Host()
         {
-            GetLegacyWindowDelegate = NoLegacyWindow;
-            GetWizardDelegate = dictionary => null;
+            OblaVo.Bacchus.Windows.Incidents.NonConformanceModule.Load(this);
             mMainForm = new HostMainForm(this);
         }
 
@@ -228,21 +226,16 @@ namespace OblaVo.Bacchus.HostStandIn
             return listName != null && mSharedLists.Contains(listName);
         }
 
-        /// <summary>The wizards the host offers; the stand-in has no wizard module, so it holds what is added.</summary>
+        /// <summary>The wizards the host offers (the stored ones).</summary>
         public System.ComponentModel.IBindingList Wizards
         {
-            get { return mWizards; }
+            get { return OblaVo.Bacchus.Windows.Incidents.NonConformanceModule.Wizards; }
         }
 
         /// <summary>The assemblies of the loaded modules.</summary>
         public IEnumerable<Assembly> PluginAssemblies
         {
             get { return mPlugins.Select(p => p.GetType().Assembly).Distinct(); }
-        }
-
-        private static ICommonDataForm NoLegacyWindow(string key, object additionalData)
-        {
-            return additionalData is bool ? new WindowExistsResult { WindowExists = false } : null;
         }
     }
 }
