@@ -641,12 +641,6 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         public abstract FindingType FindingType { get; }
 
-        /// <summary>The finding's type (the findings grids' Type column).</summary>
-        public FindingType Type
-        {
-            get { return FindingType; }
-        }
-
         /// <summary>
         /// The status of a non-conformance finding (the grids' Status column): open until its stage is closed;
         /// empty for an observation.
