@@ -438,6 +438,22 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void F3_StageRegisterOpensNonConformanceFinding()
+        {
+            OccurrenceIncident incident = AddNonConformance(NewIncident(), -1);
+            var list = (BaseListForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(list);
+            list.Show();
+            list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
+            ROIncidentStageInfo info = ROIncidentStageInfoList.GetROIncidentStageInfoList(null).Cast<ROIncidentStageInfo>().Single(i => i.ID == incident.Stages[0].ID);
+            IncUi.Field<OblaVo.Bacchus.Common.UI.BusinessObjectSelection>(list, "mStageRegisterFindingsSelection").Add(info.IncidentStageChildFindings[0]);
+            Assert.True(IncUi.Press(list, "mStageRegisterOpenFindingCommand"));
+            Form window = Application.OpenForms.OfType<OblaVo.Bacchus.Windows.Incidents.IncidentDetailsForm>().Single(f => f.Visible);
+            mForms.Add(window);
+            Assert.Contains("Number: " + ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceNumber, IncUi.Field<Label>(window, "mAboutLabel").Text);
+        }
+
+        [Fact]
         public void F2_RaiseNonConformanceFromStoredTemplateAndWizard()
         {
             IncidentTemplate template = IncidentTemplate.NewIncidentTemplate(Unique("template"), Unique("template title"));
