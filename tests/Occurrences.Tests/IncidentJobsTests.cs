@@ -422,6 +422,34 @@ namespace Occurrences.Tests
             Assert.Contains(OccurrenceIncident.GetOccurrenceIncident(target.ID).Occurrences.Cast<Occurrence>(), o => o.ID == incident.Occurrences[0].ID);
         }
 
+        /// <summary>Transfer from the register's nested occurrences: both incidents' nested grids show the move at once.</summary>
+        [Fact]
+        public void I9_TransferFromTheRegisterShowsInBothIncidentsNestedOccurrences()
+        {
+            OccurrenceIncident incident = SavedIncident(2), target = SavedIncident();
+            var form = (Form)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(form);
+            form.Show();
+            Rows((IncidentListFormController)IncUi.Field<object>(form, "mListFormController"));
+            var view = IncUi.Find<IncidentListView>(form);
+            var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "mIncidentsGridView");
+            var nested = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "mOccurrencesGridView");
+            Func<int, int> rowOf = id => Enumerable.Range(0, grid.DataRowCount).First(h => ((OccurrenceIncident)grid.GetRow(h)).ID == id);
+            grid.FocusedRowHandle = rowOf(incident.ID);
+            int moved = Enumerable.Range(0, nested.DataRowCount).First(h => !((OccurrenceProxy)nested.GetRow(h)).Occurrence.IsMain);
+            nested.FocusedRowHandle = moved;
+            nested.SelectRow(moved);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "TransferOccurrence")), d =>
+            {
+                var select = (OblaVo.Bacchus.Common.Windows.Selection.SelectItemForm)d;
+                select.SelectItems(select.Items.Where(i => (int)i.GetType().GetProperty("ID").GetValue(i, null) == target.ID).ToList());
+                IncUi.Button(d, DialogResult.OK);
+            });
+            Assert.Equal(1, nested.DataRowCount);
+            grid.FocusedRowHandle = rowOf(target.ID);
+            Assert.Equal(2, nested.DataRowCount);
+        }
+
         [Fact]
         public void I11_ReactionTimeSaved()
         {

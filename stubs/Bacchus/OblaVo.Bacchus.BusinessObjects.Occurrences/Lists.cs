@@ -228,12 +228,23 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
         }
 
-        /// <summary>Follows the store: the changed incident is fetched again.</summary>
+        /// <summary>Follows the store: the changed incident is fetched again, and so are the incidents that held or now hold a changed occurrence (a transfer).</summary>
         protected override void StoreChanged(string table, int id)
         {
             if (table == "OccurrenceIncident")
             {
                 Refresh(id, OccurrenceIncident.FetchStored(id), true);
+            }
+            else if (table == "Occurrence")
+            {
+                Occurrence stored = Occurrence.FetchStored(id);
+                foreach (OccurrenceIncident row in new List<OccurrenceIncident>(this))
+                {
+                    if (row.Occurrences.ItemByID(id) != null || (stored != null && stored.IncidentID == row.ID))
+                    {
+                        Refresh(row.ID, OccurrenceIncident.FetchStored(row.ID), false);
+                    }
+                }
             }
         }
 

@@ -332,6 +332,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int i = GetVisibleIndex(rowHandle);
             if (i >= 0 && i < mGrid.RowCount) mGrid.InvalidateRow(i);
+            // The focused row's details are read again: a replaced row has child lists of its own.
+            if (rowHandle == FocusedRowHandle) UpdateDetails();
         }
 
         public override void Invalidate() { mGrid.Invalidate(); }
