@@ -422,6 +422,29 @@ namespace Occurrences.Tests
             Assert.Contains(OccurrenceIncident.GetOccurrenceIncident(target.ID).Occurrences.Cast<Occurrence>(), o => o.ID == incident.Occurrences[0].ID);
         }
 
+        /// <summary>A template of two stages applied to an open incident: each stage panel shows its own stage and action before the save.</summary>
+        [Fact]
+        public void I7_TemplateOfTwoStagesShowsEachStageInItsOwnPanel()
+        {
+            var template = OblaVo.Bacchus.BusinessObjects.Occurrences.Templates.OccurrenceIncidentTemplate.NewOccurrenceIncidentTemplate();
+            template.Name = Unique("template");
+            var expected = new List<string>();
+            foreach (string action in new[] { "first action", "second action" })
+            {
+                var stage = template.Stages.AddNewOccurrenceIncidentTemplateStage();
+                stage.StageTypeID = SavedStageType().ID;
+                stage.Actions.AddNewOccurrenceIncidentTemplateAction().Description = action;
+                expected.Add(stage.StageTypeID + ":" + action);
+            }
+            template = template.Save();
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            var list = IncUi.Field<DevExpress.XtraBars.BarListItem>(form, "mTemplatesListItem");
+            list.ItemIndex = list.Strings.IndexOf(template.Name);
+            IncUi.Run(() => list.PerformClick(), d => IncUi.Button(d, DialogResult.OK));
+            var panels = IncUi.Field<System.Collections.ObjectModel.Collection<IncidentStageViewController>>(IncUi.Field<IncidentsViewController>(form.DetailsFormController, "mIncidentsController"), "mStageControllers");
+            Assert.Equal(expected, panels.Select(c => c.Stage.StageTypeID + ":" + c.Stage.Actions.Cast<OccurrenceIncidentAction>().Single().Description));
+        }
+
         /// <summary>Transfer from the register's nested occurrences: both incidents' nested grids show the move at once.</summary>
         [Fact]
         public void I9_TransferFromTheRegisterShowsInBothIncidentsNestedOccurrences()

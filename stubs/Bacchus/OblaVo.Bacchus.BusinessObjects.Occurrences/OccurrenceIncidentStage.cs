@@ -422,6 +422,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             {
                 incident.StageWorkflows.AddForStage(item, mInsertPosition);
             }
+            // A new stage has an ID of its own until saved, so its workflow item (StageID) finds it and no other new stage.
+            if (item.ID <= 0)
+            {
+                ((IStoreItem)item).StoreID = Math.Min(-1, (System.Linq.Enumerable.Min(this, s => (int?)s.ID) ?? 0) - 1);
+            }
             base.InsertItem(index, item);
         }
 
