@@ -107,6 +107,31 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void DesNewFieldWithATakenNameStaysOpenShowingWhy()
+        {
+            string name = DesNewField("DesTaken" + sKey).FieldName, error = null;
+            DialogResult result = DialogResult.Cancel;
+            using (var admin = new DesAdmin(AdministrationConsole.FieldManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                dialogs.Answer(f =>
+                {
+                    DesDialogs.Enter(DesDialogs.Get(f, "mFieldNameTextEdit"), name);
+                    DesDialogs.Ok(f);
+                    result = f.DialogResult;
+                    error = ((ErrorProvider)DesDialogs.Get(f, "mErrorProvider")).GetError((Control)DesDialogs.Get(f, "mFieldNameTextEdit"));
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+                dialogs.Answer(DesDialogs.Ok); // the new-field save warning
+                admin.Execute("mNewFieldCommand");
+                dialogs.AssertAllAnswered();
+            }
+            Assert.Equal(DialogResult.None, result);
+            Assert.Equal("Another field already has this name.", error);
+        }
+
+        [Fact]
         public void DesEditingASavedFieldShowsAndKeepsItsLabel()
         {
             UIElement field = DesNewField("DesLabel" + sKey);

@@ -389,6 +389,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         #endregion
 
+        /// <summary>An invalid field is handed back unsaved, with its broken rules, for the field editor to show.</summary>
+        public override UIElement Save()
+        {
+            return IsValid || IsDeleted ? base.Save() : this;
+        }
+
         protected override void OnSaving()
         {
             if (mListDefinition != null && (mListDefinition.IsNew || mListDefinition.IsDirty) && mListDefinition.IsValid)
