@@ -135,6 +135,23 @@ namespace Occurrences.Tests
             }
         }
 
+        [Fact]
+        public void AdmNumberSequencesArriveOnTheWindowsThread()
+        {
+            using (Form window = ModuleHost.Host.MainForm.Administration.Open(AdministrationConsole.NumberSequences))
+            {
+                var controller = (OccurrenceNumberSequencesViewController)ModuleHost.Host.MainForm.Administration.LastController;
+                var threads = new List<int>();
+                ((OccurrenceNumberSequencesList)controller.Data).DataLoaded += delegate { threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId); };
+                for (int i = 0; i < 100 && threads.Count == 0; i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads);
+            }
+        }
+
         /// <summary>N1: an occurrence type added to the managed list and edited in EditOccurrenceTypeDialog.</summary>
         private static ReportType NewOccurrenceType(int sequenceID, bool options)
         {

@@ -237,29 +237,45 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
             return FindByID(id);
         }
 
-        /// <summary>Fetches in the background: the page goes to pageReceived, then complete is called.</summary>
+        /// <summary>
+        /// Fetches in the background; the page goes to pageReceived, then complete is called, both on the caller's
+        /// thread (through its synchronisation context, as the framework's UI agents deliver), so that no pool
+        /// thread works the caller's window.
+        /// </summary>
         protected static IAsyncResult BeginPage(Condition condition, NumberSequencesPageHandler pageReceived, AsyncCallback complete, object state)
         {
             PageResult result = new PageResult(state);
+            SynchronizationContext caller = SynchronizationContext.Current ?? new SynchronizationContext();
             ThreadPool.QueueUserWorkItem(delegate
             {
+                T page = null;
                 try
                 {
-                    T page = Fetch(condition);
-                    if (pageReceived != null)
-                    {
-                        pageReceived(page);
-                    }
+                    page = Fetch(condition);
                 }
                 catch (Exception ex)
                 {
                     result.Error = ex;
                 }
-                result.Complete();
-                if (complete != null)
+                caller.Post(delegate
                 {
-                    complete(result);
-                }
+                    try
+                    {
+                        if (page != null && pageReceived != null)
+                        {
+                            pageReceived(page);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        result.Error = ex;
+                    }
+                    result.Complete();
+                    if (complete != null)
+                    {
+                        complete(result);
+                    }
+                }, null);
             });
             return result;
         }
