@@ -63,18 +63,24 @@ namespace Occurrences.Tests
         public void ExitClosesOpenWindowsWithTheEditorsOfTheirMenus()
         {
             Host moduleHost = ModuleHost.Host;
+            moduleHost.MainForm.Show(); // as other tests leave it: open, hidden
+            moduleHost.MainForm.Hide();
             Form list = (Form)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
             list.Show();
             Application.DoEvents();
             List<Control> hosted = list.Controls.OfType<Control>().SelectMany(Descendants).OfType<ToolStrip>()
                 .SelectMany(s => HostedControls(s.Items)).ToList();
             Assert.NotEmpty(hosted);
+            FormClosingEventHandler keep = (s, e) => e.Cancel = true; // the tests' shared host window stays open
+            moduleHost.MainForm.FormClosing += keep;
             using (HostMainForm host = new HostMainForm(moduleHost))
             {
                 host.Show();
                 host.Close();
             }
+            moduleHost.MainForm.FormClosing -= keep;
             Assert.True(list.IsDisposed);
+            Assert.False(moduleHost.MainForm.IsDisposed);
             Assert.All(hosted, c => Assert.True(c.IsDisposed, c.GetType().Name));
         }
 
