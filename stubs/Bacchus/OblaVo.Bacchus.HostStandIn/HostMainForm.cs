@@ -116,15 +116,14 @@ namespace OblaVo.Bacchus.HostStandIn
 
         /// <summary>
         /// Closing the host window (File > Exit) first closes the other open windows, newest first, as the host
-        /// does on exit; one that stays open (its user cancelled) keeps the host open. Another host window
-        /// (the tests make one beside the shared host's) is not one of them.
+        /// does on exit; one that stays open (its user cancelled) keeps the host open.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             List<Form> open = new List<Form>();
             foreach (Form form in Application.OpenForms)
             {
-                if (!(form is HostMainForm))
+                if (form != this)
                 {
                     open.Add(form);
                 }
