@@ -324,6 +324,32 @@ namespace Occurrences.Tests
             Assert.Equal(new[] { 10m, 5.5m }, saved.Costs.Select(c => c.Cost).ToArray());
             Assert.Equal(15.5m, saved.TotalCost);
         }
+        [Fact]
+        public void I6_CostTypedInTheCellIsKeptWhenFocusLeaves()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "ViewProperties")), d =>
+            {
+                var costs = IncUi.All(d).OfType<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsPage>().Single();
+                ((TabControl)costs.Parent.Parent).SelectedTab = (TabPage)costs.Parent;
+                var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(costs, "mCostsGridView");
+                IncUi.Field<Button>(costs, "mAddSimpleButton").PerformClick();
+                grid.FocusedColumn = grid.Columns["Cost"];
+                grid.ShowEditor();
+                TextBox box = IncUi.Find<TextBox>(grid.ActiveEditor);
+                box.SelectAll();
+                foreach (string key in new[] { "2", "5", "0" })
+                {
+                    box.SelectedText = key;
+                }
+                Button recalculate = IncUi.Field<Button>(costs, "mRecalculateTotalCostButton");
+                recalculate.Focus();
+                recalculate.PerformClick();
+                Assert.Equal(250m, ((OccurrenceIncident)costs.Data).TotalCost);
+                IncUi.Button(d, DialogResult.Cancel);
+            });
+        }
+
             private static OccurrenceIncidentStageType SavedStageType()
         {
             OccurrenceIncidentStageType type = OccurrenceIncidentStageType.NewOccurrenceIncidentStageType();

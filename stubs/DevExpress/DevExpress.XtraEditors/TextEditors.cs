@@ -805,6 +805,7 @@ namespace DevExpress.XtraEditors
     public class SpinEdit : BaseEdit
     {
         private readonly NumericUpDown mSpin;
+        private bool mFromBox;
 
         public SpinEdit()
         {
@@ -823,7 +824,15 @@ namespace DevExpress.XtraEditors
                 decimal d;
                 if (!IsUpdatingInner && decimal.TryParse(mSpin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out d) && d != Value && d == Properties.Clamp(d))
                 {
-                    SetEditValue(d, true);
+                    mFromBox = true;
+                    try
+                    {
+                        SetEditValue(d, true);
+                    }
+                    finally
+                    {
+                        mFromBox = false;
+                    }
                 }
             };
             Size = new Size(100, 20);
@@ -891,6 +900,11 @@ namespace DevExpress.XtraEditors
 
         protected override void UpdateInner()
         {
+            // Text being typed is left as typed (the box takes the value when the person leaves it).
+            if (mFromBox)
+            {
+                return;
+            }
             decimal v = Value;
             v = Math.Min(Math.Max(v, mSpin.Minimum), mSpin.Maximum);
             if (mSpin.Value != v) mSpin.Value = v;

@@ -946,8 +946,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (editor == null) return;
             PopupBaseEdit popup = editor as PopupBaseEdit;
             if (popup != null && popup.IsPopupOpen) return;
-            if (editor.ContainsFocus) return;
-            CloseEditor();
+            // The editor's own Leave means focus leaves it: Mono raises Leave before focus moves, so the value is
+            // posted now and the editor removed once focus has moved on (removing it now would lose the focus).
+            if (sender != editor && editor.ContainsFocus) return;
+            if (PostEditor()) mGrid.BeginInvoke((MethodInvoker)delegate { if (ActiveEditor == editor) HideEditor(); });
         }
 
         public override bool PostEditor()
