@@ -325,6 +325,22 @@ namespace Occurrences.Tests
             Assert.Equal(15.5m, saved.TotalCost);
         }
         [Fact]
+        public void I6_PropertiesDialogShowsItsButtonsBesideThePages()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "ViewProperties")), d =>
+            {
+                var pages = IncUi.Field<OblaVo.Bacchus.Common.Windows.PropertyPages.PropertyPagesControl>(d, "mPropertiesPages");
+                Assert.False(pages.Bounds.IntersectsWith(IncUi.Field<Button>(d, "mOkButton").Parent.Bounds));
+                var attachments = pages.Pages.OfType<OblaVo.Bacchus.Common.Windows.PropertyPages.AttachmentsPropertyPage>().Single();
+                pages.SelectedTab = (TabPage)attachments.Parent;
+                Application.DoEvents();
+                Assert.True(attachments.ClientRectangle.Contains(IncUi.Field<Button>(attachments, "mAddButton").Bounds));
+                IncUi.Button(d, DialogResult.Cancel);
+            });
+        }
+
+        [Fact]
         public void I6_CostTypedInTheCellIsKeptWhenFocusLeaves()
         {
             BaseDetailsForm form = Open(SavedIncident().ID);

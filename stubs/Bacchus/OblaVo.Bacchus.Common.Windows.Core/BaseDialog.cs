@@ -86,7 +86,7 @@ namespace OblaVo.Bacchus.Common.Windows.Core
 
             mButtonPanel.Name = "mButtonPanel";
             mButtonPanel.Bounds = new System.Drawing.Rectangle(0, ClientSize.Height - 47, ClientSize.Width, 47);
-            mButtonPanel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            mButtonPanel.Dock = DockStyle.Bottom;
             mButtonPanel.Controls.Add(mOkButton);
             mButtonPanel.Controls.Add(mCancelButton);
             mButtonPanel.Controls.Add(mApplyButton);

@@ -27,6 +27,7 @@ namespace OblaVo.Bacchus.Common.Windows.PropertyPages
             : base("Attachments", "ICS_C_025_Attachments_Page", Resources.CommonResources.ResourceManager)
         {
             Name = "Attachments";
+            Size = new Size(564, 316);
             mCanEdit = canEdit;
             mModuleKey = moduleKey;
             mAttachmentsList = new ListView { Name = "mAttachmentsList", View = View.Details, FullRowSelect = true, HideSelection = false, Location = new Point(8, 8), Size = new Size(460, 300), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
