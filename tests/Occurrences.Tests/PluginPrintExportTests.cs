@@ -128,6 +128,35 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void I5_RegisterSelectsTheFocusedRowOnArrivalAndADoubleClickOpensTheIncident()
+        {
+            OccurrenceIncident incident = NewIncident();
+            Form form;
+            Grid grid = ((BaseListView)((BaseListViewController)OpenRegister(out form)).View).MainView;
+            Assert.Equal(new[] { grid.FocusedRowHandle }, grid.GetSelectedRows());
+            int handle = Enumerable.Range(0, grid.DataRowCount).Single(h => ((OccurrenceIncident)grid.GetRow(h)).ID == incident.ID);
+            grid.FocusedRowHandle = handle;
+            DataGridView cells = All(grid.GridControl).OfType<DataGridView>().First();
+            System.Drawing.Rectangle cell = cells.GetCellDisplayRectangle(cells.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, grid.GetVisibleIndex(handle), false);
+            Cursor.Position = cells.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            typeof(DevExpress.XtraGrid.Views.Base.BaseView).GetMethod("RaiseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+            Form opened = Application.OpenForms.OfType<OccurrenceIncidentDetailsForm>().SingleOrDefault(f => f.Text.Contains(incident.Number));
+            Assert.NotNull(opened);
+            mForms.Add(opened);
+        }
+
+        [Fact]
+        public void I5_RegisterCountsAnIncidentSavedWhileItIsOpen()
+        {
+            Form form;
+            int before = OpenRegister(out form).RecordCount;
+            NewIncident();
+            Application.DoEvents();
+            Assert.Equal((before + 1) + " record(s)", Field<DevExpress.XtraBars.BarItem>(form, "mFetchStatusItem").Caption);
+        }
+
+        [Fact]
         public void X1_PluginInThePluginFolderIsShownInTheIncidentFormAndStoresItsData()
         {
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugins"), copy = Path.Combine(folder, "PpePlugin.dll");

@@ -497,6 +497,13 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
                     selection.EndUpdate();
                 }
             }
+            // A record joined or left the list shown (saved or removed elsewhere): the form counts the rows again.
+            Control shown = View;
+            EventHandler complete = DataFetchComplete;
+            if ((e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset) && complete != null && shown != null && shown.IsHandleCreated && !shown.IsDisposed)
+            {
+                complete(this, EventArgs.Empty);
+            }
         }
 
         /// <summary>Stops the view from following the list while it changes.</summary>
@@ -753,9 +760,11 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             }
         }
 
+        /// <summary>A row of one of the grid views was double-clicked: opens the records as that view says (nested or not, its tag).</summary>
         private void GridController_GridDoubleClicked(object sender, DoubleClickEventArgs e)
         {
-            RaiseGridDoubleClicked(e);
+            IGridView view = ((GridViewController)sender).GridView;
+            OpenRecords(view.IsDetailView, view.Tag);
         }
 
         private void RaiseGridDoubleClicked(DoubleClickEventArgs e)
