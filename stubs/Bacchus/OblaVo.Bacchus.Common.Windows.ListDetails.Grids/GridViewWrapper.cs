@@ -307,10 +307,8 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails.Grids
 
         private void View_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            if (mGridView.GetSelectedRows().Length == 0)
-            {
-                TransferSelection();
-            }
+            // The view selects the row it focuses when nothing else is selected (the first row when the data arrives).
+            TransferSelection();
         }
 
         private void View_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)

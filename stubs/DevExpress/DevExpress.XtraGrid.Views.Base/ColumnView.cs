@@ -192,15 +192,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 newFocus = oldFocus >= 0 ? Math.Min(oldFocus, mHandles.Count - 1) : (mGroups.Count > 0 && mVisibleRows.Count > 0 ? mVisibleRows[0] : 0);
             }
             mFocusedRowHandle = newFocus;
-            // With no row kept selected the focused row is selected (the first row when the data arrives), and said so.
-            bool focusedSelected = mSelected.Count == 0 && newFocus >= 0;
-            if (focusedSelected) mSelected.Add(newFocus);
+            // With no row kept selected the focused row is selected (the first row when the data arrives); the focus change tells it.
+            if (mSelected.Count == 0 && newFocus >= 0) mSelected.Add(newFocus);
             OnDataRebuilt();
             if (oldFocus != newFocus || !ReferenceEquals(focusedRow, GetRow(newFocus)))
             {
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(oldFocus, newFocus));
             }
-            if (focusedSelected) RaiseSelectionChanged(CollectionChangeAction.Refresh, newFocus);
         }
 
         /// <summary>Creates a visible column for each property of the rows.</summary>
