@@ -151,6 +151,23 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void DesArchivedFieldLeavesTheGridSelection()
+        {
+            UIElement field = DesNewField("DesLeaves" + sKey);
+            DesNewField("DesLeaves2" + sKey);
+            using (var admin = new DesAdmin(AdministrationConsole.FieldManagement))
+            {
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)DesDialogs.Get(admin.View, "mFieldView");
+                int handle = grid.GetRowHandle(admin.Controller.Data.Cast<UIElement>().ToList().FindIndex(e => e.ID == field.ID));
+                grid.FocusedRowHandle = handle == 0 ? 1 : 0;
+                grid.FocusedRowHandle = handle;
+                admin.Execute("mArchiveReinstateCommand");
+                // The row left the grid, so the next command does not act on it.
+                Assert.DoesNotContain(((BaseListView)admin.View).Selection.Cast<object>(), o => o is UIElement && ((UIElement)o).ID == field.ID);
+            }
+        }
+
+        [Fact]
         public void DesDeleteRemovesAnUnusedField()
         {
             UIElement field = DesNewField("DesDelete" + sKey);

@@ -48,6 +48,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private string mActiveFilterString = string.Empty;
         private bool mActiveFilterEnabled = true;
         private int mSelectionLock;
+        private List<object> mReportedRows = new List<object>();
         private bool mAutoExpandAllGroups;
         private bool mDataSourceSet;
 
@@ -151,6 +152,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (handle >= 0 && (e.PropertyDescriptor == null || !IsSortedOrFilteredBy(e.PropertyDescriptor.Name)))
                 {
                     RefreshRow(handle);
+                    ReportLostSelection();
                     return;
                 }
             }
@@ -198,6 +200,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(oldFocus, newFocus));
             }
+            ReportLostSelection();
         }
 
         /// <summary>Creates a visible column for each property of the rows.</summary>
@@ -864,9 +867,24 @@ namespace DevExpress.XtraGrid.Views.Base
             RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
         }
 
+        private List<object> SelectedRowObjects()
+        {
+            List<object> rows = new List<object>();
+            foreach (int h in mSelected) { object r = GetRow(h); if (r != null) rows.Add(r); }
+            return rows;
+        }
+
+        /// <summary>Raises SelectionChanged when a row last reported selected is no longer selected (removed, or replaced by another object).</summary>
+        private void ReportLostSelection()
+        {
+            List<object> now = SelectedRowObjects();
+            if (mReportedRows.Exists(r => !now.Exists(n => ReferenceEquals(n, r)))) RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
+        }
+
         private void RaiseSelectionChanged(CollectionChangeAction action, int rowHandle)
         {
             if (mSelectionLock > 0) return;
+            mReportedRows = SelectedRowObjects();
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, rowHandle));
         }
 
