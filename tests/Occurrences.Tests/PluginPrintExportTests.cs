@@ -136,9 +136,7 @@ namespace Occurrences.Tests
             Assert.Equal(new[] { grid.FocusedRowHandle }, grid.GetSelectedRows());
             int handle = Enumerable.Range(0, grid.DataRowCount).Single(h => ((OccurrenceIncident)grid.GetRow(h)).ID == incident.ID);
             grid.FocusedRowHandle = handle;
-            DataGridView cells = All(grid.GridControl).OfType<DataGridView>().First();
-            System.Drawing.Rectangle cell = cells.GetCellDisplayRectangle(cells.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, grid.GetVisibleIndex(handle), false);
-            Cursor.Position = cells.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            Cursor.Position = System.Drawing.Point.Empty; // above the grid: the focused row is the one double-clicked
             typeof(DevExpress.XtraGrid.Views.Base.BaseView).GetMethod("RaiseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
             Application.DoEvents();
             Form opened = Application.OpenForms.OfType<OccurrenceIncidentDetailsForm>().SingleOrDefault(f => f.Text.Contains(incident.Number));
