@@ -246,31 +246,21 @@ namespace Occurrences.Tests
             IncUi.Field<DevExpress.XtraEditors.MemoEdit>(view, "mDescriptionEdit").EditValue = "stg details";
             view.ValidateChildren();
             string typeName = Unique("quick");
-            // The new name typed into a stage-type box goes to the box's quick-add controller.
-            using (var box = new OblaVo.XtraControls.TreeViewLookupEdit())
+            // The new name typed into Edit Stage Type's box is quick-added with its tabs and chosen.
+            StgUi.Run(() => Assert.True(IncUi.Press(view, "EditStageCommand")), dialog => dialog.BeginInvoke((Action)(() =>
             {
-                form.Controls.Add(box);
-                var quickAdd = new OblaVo.Bacchus.Windows.Occurrences.QuickAdd.IncidentStageTypeLookupEditController(box);
-                var typed = new DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs(typeName);
-                StgUi.Run(() => Assert.True((bool)quickAdd.GetType().GetMethod("AddNewItem", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(quickAdd, new object[] { "OccurrenceIncidentStageType", typed })), dialog =>
-                {
-                    IncUi.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "mFindingsCheck").Checked = false;
-                    IncUi.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "mAttachmentsCheck").Checked = false;
-                    IncUi.Button(dialog, DialogResult.OK);
-                });
-                Assert.True(typed.Handled);
-            }
+                IncUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(dialog, "mStageTypeEdit").Text = typeName;
+                IncUi.Shot("S2-type-added");
+                IncUi.Button(dialog, DialogResult.OK);
+            })), quickAdd =>
+            {
+                IncUi.Field<DevExpress.XtraEditors.CheckEdit>(quickAdd, "mFindingsCheck").Checked = false;
+                IncUi.Field<DevExpress.XtraEditors.CheckEdit>(quickAdd, "mAttachmentsCheck").Checked = false;
+                IncUi.Button(quickAdd, DialogResult.OK);
+            });
             ROOccurrenceIncidentStageType added = OccurrenceIncidentStageTypeLookupList.GetOccurrenceIncidentStageTypeLookupList()
                 .Cast<ROOccurrenceIncidentStageType>().Single(t => t.Name == typeName);
             Assert.Equal(StageDisplayOptions.Actions | StageDisplayOptions.TeamMembers, added.StageDisplayOptions);
-            StgUi.Run(() => Assert.True(IncUi.Press(view, "EditStageCommand")), dialog =>
-            {
-                IncUi.Field<OblaVo.XtraControls.TreeViewLookupEdit>(dialog, "mStageTypeEdit").EditValue = added.ID;
-                dialog.ValidateChildren();
-                IncUi.Shot("S2-type-picked");
-                IncUi.Button(dialog, DialogResult.OK);
-            });
             Assert.True(IncUi.Press(form, "Save"));
             OccurrenceIncidentStage saved = SavedStage(incident);
             Assert.Equal(added.ID, saved.StageTypeID);

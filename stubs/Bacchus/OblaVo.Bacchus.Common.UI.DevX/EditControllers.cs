@@ -43,7 +43,9 @@ namespace OblaVo.Bacchus.Common.UI.DevX
 
         private void Lookup_ProcessNewValue(object sender, DevExpress.XtraEditors.Controls.ProcessNewValueEventArgs e)
         {
-            string typeName = !string.IsNullOrEmpty(ListKey) ? ListKey : ControlName;
+            // Without a ListKey the type is named by the cached list the lookup is bound to.
+            string typeName = !string.IsNullOrEmpty(ListKey) ? ListKey
+                : OblaVo.Bacchus.Core.Components.LookupListCache.Instance.GetListName(((LookUpEditBase)mControl).Properties.DataSource) ?? ControlName;
             if (AddNewItem(typeName, e))
             {
                 e.Handled = true;

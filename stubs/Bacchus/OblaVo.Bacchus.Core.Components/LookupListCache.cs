@@ -82,6 +82,22 @@ namespace OblaVo.Bacchus.Core.Components
             return fetched;
         }
 
+        /// <summary>The name a list is cached under (the list a lookup shows names its item type), or null.</summary>
+        public string GetListName(object list)
+        {
+            lock (mLists)
+            {
+                foreach (KeyValuePair<string, ICachableLookupList> pair in mLists)
+                {
+                    if (ReferenceEquals(pair.Value, list))
+                    {
+                        return pair.Key;
+                    }
+                }
+            }
+            return null;
+        }
+
         public bool ContainsList(string listName)
         {
             lock (mLists)
