@@ -259,6 +259,44 @@ namespace Occurrences.Tests
             Assert.Equal("REG-7", saved.RegulatorNumber);
         }
 
+        /// <summary>I3: Type offers the active occurrence types and Priority the priorities kept in Administration > Managed lists.</summary>
+        [Fact]
+        public void I3_TypeAndPriorityArePickedFromTheListsTheAdministrationKeeps()
+        {
+            string priority = Unique("priority");
+            EventHandler idle = null;
+            idle = delegate
+            {
+                var window = Application.OpenForms.OfType<OblaVo.Bacchus.Common.Windows.ManagedLists.ManagedListForm>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (window != null)
+                {
+                    Application.Idle -= idle;
+                    IncUi.Field<OblaVo.Bacchus.Common.Windows.ManagedLists.ManagedListController>(window, "mController").QuickAdd(priority, -1);
+                    window.Close();
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                ModuleHost.Host.MainForm.Administration.ManageList(OblaVo.Bacchus.CommonTypes.ListFactory.Instance.GetManagedListDescriptorByKey("OccurrenceIncidentPriority"));
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            int typeID = sReportType.Value.ID;
+            BaseDetailsForm form = Open();
+            var priorityEdit = (DevExpress.XtraEditors.LookUpEdit)Editor(form, "mPriorityLookupEdit");
+            int priorityID = (int)priorityEdit.Properties.GetRowKey(priorityEdit.Properties.GetDataSourceRowByDisplayValue(priority));
+            AdmLaunchpadTests.Pick((DevExpress.XtraEditors.LookUpEdit)Editor(form, "mTypeLookupEdit"), typeID);
+            AdmLaunchpadTests.Pick(priorityEdit, priorityID);
+            Editor(form, "mTitleEdit").EditValue = Unique("picked");
+            Assert.True(IncUi.Press(form, "Save"));
+            OccurrenceIncident saved = OccurrenceIncident.GetOccurrenceIncident(Edited(form).ID);
+            Assert.Equal(typeID, saved.ReportTypeID);
+            Assert.Equal(priorityID, saved.PriorityID);
+        }
+
         [Fact]
         public void I4_CloseThenReopenWithReasonNote()
         {

@@ -69,6 +69,21 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
     }
 
+    /// <summary>The incident priorities (managed list).</summary>
+    [Serializable]
+    public class OccurrenceIncidentPrioritiesList : StoredItemsList<OccurrenceIncidentPrioritiesList, OccurrenceIncidentPriority>
+    {
+        public static OccurrenceIncidentPrioritiesList GetOccurrenceIncidentPrioritiesList()
+        {
+            return FetchList();
+        }
+
+        protected override OccurrenceIncidentPriority CreateItem()
+        {
+            return OccurrenceIncidentPriority.NewOccurrenceIncidentPriority();
+        }
+    }
+
     /// <summary>The incident cost categories (managed list).</summary>
     [Serializable]
     public class IncidentCostCategoriesList : StoredItemsList<IncidentCostCategoriesList, IncidentCostCategory>

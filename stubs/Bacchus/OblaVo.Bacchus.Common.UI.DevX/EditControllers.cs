@@ -202,6 +202,11 @@ namespace OblaVo.Bacchus.Common.UI.DevX
             LookUpEditBase lookup = mControl as LookUpEditBase;
             if (lookup != null)
             {
+                // A lookup the module bound to its list itself (XtraEditorUtils) keeps that list.
+                if (mList == null)
+                {
+                    return;
+                }
                 lookup.Properties.ValueMember = mValueMember;
                 lookup.Properties.DisplayMember = mDisplayMember;
                 lookup.Properties.DataSource = mList;

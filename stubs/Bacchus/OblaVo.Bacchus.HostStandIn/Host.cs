@@ -87,6 +87,8 @@ namespace OblaVo.Bacchus.HostStandIn
                 typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.ReportTypesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.OCCURRENCES, true, "ReportType");
             ListFactory.Instance.Register("Incident stage types", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentStageType),
                 typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentStageTypesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "OccurrenceIncidentStageType");
+            ListFactory.Instance.Register("Incident priorities", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentPriority),
+                typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentPrioritiesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "OccurrenceIncidentPriority");
             foreach (IPlugin plugin in plugins)
             {
                 plugin.BeginInit();
