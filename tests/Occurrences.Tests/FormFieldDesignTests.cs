@@ -156,6 +156,34 @@ namespace Occurrences.Tests
             Assert.Equal("Saved label", DesField(field.FieldName).DefaultLabel);
         }
 
+        /// <summary>D4: a field given a category made in Administration is found by the field filter's category.</summary>
+        [Fact]
+        public void DesFieldGivenACategoryIsFoundByTheFilterCategory()
+        {
+            string category = "DesCategory" + sKey, name = "DesCategorised" + sKey;
+            IncUi.Administer("FieldCategory", category);
+            DesNewField("DesUncategorised" + sKey);
+            using (var admin = new DesAdmin(AdministrationConsole.FieldManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                dialogs.Answer(f =>
+                {
+                    DesDialogs.Enter(DesDialogs.Get(f, "mFieldNameTextEdit"), name);
+                    ((LookUpEdit)DesDialogs.Get(f, "mControlTypeLookupEdit")).ItemIndex = 0;
+                    IncUi.Choose((LookUpEdit)DesDialogs.Get(f, "mCategoryLookupEdit"), category);
+                    return DesDialogs.Ok(f);
+                });
+                dialogs.Answer(DesDialogs.Ok); // the new-field save warning
+                admin.Execute("mNewFieldCommand");
+                dialogs.AssertAllAnswered();
+
+                FieldFilterView filter = IncUi.All(admin.View.FindForm()).OfType<FieldFilterView>().Single();
+                IncUi.Choose((LookUpEdit)IncUi.Field<OblaVo.Filters.Controls.FlatLookupComboFilter>(filter, "mFieldCategoryFilter").Editor2, category);
+                filter.PerformSearch();
+                Assert.Equal(new[] { name }, admin.Controller.Data.Cast<UIElement>().Select(e => e.FieldName));
+            }
+        }
+
         [Fact]
         public void DesArchiveHidesAFieldAndReinstateBringsItBack()
         {

@@ -116,6 +116,45 @@ namespace Occurrences.Tests
             All(form).OfType<Button>().First(b => b.DialogResult == result).PerformClick();
         }
 
+        /// <summary>Adds items by quick add in Administration > Managed lists (the list of the key), then closes its window.</summary>
+        public static void Administer(string key, params string[] names)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                var window = Application.OpenForms.OfType<OblaVo.Bacchus.Common.Windows.ManagedLists.ManagedListForm>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (window != null)
+                {
+                    Application.Idle -= idle;
+                    foreach (string name in names)
+                    {
+                        Field<OblaVo.Bacchus.Common.Windows.ManagedLists.ManagedListController>(window, "mController").QuickAdd(name, -1);
+                    }
+                    window.Close();
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                ModuleHost.Host.MainForm.Administration.ManageList(OblaVo.Bacchus.CommonTypes.ListFactory.Instance.GetManagedListDescriptorByKey(key));
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+        }
+
+        /// <summary>Chooses the row shown under the name in a lookup, as the user picks it from the drop-down.</summary>
+        public static void Choose(DevExpress.XtraEditors.LookUpEditBase edit, string name)
+        {
+            edit.ShowPopup();
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            var dropDown = (ToolStripDropDown)typeof(DevExpress.XtraEditors.PopupBaseEdit).GetField("mDropDown", flags).GetValue(edit);
+            var rows = (ListView)((ToolStripControlHost)dropDown.Items[0]).Control;
+            rows.Items.Cast<ListViewItem>().Single(i => edit.Properties.GetRowDisplayText(i.Tag) == name).Selected = true;
+            typeof(ListView).GetMethod("OnItemActivate", flags).Invoke(rows, new object[] { EventArgs.Empty });
+        }
+
         /// <summary>Types text into the note dialog and presses OK.</summary>
         public static void Note(Form dialog, string text)
         {
@@ -362,6 +401,44 @@ namespace Occurrences.Tests
             Assert.Equal(new[] { 10m, 5.5m }, saved.Costs.Select(c => c.Cost).ToArray());
             Assert.Equal(15.5m, saved.TotalCost);
         }
+        /// <summary>I6: costs in two categories and a currency made in Administration are saved with OK and shown again with their total.</summary>
+        [Fact]
+        public void I6_CostsInCategoriesAndCurrencyMadeInAdministrationAreSavedAndShownAgain()
+        {
+            string labour = Unique("labour"), parts = Unique("parts"), currency = Unique("currency");
+            IncUi.Administer("IncidentCostCategory", labour, parts);
+            IncUi.Administer("Currency", currency);
+            int id = SavedIncident().ID;
+            BaseDetailsForm form = Open(id);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "ViewProperties")), d =>
+            {
+                var costs = IncUi.All(d).OfType<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsPage>().Single();
+                ((TabControl)costs.Parent.Parent).SelectedTab = (TabPage)costs.Parent;
+                var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(costs, "mCostsGridView");
+                var categories = IncUi.Field<DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit>(costs, "mCostCategoryRepositoryLookUpEdit");
+                foreach (var cost in new[] { Tuple.Create(labour, 250m), Tuple.Create(parts, 100m) })
+                {
+                    IncUi.Field<Button>(costs, "mAddSimpleButton").PerformClick();
+                    grid.SetRowCellValue(grid.RowCount - 1, "CostCategoryID", categories.GetRowKey(categories.GetDataSourceRowByDisplayValue(cost.Item1)));
+                    grid.SetRowCellValue(grid.RowCount - 1, "Cost", cost.Item2);
+                }
+                IncUi.Choose(IncUi.Field<DevExpress.XtraEditors.LookUpEdit>(costs, "mCurrencyLookupEdit"), currency);
+                IncUi.Field<Button>(costs, "mRecalculateTotalCostButton").PerformClick();
+                IncUi.Button(d, DialogResult.OK);
+                Assert.Equal(DialogResult.OK, d.DialogResult);
+            });
+            Assert.True(IncUi.Press(form, "Save"));
+            form.Close();
+            IncUi.Run(() => Assert.True(IncUi.Press(Open(id), "ViewProperties")), d =>
+            {
+                var costs = IncUi.All(d).OfType<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsPage>().Single();
+                ((TabControl)costs.Parent.Parent).SelectedTab = (TabPage)costs.Parent;
+                Assert.Equal(350m, Convert.ToDecimal(IncUi.Field<DevExpress.XtraEditors.TextEdit>(costs, "mTotalCostTextEdit").EditValue));
+                Assert.Equal(currency, IncUi.Field<DevExpress.XtraEditors.LookUpEdit>(costs, "mCurrencyLookupEdit").Text);
+                IncUi.Button(d, DialogResult.Cancel);
+            });
+        }
+
         [Fact]
         public void I6_PropertiesDialogShowsItsButtonsBesideThePages()
         {

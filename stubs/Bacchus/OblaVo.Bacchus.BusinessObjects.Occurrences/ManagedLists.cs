@@ -99,6 +99,36 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         }
     }
 
+    /// <summary>The currencies (managed list).</summary>
+    [Serializable]
+    public class CurrenciesList : StoredItemsList<CurrenciesList, Currency>
+    {
+        public static CurrenciesList GetCurrenciesList()
+        {
+            return FetchList();
+        }
+
+        protected override Currency CreateItem()
+        {
+            return Currency.NewCurrency();
+        }
+    }
+
+    /// <summary>The field categories (managed list).</summary>
+    [Serializable]
+    public class FieldCategoriesList : StoredItemsList<FieldCategoriesList, FieldCategory>
+    {
+        public static FieldCategoriesList GetFieldCategoriesList()
+        {
+            return FetchList();
+        }
+
+        protected override FieldCategory CreateItem()
+        {
+            return FieldCategory.NewFieldCategory();
+        }
+    }
+
     /// <summary>The locations (managed list; hierarchical).</summary>
     [Serializable]
     public class LocationsList : StoredItemsList<LocationsList, Location>

@@ -89,6 +89,12 @@ namespace OblaVo.Bacchus.HostStandIn
                 typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentStageTypesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "OccurrenceIncidentStageType");
             ListFactory.Instance.Register("Incident priorities", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentPriority),
                 typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.OccurrenceIncidentPrioritiesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "OccurrenceIncidentPriority");
+            ListFactory.Instance.Register("Incident cost categories", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.IncidentCostCategory),
+                typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.IncidentCostCategoriesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "IncidentCostCategory");
+            ListFactory.Instance.Register("Currencies", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.Currency),
+                typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.CurrenciesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.modOccurrenceIncidents, true, "Currency");
+            ListFactory.Instance.Register("Field categories", typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.FieldCategory),
+                typeof(OblaVo.Bacchus.BusinessObjects.Occurrences.FieldCategoriesList), OblaVo.Bacchus.BusinessObjects.CommonTypes.ModuleKey.OCCURRENCES, true, "FieldCategory");
             foreach (IPlugin plugin in plugins)
             {
                 plugin.BeginInit();
