@@ -250,6 +250,27 @@ namespace Occurrences.Tests
             Assert.Contains(incident.Number, shown);
         }
 
+        /// <summary>O7: the incident of an occurrence closed with a standard event takes the event's owner, priority and department.</summary>
+        [Fact]
+        public void O7_CloseWithStandardEventGivesTheEventsOwnerPriorityAndDepartment()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TR"), "close me as owned");
+            OccurrenceIncidentPriority priority = OccurrenceIncidentPriority.NewOccurrenceIncidentPriority();
+            priority.Name = "Priority " + occurrence.ID;
+            priority = priority.Save();
+            StandardEventTemplate template = StandardEventTemplate.NewStandardEventTemplate();
+            template.Name = "Owned event " + occurrence.ID;
+            template.OwnerPersonID = 3;
+            template.PriorityID = priority.ID;
+            template.DepartmentID = 3;
+            template = template.Save();
+            WhenModal<IncidentCreatedConfirmationDialog>(Ok);
+            Assert.True(new OccurrenceCloseCommandHelper().CloseOccurrence(new BusinessObjectSelection { occurrence }, template.ID,
+                new OblaVo.Bacchus.Common.Windows.Core.BusinessObjectSaveHelper(), new IncidentCreationConfirmation(OpenList())));
+            OccurrenceIncident incident = OccurrenceIncident.GetOccurrenceIncident(Occurrence.GetOccurrence(occurrence.ID).ParentID);
+            Assert.Equal(new[] { 3, priority.ID, 3 }, new[] { incident.OwnerPersonID, incident.PriorityID, incident.DepartmentID });
+        }
+
         [Fact]
         public void O7_I7_EventsAndTemplatesMadeWhileWindowsAreOpenAreOfferedThere()
         {

@@ -509,6 +509,38 @@ namespace Occurrences.Tests
 
             Assert.Null(Stored(title));
         }
+
+        /// <summary>E1: the owner, priority and department picked in the dialog are saved and shown again on edit.</summary>
+        [Fact]
+        public void E1_OwnerPriorityAndDepartmentArePickedSavedAndShownAgain()
+        {
+            OccurrenceIncidentPriority priority = OccurrenceIncidentPriority.NewOccurrenceIncidentPriority();
+            priority.Name = TplUi.Unique("tpl priority");
+            priority = priority.Save();
+            string title = TplUi.Unique("tpl birds");
+            string[] editors = { "mOwnerEdit", "mPriorityLookupEdit", "mDeptTreeViewLookupEdit" }, shown = { "Ben Carter", priority.Name, "Operations" };
+            using (Form list = TplUi.Open(OccurrenceIncidentsModule.StandardEventsListFormName))
+            {
+                TplUi.Run(() => TplUi.Press(list, "mNewStandardEventCommand"), dialog =>
+                {
+                    TplUi.Type(dialog, "mTitleEdit", title);
+                    for (int i = 0; i < editors.Length; i++)
+                    {
+                        IncUi.Choose((DevExpress.XtraEditors.LookUpEditBase)TplUi.Get(dialog, editors[i]), shown[i]);
+                    }
+                    TplUi.Ok(dialog);
+                });
+                StandardEventTemplate saved = Stored(title);
+                Assert.Equal(new[] { 2, priority.ID, 2 }, new[] { saved.OwnerPersonID, saved.PriorityID, saved.DepartmentID });
+
+                TplUi.Select(list, "mStandardEventsGridView", r => ((StandardEventTemplate)r).ID == saved.ID);
+                TplUi.Run(() => Assert.True(TplUi.Press(list, "mEditStandardEventCommand")), dialog =>
+                {
+                    Assert.Equal(shown, editors.Select(e => ((Control)TplUi.Get(dialog, e)).Text).ToArray());
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
+            }
+        }
     }
 
     /// <summary>M1: risk assessment matrices, from their window.</summary>

@@ -119,7 +119,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             return incident;
         }
 
-        /// <summary>A new incident for an occurrence closed with a standard event (its classifications and risk assessments).</summary>
+        /// <summary>A new incident for an occurrence closed with a standard event (its owner, department, priority, classifications and risk assessments).</summary>
         public static OccurrenceIncident NewOccurrenceIncident(int standardEventTemplateID, Occurrence occurrence)
         {
             StandardEventTemplate standardEvent = StandardEventTemplate.GetStandardEventTemplate(standardEventTemplateID);
@@ -131,6 +131,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             incident.mTitle = String.IsNullOrEmpty(occurrence.Title) ? standardEvent.Name : occurrence.Title;
             incident.mDescription = standardEvent.Description;
             incident.mReportTypeID = occurrence.ReportTypeID;
+            if (standardEvent.OwnerPersonID > 0)
+            {
+                incident.mOwnerPersonID = standardEvent.OwnerPersonID;
+            }
+            incident.mDepartmentID = standardEvent.DepartmentID;
+            incident.mPriorityID = standardEvent.PriorityID;
             incident.mOccurrences.Add(occurrence);
             incident.NominateMainOccurrence(occurrence);
             foreach (StandardEventTemplateClassification classification in standardEvent.Classifications)
