@@ -297,6 +297,37 @@ namespace Occurrences.Tests
             Assert.Equal(8, OccurrenceNumberSequence.GetOccurrenceNumberSequence(sequence.ID).NextNumber);
         }
 
+        /// <summary>N3: a sequence edited in a window kept open while occurrences took numbers keeps the numbers taken.</summary>
+        [Fact]
+        public void AdmSequenceEditedInAnOpenWindowKeepsTheNumbersTaken()
+        {
+            OccurrenceNumberSequence sequence = NewSequence("ADO-", 1);
+            ReportType type = NewOccurrenceType(sequence.ID, false);
+            using (Form window = ModuleHost.Host.MainForm.Administration.Open(AdministrationConsole.NumberSequences))
+            {
+                var controller = (OccurrenceNumberSequencesViewController)ModuleHost.Host.MainForm.Administration.LastController;
+                Func<OccurrenceNumberSequence> row = () => controller.Data.Cast<OccurrenceNumberSequence>().SingleOrDefault(s => s.ID == sequence.ID);
+                for (int i = 0; i < 100 && row() == null; i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                foreach (string title in new[] { "adm first", "adm second" })
+                {
+                    Occurrence occurrence = Occurrence.NewOccurrence(type.ID);
+                    occurrence.Title = title;
+                    occurrence.Save();
+                }
+                WhenShown<NumberSequenceDialog>(d =>
+                {
+                    Field<TextBox>(d, "mNameTextBox").Text = Unique("adm renamed");
+                    PressOk(d);
+                });
+                Assert.True(controller.EditSequence(row()));
+            }
+            Assert.Equal(3, OccurrenceNumberSequence.GetOccurrenceNumberSequence(sequence.ID).NextNumber);
+        }
+
         [Fact]
         public void AdmClassificationListRegistersAndItemEdited()
         {

@@ -17,6 +17,9 @@ namespace OblaVo.Bacchus.BusinessObjects.Core.NumberSequences
 
         /// <summary>Saves the sequence.</summary>
         INumberSequence SaveSequence();
+
+        /// <summary>Takes the values of the stored sequence again (numbers may have been taken since it was read).</summary>
+        void ReadStored();
     }
 
     /// <summary>A list of number sequences.</summary>

@@ -106,6 +106,15 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.NumberSequences
             return Save();
         }
 
+        public void ReadStored()
+        {
+            T stored = ObjectStore.Get<T>(typeof(T).Name, ID);
+            if (stored != null)
+            {
+                CopyFrom(stored);
+            }
+        }
+
         /// <summary>The number text for a value.</summary>
         public string Format(int number)
         {

@@ -121,12 +121,16 @@ namespace OblaVo.Bacchus.Common.Windows.NumberSequences
             return sequence;
         }
 
-        /// <summary>Edits a sequence and saves it; returns whether it was saved.</summary>
+        /// <summary>Edits a sequence as it is stored now and saves it; returns whether it was saved.</summary>
         public bool EditSequence(INumberSequence sequence)
         {
             if (sequence == null)
             {
                 return false;
+            }
+            if (!sequence.IsNew)
+            {
+                sequence.ReadStored();
             }
             using (NumberSequenceDialog dialog = new NumberSequenceDialog(sequence))
             {
