@@ -346,6 +346,31 @@ namespace Occurrences.Tests
             Assert.Equal(0, OccurrenceIncident.GetOccurrenceIncident(incident.ID).Classifications.Count);
         }
 
+        /// <summary>A keyword typed in the panel opens Add Classifications on its Search tab, which finds the item.</summary>
+        [Fact]
+        public void C1_KeywordSearchFindsTheItem()
+        {
+            OccurrenceIncident incident = NewIncident();
+            ClassificationItem item = NewClassification();
+            BaseDetailsForm form = OpenIncident(incident.ID);
+            IncidentClassificationView classifications = View<IncidentClassificationView>(form);
+            IncUi.Field<DevExpress.XtraEditors.TextEdit>(classifications, "mKeywordTextEdit").EditValue = item.Name.Substring(4);
+            FrcModal.Run(() => FrcModal.Click(classifications, "mAddClassifierItem"), dialog =>
+            {
+                SearchForClassificationView search = IncUi.All(dialog).OfType<SearchForClassificationView>().First();
+                var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(search, "mClassificationItemsGridView");
+                for (int i = 0; i < 100 && grid.RowCount == 0; i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                FrcModal.Select(search, "mClassificationItemsGridView", row => true);
+                FrcModal.Click(dialog, "mSelectButton");
+                FrcModal.Ok(dialog);
+            });
+            Assert.Equal(item.ID, ((OccurrenceIncident)form.DetailsFormController.BusinessObject).Classifications.Cast<OccurrenceIncidentClassification>().Single().ClassificationItemID);
+        }
+
         [Fact]
         public void C1_ClassificationPanelShowsKeywordBoxAndToolbarBelowTheGrid()
         {

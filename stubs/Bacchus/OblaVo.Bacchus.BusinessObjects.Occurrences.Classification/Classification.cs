@@ -1,6 +1,7 @@
 // Stand-in for the application's business objects: classification lists (types) and their hierarchical items.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using OblaVo.Bacchus.BusinessObjects.Core;
 using OblaVo.Filters.Conditions;
 
@@ -485,6 +486,46 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
         public static ClassificationItemsList GetClassificationItemsList(int listTypeID)
         {
             return GetClassificationItemsList(null, listTypeID, true);
+        }
+
+        /// <summary>
+        /// The keyword search: the visible items of the list (all lists when listTypeID &lt;= 0) whose code or name contains
+        /// the keyword (a LIKE pattern, as the module escapes it), under a first-level item linked to the occurrence type (to none when occurrenceTypeID is -1), as
+        /// the browse tree shows them.
+        /// </summary>
+        public static ClassificationItemsList GetClassificationItemsList(string keyword, int listTypeID, int occurrenceTypeID)
+        {
+            List<ClassificationItem> stored = ClassificationItem.FetchAllFromStore();
+            ClassificationItemsList list = new ClassificationItemsList();
+            list.mListTypeID = listTypeID;
+            list.Load(Sorted(stored.FindAll(i => (listTypeID <= 0 || i.ListTypeID == listTypeID)
+                && ContainsKeyword(i.FullName, keyword)
+                && LinkedTo(FirstLevelItem(i, stored), occurrenceTypeID)), listTypeID));
+            return list;
+        }
+
+        /// <summary>Whether the text contains the keyword read as a LIKE pattern: % any text, _ any character, [c] the character c.</summary>
+        private static bool ContainsKeyword(string text, string keyword)
+        {
+            string pattern = Regex.Replace(Regex.Escape(keyword ?? String.Empty), @"\\\[(\\?.)]|%|_", m => m.Value == "%" ? ".*" : m.Value == "_" ? "." : m.Groups[1].Value);
+            return Regex.IsMatch(text, pattern, RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>The first-level item the item is under (itself at the first level), or null when it or one above it is hidden.</summary>
+        private static ClassificationItem FirstLevelItem(ClassificationItem item, List<ClassificationItem> stored)
+        {
+            while (item != null && item.IsVisible && item.ParentID > 0)
+            {
+                int parentID = item.ParentID;
+                item = stored.Find(i => i.ID == parentID);
+            }
+            return item != null && item.IsVisible ? item : null;
+        }
+
+        /// <summary>Whether a first-level item is linked to the occurrence type (to none when occurrenceTypeID is -1).</summary>
+        private static bool LinkedTo(ClassificationItem item, int occurrenceTypeID)
+        {
+            return item != null && (occurrenceTypeID > -1 ? item.ReportTypes.ItemByID(occurrenceTypeID) != null : item.ReportTypes.Count == 0);
         }
 
         private static List<ClassificationItem> Sorted(List<ClassificationItem> items, int listTypeID)
