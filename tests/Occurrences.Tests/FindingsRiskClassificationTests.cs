@@ -478,6 +478,33 @@ namespace Occurrences.Tests
             Assert.Contains("Number: " + ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceNumber, IncUi.Field<Label>(window, "mAboutLabel").Text);
         }
 
+        /// <summary>The stage register's Findings tab shows each finding's Type as the stage panel does.</summary>
+        [Fact]
+        public void F3_StageRegisterFindingsShowTheStagePanelsType()
+        {
+            OccurrenceIncident incident = NewIncident();
+            incident.Stages[0].Findings.AddNewOccurrenceIncidentObservationFinding().Description = "frc register type";
+            incident = AddNonConformance(incident, -1);
+            var list = (BaseListForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(list);
+            list.Show();
+            list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
+            var pane = IncUi.All(list).OfType<IncidentStageListFilterPane>().Single();
+            IncUi.Field<OblaVo.Filters.Controls.HierLookupComboFilter>(pane, "mTypeLookupCombo").Value = incident.Stages[0].StageTypeID;
+            pane.PerformSearch();
+            for (int i = 0; i < 300 && list.ListController.GetActiveController().IsFetching; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+                Application.DoEvents();
+            }
+            Application.DoEvents();
+            IncidentStageListView view = View<IncidentStageListView>(list);
+            IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "mStagesGridView").FocusedRowHandle = 0;
+            var findings = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "mFindingsGridView");
+            Assert.Equal(incident.Stages[0].Findings.Cast<OccurrenceIncidentFinding>().Select(f => f.Type),
+                Enumerable.Range(0, findings.RowCount).Select(r => findings.GetRowCellDisplayText(r, "Type")));
+        }
+
         [Fact]
         public void F2_RaiseNonConformanceFromStoredTemplateAndWizard()
         {

@@ -359,6 +359,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             StageID = stage.ID;
             IncidentID = incident.ID;
             FindingType = finding.FindingType;
+            Type = finding.Type;
             Number = finding.FindingNumber;
             Description = finding.Description;
             RaisedByPersonName = finding.RaisedByPersonName;
@@ -370,7 +371,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
 
         /// <summary>The columns of the stage register's nested findings grid.</summary>
         public string FindingNumber { get { return Number; } }
-        public FindingType Type { get { return FindingType; } }
+        public string Type { get; private set; }
         public string RaisedBy { get { return RaisedByPersonName; } }
         public string RaisedDateTime { get { return RaisedDate; } }
         public string Status { get; private set; }
