@@ -346,6 +346,31 @@ namespace Occurrences.Tests
             Assert.Equal(0, OccurrenceIncident.GetOccurrenceIncident(incident.ID).Classifications.Count);
         }
 
+        /// <summary>A keyword typed in the panel opens Add Classifications on its Search tab, which finds the item.</summary>
+        [Fact]
+        public void C1_KeywordSearchFindsTheItem()
+        {
+            OccurrenceIncident incident = NewIncident();
+            ClassificationItem item = NewClassification();
+            BaseDetailsForm form = OpenIncident(incident.ID);
+            IncidentClassificationView classifications = View<IncidentClassificationView>(form);
+            IncUi.Field<DevExpress.XtraEditors.TextEdit>(classifications, "mKeywordTextEdit").EditValue = item.Name.Substring(4);
+            FrcModal.Run(() => FrcModal.Click(classifications, "mAddClassifierItem"), dialog =>
+            {
+                SearchForClassificationView search = IncUi.All(dialog).OfType<SearchForClassificationView>().First();
+                var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(search, "mClassificationItemsGridView");
+                for (int i = 0; i < 100 && grid.RowCount == 0; i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                FrcModal.Select(search, "mClassificationItemsGridView", row => true);
+                FrcModal.Click(dialog, "mSelectButton");
+                FrcModal.Ok(dialog);
+            });
+            Assert.Equal(item.ID, ((OccurrenceIncident)form.DetailsFormController.BusinessObject).Classifications.Cast<OccurrenceIncidentClassification>().Single().ClassificationItemID);
+        }
+
         [Fact]
         public void C1_ClassificationPanelShowsKeywordBoxAndToolbarBelowTheGrid()
         {
@@ -451,6 +476,33 @@ namespace Occurrences.Tests
             Form window = Application.OpenForms.OfType<OblaVo.Bacchus.Windows.Incidents.IncidentDetailsForm>().Single(f => f.Visible);
             mForms.Add(window);
             Assert.Contains("Number: " + ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceNumber, IncUi.Field<Label>(window, "mAboutLabel").Text);
+        }
+
+        /// <summary>The stage register's Findings tab shows each finding's Type as the stage panel does.</summary>
+        [Fact]
+        public void F3_StageRegisterFindingsShowTheStagePanelsType()
+        {
+            OccurrenceIncident incident = NewIncident();
+            incident.Stages[0].Findings.AddNewOccurrenceIncidentObservationFinding().Description = "frc register type";
+            incident = AddNonConformance(incident, -1);
+            var list = (BaseListForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(list);
+            list.Show();
+            list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
+            var pane = IncUi.All(list).OfType<IncidentStageListFilterPane>().Single();
+            IncUi.Field<OblaVo.Filters.Controls.HierLookupComboFilter>(pane, "mTypeLookupCombo").Value = incident.Stages[0].StageTypeID;
+            pane.PerformSearch();
+            for (int i = 0; i < 300 && list.ListController.GetActiveController().IsFetching; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+                Application.DoEvents();
+            }
+            Application.DoEvents();
+            IncidentStageListView view = View<IncidentStageListView>(list);
+            IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "mStagesGridView").FocusedRowHandle = 0;
+            var findings = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "mFindingsGridView");
+            Assert.Equal(incident.Stages[0].Findings.Cast<OccurrenceIncidentFinding>().Select(f => f.Type),
+                Enumerable.Range(0, findings.RowCount).Select(r => findings.GetRowCellDisplayText(r, "Type")));
         }
 
         [Fact]
