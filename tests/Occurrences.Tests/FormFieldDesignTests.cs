@@ -318,6 +318,26 @@ namespace Occurrences.Tests
             }
         }
 
+        /// <summary>Issue 29 item 1: once a new form is saved the list is fetched again; the row the grid shows selected is the selection Edit acts on.</summary>
+        [Fact]
+        public void DesRowShownSelectedAfterSavingANewFormIsTheSelection()
+        {
+            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                dialogs.Answer(f => { DesDialogs.Enter(DesDialogs.Get(f, "mFormNameTextEdit"), "DesSel" + sKey); return DesDialogs.Ok(f); });
+                dialogs.Answer(f => { ((DevExpress.XtraBars.BarItem)DesDialogs.Get(f, "mSaveAndCloseMenuBarButtonItem")).PerformClick(); return true; });
+                admin.Execute("AddNewFormCommand");
+                dialogs.AssertAllAnswered();
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)DesDialogs.Get(admin.View, "mFormView");
+                Assert.NotEmpty(grid.GetSelectedRows());
+                Assert.Equal(grid.GetSelectedRows().Select(grid.GetRow), ((BaseListView)admin.View).Selection.Cast<object>());
+                Command edit = (Command)DesDialogs.Get(admin.View, "EditFormCommand");
+                edit.UpdateCommand();
+                Assert.True(edit.Enabled);
+            }
+        }
+
         [Fact]
         public void DesUsedFormIsCopiedWhenOpenedAndArchivedInsteadOfDeleted()
         {

@@ -152,7 +152,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (handle >= 0 && (e.PropertyDescriptor == null || !IsSortedOrFilteredBy(e.PropertyDescriptor.Name)))
                 {
                     RefreshRow(handle);
-                    ReportLostSelection();
+                    ReportSelectionChange();
                     return;
                 }
             }
@@ -201,7 +201,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(oldFocus, newFocus));
             }
-            ReportLostSelection();
+            ReportSelectionChange();
         }
 
         /// <summary>Creates a visible column for each property of the rows.</summary>
@@ -875,11 +875,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return rows;
         }
 
-        /// <summary>Raises SelectionChanged when a row last reported selected is no longer selected (removed, or replaced by another object).</summary>
-        private void ReportLostSelection()
+        /// <summary>Raises SelectionChanged when the selected rows differ from those last reported (a row removed, replaced by another object, or selected as the data arrives).</summary>
+        private void ReportSelectionChange()
         {
             List<object> now = SelectedRowObjects();
-            if (mReportedRows.Exists(r => !now.Exists(n => ReferenceEquals(n, r)))) RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
+            if (now.Count != mReportedRows.Count || mReportedRows.Exists(r => !now.Exists(n => ReferenceEquals(n, r)))) RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
         }
 
         private void RaiseSelectionChanged(CollectionChangeAction action, int rowHandle)
