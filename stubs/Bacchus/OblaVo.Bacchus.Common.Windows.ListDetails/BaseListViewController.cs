@@ -181,6 +181,12 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
 
         public override void InitializeAppControllerCore()
         {
+            // The view has its controller before the first fetch (the list's selection updates the commands through it).
+            AppViewBase shown = View;
+            if (shown != null && shown.Controller == null)
+            {
+                shown.Controller = this;
+            }
             foreach (GridViewController controller in mGridViewControllers)
             {
                 controller.Initialise();
@@ -195,10 +201,6 @@ namespace OblaVo.Bacchus.Common.Windows.ListDetails
             AppViewBase view = View;
             if (view != null)
             {
-                if (view.Controller == null)
-                {
-                    view.Controller = this;
-                }
                 view.Activate(makeActive);
             }
             base.ActivateCore(makeActive);
