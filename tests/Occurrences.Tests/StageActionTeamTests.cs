@@ -299,6 +299,21 @@ namespace Occurrences.Tests
             Assert.Equal(new[] { kept }, OccurrenceIncident.GetOccurrenceIncident(incident.ID).Stages.Cast<OccurrenceIncidentStage>().Select(s => s.ID).ToArray());
         }
 
+        /// <summary>Issue 29 item 2: the stage panel's empty Target Date shows no date; clicking its box takes today and the focus (so typed keys reach it).</summary>
+        [Fact]
+        public void S5_EmptyTargetDateShowsNoDateAndItsBoxTakesToday()
+        {
+            OccurrenceIncident incident = SavedIncident(StageType(StageDisplayOptions.Actions), 1);
+            BaseDetailsForm form = Open(incident);
+            IncidentStageView view = StageView(form);
+            DateTimePicker picker = IncUi.Field<Control>(view, "mTargetDateEdit").Controls.OfType<DateTimePicker>().Single();
+            Assert.Equal("", picker.Text.Trim());
+            IncUi.Field<Control>(view, "mDescriptionEdit").Focus();
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, picker.Height / 2, 0) });
+            Assert.True(picker.Focused);
+            Assert.Equal(DateTime.Today, DateTime.Parse(Edited(form).Stages[0].TargetDate));
+        }
+
         private static AppViewBase TabView(BaseDetailsForm form, string controllerField)
         {
             return Tab<AppControllerBase>(form, controllerField).View;

@@ -68,6 +68,8 @@ namespace OblaVo.XtraControls
             {
                 Picker.CustomFormat = date;
             }
+            // With no date the editor shows no text in the new format either.
+            UpdateInnerFromValue();
         }
     }
 

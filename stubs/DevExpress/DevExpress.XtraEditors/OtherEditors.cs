@@ -103,7 +103,10 @@ namespace DevExpress.XtraEditors
     /// <summary>A date editor over a DateTimePicker; an unticked box means no date (null).</summary>
     public class DateEdit : PopupBaseEdit
     {
+        private const string NoDateFormat = " ";
         private readonly DateTimePicker mPicker;
+        private DateTimePickerFormat mDateFormat;
+        private string mDateCustomFormat;
 
         public DateEdit()
         {
@@ -117,8 +120,18 @@ namespace DevExpress.XtraEditors
             mPicker.BringToFront();
             HookInner(mPicker);
             mPicker.ValueChanged += delegate { if (!IsUpdatingInner) OnPickerChanged(); };
+            // The picker does not report ticking or unticking its box (nor the tick of opening its calendar) as a change.
+            // Clicked, it takes the focus itself: Mono's click leaves the focus where it was when the editor sits in a
+            // user control other than the one holding the focus (a stage panel), so typed keys went there.
+            mPicker.MouseDown += delegate
+            {
+                if (!mPicker.Focused) mPicker.Focus();
+                if (mPicker.Checked == (mPicker.CustomFormat == NoDateFormat)) OnPickerChanged();
+            };
+            mPicker.KeyPress += delegate { if (mPicker.Checked == (mPicker.CustomFormat == NoDateFormat)) OnPickerChanged(); };
             Size = new Size(100, 20);
             ApplyPickerProperties();
+            UpdateInnerFromValue();
         }
 
         protected override RepositoryItem CreateRepositoryItem()
@@ -166,8 +179,8 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPropertiesChanged()
         {
-            base.OnPropertiesChanged();
             ApplyPickerProperties();
+            base.OnPropertiesChanged();
         }
 
         private void ApplyPickerProperties()
@@ -193,10 +206,24 @@ namespace DevExpress.XtraEditors
             object v = ShownValue();
             if (Properties.IsNullDate(v) || !(v is DateTime))
             {
+                // No date shows no text; a date picked then starts from today.
+                if (mPicker.CustomFormat != NoDateFormat)
+                {
+                    mDateFormat = mPicker.Format;
+                    mDateCustomFormat = mPicker.CustomFormat;
+                }
+                mPicker.Format = DateTimePickerFormat.Custom;
+                mPicker.CustomFormat = NoDateFormat;
+                mPicker.Value = DateTime.Today;
                 mPicker.Checked = false;
             }
             else
             {
+                if (mPicker.CustomFormat == NoDateFormat)
+                {
+                    mPicker.Format = mDateFormat;
+                    mPicker.CustomFormat = mDateCustomFormat;
+                }
                 DateTime d = (DateTime)v;
                 if (d < mPicker.MinDate) d = mPicker.MinDate;
                 if (d > mPicker.MaxDate) d = mPicker.MaxDate;
