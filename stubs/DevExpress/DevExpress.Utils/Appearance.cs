@@ -176,20 +176,20 @@ namespace DevExpress.Utils
             return cache.GetSolidBrush(mForeColor.IsEmpty ? SystemColors.ControlText : mForeColor);
         }
 
-        /// <summary>Draws text turned by the angle (degrees, counter-clockwise) about the centre of the bounds.</summary>
+        /// <summary>
+        /// Draws text turned by the angle (degrees, clockwise on the screen) about the top-left corner of the bounds.
+        /// The text runs along the bounds' height and, as at 270 degrees, ends at that corner (at 90 it starts there),
+        /// so at right angles it fills the bounds and at 315 it rises to the corner.
+        /// </summary>
         public void DrawVString(GraphicsCache cache, string text, Font font, Brush foreBrush, Rectangle bounds, StringFormat strFormat, int angle)
         {
             Graphics g = cache.Graphics;
             GraphicsState state = g.Save();
             try
             {
-                PointF centre = new PointF(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f);
-                g.TranslateTransform(centre.X, centre.Y);
-                g.RotateTransform(-angle);
-                bool sideways = (angle / 90) % 2 != 0;
-                float width = sideways ? bounds.Height : bounds.Width;
-                float height = sideways ? bounds.Width : bounds.Height;
-                RectangleF box = new RectangleF(-width / 2f, -height / 2f, width, height);
+                g.TranslateTransform(bounds.X, bounds.Y);
+                g.RotateTransform(angle);
+                RectangleF box = angle == 90 ? new RectangleF(0, -bounds.Width, bounds.Height, bounds.Width) : new RectangleF(-bounds.Height, 0, bounds.Height, bounds.Width);
                 g.DrawString(text ?? string.Empty, font ?? Font, foreBrush, box, strFormat);
             }
             finally

@@ -89,6 +89,19 @@ namespace DevExpress.XtraEditors
             FitHeight();
         }
 
+        /// <summary>A label lower than its line shows the line clipped, as the DevExpress label does (the Mono label leaves it out).</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (ClientSize.Height > Font.Height)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            string align = TextAlign.ToString();
+            TextFormatFlags flags = align.EndsWith("Right") ? TextFormatFlags.Right : align.EndsWith("Center") ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
+        }
+
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); ApplyAppearance(); }
     }
