@@ -131,7 +131,10 @@ namespace DevExpress.XtraBars
             {
                 if (vertical && Width != across)
                 {
+                    int grown = across - Width;
+                    Rectangle before = Bounds;
                     Width = across;
+                    MakeRoom(before, grown);
                 }
                 else if (!vertical && Height != across)
                 {
@@ -252,6 +255,36 @@ namespace DevExpress.XtraBars
             }
         }
 
+        /// <summary>
+        /// A standalone dock control at a side edge that grows (its bars show captions where the designer's had images) narrows
+        /// the controls beside it that are anchored to that edge, so they stay clear of it as the designer laid them out.
+        /// </summary>
+        private void MakeRoom(Rectangle before, int grown)
+        {
+            if (Parent == null || !(this is StandaloneBarDockControl) || (Dock != DockStyle.Left && Dock != DockStyle.Right))
+            {
+                return;
+            }
+            AnchorStyles edge = Dock == DockStyle.Right ? AnchorStyles.Right : AnchorStyles.Left;
+            foreach (Control sibling in Parent.Controls)
+            {
+                Rectangle other = sibling.Bounds;
+                bool beside = Dock == DockStyle.Right ? other.Right <= before.Left : other.Left >= before.Right;
+                if (sibling == this || sibling.Dock != DockStyle.None || (sibling.Anchor & edge) == 0 || !beside || other.Top >= before.Bottom || other.Bottom <= before.Top)
+                {
+                    continue;
+                }
+                if ((sibling.Anchor & (AnchorStyles.Left | AnchorStyles.Right)) != (AnchorStyles.Left | AnchorStyles.Right))
+                {
+                    sibling.Left += Dock == DockStyle.Right ? -grown : grown;
+                }
+                else
+                {
+                    sibling.SetBounds(Dock == DockStyle.Right ? other.Left : other.Left + grown, other.Top, other.Width - grown, other.Height);
+                }
+            }
+        }
+
         /// <summary>The room the strip's visible items need: along the strip, their sizes added; across, the largest.</summary>
         private static Size ContentSize(ToolStrip strip, bool vertical)
         {
@@ -315,12 +348,12 @@ namespace DevExpress.XtraBars
             get { return mIsVertical; }
         }
 
-        /// <summary>Docked to an edge it takes its bars' size; otherwise it keeps the size it was given.</summary>
+        /// <summary>Docked to an edge it takes its bars' size once it has bars; otherwise it keeps the size it was given.</summary>
         protected override bool FitsBars
         {
             get
             {
-                return mIsVertical ? Dock == DockStyle.Left || Dock == DockStyle.Right : Dock == DockStyle.Top || Dock == DockStyle.Bottom;
+                return Bars.Count > 0 && (mIsVertical ? Dock == DockStyle.Left || Dock == DockStyle.Right : Dock == DockStyle.Top || Dock == DockStyle.Bottom);
             }
         }
     }
