@@ -448,6 +448,17 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get { return mAppearance; } }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool AllowFormSkin { get; set; }
+
+        /// <summary>A form centred on its parent stays inside the screen's working area, as WinForms keeps it on Windows.</summary>
+        protected override void OnShown(EventArgs e)
+        {
+            if (StartPosition == FormStartPosition.CenterParent)
+            {
+                Rectangle area = Screen.FromControl(this).WorkingArea;
+                Location = new Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)), Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
+            }
+            base.OnShown(e);
+        }
     }
 
     /// <summary>A user control with Appearance and look-and-feel settings.</summary>
