@@ -353,7 +353,7 @@ namespace DevExpress.XtraBars
             return image == null || IsBlank(image) ? null : image;
         }
 
-        private static bool IsBlank(Image image)
+        internal static bool IsBlank(Image image)
         {
             object known;
             if (sBlankImages.TryGetValue(image, out known))

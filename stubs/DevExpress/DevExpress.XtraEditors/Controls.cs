@@ -155,15 +155,49 @@ namespace DevExpress.XtraEditors
             set { mImageIndex = value; ApplyListImage(); }
         }
 
+        /// <summary>The picture is taken again when the button is made, as the designer may fill the list after naming it.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ApplyListImage();
+        }
+
+        private string mPlaceholderName;
+
         private void ApplyListImage()
         {
+            mPlaceholderName = null;
             if (mImageList != null && mImageIndex >= 0 && mImageIndex < mImageList.Images.Count)
             {
-                Image = mImageList.Images[mImageIndex];
+                Image image = mImageList.Images[mImageIndex];
+                if (DevExpress.XtraBars.BarItem.IsBlank(image))
+                {
+                    // A blank placeholder picture: its name (the key without the file's code and extension) shows instead.
+                    mPlaceholderName = System.Text.RegularExpressions.Regex.Replace(System.IO.Path.GetFileNameWithoutExtension(mImageList.Images.Keys[mImageIndex]), @"^\S*\d\S*\s+", "");
+                    image = null;
+                }
+                Image = image;
+                Invalidate();
             }
             else if (mImageList != null)
             {
                 base.Image = null;
+            }
+        }
+
+        /// <summary>A button without a caption whose picture is a blank placeholder shows the picture's name.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (mPlaceholderName != null && Text.Length == 0)
+            {
+                // Leading words give way first, as the last tells the buttons apart ("...Item Down").
+                string shown = mPlaceholderName;
+                while (shown.IndexOf(' ') > 0 && TextRenderer.MeasureText(shown, Font).Width > ClientSize.Width - 4)
+                {
+                    shown = "\u2026" + shown.Substring(shown.IndexOf(' ') + 1);
+                }
+                TextRenderer.DrawText(e.Graphics, shown, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
         }
     }
