@@ -64,6 +64,8 @@ namespace OblaVo.Bacchus.Common.Windows.Core
 
         public BaseDialog()
         {
+            // Designed at 6 x 13 and scaled by font, as the views the dialogs hold are.
+            AutoScaleMode = AutoScaleMode.Font;
             mButtonPanel = new DevExpress.XtraEditors.PanelControl();
             mOkButton = new Button();
             mCancelButton = new Button();
