@@ -306,6 +306,22 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void K3_RoutingDialogOpensOnTheScreen()
+        {
+            OccurrenceIncidentTemplate template = Saved(TplUi.Unique("tpl routing"));
+            using (Form list = TplUi.Open(Key))
+            {
+                TplUi.Select(list, "mTemplatesView", r => ((OccurrenceIncidentTemplate)r).ID == template.ID);
+                TplUi.Run(() => Assert.True(TplUi.Press(list, "ConfigureForRoutingCommand")),
+                    dialog =>
+                    {
+                        Assert.True(Screen.FromControl(dialog).WorkingArea.Contains(dialog.Bounds), dialog.Bounds.ToString());
+                        dialog.DialogResult = DialogResult.Cancel;
+                    });
+            }
+        }
+
+        [Fact]
         public void K2_AssignTypesSetDefaultRemoveTypeAndDelete()
         {
             OccurrenceIncidentTemplate template = Saved(TplUi.Unique("tpl k2"));
@@ -508,6 +524,23 @@ namespace Occurrences.Tests
             }
 
             Assert.Null(Stored(title));
+        }
+
+        [Fact]
+        public void E2_RiskAssessmentGridLeavesRoomForItsButtons()
+        {
+            using (Form list = TplUi.Open(OccurrenceIncidentsModule.StandardEventsListFormName))
+            {
+                TplUi.Run(() => TplUi.Press(list, "mNewStandardEventCommand"),
+                    dialog =>
+                    {
+                        Control view = (Control)TplUi.Get(dialog, "RiskAssessmentsView");
+                        Control grid = (Control)TplUi.Get(view, "mRiskAssessmentsGrid");
+                        Control buttons = (Control)TplUi.Get(view, "mBarDockControl");
+                        Assert.True(grid.Right <= view.ClientSize.Width - buttons.Width, grid.Bounds + " under the buttons " + buttons.Bounds);
+                        dialog.DialogResult = DialogResult.Cancel;
+                    });
+            }
         }
     }
 
