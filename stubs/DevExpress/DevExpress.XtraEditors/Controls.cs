@@ -89,6 +89,19 @@ namespace DevExpress.XtraEditors
             FitHeight();
         }
 
+        /// <summary>A label lower than its line shows the line clipped, as the DevExpress label does (the Mono label leaves it out).</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (ClientSize.Height > Font.Height)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            string align = TextAlign.ToString();
+            TextFormatFlags flags = align.EndsWith("Right") ? TextFormatFlags.Right : align.EndsWith("Center") ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
+        }
+
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); ApplyAppearance(); }
     }
@@ -142,15 +155,49 @@ namespace DevExpress.XtraEditors
             set { mImageIndex = value; ApplyListImage(); }
         }
 
+        /// <summary>The picture is taken again when the button is made, as the designer may fill the list after naming it.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ApplyListImage();
+        }
+
+        private string mPlaceholderName;
+
         private void ApplyListImage()
         {
+            mPlaceholderName = null;
             if (mImageList != null && mImageIndex >= 0 && mImageIndex < mImageList.Images.Count)
             {
-                Image = mImageList.Images[mImageIndex];
+                Image image = mImageList.Images[mImageIndex];
+                if (DevExpress.XtraBars.BarItem.IsBlank(image))
+                {
+                    // A blank placeholder picture: its name (the key without the file's code and extension) shows instead.
+                    mPlaceholderName = System.Text.RegularExpressions.Regex.Replace(System.IO.Path.GetFileNameWithoutExtension(mImageList.Images.Keys[mImageIndex]), @"^\S*\d\S*\s+", "");
+                    image = null;
+                }
+                Image = image;
+                Invalidate();
             }
             else if (mImageList != null)
             {
                 base.Image = null;
+            }
+        }
+
+        /// <summary>A button without a caption whose picture is a blank placeholder shows the picture's name.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (mPlaceholderName != null && Text.Length == 0)
+            {
+                // Leading words give way first, as the last tells the buttons apart ("...Item Down").
+                string shown = mPlaceholderName;
+                while (shown.IndexOf(' ') > 0 && TextRenderer.MeasureText(shown, Font).Width > ClientSize.Width - 4)
+                {
+                    shown = "\u2026" + shown.Substring(shown.IndexOf(' ') + 1);
+                }
+                TextRenderer.DrawText(e.Graphics, shown, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
         }
     }
@@ -435,6 +482,17 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get { return mAppearance; } }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool AllowFormSkin { get; set; }
+
+        /// <summary>A form centred on its parent stays inside the screen's working area, as WinForms keeps it on Windows.</summary>
+        protected override void OnShown(EventArgs e)
+        {
+            if (StartPosition == FormStartPosition.CenterParent)
+            {
+                Rectangle area = Screen.FromControl(this).WorkingArea;
+                Location = new Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)), Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
+            }
+            base.OnShown(e);
+        }
     }
 
     /// <summary>A user control with Appearance and look-and-feel settings.</summary>
