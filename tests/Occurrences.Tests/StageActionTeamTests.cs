@@ -314,6 +314,18 @@ namespace Occurrences.Tests
             Assert.Equal(DateTime.Today, DateTime.Parse(Edited(form).Stages[0].TargetDate));
         }
 
+        [Fact]
+        public void S5_DigitsTypedIntoEmptyTargetDateStartFromToday()
+        {
+            BaseDetailsForm form = Open(SavedIncident(StageType(StageDisplayOptions.Actions), 1));
+            DateTimePicker picker = IncUi.Field<Control>(StageView(form), "mTargetDateEdit").Controls.OfType<DateTimePicker>().Single();
+            foreach (char digit in "03")
+            {
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { new KeyPressEventArgs(digit) });
+            }
+            Assert.Equal(new DateTime(DateTime.Today.Year, 3, DateTime.Today.Day), DateTime.Parse(Edited(form).Stages[0].TargetDate));
+        }
+
         private static AppViewBase TabView(BaseDetailsForm form, string controllerField)
         {
             return Tab<AppControllerBase>(form, controllerField).View;

@@ -111,7 +111,7 @@ namespace DevExpress.XtraEditors
         public DateEdit()
         {
             TextBox.Visible = false;
-            mPicker = new DateTimePicker();
+            mPicker = new DatePicker(this);
             mPicker.Dock = DockStyle.Fill;
             mPicker.Format = DateTimePickerFormat.Short;
             mPicker.ShowCheckBox = true;
@@ -237,6 +237,32 @@ namespace DevExpress.XtraEditors
                 if (d > mPicker.MaxDate) d = mPicker.MaxDate;
                 mPicker.Value = d;
                 mPicker.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// The hosted picker. Mono's picker takes typed digits only into its selected part, and one that shows no date has
+        /// none: a digit typed into it takes today's date and goes into its first part, as typing starts a date in the
+        /// DevExpress editor.
+        /// </summary>
+        private sealed class DatePicker : DateTimePicker
+        {
+            private readonly DateEdit mOwner;
+
+            public DatePicker(DateEdit owner)
+            {
+                mOwner = owner;
+            }
+
+            protected override void OnKeyPress(KeyPressEventArgs e)
+            {
+                if (char.IsDigit(e.KeyChar) && CustomFormat == NoDateFormat)
+                {
+                    Checked = true;
+                    mOwner.OnPickerChanged();
+                    base.OnKeyDown(new KeyEventArgs(Keys.Right)); // selects the first part
+                }
+                base.OnKeyPress(e);
             }
         }
     }
