@@ -456,6 +456,19 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void I6_CostsPageLabelsLeaveTheirEditorsClear()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "ViewProperties")), d =>
+            {
+                var costs = IncUi.All(d).OfType<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsPage>().Single();
+                Assert.True(IncUi.Field<Control>(costs, "labelControl2").Right <= IncUi.Field<Control>(costs, "mCurrencyLookupEdit").Left);
+                Assert.True(IncUi.Field<Control>(costs, "mTotalCostLabel").Right <= IncUi.Field<Control>(costs, "mTotalCostTextEdit").Left);
+                IncUi.Button(d, DialogResult.Cancel);
+            });
+        }
+
+        [Fact]
         public void I6_CostTypedInTheCellIsKeptWhenFocusLeaves()
         {
             BaseDetailsForm form = Open(SavedIncident().ID);

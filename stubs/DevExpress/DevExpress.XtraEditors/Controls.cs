@@ -55,8 +55,29 @@ namespace DevExpress.XtraEditors
 
         protected override void OnTextChanged(EventArgs e)
         {
+            int right = Right;
             base.OnTextChanged(e);
+            KeepRightEdge(right);
             FitHeight();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            int right = Right;
+            base.OnParentChanged(e);
+            KeepRightEdge(right);
+        }
+
+        /// <summary>
+        /// Anchored right only, the label sized to its text keeps its right edge, as a control sized to its content does in
+        /// the WinForms layout (Mono's label keeps its left edge, so a text wider in Mono's font ran over the editor beside it).
+        /// </summary>
+        private void KeepRightEdge(int right)
+        {
+            if (AutoSize && (Anchor & (AnchorStyles.Left | AnchorStyles.Right)) == AnchorStyles.Right)
+            {
+                Left = right - Width;
+            }
         }
 
         protected override void OnSizeChanged(EventArgs e)
