@@ -287,6 +287,31 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void DesSaveFromTheToolbarThenExitDoesNotPromptAgain()
+        {
+            string name = "DesSaved" + sKey;
+            DesDesignNewForm(name, new List<UIElement> { DesNewField("DesSavedA" + sKey) });
+            UIElement extra = DesNewField("DesSavedB" + sKey);
+            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                admin.Select(DesForm(name));
+                dialogs.Answer(f =>
+                {
+                    DesDrop(f, extra);
+                    ((DevExpress.XtraBars.BarItem)DesDialogs.Get(f, "mSaveMenuBarButtonItem")).PerformClick();
+                    ((DevExpress.XtraBars.BarItem)DesDialogs.Get(f, "mExitMenuBarButtonItem")).PerformClick();
+                    return true;
+                });
+                bool asked = false;
+                dialogs.Answer(box => { asked = true; box.DialogResult = DialogResult.No; return true; });
+                admin.Execute("EditFormCommand");
+                Assert.False(asked);
+            }
+            Assert.Contains(extra.ElementName, DesForm(name).GetFormElementListString());
+        }
+
+        [Fact]
         public void DesFormPropertiesAndNewFormBasedOnAnother()
         {
             string name = "DesBase" + sKey;

@@ -21,6 +21,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private string mFormLayoutXml = String.Empty;
         private string mFormElementList = String.Empty;
         private List<FormFieldProperty> mProperties = new List<FormFieldProperty>();
+        private string mKeptProperties = String.Empty;
         private BindingList<ROReportType> mAssignedTypes = new BindingList<ROReportType>();
         [NonSerialized]
         private UIElementCollection mElementCollection;
@@ -266,17 +267,25 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         public void SavePropertiesFromElements()
         {
             List<FormFieldProperty> properties = new List<FormFieldProperty>();
+            string kept = String.Empty;
             foreach (UIElement element in ElementCollection)
             {
                 foreach (FormFieldProperty property in element.FormFieldPropertyList)
                 {
                     property.FieldName = element.ElementName;
                     properties.Add(property);
+                    kept += property.FieldName + "|" + property.PropertyName + "|" + property.Value + "\n";
                 }
             }
             mProperties = properties;
             FormElementList = GetFormElementListString();
-            MarkDirty();
+            // Only properties that differ from the ones last kept make the form dirty (an edit in the grid
+            // changes the kept objects in place, so their values are compared as text).
+            if (kept != mKeptProperties)
+            {
+                mKeptProperties = kept;
+                MarkDirty();
+            }
         }
 
         /// <summary>Makes this form a copy of another (name, size, fields, layout, properties).</summary>
