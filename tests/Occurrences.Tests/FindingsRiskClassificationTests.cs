@@ -448,6 +448,17 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void F2_NonConformanceRaisedOnStandardFormMarksTheIncidentModifiedAndShows()
+        {
+            BaseDetailsForm form = OpenIncident(NewIncident().ID);
+            IncidentFindingsView findings = View<IncidentFindingsView>(form);
+            FrcModal.Run(() => FrcModal.Click(findings, "mAddNCStandardItem"), NcWindow("Number: (new)", Unique("nc")));
+            Application.DoEvents();
+            Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, IncUi.Field<DevExpress.XtraBars.BarItem>(form, "mBusinessObjectModifiedItem").Visibility);
+            Assert.Equal(1, IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(findings, "mFindingsView").RowCount);
+        }
+
+        [Fact]
         public void F2_AssociateExistingNonConformance()
         {
             NonConformance record = NewNonConformance(Unique("existing nc"));

@@ -25,12 +25,18 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
         object StoreParent { get; set; }
     }
 
+    /// <summary>An object told that the children of one of its lists changed.</summary>
+    internal interface IChildOwner
+    {
+        void ChildChanged();
+    }
+
     /// <summary>
     /// Base of the application's editable objects: an ID, observers, rule helpers and the
     /// DataPortal_* methods that write the object graph to the in-memory store.
     /// </summary>
     [Serializable]
-    public abstract class BacchusBusinessBase<T> : Csla.BusinessBase<T>, IBacchusGenericBusinessBase, IStoreItem, OblaVo.Bacchus.Security.Common.ISecurable, IPublisher
+    public abstract class BacchusBusinessBase<T> : Csla.BusinessBase<T>, IBacchusGenericBusinessBase, IStoreItem, OblaVo.Bacchus.Security.Common.ISecurable, IPublisher, IChildOwner
         where T : BacchusBusinessBase<T>
     {
         protected int mID = -1;
@@ -259,6 +265,19 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             {
                 mObserverFilters.Remove(observer);
             }
+        }
+
+        /// <summary>A child added, removed or changed changes whether the root is dirty: the root's observers hear "IsDirty".</summary>
+        void IChildOwner.ChildChanged()
+        {
+            IBacchusBusinessListBase list = mParent as IBacchusBusinessListBase;
+            IChildOwner owner = (list != null ? list.Parent : mParent) as IChildOwner;
+            if (owner != null)
+            {
+                owner.ChildChanged();
+                return;
+            }
+            Notify("IsDirty");
         }
 
         /// <summary>Tells the observers that a property changed.</summary>

@@ -80,6 +80,16 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             base.SetItem(index, item);
         }
 
+        protected override void OnListChanged(System.ComponentModel.ListChangedEventArgs e)
+        {
+            base.OnListChanged(e);
+            IChildOwner owner = mOwner as IChildOwner;
+            if (owner != null)
+            {
+                owner.ChildChanged();
+            }
+        }
+
         /// <summary>The item with the ID, or null.</summary>
         protected C FindByID(int id)
         {
