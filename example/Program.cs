@@ -35,6 +35,7 @@ namespace OccurrencesExample
             host.UnloadPlugins();
             ((IPlugin2)occurrences).SaveSettings();
             ((IPlugin2)incidents).SaveSettings();
+            host.DisposeWindows();
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using OblaVo.Bacchus.CommandsCore;
+using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.Common.Windows.ManagedLists;
 using OblaVo.Bacchus.Common.Windows.WindowManagement;
 using OblaVo.Bacchus.Common.Windows.WindowRegistration;
@@ -82,6 +83,50 @@ namespace Occurrences.Tests
             Assert.True(list.IsDisposed);
             Assert.False(moduleHost.MainForm.IsDisposed);
             Assert.All(hosted, c => Assert.True(c.IsDisposed, c.GetType().Name));
+        }
+
+        /// <summary>
+        /// File > Exit after a managed list and a module's launchpad settings were used, as the example ends: the
+        /// host ends the modules, saves their settings and then disposes the managed-list window the controller
+        /// keeps for reuse and the settings panel the module keeps, so neither is left to the finalizer thread.
+        /// </summary>
+        [Fact]
+        public void ExitDisposesTheManagedListWindowAndSettingsPanelLeftAlive()
+        {
+            AppDomain domain = AppDomain.CreateDomain("exit program", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var run = (ExitProgramRun)domain.CreateInstanceAndUnwrap(typeof(ExitProgramRun).Assembly.FullName, typeof(ExitProgramRun).FullName);
+                Assert.Equal(new[] { "ManagedListForm disposed", "OccurrenceIncidentLaunchPadSettingsPanel disposed" }, run.Run());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public class ExitProgramRun : MarshalByRefObject
+        {
+            public string[] Run()
+            {
+                var occurrences = new OccurrencesModule();
+                var incidents = new OccurrenceIncidentsModule();
+                Host host = new Host();
+                host.LoadPlugins(occurrences, incidents);
+                host.MainForm.Show();
+                EventHandler closeDialog = (s, e) => Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal)?.Close();
+                Application.Idle += closeDialog;
+                ManagedListController lists = host.MainForm.Administration.ManageList(ListFactory.Instance.GetManagedListDescriptorByKey("ReportType"));
+                host.MainForm.Administration.ShowLaunchPadSettings(incidents);
+                Application.Idle -= closeDialog;
+                var left = new[] { IncUi.Field<Control>(lists, "mView"), (Control)((IPlugin2)incidents).GetLaunchPadSettingsPanel() };
+                host.MainForm.Close(); // File > Exit, then what the program does after its main window closed
+                host.UnloadPlugins();
+                ((IPlugin2)occurrences).SaveSettings();
+                ((IPlugin2)incidents).SaveSettings();
+                host.DisposeWindows();
+                return left.Select(c => c.GetType().Name + (c.IsDisposed ? " disposed" : " left")).ToArray();
+            }
         }
 
         private static IEnumerable<Control> Descendants(Control control)

@@ -36,6 +36,7 @@ namespace OblaVo.Bacchus.HostStandIn
 
         private readonly Host mHost;
         private readonly Form mOwner;
+        private readonly HashSet<Control> mShownPanels = new HashSet<Control>();
 
         public AdministrationConsole(Host host, Form owner)
         {
@@ -179,6 +180,7 @@ namespace OblaVo.Bacchus.HostStandIn
                 dialog.MinimizeBox = false;
                 dialog.MaximizeBox = false;
                 Control control = (Control)panel;
+                mShownPanels.Add(control);
                 FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
                 Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
@@ -195,6 +197,16 @@ namespace OblaVo.Bacchus.HostStandIn
                 ApplySettings(plugin, panel, result == DialogResult.OK);
                 return result;
             }
+        }
+
+        /// <summary>Disposes the settings panels it showed (a module may keep its panel for the next time).</summary>
+        public void DisposeSettingsPanels()
+        {
+            foreach (Control panel in mShownPanels)
+            {
+                panel.Dispose();
+            }
+            mShownPanels.Clear();
         }
 
         private Type FindType(string name, Type baseType)

@@ -76,6 +76,7 @@ namespace OblaVo.Bacchus.HostStandIn
             finally
             {
                 host.UnloadPlugins();
+                host.DisposeWindows();
             }
         }
 
@@ -139,6 +140,17 @@ namespace OblaVo.Bacchus.HostStandIn
                 mPlugins[i].FinalizePlugin();
             }
             mPlugins.Clear();
+        }
+
+        /// <summary>
+        /// Disposes what the host and the modules leave alive when the program ends (the managed-list windows kept
+        /// for reuse, the settings panels shown, the main window), so that no control is left to the finalizer thread.
+        /// </summary>
+        public void DisposeWindows()
+        {
+            OblaVo.Bacchus.Common.Windows.ManagedLists.ManagedListController.DisposeKeptViews();
+            mMainForm.Administration.DisposeSettingsPanels();
+            mMainForm.Dispose();
         }
 
         public void RegisterTiles(TileMap tileMap)

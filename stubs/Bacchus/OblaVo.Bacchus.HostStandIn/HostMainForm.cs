@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using OblaVo.Bacchus.CommonTypes;
 using OblaVo.Bacchus.NewCommonClient.TileFactory;
@@ -134,6 +135,27 @@ namespace OblaVo.Bacchus.HostStandIn
                 e.Cancel = !open[i].IsDisposed;
             }
             base.OnFormClosing(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DisposeDropDowns(mMenu.Items); // the menus' drop-downs are windows that disposing their items leaves
+            }
+            base.Dispose(disposing);
+        }
+
+        private static void DisposeDropDowns(ToolStripItemCollection items)
+        {
+            foreach (ToolStripDropDownItem item in items.OfType<ToolStripDropDownItem>().ToList())
+            {
+                if (item.HasDropDownItems)
+                {
+                    DisposeDropDowns(item.DropDownItems);
+                    item.DropDown.Dispose();
+                }
+            }
         }
 
         /// <summary>Rebuilds the per-module settings menus.</summary>

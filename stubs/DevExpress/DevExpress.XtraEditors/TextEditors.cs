@@ -231,7 +231,10 @@ namespace DevExpress.XtraEditors
                 return;
             }
             mButtonPanel.SuspendLayout();
-            mButtonPanel.Controls.Clear();
+            while (mButtonPanel.Controls.Count > 0)
+            {
+                mButtonPanel.Controls[0].Dispose();
+            }
             int width = 0;
             List<EditorButton> buttons = new List<EditorButton>();
             foreach (EditorButton eb in Properties.Buttons) buttons.Add(eb);
