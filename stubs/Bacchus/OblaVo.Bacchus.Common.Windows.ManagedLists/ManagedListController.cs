@@ -1,7 +1,6 @@
 // Stand-in for the host application's framework: the controller of the managed-list editor window (add, edit, move, delete items).
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
@@ -27,7 +26,6 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
         protected IEditableReferenceItem mEditedItem;
         protected bool mDisplayRemainingRules;
         protected IWin32Window mParent;
-        private static readonly List<ManagedListForm> sKeptViews = new List<ManagedListForm>();
 
         public ManagedListController(ManagedListDescriptor listDescriptor, IWin32Window parent)
         {
@@ -35,17 +33,6 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
             mParent = parent;
             mHelper = new ManagedItemSaveHelper(this);
             mView = new ManagedListForm(listDescriptor, this);
-            sKeptViews.Add(mView);
-        }
-
-        /// <summary>Disposes the managed-list windows the controllers keep for reuse (the host does it before the program ends).</summary>
-        public static void DisposeKeptViews()
-        {
-            foreach (ManagedListForm view in sKeptViews)
-            {
-                view.Dispose();
-            }
-            sKeptViews.Clear();
         }
 
         /// <summary>The list being managed.</summary>
@@ -108,7 +95,6 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
             if (mView == null || mView.IsDisposed)
             {
                 mView = new ManagedListForm(mListDescriptor, this);
-                sKeptViews.Add(mView);
             }
             if (!mView.Prepared)
             {

@@ -23,11 +23,13 @@ namespace OblaVo.Bacchus.HostStandIn
         private readonly TileMap mTiles = new TileMap();
         private readonly Dictionary<string, Type> mManagedListControllers = new Dictionary<string, Type>(StringComparer.Ordinal);
         private readonly HashSet<string> mSharedLists = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly HashSet<Form> mShownForms = new HashSet<Form>();
 
         public Host()
         {
             OblaVo.Bacchus.Windows.Incidents.NonConformanceModule.Load(this);
             mMainForm = new HostMainForm(this);
+            Application.Idle += KeepShownForms;
         }
 
         public event ListUpdatedEventHandler ListUpdated;
@@ -142,13 +144,25 @@ namespace OblaVo.Bacchus.HostStandIn
             mPlugins.Clear();
         }
 
+        /// <summary>Keeps the windows shown, to dispose at the end those left undisposed once hidden.</summary>
+        private void KeepShownForms(object sender, EventArgs e)
+        {
+            mShownForms.RemoveWhere(form => form.IsDisposed);
+            mShownForms.UnionWith(Application.OpenForms.Cast<Form>());
+        }
+
         /// <summary>
-        /// Disposes what the host and the modules leave alive when the program ends (the managed-list windows kept
-        /// for reuse, the settings panels shown, the main window), so that no control is left to the finalizer thread.
+        /// Disposes what the host and the modules leave alive when the program ends (windows hidden but not
+        /// disposed, such as the managed-list windows kept for reuse and dialogs, the settings panels shown, the
+        /// main window), so that no control is left to the finalizer thread.
         /// </summary>
         public void DisposeWindows()
         {
-            OblaVo.Bacchus.Common.Windows.ManagedLists.ManagedListController.DisposeKeptViews();
+            Application.Idle -= KeepShownForms;
+            foreach (Form form in mShownForms)
+            {
+                form.Dispose();
+            }
             mMainForm.Administration.DisposeSettingsPanels();
             mMainForm.Dispose();
         }
