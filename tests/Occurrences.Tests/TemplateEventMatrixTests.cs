@@ -591,6 +591,7 @@ namespace Occurrences.Tests
                     {
                         TplUi.Type(dialog, "mNameTextEdit", name);
                         dialog.ValidateChildren();
+                        Assert.True(((Control)TplUi.Get(dialog, "labelControl1")).Left >= ((Control)TplUi.Get(dialog, "mEditRiskValuesButton")).Right, "the hint runs over Edit Risk Values");
                         ((Button)TplUi.Get(dialog, "mEditXValuesButton")).PerformClick();
                         RiskAssessmentMatrix edited = (RiskAssessmentMatrix)TplUi.Get(dialog, "RiskAssessmentMatrix");
                         DataTable cells = (DataTable)((DevExpress.XtraGrid.GridControl)TplUi.Get(dialog, "mRiskMatrixGrid")).DataSource;

@@ -68,8 +68,15 @@ namespace DevExpress.XtraEditors
             KeepRightEdge(right);
         }
 
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            int right = (int)Math.Round(Right * factor.Width);
+            base.ScaleControl(factor, specified);
+            KeepRightEdge(right);
+        }
+
         /// <summary>
-        /// Anchored right only, the label sized to its text keeps its right edge, as a control sized to its content does in
+        /// Anchored right only, the label sized to its text keeps its right edge, also when its form is scaled, as a control sized to its content does in
         /// the WinForms layout (Mono's label keeps its left edge, so a text wider in Mono's font ran over the editor beside it).
         /// </summary>
         private void KeepRightEdge(int right)
