@@ -282,12 +282,12 @@ namespace DevExpress.XtraEditors
             return kind == ButtonPredefines.Combo || kind == ButtonPredefines.DropDown || kind == ButtonPredefines.Down;
         }
 
-        protected override void OnResize(EventArgs e)
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnResize(e);
+            base.OnLayout(e);
             if (mButtonPanel != null)
             {
-                foreach (Control c in mButtonPanel.Controls) c.Height = Height;
+                foreach (Control c in mButtonPanel.Controls) c.Height = mButtonPanel.Height;
             }
         }
 
