@@ -77,7 +77,7 @@ namespace DevExpress.XtraEditors
 
         /// <summary>
         /// Anchored right only, the label sized to its text keeps its right edge, also when its form is scaled, as a control sized to its content does in
-        /// the WinForms layout (Mono's label keeps its left edge, so a text wider in Mono's font ran over the editor beside it).
+        /// the WinForms layout (Mono's label keeps its left edge), so a text wider in Mono's font stays clear of the editor beside it.
         /// </summary>
         private void KeepRightEdge(int right)
         {

@@ -129,8 +129,8 @@ namespace DevExpress.XtraEditors
                 if (mPicker.Checked == (mPicker.CustomFormat == NoDateFormat)) OnPickerChanged();
             };
             mPicker.KeyPress += delegate { if (mPicker.Checked == (mPicker.CustomFormat == NoDateFormat)) OnPickerChanged(); };
-            // Mono's calendar makes its day rows Font.Height high and draws no text taller than its row (8.25pt DejaVu
-            // Sans: 13 against 14), so it showed no days: it takes the largest font size whose text fits its row.
+            // Mono's calendar makes its day rows Font.Height high and draws no text taller than its row: the calendar
+            // takes the largest font size whose text fits its row, so that its days show.
             Font calendarFont = mPicker.CalendarFont;
             while (TextRenderer.MeasureText("30", calendarFont).Height > calendarFont.Height && calendarFont.Size > 6)
             {
