@@ -319,6 +319,26 @@ namespace Occurrences.Tests
             Assert.Contains(stored.Notes.Cast<OccurrenceNote>(), n => n.NoteText == "Called the site manager");
         }
 
+        /// <summary>Issue 33 item 4: the note box lies inside the Add Note dialog, above its buttons.</summary>
+        [Fact]
+        public void O9_AddNoteDialogHoldsItsNoteBox()
+        {
+            Occurrence occurrence = NewSaved(MakeType("TF"), "note fits");
+            OccurrenceListForm list = OpenList();
+            Select(list, occurrence.ID);
+            System.Drawing.Rectangle box = System.Drawing.Rectangle.Empty, buttons = System.Drawing.Rectangle.Empty;
+            System.Drawing.Size client = System.Drawing.Size.Empty;
+            WhenModal<OblaVo.Bacchus.Common.Windows.Notes.EditNoteDialog>(d =>
+            {
+                box = d.Controls.Find("mNoteTextBox", true).Single().Bounds;
+                buttons = d.Controls.Find("mButtonPanel", true).Single().Bounds;
+                client = d.ClientSize;
+                d.Close();
+            });
+            Command(list, CommandLogicID.Occurrence_AddNote).ExecuteCommand();
+            Assert.True(box.Right <= client.Width && box.Bottom <= buttons.Top, box + " in " + client + " above " + buttons);
+        }
+
         [Fact]
         public void O9_NoteAddedFromListShowsOnTheNotesPage()
         {

@@ -29,6 +29,7 @@ namespace OblaVo.Bacchus.Common.Windows.Notes
         public EditNoteDialog(bool readOnly)
         {
             mReadOnly = readOnly;
+            ClientSize = new Size(424, 262);
             mPromptLabel = new Label();
             mPromptLabel.Name = "mPromptLabel";
             mPromptLabel.Text = "Note:";
@@ -61,7 +62,6 @@ namespace OblaVo.Bacchus.Common.Windows.Notes
             Controls.Add(mNoteTextBox);
             Controls.Add(mHelpLink);
             Text = "Note";
-            ClientSize = new Size(424, 262);
             MinimumSize = new Size(300, 220);
             if (readOnly)
             {
