@@ -134,7 +134,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Core
             }
             else
             {
-                ResetBindings();
+                OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemAdded, 0));
             }
         }
 

@@ -157,6 +157,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
             }
             RefreshData();
+            // A row added to the data source (a record saved while the list is shown) takes the focus.
+            if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0) FocusedRowHandle = GetRowHandle(e.NewIndex);
         }
 
         private bool IsSortedOrFilteredBy(string field)
