@@ -276,6 +276,28 @@ namespace Occurrences.Tests
             Assert.Equal(30, OccurrenceSettings.GetOccurrenceModuleSettings(OblaVo.Bacchus.IdentityUtils.GetCurrentUserID()).MetricLookAhead);
         }
 
+        /// <summary>Issue 33 item 2: the 40 px look-ahead box shows a saved whole number of days without decimals.</summary>
+        [Fact]
+        public void AdmModuleSettingsShowTheLookAheadAsAWholeNumber()
+        {
+            Host host = ModuleHost.Host;
+            IPlugin2 module = host.Plugins.OfType<OccurrencesModule>().Single();
+            foreach (int days in new[] { 365, 7 })
+            {
+                var panel = (Control)module.GetModuleSettingsPanel();
+                ((ISettingsPanel)panel).Initialize(host.MainForm.Administration.GetModuleSettingsList());
+                ((ISettingsPanel)panel).LoadFromSettings();
+                Field<SpinEdit>(panel, "MyActionsSpinEdit").Value = days;
+                host.MainForm.Administration.ApplySettings(module, (ISettingsPanel)panel, true);
+                panel.Dispose();
+                panel = (Control)module.GetModuleSettingsPanel();
+                ((ISettingsPanel)panel).Initialize(host.MainForm.Administration.GetModuleSettingsList());
+                ((ISettingsPanel)panel).LoadFromSettings();
+                Assert.Equal(days.ToString(), Field<SpinEdit>(panel, "MyActionsSpinEdit").Controls.OfType<NumericUpDown>().Single().Text);
+                panel.Dispose();
+            }
+        }
+
         [Fact]
         public void AdmOccurrenceTypeEditorSavesItsOptions()
         {

@@ -820,7 +820,11 @@ namespace DevExpress.XtraEditors
             HookInner(mSpin);
             mSpin.ValueChanged += delegate
             {
-                if (!IsUpdatingInner) SetEditValue(mSpin.Value, true);
+                if (!IsUpdatingInner)
+                {
+                    SetEditValue(mSpin.Value, true);
+                    UpdateInnerFromValue();
+                }
             };
             mSpin.TextChanged += delegate
             {
@@ -888,7 +892,6 @@ namespace DevExpress.XtraEditors
             RepositoryItemSpinEdit p = Properties;
             mSpin.ReadOnly = p.ReadOnly;
             mSpin.Increment = p.Increment;
-            mSpin.DecimalPlaces = p.IsFloatValue ? 2 : 0;
             if (p.MinValue == 0 && p.MaxValue == 0)
             {
                 mSpin.Minimum = -1000000000000m;
@@ -910,6 +913,10 @@ namespace DevExpress.XtraEditors
             }
             decimal v = Value;
             v = Math.Min(Math.Max(v, mSpin.Minimum), mSpin.Maximum);
+            // Decimals show only as far as the value has them (none for a whole value or when IsFloatValue is off).
+            int places = 0;
+            while (Properties.IsFloatValue && decimal.Round(v, places) != v) places++;
+            mSpin.DecimalPlaces = places;
             if (mSpin.Value != v) mSpin.Value = v;
         }
     }
