@@ -343,6 +343,34 @@ namespace Occurrences.Tests
             Assert.NotEqual(DesForm(name).ID, copy.ID);
         }
 
+        /// <summary>Issue 33 item 3: Form Properties > Associated Types does not offer a type already assigned to another form.</summary>
+        [Fact]
+        public void DesAssociatedTypesLeaveOutTypesOfAnotherForm()
+        {
+            string name = "DesAssoc" + sKey;
+            ReportType[] types = new[] { "A", "B" }.Select(t => { ReportType type = ReportType.NewReportType(); type.Name = name + t; return type.Save(); }).ToArray();
+            DesDesignNewForm(name + "1", new List<UIElement> { DesNewField(name + "F1") });
+            DesDesignNewForm(name + "2", new List<UIElement> { DesNewField(name + "F2") });
+            types[0].ReportFormID = DesForm(name + "1").ID;
+            types[0].Save();
+            List<int> offered = null;
+            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                admin.Select(DesForm(name + "2"));
+                dialogs.Answer(f =>
+                {
+                    offered = ((ListBox)DesDialogs.Get(DesDialogs.Get(f, "mAssignItemEdit"), "mAvailable")).Items.Cast<ROReportType>().Select(t => t.ID).ToList();
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+                admin.Execute("EditFormProperties");
+                dialogs.AssertAllAnswered();
+            }
+            Assert.DoesNotContain(types[0].ID, offered);
+            Assert.Contains(types[1].ID, offered);
+        }
+
         [Fact]
         public void DesArchiveReinstateAndDeleteForms()
         {

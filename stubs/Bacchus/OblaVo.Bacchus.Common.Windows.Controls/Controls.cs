@@ -133,6 +133,7 @@ namespace OblaVo.Bacchus.Common.Windows.Controls
         private readonly Button mNewButton;
         private IList mAvailableItems;
         private IList mAssignedItems;
+        private IList mOwnItems;
 
         public AssignItemEdit()
         {
@@ -182,6 +183,7 @@ namespace OblaVo.Bacchus.Common.Windows.Controls
         {
             mAvailableItems = availableItems;
             mAssignedItems = assignedItems;
+            mOwnItems = new ArrayList(assignedItems);
             ParentMember = parentMember ?? string.Empty;
             Fill();
         }
@@ -238,7 +240,7 @@ namespace OblaVo.Bacchus.Common.Windows.Controls
             {
                 foreach (object item in mAvailableItems)
                 {
-                    if (mAssignedItems == null || !ContainsByID(mAssignedItems, item))
+                    if ((mAssignedItems == null || !ContainsByID(mAssignedItems, item)) && !HasOtherOwner(item))
                     {
                         mAvailable.Items.Add(item);
                     }
@@ -257,6 +259,16 @@ namespace OblaVo.Bacchus.Common.Windows.Controls
                 }
             }
             return false;
+        }
+
+        /// <summary>True when the item's parent member names an owner (a non-empty value; a number only above 0) and the item was not in the assigned list given.</summary>
+        private bool HasOtherOwner(object item)
+        {
+            PropertyDescriptor property = ParentMember.Length > 0 ? TypeDescriptor.GetProperties(item).Find(ParentMember, false) : null;
+            object owner = property != null ? property.GetValue(item) : null;
+            decimal number;
+            bool named = owner != null && owner.ToString().Length > 0 && (!decimal.TryParse(owner.ToString(), out number) || number > 0);
+            return named && !ContainsByID(mOwnItems, item);
         }
 
         private static object ID(object item)
