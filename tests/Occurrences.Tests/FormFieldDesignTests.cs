@@ -371,6 +371,34 @@ namespace Occurrences.Tests
             Assert.Contains(types[1].ID, offered);
         }
 
+        /// <summary>A type assigned in an existing form's Associated Types, and nothing else changed, is saved with OK.</summary>
+        [Fact]
+        public void DesTypeAssignedInFormPropertiesIsSaved()
+        {
+            string name = "DesAssign" + sKey;
+            ReportType type = ReportType.NewReportType();
+            type.Name = name + "Type";
+            type = type.Save();
+            DesDesignNewForm(name, new List<UIElement> { DesNewField(name + "F") });
+            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
+            using (var dialogs = new DesDialogs())
+            {
+                admin.Select(DesForm(name));
+                dialogs.Answer(f =>
+                {
+                    ((DevExpress.XtraTab.XtraTabControl)DesDialogs.Get(f, "mTabControl")).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)DesDialogs.Get(f, "mTypesPage");
+                    object edit = DesDialogs.Get(f, "mAssignItemEdit");
+                    ListBox available = (ListBox)DesDialogs.Get(edit, "mAvailable");
+                    available.SelectedItem = available.Items.Cast<ROReportType>().Single(t => t.ID == type.ID);
+                    ((Button)DesDialogs.Get(edit, "mAssignButton")).PerformClick();
+                    return DesDialogs.Ok(f);
+                });
+                admin.Execute("EditFormProperties");
+                dialogs.AssertAllAnswered();
+            }
+            Assert.Equal(DesForm(name).ID, ReportType.GetReportType(type.ID).ReportFormID);
+        }
+
         [Fact]
         public void DesArchiveReinstateAndDeleteForms()
         {

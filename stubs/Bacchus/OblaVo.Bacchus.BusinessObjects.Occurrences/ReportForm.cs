@@ -23,6 +23,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         private List<FormFieldProperty> mProperties = new List<FormFieldProperty>();
         private string mKeptProperties = String.Empty;
         private BindingList<ROReportType> mAssignedTypes = new BindingList<ROReportType>();
+        private bool mAssignedTypesRead;
         [NonSerialized]
         private UIElementCollection mElementCollection;
 
@@ -188,6 +189,7 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
             {
                 return;
             }
+            mAssignedTypesRead = true;
             foreach (ReportType type in ReportType.FetchAllFromStore())
             {
                 if (type.ReportFormID == ID)
@@ -195,6 +197,26 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
                     mAssignedTypes.Add(new ROReportType(type));
                 }
             }
+        }
+
+        /// <summary>Dirty also when the assigned types read by LoadAssignedTypes were changed.</summary>
+        public override bool IsDirty
+        {
+            get { return base.IsDirty || mAssignedTypesRead && !AssignedTypesStored(); }
+        }
+
+        /// <summary>True when the assigned types are the types that use the form in the store.</summary>
+        private bool AssignedTypesStored()
+        {
+            List<ReportType> stored = ReportType.FetchAllFromStore().FindAll(type => type.ReportFormID == ID);
+            foreach (ROReportType item in mAssignedTypes)
+            {
+                if (stored.RemoveAll(type => type.ID == item.ID) == 0)
+                {
+                    return false;
+                }
+            }
+            return stored.Count == 0;
         }
 
         /// <summary>The form's field names, comma separated.</summary>
