@@ -43,7 +43,11 @@ namespace OblaVo.Filters.Controls
         public string Title
         {
             get { return mTitleLabel.Text; }
-            set { mTitleLabel.Text = value; }
+            set
+            {
+                mTitleLabel.Text = value;
+                mTitleLabel.Visible = !string.IsNullOrEmpty(value);
+            }
         }
 
         public ContentAlignment TitleAlign
