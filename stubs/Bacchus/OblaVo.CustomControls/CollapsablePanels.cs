@@ -447,7 +447,7 @@ namespace OblaVo.CustomControls
             try
             {
                 int y = AutoScrollPosition.Y + Padding.Top;
-                int width = ClientSize.Width - Padding.Horizontal;
+                int width = (VerticalScroll.Visible ? Math.Min(ClientSize.Width, Width - SystemInformation.VerticalScrollBarWidth) : ClientSize.Width) - Padding.Horizontal;
                 foreach (CollapsablePanel panel in mPanels)
                 {
                     if (!panel.Visible)
