@@ -793,6 +793,13 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
 
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            // The filled height becomes the box's own, the height Mono's text box takes again when its handle is created.
+            TextBox.Height = TextBox.Height;
+        }
+
 
         protected override void ApplyProperties()
         {
