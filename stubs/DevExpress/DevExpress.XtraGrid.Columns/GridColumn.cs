@@ -403,9 +403,11 @@ namespace DevExpress.XtraGrid.Columns
             return -1;
         }
 
+        /// <summary>Sorts by the column after the others; a grouped column keeps its place among the groups.</summary>
         public int Add(GridColumnSortInfo info)
         {
             int i = IndexOf(info.Column);
+            if (i >= 0 && i < GroupCount) { InnerList[i] = info; Changed(); return i; }
             if (i >= 0) InnerList.RemoveAt(i);
             int result = InnerList.Add(info);
             Changed();

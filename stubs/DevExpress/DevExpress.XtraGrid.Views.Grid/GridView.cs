@@ -238,6 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             mGrid.Columns.Clear();
             foreach (GridColumn c in GetVisibleColumns())
             {
+                if (c.GroupIndex >= 0 && !OptionsView.ShowGroupedColumns) continue;
                 DataGridViewColumn gc;
                 if (IsCheckColumn(c))
                 {
