@@ -66,9 +66,9 @@ namespace OblaVo.Bacchus.Common.Windows.ManagedLists
             mNameEdit.Location = new Point(87, 12);
             mNameEdit.Size = new Size(267, 20);
             mNameEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            ClientSize = new Size(372, 110);
             Controls.Add(mNameLabel);
             Controls.Add(mNameEdit);
-            ClientSize = new Size(372, 110);
         }
 
         public override void BindObject(IEditableReferenceItem managedItem)
