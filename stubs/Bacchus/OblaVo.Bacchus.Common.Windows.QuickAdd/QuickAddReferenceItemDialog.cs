@@ -34,7 +34,7 @@ namespace OblaVo.Bacchus.Common.Windows.QuickAdd
             mDescriptor = objectDescriptor;
             Text = "Add New Item";
             ClientSize = new Size(360, 260);
-            Panel namePanel = new Panel { Name = "mNamePanel", Dock = DockStyle.Top, Height = 40 };
+            Panel namePanel = new Panel { Name = "mNamePanel", Dock = DockStyle.Top, Width = ClientSize.Width, Height = 40 };
             namePanel.Controls.Add(new Label { Text = "&Name:", Location = new Point(12, 14), AutoSize = true });
             mNameTextBox = new TextBox { Name = "mNameTextBox", Location = new Point(80, 10), Width = 268, Text = textToAdd ?? string.Empty, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
             namePanel.Controls.Add(mNameTextBox);
