@@ -220,6 +220,8 @@ namespace OblaVo.Bacchus.Common.Windows.Core
                 foreach (Control control in controls)
                 {
                     string current = mErrorProvider.GetError(control);
+                    // With no room beside it (an editor filling its layout item), the icon stands inside the editor's right end, as DevExpress editors show their errors.
+                    mErrorProvider.SetIconPadding(control, control.Parent != null && control.Right + mErrorProvider.Icon.Width > control.Parent.ClientSize.Width ? -mErrorProvider.Icon.Width - 2 : 0);
                     mErrorProvider.SetError(control, string.IsNullOrEmpty(current) ? rule.Value : current + Environment.NewLine + rule.Value);
                 }
             }
