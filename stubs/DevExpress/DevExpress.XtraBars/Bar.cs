@@ -217,8 +217,9 @@ namespace DevExpress.XtraBars
             BarViewBuilder.Release(mStrip.Items);
             if (Compact)
             {
-                // The bar's items as a menu under one button: the place the bar was given is too small for them.
-                ToolStripDropDownButton button = new ToolStripDropDownButton("...");
+                // The bar's items as a menu under one button of three dots alone: the place the bar was given is too small for them.
+                ToolStripDropDownButton button = new ToolStripDropDownButton("...") { ShowDropDownArrow = false };
+                mStrip.Padding = Padding.Empty;
                 List<string> captions = new List<string>();
                 foreach (BarItemLink link in mItemLinks)
                 {
