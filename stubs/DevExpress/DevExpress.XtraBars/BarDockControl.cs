@@ -129,6 +129,8 @@ namespace DevExpress.XtraBars
             }
             if (FitsBars)
             {
+                // An empty one is hidden, not only of no size: Mono never restacks a window of no size, so the controls added after it would stand above all others.
+                Visible = strips.Count > 0;
                 if (vertical && Width != across)
                 {
                     int grown = across - Width;
