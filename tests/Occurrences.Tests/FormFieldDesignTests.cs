@@ -452,6 +452,7 @@ namespace Occurrences.Tests
         {
             string name = "DesUsed" + sKey;
             UIElement field = DesNewField("DesUsedA" + sKey);
+            DesDesignNewForm("DesUse0" + sKey, new List<UIElement>());
             DesDesignNewForm(name, new List<UIElement> { field });
             ReportType type = ReportType.NewReportType();
             type.Name = name + "Type";
@@ -462,8 +463,9 @@ namespace Occurrences.Tests
             using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
             using (var dialogs = new DesDialogs())
             {
-                // Opening it asks first; "create a new form based on it" (set the old one inactive) opens a new copy.
-                admin.Select(DesForm(name));
+                // Its row is clicked (not the first row); opening it asks first; "create a new form based on it" (set the old one inactive) opens a new copy.
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)DesDialogs.Get(admin.View, "mFormView");
+                grid.FocusedRowHandle = Enumerable.Range(0, grid.DataRowCount).Single(h => ((ReportForm)grid.GetRow(h)).FormName == name);
                 dialogs.Answer(p =>
                 {
                     ((RadioGroup)DesDialogs.Get(p, "mContinueCreateRadioGroup")).SelectedIndex = 1;
@@ -475,6 +477,9 @@ namespace Occurrences.Tests
                 admin.Execute("EditFormCommand");
                 Assert.False(DesForm(name).IsActive);
                 Assert.Equal(field.ElementName, DesForm(name + "V2").GetFormElementListString());
+                // The new form is the selection once it is saved.
+                Assert.Equal(new[] { name + "V2" }, grid.GetSelectedRows().Select(h => ((ReportForm)grid.GetRow(h)).FormName));
+                Assert.Equal(new[] { name + "V2" }, ((BaseListView)admin.View).Selection.Cast<ReportForm>().Select(f => f.FormName));
 
                 admin.Select(DesForm(name));
                 dialogs.Answer(DesDialogs.Ok);
@@ -482,35 +487,6 @@ namespace Occurrences.Tests
                 dialogs.AssertAllAnswered();
             }
             Assert.True(DesForm(name).Archived);
-        }
-
-        /// <summary>Issue 33 item 5: the new form made from a used one through the prompt is the selection once it is saved.</summary>
-        [Fact]
-        public void DesNewFormFromTheUsedFormPromptIsTheSelectionAfterItsSave()
-        {
-            string name = "DesUsedSel" + sKey;
-            DesDesignNewForm("DesUsedSe0" + sKey, new List<UIElement>());
-            DesDesignNewForm(name, new List<UIElement>());
-            ReportType type = ReportType.NewReportType();
-            type.Name = name + "Type";
-            type = type.Save();
-            Occurrence occurrence = Occurrence.NewOccurrence(type.ID);
-            occurrence.ReportFormID = DesForm(name).ID;
-            occurrence.Save();
-            using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
-            using (var dialogs = new DesDialogs())
-            {
-                // The used form's row is clicked (it is not the first row), then opened: a new form is made from it and saved.
-                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)DesDialogs.Get(admin.View, "mFormView");
-                grid.FocusedRowHandle = Enumerable.Range(0, grid.DataRowCount).Single(h => ((ReportForm)grid.GetRow(h)).FormName == name);
-                dialogs.Answer(p => { ((RadioGroup)DesDialogs.Get(p, "mContinueCreateRadioGroup")).SelectedIndex = 1; return DesDialogs.Ok(p); });
-                dialogs.Answer(p => { DesDialogs.Enter(DesDialogs.Get(p, "mFormNameTextEdit"), name + "V2"); return DesDialogs.Ok(p); });
-                dialogs.Answer(f => { ((DevExpress.XtraBars.BarItem)DesDialogs.Get(f, "mSaveAndCloseMenuBarButtonItem")).PerformClick(); return true; });
-                admin.Execute("EditFormCommand");
-                dialogs.AssertAllAnswered();
-                Assert.Equal(new[] { name + "V2" }, grid.GetSelectedRows().Select(h => ((ReportForm)grid.GetRow(h)).FormName));
-                Assert.Equal(new[] { name + "V2" }, ((BaseListView)admin.View).Selection.Cast<ReportForm>().Select(f => f.FormName));
-            }
         }
 
         [Fact]
