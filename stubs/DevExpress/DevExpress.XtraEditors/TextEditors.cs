@@ -378,6 +378,7 @@ namespace DevExpress.XtraEditors
             mLastDropDown = mDropDown;
             mDropDown.AutoClose = true;
             mDropDown.Padding = Padding.Empty;
+            mDropDown.Font = Font;
             ToolStripControlHost host = new ToolStripControlHost(content);
             host.Margin = Padding.Empty;
             host.Padding = Padding.Empty;
