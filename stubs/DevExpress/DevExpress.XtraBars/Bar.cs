@@ -200,6 +200,7 @@ namespace DevExpress.XtraBars
                 mStrip.Dock = System.Windows.Forms.DockStyle.None;
                 mStrip.AutoSize = false;
                 mStrip.GripStyle = ToolStripGripStyle.Hidden;
+                mStrip.Font = mAppearance.Font;
                 mStrip.Tag = this;
                 StatusStrip status = mStrip as StatusStrip;
                 if (status != null)
