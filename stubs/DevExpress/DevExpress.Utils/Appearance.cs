@@ -33,26 +33,31 @@ namespace DevExpress.Utils
         }
     }
 
-    /// <summary>Text layout options: alignment, wrapping and trimming.</summary>
+    /// <summary>Text layout options: alignment, wrapping and trimming. Setting an alignment turns the owner's UseTextOptions on.</summary>
     public class TextOptions
     {
-        public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
+        private HorzAlignment mHAlignment;
+        private VertAlignment mVAlignment;
+
+        internal event EventHandler Changed;
+
+        public HorzAlignment HAlignment { get { return mHAlignment; } set { mHAlignment = value; if (Changed != null) Changed(this, EventArgs.Empty); } }
+        public VertAlignment VAlignment { get { return mVAlignment; } set { mVAlignment = value; if (Changed != null) Changed(this, EventArgs.Empty); } }
         public WordWrap WordWrap { get; set; }
         public Trimming Trimming { get; set; }
 
         public void Reset()
         {
-            HAlignment = HorzAlignment.Default;
-            VAlignment = VertAlignment.Default;
+            mHAlignment = HorzAlignment.Default;
+            mVAlignment = VertAlignment.Default;
             WordWrap = WordWrap.Default;
             Trimming = Trimming.Default;
         }
 
         public void Assign(TextOptions source)
         {
-            HAlignment = source.HAlignment;
-            VAlignment = source.VAlignment;
+            mHAlignment = source.HAlignment;
+            mVAlignment = source.VAlignment;
             WordWrap = source.WordWrap;
             Trimming = source.Trimming;
         }
@@ -84,6 +89,7 @@ namespace DevExpress.Utils
 
         public AppearanceObject()
         {
+            mTextOptions.Changed += delegate { mOptions.UseTextOptions = true; OnChanged(); };
         }
 
         public Color BackColor
