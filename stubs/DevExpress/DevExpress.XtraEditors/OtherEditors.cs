@@ -449,7 +449,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A hyperlink editor: shows its text as a link; a click raises OpenLink and (unhandled) opens the link.</summary>
+    /// <summary>A hyperlink editor: shows its text as a link in an editor box; a click on the link (or on the empty box) raises OpenLink and (unhandled) opens the link.</summary>
     public class HyperLinkEdit : BaseEdit
     {
         private readonly LinkLabel mLink;
@@ -459,9 +459,12 @@ namespace DevExpress.XtraEditors
             mLink = new LinkLabel();
             mLink.Dock = DockStyle.Fill;
             mLink.TextAlign = ContentAlignment.MiddleLeft;
+            mLink.BorderStyle = BorderStyle.Fixed3D;
+            mLink.BackColor = SystemColors.Window;
             Controls.Add(mLink);
             HookInner(mLink);
             mLink.LinkClicked += delegate { ShowBrowser(); };
+            mLink.Click += delegate { if (mLink.Text.Length == 0) ShowBrowser(); };
             Size = new Size(100, 20);
         }
 
