@@ -469,5 +469,12 @@ namespace OblaVo.CustomControls
             base.OnResize(eventargs);
             ArrangePanels();
         }
+
+        /// <summary>The panels are stacked again when the vertical scroll bar comes or goes (the group keeps its size).</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            ArrangePanels();
+        }
     }
 }
