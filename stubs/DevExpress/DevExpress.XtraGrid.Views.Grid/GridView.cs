@@ -542,9 +542,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 return;
             }
-            if (handle == GridControl.NewItemRowHandle) return;
             Rectangle rowBounds = mGrid.GetRowDisplayRectangle(e.RowIndex, false);
             int rowStart = mGrid.RowHeadersVisible ? mGrid.RowHeadersWidth : 0;
+            if (handle == GridControl.NewItemRowHandle)
+            {
+                // The prompt runs across the row, each cell showing its part, as the group rows' text does.
+                e.PaintBackground(e.ClipBounds, false);
+                e.Graphics.SetClip(e.CellBounds);
+                TextRenderer.DrawText(e.Graphics, NewItemText, mGrid.Font, new Rectangle(rowStart + 2, rowBounds.Y, Math.Max(rowBounds.Width - rowStart - 4, 10), rowBounds.Height), SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
+                e.Graphics.ResetClip();
+                e.Handled = true;
+                return;
+            }
             if (handle < 0)
             {
                 PaintGroupRowCell(e, cache, handle, rowBounds, rowStart);
