@@ -276,7 +276,7 @@ namespace Occurrences.Tests
             Assert.Equal(30, OccurrenceSettings.GetOccurrenceModuleSettings(OblaVo.Bacchus.IdentityUtils.GetCurrentUserID()).MetricLookAhead);
         }
 
-        /// <summary>Issue 33 item 2: the 40 px look-ahead box shows a saved whole number of days without decimals.</summary>
+        /// <summary>The 40 px look-ahead box shows a saved whole number of days without decimals.</summary>
         [Fact]
         public void AdmModuleSettingsShowTheLookAheadAsAWholeNumber()
         {

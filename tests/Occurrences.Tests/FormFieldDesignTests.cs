@@ -343,7 +343,7 @@ namespace Occurrences.Tests
             Assert.NotEqual(DesForm(name).ID, copy.ID);
         }
 
-        /// <summary>Issue 33 item 3: Form Properties > Associated Types does not offer a type already assigned to another form.</summary>
+        /// <summary>Form Properties > Associated Types does not offer a type already assigned to another form.</summary>
         [Fact]
         public void DesAssociatedTypesLeaveOutTypesOfAnotherForm()
         {

@@ -319,7 +319,7 @@ namespace Occurrences.Tests
             Assert.Contains(stored.Notes.Cast<OccurrenceNote>(), n => n.NoteText == "Called the site manager");
         }
 
-        /// <summary>Issue 33 item 4: the note box lies inside the Add Note dialog, above its buttons.</summary>
+        /// <summary>The note box lies inside the Add Note dialog, above its buttons.</summary>
         [Fact]
         public void O9_AddNoteDialogHoldsItsNoteBox()
         {
