@@ -61,6 +61,7 @@ namespace Occurrences.Tests
             view.SelectedFolder = folder;
             view.OpenSelected();
             Assert.Equal(new[] { occ[0].ID, occ[1].ID }.OrderBy(i => i), Rows(list).OrderBy(i => i));
+            Assert.Equal(folder.Name, list.CurrentLocation);
 
             Select(list, occ[1].ID);
             Assert.True(presenter.RemoveRecords(setup, folder));
@@ -105,6 +106,7 @@ namespace Occurrences.Tests
             Assert.True(index >= 0, "the folder is on the tile");
             item.GetType().GetMethod("OnListItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { null, index });
             Assert.Equal(new[] { occ[0].ID }, Rows(Application.OpenForms.OfType<OccurrenceListForm>().Last()));
+            Assert.Equal(mine.Name, Application.OpenForms.OfType<OccurrenceListForm>().Last().CurrentLocation);
         }
 
         [Fact]

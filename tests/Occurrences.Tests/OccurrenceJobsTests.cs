@@ -128,6 +128,26 @@ namespace Occurrences.Tests
         }
 
         [Fact]
+        public void O4_ListCaptionTellsTheSearchAsTheFiltersTitleIt()
+        {
+            ReportType type = MakeType("TE");
+            OccurrenceListForm list = OpenList();
+            var pane = IncUi.All(list).OfType<OblaVo.Bacchus.Windows.Occurrences.Views.OccurrenceListFilterPane>().Single();
+            IncUi.Field<OblaVo.Filters.Controls.FlatLookupComboFilter>(pane, "mReportTypeLookupListFilter").Value = type.ID;
+            pane.PerformSearch();
+            Assert.Contains("Type: " + type.Name, list.CurrentLocation);
+            Assert.DoesNotContain("Occurrence.", list.CurrentLocation);
+
+            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
+            ModuleHost.Host.MainForm.Show();
+            tile.ModuleButton.Expanded = true;
+            object host = Member(tile, "mHost");
+            ((OblaVo.Bacchus.Common.Windows.Controls.SearchFilter)Member(host, "KeywordSearchFilter")).Keywords = "Oil leak";
+            Command(host, CommandLogicID.SearchForOccurrences).ExecuteCommand();
+            Assert.Equal("Oil leak", Open<OccurrenceListForm>().CurrentLocation);
+        }
+
+        [Fact]
         public void O4_TileKeywordFindsTheWordInASummaryField()
         {
             ReportType type = MakeType("TQ");

@@ -182,7 +182,7 @@ namespace OblaVo.Bacchus.Common.Windows.Folders
             {
                 return null;
             }
-            return new SimpleCondition(path, Operator.Is, folder.ID);
+            return new SimpleCondition(path, Operator.Is, folder.ID) { Description = folder.Name };
         }
 
         public virtual void OpenFolder(IFolder folder)

@@ -281,7 +281,7 @@ namespace OblaVo.Bacchus.Common.Windows.Launchpad
                 {
                     return;
                 }
-                condition = new SimpleCondition(path, Operator.Is, folder.ID);
+                condition = new SimpleCondition(path, Operator.Is, folder.ID) { Description = folder.Name };
             }
             Form form = WindowManager.Instance.GetWindow(GetListFormName(), condition) as Form;
             if (form != null)

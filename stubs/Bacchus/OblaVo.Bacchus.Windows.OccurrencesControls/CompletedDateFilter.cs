@@ -58,7 +58,7 @@ namespace OblaVo.Bacchus.Windows.OccurrencesControls
             }
             bool completed = Convert.ToInt32(value) == CompletedNameValueList.Completed;
             SimpleCondition condition = new SimpleCondition(field, completed ? Operator.IsNotNull : Operator.IsNull);
-            condition.Description = Title + ": " + mEdit.Text;
+            condition.Description = Describe(mEdit.Text);
             return condition;
         }
 

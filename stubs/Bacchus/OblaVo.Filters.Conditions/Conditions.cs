@@ -65,7 +65,7 @@ namespace OblaVo.Filters.Conditions
         /// <summary>Extra resolvers for members that are not plain properties (dynamic fields, ID navigation).</summary>
         public static readonly List<FieldValueResolver> Resolvers = new List<FieldValueResolver>();
 
-        public string Description { get; set; }
+        public virtual string Description { get; set; }
 
         public object Tag { get; set; }
 
@@ -449,6 +449,18 @@ namespace OblaVo.Filters.Conditions
             {
                 mConditions.Insert(Math.Min(index, mConditions.Count), condition);
             }
+        }
+
+        /// <summary>The description set, else its parts' descriptions ("Title: text; Title: text"); null when a part has none.</summary>
+        public override string Description
+        {
+            get
+            {
+                List<string> parts = mConditions.ConvertAll(c => c.Description);
+                return !String.IsNullOrEmpty(base.Description) || parts.Count == 0 || parts.Exists(String.IsNullOrEmpty)
+                    ? base.Description : String.Join(Junction == Junction.Or ? " or " : "; ", parts.ToArray());
+            }
+            set { base.Description = value; }
         }
 
         protected override bool EvaluateCore(object target)

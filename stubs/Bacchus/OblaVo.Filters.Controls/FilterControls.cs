@@ -160,6 +160,12 @@ namespace OblaVo.Filters.Controls
             }
         }
 
+        /// <summary>How the filter's condition describes itself: "Title: text", or the text alone without a title.</summary>
+        protected string Describe(string text)
+        {
+            return string.IsNullOrEmpty(Title) ? text : Title + ": " + text;
+        }
+
         /// <summary>The field paths of FieldName.</summary>
         protected string[] FieldNames()
         {
@@ -273,7 +279,7 @@ namespace OblaVo.Filters.Controls
             }
             if (conditions.Count == 1)
             {
-                conditions[0].Description = Title + ": " + text;
+                conditions[0].Description = Describe(text);
                 return conditions[0];
             }
             // Over several fields each field's comparison is a group of its own, as the host's keyword filter
@@ -281,7 +287,7 @@ namespace OblaVo.Filters.Controls
             // dynamic form fields (those of the advanced search).
             conditions = conditions.ConvertAll(c => (Condition)new Conjunction(c));
             CompoundCondition any = new CompoundCondition(Junction.Or, conditions.ToArray());
-            any.Description = Title + ": " + text;
+            any.Description = Describe(text);
             return any;
         }
 
@@ -367,7 +373,7 @@ namespace OblaVo.Filters.Controls
                 return null;
             }
             SimpleCondition condition = new SimpleCondition(FieldName, Code, value);
-            condition.Description = Title + ": " + Editor2.Text;
+            condition.Description = Describe(Editor2.Text);
             return condition;
         }
 
@@ -458,14 +464,14 @@ namespace OblaVo.Filters.Controls
             }
             if (values.Count == 1)
             {
-                return new SimpleCondition(FieldName, Code, value) { Description = Title + ": " + mEdit.Text };
+                return new SimpleCondition(FieldName, Code, value) { Description = Describe(mEdit.Text) };
             }
             List<Condition> conditions = new List<Condition>();
             foreach (object v in values)
             {
                 conditions.Add(new SimpleCondition(FieldName, Operator.EqualTo, v));
             }
-            return new CompoundCondition(Junction.Or, conditions.ToArray()) { Description = Title + ": " + mEdit.Text };
+            return new CompoundCondition(Junction.Or, conditions.ToArray()) { Description = Describe(mEdit.Text) };
         }
     }
 
@@ -512,7 +518,7 @@ namespace OblaVo.Filters.Controls
                 {
                     set = Convert.ToInt64(value) != 0;
                 }
-                return new SimpleCondition(ConditionAddition, set ? Operator.IsNotNull : Operator.IsNull) { Description = Title + ": " + mEdit.Text };
+                return new SimpleCondition(ConditionAddition, set ? Operator.IsNotNull : Operator.IsNull) { Description = Describe(mEdit.Text) };
             }
             return base.BuildCondition();
         }
@@ -628,7 +634,7 @@ namespace OblaVo.Filters.Controls
             Conjunction range = new Conjunction(
                 new SimpleCondition(FieldName, Operator.GreaterThanOrEqual, from),
                 new SimpleCondition(FieldName, Operator.LessThan, to.AddDays(1)));
-            range.Description = Title + ": " + DatePeriods.Describe(SelectedPeriod);
+            range.Description = Describe(DatePeriods.Describe(SelectedPeriod));
             return range;
         }
 
