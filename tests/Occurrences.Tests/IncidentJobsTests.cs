@@ -455,6 +455,31 @@ namespace Occurrences.Tests
             });
         }
 
+        /// <summary>I6: the properties panel's costs section grows to show a second cost added in the properties dialog.</summary>
+        [Fact]
+        public void I6_CostsSectionGrowsWithASecondCost()
+        {
+            BaseDetailsForm form = Open(SavedIncident().ID);
+            var section = IncUi.Find<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsSection>(form);
+            var heights = new List<int>();
+            foreach (decimal cost in new[] { 250m, 75.5m })
+            {
+                IncUi.Run(() => Assert.True(IncUi.Press(form, "ViewProperties")), d =>
+                {
+                    var costs = IncUi.All(d).OfType<OblaVo.Bacchus.Windows.Occurrences.IncidentProperties.IncidentCostsPage>().Single();
+                    ((TabControl)costs.Parent.Parent).SelectedTab = (TabPage)costs.Parent;
+                    var grid = IncUi.Field<DevExpress.XtraGrid.Views.Grid.GridView>(costs, "mCostsGridView");
+                    IncUi.Field<Button>(costs, "mAddSimpleButton").PerformClick();
+                    grid.SetRowCellValue(grid.RowCount - 1, "CostCategoryID", sCostCategory.Value.ID);
+                    grid.SetRowCellValue(grid.RowCount - 1, "Cost", cost);
+                    IncUi.Button(d, DialogResult.OK);
+                });
+                Application.DoEvents();
+                heights.Add(section.Height);
+            }
+            Assert.True(heights[1] > heights[0], string.Join(" -> ", heights));
+        }
+
         [Fact]
         public void I6_CostsPageLabelsLeaveTheirEditorsClear()
         {

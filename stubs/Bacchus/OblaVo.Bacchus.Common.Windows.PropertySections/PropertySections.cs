@@ -259,6 +259,12 @@ namespace OblaVo.Bacchus.Common.Windows.PropertySections
             return index < SafeCount() ? index : -1;
         }
 
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            UpdateHeight();
+        }
+
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
