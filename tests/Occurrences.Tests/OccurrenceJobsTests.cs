@@ -220,6 +220,34 @@ namespace Occurrences.Tests
             Assert.False(stored.IsRejected);
         }
 
+        /// <summary>O5: a main occurrence reported the same day shows under the "Exact match" header of the matching grid.</summary>
+        [Fact]
+        public void O5_AcceptShowsASameDayMatchUnderExactMatch()
+        {
+            ReportType type = MakeType("TX");
+            OccurrenceListForm list = OpenList();
+            Select(list, NewSaved(type, "matched first").ID);
+            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
+            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
+            Command(Open<OccurrenceIncidentDetailsForm>(), CommandLogicID.Save).ExecuteCommand();
+            Select(list, NewSaved(type, "matched second").ID);
+            var headers = new HashSet<string>();
+            WhenModal<AcceptOccurrenceDialog>(d =>
+            {
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Member(d, "mMatchingOccurrencesGridView");
+                view.CustomDrawGroupRow += (s, e) => headers.Add(((DevExpress.XtraGrid.Views.Grid.ViewInfo.GridGroupRowInfo)e.Info).GroupText);
+                for (int i = 0; i < 100 && headers.Count == 0; i++)
+                {
+                    view.GridControl.Refresh();
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                d.DialogResult = DialogResult.Cancel;
+            });
+            Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand();
+            Assert.Contains("Exact match", headers);
+        }
+
         [Fact]
         public void O6_RejectFromListSavesTheRejection()
         {

@@ -684,12 +684,12 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences
         {
         }
 
-        /// <summary>A proxy of a matching occurrence: GridSortOrder is 2 on the same day as the event, 1 a day off, 0 two or more.</summary>
+        /// <summary>A proxy of a matching occurrence: GridSortOrder is the days between it and the event: 0 on the same day, 1 a day off, 2 two or more.</summary>
         public OccurrenceProxy(Occurrence occurrence, DateTime eventTime)
             : this(occurrence, false)
         {
             int days = occurrence == null ? 2 : Math.Abs((occurrence.ReportedDateTime.Date - eventTime.Date).Days);
-            GridSortOrder = 2 - Math.Min(2, days);
+            GridSortOrder = Math.Min(2, days);
         }
 
         /// <summary>A copy of another proxy.</summary>

@@ -930,9 +930,14 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual string GetGroupRowDisplayText(int rowHandle)
         {
             GroupRowInfo g = GetGroup(rowHandle);
-            if (g == null) return string.Empty;
-            string valueText = GetListRowDisplayText(g.DataRows.Count > 0 ? mHandles[g.DataRows[0]] : -1, g.Column, g.Value, rowHandle);
-            return g.Column.GetTextCaption() + ": " + valueText;
+            return g == null ? string.Empty : g.Column.GetTextCaption() + ": " + GetGroupRowValueText(rowHandle);
+        }
+
+        /// <summary>The display text of a group row's value ("2").</summary>
+        internal string GetGroupRowValueText(int rowHandle)
+        {
+            GroupRowInfo g = GetGroup(rowHandle);
+            return g == null ? string.Empty : GetListRowDisplayText(g.DataRows.Count > 0 ? mHandles[g.DataRows[0]] : -1, g.Column, g.Value, rowHandle);
         }
 
         public object GetGroupRowValue(int rowHandle) { GroupRowInfo g = GetGroup(rowHandle); return g == null ? null : g.Value; }

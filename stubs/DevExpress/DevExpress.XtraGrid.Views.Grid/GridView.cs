@@ -619,14 +619,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 appearance.ForeColor = Appearance.GroupRow.Options.UseForeColor ? Appearance.GroupRow.ForeColor : SystemColors.ControlText;
                 appearance.Font = BoldOf(mGrid.Font);
                 bool handled = false;
+                string text = GetGroupRowText(handle);
                 if (CustomDrawGroupRow != null)
                 {
-                    GridGroupRowInfo info = new GridGroupRowInfo(handle, GetGroup(handle).Column, GetGroupRowText(handle), GetGroupRowDisplayText(handle));
+                    GridGroupRowInfo info = new GridGroupRowInfo(handle, GetGroup(handle).Column, text, GetGroupRowValueText(handle));
                     info.Bounds = groupBounds;
                     info.EditValue = GetGroupRowValue(handle);
                     RowObjectCustomDrawEventArgs args = new RowObjectCustomDrawEventArgs(cache, handle, groupBounds, appearance, info, null);
                     CustomDrawGroupRow(this, args);
                     handled = args.Handled;
+                    text = info.GroupText;
                 }
                 if (!handled)
                 {
@@ -635,7 +637,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Graphics.DrawLine(SystemPens.ControlDark, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right, e.CellBounds.Bottom - 1);
                     int indent = GetRowLevel(handle) * 12;
                     string glyph = GetRowExpanded(handle) ? "\u25BE " : "\u25B8 ";
-                    TextRenderer.DrawText(e.Graphics, glyph + GetGroupRowText(handle), appearance.Font, new Rectangle(groupBounds.X + 4 + indent, groupBounds.Y, groupBounds.Width - 8 - indent, groupBounds.Height), selected ? SystemColors.HighlightText : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(e.Graphics, glyph + text, appearance.Font, new Rectangle(groupBounds.X + 4 + indent, groupBounds.Y, groupBounds.Width - 8 - indent, groupBounds.Height), selected ? SystemColors.HighlightText : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
                 }
             }
             finally
@@ -678,10 +680,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private string GetGroupRowText(int handle)
         {
-            string text = GetGroupRowDisplayText(handle);
-            int count = GetGroup(handle).DataRows.Count;
-            string summary = GetGroupSummaryText(handle);
-            return text + (summary.Length > 0 ? " " + summary : " (" + count + ")");
+            return GetGroupRowDisplayText(handle) + (GroupSummary.Count > 0 ? string.Empty : " (" + GetGroup(handle).DataRows.Count + ")");
+        }
+
+        /// <summary>The text of a group row with its group summaries ("Column: value (Count=3)").</summary>
+        public override string GetGroupRowDisplayText(int rowHandle)
+        {
+            string summary = GetGroupSummaryText(rowHandle);
+            return base.GetGroupRowDisplayText(rowHandle) + (summary.Length > 0 ? " " + summary : string.Empty);
         }
 
         /// <summary>The text of the group summaries of a group row ("(Count=3)").</summary>
