@@ -607,6 +607,7 @@ namespace DevExpress.XtraEditors
                     string field = (string)fields[i];
                     cells[i] = field.Length == 0 ? Properties.GetRowDisplayText(row) : Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(row, field));
                 }
+                for (int i = 0; i < fields.Count; i++) view.Columns[i].Width = Math.Max(view.Columns[i].Width, TextRenderer.MeasureText(cells[i], Font).Width + 12);
                 ListViewItem item = new ListViewItem(cells);
                 item.Tag = row;
                 view.Items.Add(item);
