@@ -683,14 +683,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GetGroupRowDisplayText(handle) + (GroupSummary.Count > 0 ? string.Empty : " (" + GetGroup(handle).DataRows.Count + ")");
         }
 
-        /// <summary>The text of a group row with its group summaries ("Column: value (Count=3)").</summary>
+        /// <summary>The text of a group row with its group summaries ("Column: value Count=3").</summary>
         public override string GetGroupRowDisplayText(int rowHandle)
         {
             string summary = GetGroupSummaryText(rowHandle);
             return base.GetGroupRowDisplayText(rowHandle) + (summary.Length > 0 ? " " + summary : string.Empty);
         }
 
-        /// <summary>The text of the group summaries of a group row ("(Count=3)").</summary>
+        /// <summary>The text of the group summaries of a group row ("Count=3"), which the module puts in its own brackets.</summary>
         public string GetGroupSummaryText(int rowHandle)
         {
             GroupRowInfo g = GetGroup(rowHandle);
@@ -703,7 +703,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 try { parts.Add(string.Format(format, value)); }
                 catch (FormatException) { parts.Add(Convert.ToString(value)); }
             }
-            return "(" + string.Join(", ", parts.ToArray()) + ")";
+            return string.Join(", ", parts.ToArray());
         }
 
         private object CalcSummary(GroupRowInfo g, GridGroupSummaryItem item)
