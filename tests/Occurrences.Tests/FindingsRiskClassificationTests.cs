@@ -665,5 +665,32 @@ namespace Occurrences.Tests
             });
             Assert.Equal(type.ID, ClassificationItem.GetClassificationItem(item.ID).ReportTypes.Cast<ClassificationItemReportType>().Single().ReportTypeID);
         }
+
+        [Fact]
+        public void C3_AssociateTypesTicksTheLinkedTypeOnReopening()
+        {
+            ClassificationItem item = NewClassification();
+            ReportType[] types = new ReportType[2];
+            for (int i = 0; i < 2; i++)
+            {
+                types[i] = ReportType.NewReportType();
+                types[i].Name = Unique("occurrence type");
+                types[i] = types[i].Save();
+            }
+            item.ReportTypes.AddNewClassificationItemReportType(ReportTypeLookupList.GetReportTypeLookupList().Cast<ROReportType>().Single(t => t.ID == types[1].ID));
+            item = item.Save();
+            ClassificationListManagementView view = OpenClassificationLists();
+            SelectList(view, ClassificationListType.GetClassificationListType(item.ListTypeID).Name);
+            CheckState[] ticks = null;
+            FrcModal.Run(() => FrcModal.Click(view, "mAssocatedTypesButton"), dialog =>
+            {
+                Application.DoEvents();
+                FrcModal.Select(dialog, "mClassificationItemsView", row => ((ClassificationItem)row).ID == item.ID);
+                var list = IncUi.Field<DevExpress.XtraEditors.CheckedListBoxControl>(dialog, "mReportTypesListControl");
+                ticks = types.Select(t => list.GetItemCheckState(Enumerable.Range(0, list.ItemCount).Single(i => ((ROReportType)list.GetItem(i)).ID == t.ID))).ToArray();
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal(new[] { CheckState.Unchecked, CheckState.Checked }, ticks);
+        }
     }
 }

@@ -404,6 +404,11 @@ namespace OblaVo.Bacchus.BusinessObjects.Occurrences.Classification
             mReportTypeName = name ?? String.Empty;
         }
 
+        public override int ID
+        {
+            get { return mReportTypeID; }
+        }
+
         public int ReportTypeID
         {
             get { return mReportTypeID; }
