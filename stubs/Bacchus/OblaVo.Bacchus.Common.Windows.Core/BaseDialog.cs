@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -194,8 +195,8 @@ namespace OblaVo.Bacchus.Common.Windows.Core
         }
 
         /// <summary>
-        /// Shows the object's broken rules: each beside the editor bound to its property, the others
-        /// together beside the OK button.
+        /// Shows the object's broken rules: each beside the editor bound to (or named for) its property, the others
+        /// together left of the OK button.
         /// </summary>
         public void ShowBrokenRules(IBacchusGenericBusinessBase businessObject)
         {
@@ -208,6 +209,11 @@ namespace OblaVo.Bacchus.Common.Windows.Core
             foreach (KeyValuePair<string, string> rule in GetBrokenRules(businessObject))
             {
                 List<Control> controls = FindBoundControls(this, rule.Key);
+                if (controls.Count == 0)
+                {
+                    // An editor the dialog has unbound (or bound under another name) is found by the designers' naming.
+                    controls.AddRange(Controls.Find("m" + rule.Key + "Edit", true));
+                }
                 if (controls.Count == 0)
                 {
                     if (unplaced.Length > 0)
@@ -223,10 +229,21 @@ namespace OblaVo.Bacchus.Common.Windows.Core
                     // With no room beside it (an editor filling its layout item), the icon stands inside the editor's right end, as DevExpress editors show their errors.
                     mErrorProvider.SetIconPadding(control, control.Parent != null && control.Right + mErrorProvider.Icon.Width > control.Parent.ClientSize.Width ? -mErrorProvider.Icon.Width - 2 : 0);
                     mErrorProvider.SetError(control, string.IsNullOrEmpty(current) ? rule.Value : current + Environment.NewLine + rule.Value);
+                    if (control.Parent != null)
+                    {
+                        // Mono puts an icon's window just behind its control: in front, an icon standing on the editor is seen and takes the mouse for its tooltip.
+                        foreach (Control icon in control.Parent.Controls.Cast<Control>().Where(c => c.GetType().DeclaringType == typeof(ErrorProvider)).ToList())
+                        {
+                            icon.BringToFront();
+                        }
+                    }
                 }
             }
             if (unplaced.Length > 0)
             {
+                // Left of OK, where the icon covers no other button.
+                mErrorProvider.SetIconAlignment(mOkButton, ErrorIconAlignment.MiddleLeft);
+                mErrorProvider.SetIconPadding(mOkButton, 2);
                 mErrorProvider.SetError(mOkButton, unplaced.ToString());
             }
         }
