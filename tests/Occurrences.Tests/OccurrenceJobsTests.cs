@@ -137,14 +137,6 @@ namespace Occurrences.Tests
             pane.PerformSearch();
             Assert.Contains("Type: " + type.Name, list.CurrentLocation);
             Assert.DoesNotContain("Occurrence.", list.CurrentLocation);
-
-            BaseTile tile = (BaseTile)ModuleHost.Host.MainForm.TileControls["Occurrences.OccurrencesTile"];
-            ModuleHost.Host.MainForm.Show();
-            tile.ModuleButton.Expanded = true;
-            object host = Member(tile, "mHost");
-            ((OblaVo.Bacchus.Common.Windows.Controls.SearchFilter)Member(host, "KeywordSearchFilter")).Keywords = "Oil leak";
-            Command(host, CommandLogicID.SearchForOccurrences).ExecuteCommand();
-            Assert.Equal("Oil leak", Open<OccurrenceListForm>().CurrentLocation);
         }
 
         [Fact]
@@ -163,6 +155,7 @@ namespace Occurrences.Tests
             ((OblaVo.Bacchus.Common.Windows.Controls.SearchFilter)Member(host, "KeywordSearchFilter")).Keywords = "Oil";
             Command(host, CommandLogicID.SearchForOccurrences).ExecuteCommand();
             Assert.Contains(hit.ID, Rows(Open<OccurrenceListForm>()));
+            Assert.Equal("Oil", Open<OccurrenceListForm>().CurrentLocation);
         }
 
         [Fact]
