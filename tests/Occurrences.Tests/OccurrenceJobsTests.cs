@@ -174,6 +174,7 @@ namespace Occurrences.Tests
             });
             Assert.True(Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand());
             Assert.Equal(new[] { hit.ID }, Rows(list));
+            Assert.Equal("Details / Number contains " + hit.Number, list.CurrentLocation);
             var status = ListView(list).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.Caption == "Status");
             status.Visible = false;
 
@@ -196,6 +197,35 @@ namespace Occurrences.Tests
             Assert.Equal(name + " renamed", UserViewInfo.GetUserViewInfo(view.ID).ViewName);
             Assert.True(Command(list, CommandLogicID.Views_Delete).ExecuteCommand());
             Assert.DoesNotContain(controller.GetUserViewsList().Cast<UserViewInfo>(), v => v.ID == view.ID);
+        }
+
+        /// <summary>O4: the advanced search offers the statuses by name; Status New finds the new occurrences and reads New when reopened.</summary>
+        [Fact]
+        public void O4_AdvancedSearchOnStatusNewFindsNewOccurrencesAndShowsNewAgain()
+        {
+            ReportType type = MakeType("TZ");
+            Occurrence fresh = NewSaved(type, "still new");
+            Occurrence rejected = NewSaved(type, "turned down");
+            rejected.IsRejected = true;
+            rejected.Save();
+            OccurrenceListForm list = OpenList();
+            WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
+            {
+                var status = (DevExpress.XtraEditors.LookUpEdit)f.AddFilter(OblaVo.Bacchus.Windows.Occurrences.OccurrenceFields.Get()["Occurrence.Status"]).Editor;
+                status.EditValue = status.Properties.GetKeyValueByDisplayValue("New");
+                Ok(f);
+            });
+            Assert.True(Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand());
+            Assert.Contains(fresh.ID, Rows(list));
+            Assert.DoesNotContain(rejected.ID, Rows(list));
+            string shown = null;
+            WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
+            {
+                shown = ((Control)Member(f, "mRows")).Controls.OfType<OblaVo.Filters.Controls.SimpleFilter>().Single().Editor.Text;
+                f.DialogResult = DialogResult.Cancel;
+            });
+            Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand();
+            Assert.Equal("New", shown);
         }
 
         [Fact]
@@ -259,6 +289,36 @@ namespace Occurrences.Tests
             });
             Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand();
             Assert.Contains("Exact match", headers);
+        }
+
+        /// <summary>O5: an occurrence accepted under an incident whose window is open shows there at once and is kept on save.</summary>
+        [Fact]
+        public void O5_AcceptUnderAnOpenIncidentShowsInItsWindowAndIsSaved()
+        {
+            ReportType type = MakeType("TY");
+            OccurrenceListForm list = OpenList();
+            Select(list, NewSaved(type, "first in").ID);
+            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
+            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
+            OccurrenceIncidentDetailsForm incidentForm = Open<OccurrenceIncidentDetailsForm>();
+            Command(incidentForm, CommandLogicID.Save).ExecuteCommand();
+            var controller = (BaseDetailsFormController)incidentForm.FormController;
+            int incidentID = controller.BusinessObject.ID;
+            var tabs = (DevExpress.XtraTab.XtraTabControl)Member(incidentForm, "mIncidentDetailsTabControl");
+            int pages = tabs.TabPages.Count;
+            Occurrence second = NewSaved(type, "second in");
+            Select(list, second.ID);
+            WhenModal<AcceptOccurrenceDialog>(d =>
+            {
+                ((RadioButton)Member(d, "mSpecifyExistingRadio")).Checked = true;
+                ((DevExpress.XtraEditors.BaseEdit)Member(d, "mIncidentSearchEdit")).EditValue = new OblaVo.Bacchus.Common.Windows.Selection.SelectedItem(incidentID, "", null);
+                Ok(d);
+            });
+            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
+            Assert.Same(incidentForm, Open<OccurrenceIncidentDetailsForm>());
+            Assert.Equal(pages + 1, tabs.TabPages.Count);
+            Command(incidentForm, CommandLogicID.Save).ExecuteCommand();
+            Assert.Equal(incidentID, Occurrence.GetOccurrence(second.ID).ParentID);
         }
 
         [Fact]

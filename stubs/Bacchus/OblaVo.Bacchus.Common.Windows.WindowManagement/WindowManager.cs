@@ -124,6 +124,14 @@ namespace OblaVo.Bacchus.Common.Windows.WindowManagement
                 {
                     existingList.ListController.Search(condition);
                 }
+                // A record passed with changes of its own (an occurrence added to an incident) is
+                // shown in the open window, once that window's own changes are saved or let go.
+                BaseDetailsForm existingDetails = existing as BaseDetailsForm;
+                if (existingDetails != null && businessObject != null && businessObject.IsDirty && existingDetails.DetailsFormController != null
+                    && existingDetails.DetailsFormController.ConfirmLeaveObject())
+                {
+                    existingDetails.DetailsFormController.AssignObject(businessObject);
+                }
                 return existing;
             }
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using OblaVo.CommonInterfaces;
 using OblaVo.Filters.Conditions;
 using OblaVo.Metadata;
 using OblaVo.XtraControls;
@@ -126,20 +127,21 @@ namespace OblaVo.Filters.Controls
             }
         }
 
-        /// <summary>The condition of the row.</summary>
+        /// <summary>The condition of the row, described as the row reads: field, operator and the value shown.</summary>
         public Condition GetCondition()
         {
             Operator code = Code;
+            string description = mFieldLabel.Text + " " + mVerbCombo.Text;
             if (code == Operator.IsNull || code == Operator.IsNotNull || code == Operator.IsTrue || code == Operator.IsFalse)
             {
-                return new SimpleCondition(FieldName, code);
+                return new SimpleCondition(FieldName, code) { Description = description };
             }
             object value = Value;
             if (value == null || (value is string && ((string)value).Length == 0))
             {
                 return null;
             }
-            return new SimpleCondition(FieldName, code, value);
+            return new SimpleCondition(FieldName, code, value) { Description = description + " " + mEditor.Text };
         }
 
         /// <summary>The operators for a data type.</summary>
@@ -280,9 +282,12 @@ namespace OblaVo.Filters.Controls
             mFields.InitLookupList(row, field.FieldName, ref list);
             if (list != null)
             {
+                // A list names its members, else a list of plain values is shown as they are, else by ID and Name.
+                ISearchableLookupList searchable = list as ISearchableLookupList;
+                string member = list.Count > 0 && list[0] is IConvertible ? string.Empty : null;
                 LookUpEdit lookup = new LookUpEdit();
-                lookup.Properties.ValueMember = "ID";
-                lookup.Properties.DisplayMember = "Name";
+                lookup.Properties.ValueMember = searchable != null ? searchable.ValueMember : member ?? "ID";
+                lookup.Properties.DisplayMember = searchable != null ? searchable.DisplayMember : member ?? "Name";
                 lookup.Properties.DataSource = list;
                 return lookup;
             }
