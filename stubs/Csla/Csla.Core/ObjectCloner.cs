@@ -15,6 +15,7 @@ namespace Csla.Core
     public static class ObjectCloner
     {
         private static readonly Dictionary<Type, FieldInfo[]> mFieldCache = new Dictionary<Type, FieldInfo[]>();
+        private static readonly Dictionary<Type, MethodInfo[]> mDeserializedCache = new Dictionary<Type, MethodInfo[]>();
         [ThreadStatic]
         private static int mKeepDepth;
 
@@ -230,9 +231,9 @@ namespace Csla.Core
         /// A copied BindingList no longer hears its items' PropertyChanged (the handler is not copied):
         /// it is hooked again, unless the runtime's BindingList does that itself after deserialization.
         /// </summary>
-        private static void RehookBindingList(object copy)
+        private static MethodInfo FindBindingListHook(Type type)
         {
-            for (Type current = copy.GetType(); current != null; current = current.BaseType)
+            for (Type current = type; current != null; current = current.BaseType)
             {
                 if (!current.IsGenericType || current.GetGenericTypeDefinition() != typeof(System.ComponentModel.BindingList<>))
                 {
@@ -242,39 +243,60 @@ namespace Csla.Core
                 {
                     if (method.IsDefined(typeof(OnDeserializedAttribute), false))
                     {
-                        return;
+                        return null;
                     }
                 }
                 MethodInfo hook = current.GetMethod("HookPropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (hook != null && hook.GetParameters().Length == 1)
+                return hook != null && hook.GetParameters().Length == 1 ? hook : null;
+            }
+            return null;
+        }
+
+        /// <summary>The BindingList hook (or null) and the [OnDeserialized] methods of a type, base types first; found once per type.</summary>
+        private static MethodInfo[] GetDeserializedMethods(Type type)
+        {
+            lock (mDeserializedCache)
+            {
+                MethodInfo[] methods;
+                if (!mDeserializedCache.TryGetValue(type, out methods))
                 {
-                    foreach (object item in (System.Collections.IList)copy)
+                    List<MethodInfo> list = new List<MethodInfo> { FindBindingListHook(type) };
+                    List<Type> chain = new List<Type>();
+                    for (Type current = type; current != null && current != typeof(object); current = current.BaseType)
                     {
-                        hook.Invoke(copy, new object[] { item });
+                        chain.Insert(0, current);
                     }
+                    foreach (Type current in chain)
+                    {
+                        foreach (MethodInfo method in current.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        {
+                            if (method.IsDefined(typeof(OnDeserializedAttribute), false) && method.GetParameters().Length == 1)
+                            {
+                                list.Add(method);
+                            }
+                        }
+                    }
+                    methods = list.ToArray();
+                    mDeserializedCache[type] = methods;
                 }
-                return;
+                return methods;
             }
         }
 
         private static void RunOnDeserialized(object copy)
         {
-            RehookBindingList(copy);
-            List<Type> chain = new List<Type>();
-            for (Type current = copy.GetType(); current != null && current != typeof(object); current = current.BaseType)
+            MethodInfo[] methods = GetDeserializedMethods(copy.GetType());
+            if (methods[0] != null)
             {
-                chain.Insert(0, current);
+                foreach (object item in (System.Collections.IList)copy)
+                {
+                    methods[0].Invoke(copy, new object[] { item });
+                }
             }
             StreamingContext context = new StreamingContext(StreamingContextStates.Clone);
-            foreach (Type current in chain)
+            for (int i = 1; i < methods.Length; i++)
             {
-                foreach (MethodInfo method in current.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (method.IsDefined(typeof(OnDeserializedAttribute), false) && method.GetParameters().Length == 1)
-                    {
-                        method.Invoke(copy, new object[] { context });
-                    }
-                }
+                methods[i].Invoke(copy, new object[] { context });
             }
         }
 
