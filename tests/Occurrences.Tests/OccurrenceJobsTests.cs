@@ -252,12 +252,7 @@ namespace Occurrences.Tests
         {
             ReportType type = MakeType("TE");
             Occurrence occurrence = NewSaved(type, "accept me");
-            OccurrenceListForm list = OpenList();
-            Select(list, occurrence.ID);
-            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
-            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
-            OccurrenceIncidentDetailsForm incidentForm = Open<OccurrenceIncidentDetailsForm>();
-            Command(incidentForm, CommandLogicID.Save).ExecuteCommand();
+            AcceptIntoANewSavedIncident(OpenList(), occurrence);
             Occurrence stored = Occurrence.GetOccurrence(occurrence.ID);
             Assert.True(stored.ParentID > 0);
             Assert.False(stored.IsRejected);
@@ -269,10 +264,7 @@ namespace Occurrences.Tests
         {
             ReportType type = MakeType("TX");
             OccurrenceListForm list = OpenList();
-            Select(list, NewSaved(type, "matched first").ID);
-            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
-            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
-            Command(Open<OccurrenceIncidentDetailsForm>(), CommandLogicID.Save).ExecuteCommand();
+            AcceptIntoANewSavedIncident(list, NewSaved(type, "matched first"));
             Select(list, NewSaved(type, "matched second").ID);
             var headers = new HashSet<string>();
             WhenModal<AcceptOccurrenceDialog>(d =>
@@ -297,11 +289,7 @@ namespace Occurrences.Tests
         {
             ReportType type = MakeType("TY");
             OccurrenceListForm list = OpenList();
-            Select(list, NewSaved(type, "first in").ID);
-            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
-            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
-            OccurrenceIncidentDetailsForm incidentForm = Open<OccurrenceIncidentDetailsForm>();
-            Command(incidentForm, CommandLogicID.Save).ExecuteCommand();
+            OccurrenceIncidentDetailsForm incidentForm = AcceptIntoANewSavedIncident(list, NewSaved(type, "first in"));
             var controller = (BaseDetailsFormController)incidentForm.FormController;
             int incidentID = controller.BusinessObject.ID;
             var tabs = (DevExpress.XtraTab.XtraTabControl)Member(incidentForm, "mIncidentDetailsTabControl");
@@ -537,6 +525,17 @@ namespace Occurrences.Tests
             occurrence.Title = title;
             occurrence.DataFieldList.GetDataFieldByName(FirstField(type)).Value = title;
             return occurrence.Save();
+        }
+
+        /// <summary>Accepts the occurrence from the list as a new incident and saves that incident; its form stays open.</summary>
+        private static OccurrenceIncidentDetailsForm AcceptIntoANewSavedIncident(OccurrenceListForm list, Occurrence occurrence)
+        {
+            Select(list, occurrence.ID);
+            WhenModal<AcceptOccurrenceDialog>(d => Ok(d));
+            Assert.True(Command(list, CommandLogicID.Occurrence_Accept).ExecuteCommand());
+            OccurrenceIncidentDetailsForm incidentForm = Open<OccurrenceIncidentDetailsForm>();
+            Command(incidentForm, CommandLogicID.Save).ExecuteCommand();
+            return incidentForm;
         }
 
         private static OccurrenceListForm OpenList()
