@@ -136,10 +136,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                             if (subCondition.Code == Operator.NotEqual || subCondition.Code == Operator.NotLike)
                             {
                                 // Get all rows that have no 'Occurrence' object - ie exists operator resolves false
-                                // OR exists operator is true, the the other condition returns false
-                                var orConj = new Conjunction();
-                                orConj.Add(new SimpleCondition(subCondition.FieldName, Operator.Exists));
-                                orConj.Add(new SimpleCondition(subCondition.FieldName, subCondition.Code));
+                                // OR the other condition, with its values, holds
+                                var orConj = new CompoundCondition { Junction = Junction.Or };
+                                orConj.Add(new SimpleCondition(subCondition.FieldName, Operator.Exists) { NotQuantifier = Quantifier.Not });
+                                orConj.Add(new SimpleCondition(subCondition.FieldName, subCondition.Code, subCondition.Values));
                                 ret.Add(orConj);
                                 continue;
                             }

@@ -219,9 +219,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
     }
 
     /// <summary>
-    /// Rebuilds a compound filter: IsNull conditions are dropped, Contains and DoesNotContain on
-    /// fields starting with "Occurrence.F" are combined in a conjunction with an IsNull test, and
-    /// single-child compounds are flattened.
+    /// Rebuilds a compound filter: IsNull conditions are dropped, DoesNotContain on fields
+    /// starting with "Occurrence.F" also holds for an empty field (IsNull test or the condition),
+    /// and single-child compounds are flattened.
     /// </summary>
     protected override Condition AddToCondition(Condition condition)
     {
@@ -238,12 +238,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             SimpleCondition simpleCondition = c as SimpleCondition;
             if (simpleCondition.FieldName.StartsWith("Occurrence.F") && simpleCondition.Code != Operator.IsNull)
             {
-              if (simpleCondition.Code == Operator.Contains || simpleCondition.Code == Operator.DoesNotContain)
+              if (simpleCondition.Code == Operator.DoesNotContain)
               {
-                Conjunction conjunction = new Conjunction();
-                conjunction.Add(new SimpleCondition(simpleCondition.FieldName, Operator.IsNull));
-                conjunction.Add(new SimpleCondition(simpleCondition.FieldName, simpleCondition.Code));
-                newCondition.Add(conjunction);
+                CompoundCondition disjunction = new CompoundCondition { Junction = Junction.Or };
+                disjunction.Add(new SimpleCondition(simpleCondition.FieldName, Operator.IsNull));
+                disjunction.Add(new SimpleCondition(simpleCondition.FieldName, simpleCondition.Code, simpleCondition.Values));
+                newCondition.Add(disjunction);
                 continue;
               }
             }

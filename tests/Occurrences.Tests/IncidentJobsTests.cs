@@ -802,6 +802,34 @@ namespace Occurrences.Tests
             Assert.Equal(new[] { incident.ID }, Rows(controller));
         }
 
+        /// <summary>I10: "is not" on an occurrence's form field lists the incidents whose occurrences do not hold the value.</summary>
+        [Fact]
+        public void I10_AdvancedSearchIsNotOnAnOccurrenceFormFieldLeavesOutTheIncidentHoldingIt()
+        {
+            ReportType type = OccJobsTests.MakeType("TV");
+            string field = OccJobsTests.FirstField(type);
+            int[] ids = new[] { "Hangar 2", "Office" }.Select(area =>
+            {
+                OccurrenceIncident incident = OccurrenceIncident.NewOccurrenceIncident();
+                incident.Title = Unique("incident");
+                incident.Occurrences.AddNewOccurrence(type.ID).DataFieldList.GetDataFieldByName(field).Value = area;
+                return incident.Save().ID;
+            }).ToArray();
+            var form = (Form)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(form);
+            form.Show();
+            IncUi.Run(() => Assert.True(IncUi.Press(form, "LaunchFilterBuilderCommand")), d =>
+            {
+                var row = ((OblaVo.Filters.Controls.FilterForm)d).AddFilter(OccurrenceIncidentFields.Get()["Occurrence." + field]);
+                row.Code = OblaVo.Filters.Conditions.Operator.NotEqual;
+                ((DevExpress.XtraEditors.BaseEdit)row.Editor).EditValue = "Hangar 2";
+                IncUi.Button(d, DialogResult.OK);
+            });
+            List<int> rows = Rows((IncidentListFormController)IncUi.Field<object>(form, "mListFormController"));
+            Assert.Contains(ids[1], rows);
+            Assert.DoesNotContain(ids[0], rows);
+        }
+
         /// <summary>I8: a stage inserted from the workflow dialog before the second stage is saved in that place.</summary>
         [Fact]
         public void I8_InsertStageInWorkflowIsSavedInPlace()

@@ -203,11 +203,7 @@ namespace Occurrences.Tests
         [Fact]
         public void O4_AdvancedSearchOnStatusNewFindsNewOccurrencesAndShowsNewAgain()
         {
-            ReportType type = MakeType("TZ");
-            Occurrence fresh = NewSaved(type, "still new");
-            Occurrence rejected = NewSaved(type, "turned down");
-            rejected.IsRejected = true;
-            rejected.Save();
+            Occurrence[] occurrences = NewAndRejected("TZ");
             OccurrenceListForm list = OpenList();
             WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
             {
@@ -216,8 +212,8 @@ namespace Occurrences.Tests
                 Ok(f);
             });
             Assert.True(Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand());
-            Assert.Contains(fresh.ID, Rows(list));
-            Assert.DoesNotContain(rejected.ID, Rows(list));
+            Assert.Contains(occurrences[0].ID, Rows(list));
+            Assert.DoesNotContain(occurrences[1].ID, Rows(list));
             string shown = null;
             WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
             {
@@ -226,6 +222,47 @@ namespace Occurrences.Tests
             });
             Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand();
             Assert.Equal("New", shown);
+        }
+
+        /// <summary>O4: the task pane's Status "Any" is no choice, so a new and a rejected occurrence are both listed.</summary>
+        [Fact]
+        public void O4_TaskPaneStatusAnyListsEveryStatus()
+        {
+            Occurrence[] occurrences = NewAndRejected("TY");
+            OccurrenceListForm list = OpenList();
+            var pane = IncUi.All(list).OfType<OblaVo.Bacchus.Windows.Occurrences.Views.OccurrenceListFilterPane>().Single();
+            var status = IncUi.Field<OblaVo.Filters.Controls.NameValueComboFilter>(pane, "mOccurrenceStatusFilter");
+            status.Editor2.EditValue = status.Editor2.Properties.GetKeyValueByDisplayValue("Any");
+            pane.PerformSearch();
+            Assert.Contains(occurrences[0].ID, Rows(list));
+            Assert.Contains(occurrences[1].ID, Rows(list));
+        }
+
+        /// <summary>O4: "contains" on a form field finds the occurrence holding the text; "does not contain" finds the other.</summary>
+        [Fact]
+        public void O4_AdvancedSearchContainsAndDoesNotContainOnAFormField()
+        {
+            ReportType type = MakeType("TW");
+            Occurrence hangar = NewSaved(type, "Hangar 2");
+            Occurrence office = NewSaved(type, "Office");
+            OccurrenceListForm list = OpenList();
+            WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
+            {
+                var row = f.AddFilter(OblaVo.Bacchus.Windows.Occurrences.OccurrenceFields.Get()["Occurrence." + FirstField(type)]);
+                row.Code = OblaVo.Filters.Conditions.Operator.Contains;
+                ((DevExpress.XtraEditors.BaseEdit)row.Editor).EditValue = "Hangar";
+                Ok(f);
+            });
+            Assert.True(Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand());
+            Assert.Equal(new[] { hangar.ID }, Rows(list));
+            WhenModal<OblaVo.Filters.Controls.FilterForm>(f =>
+            {
+                ((Control)Member(f, "mRows")).Controls.OfType<OblaVo.Filters.Controls.SimpleFilter>().Single().Code = OblaVo.Filters.Conditions.Operator.DoesNotContain;
+                Ok(f);
+            });
+            Assert.True(Command(list, CommandLogicID.ModuleLaunchAdvancedSearch).ExecuteCommand());
+            Assert.Contains(office.ID, Rows(list));
+            Assert.DoesNotContain(hangar.ID, Rows(list));
         }
 
         [Fact]
@@ -464,7 +501,7 @@ namespace Occurrences.Tests
         #region Helpers
 
         /// <summary>An occurrence type with its number sequence ("TAG-001"...) and a designed form (a text and a yes/no field).</summary>
-        private static ReportType MakeType(string tag, bool required = false)
+        internal static ReportType MakeType(string tag, bool required = false)
         {
             OccurrenceNumberSequence sequence = OccurrenceNumberSequence.NewOccurrenceNumberSequence();
             sequence.Name = "Sequence " + tag + Guid.NewGuid().ToString("N");
@@ -499,6 +536,15 @@ namespace Occurrences.Tests
             return type.Save();
         }
 
+        /// <summary>A new and a rejected occurrence of a new type.</summary>
+        private static Occurrence[] NewAndRejected(string tag)
+        {
+            ReportType type = MakeType(tag);
+            Occurrence rejected = NewSaved(type, "turned down");
+            rejected.IsRejected = true;
+            return new[] { NewSaved(type, "still new"), rejected.Save() };
+        }
+
         /// <summary>The canvas layout the form designer saves: each field's item placed on the form.</summary>
         private static string Layout(params UIElement[] fields)
         {
@@ -514,7 +560,7 @@ namespace Occurrences.Tests
             }
         }
 
-        private static string FirstField(ReportType type)
+        internal static string FirstField(ReportType type)
         {
             return ReportForm.GetReportForm(type.ReportFormID).ElementCollection[0].ElementName;
         }

@@ -346,13 +346,13 @@ namespace OblaVo.Filters.Controls
 
         public int DropDownRows { get; set; }
 
-        /// <summary>The value chosen, or null.</summary>
+        /// <summary>The value chosen, or null; -1 (a list's "Any") counts as no choice.</summary>
         public object Value
         {
             get
             {
                 object value = Editor2.EditValue;
-                return value is DBNull || (value is string && ((string)value).Length == 0) ? null : value;
+                return value is DBNull || (value is string && ((string)value).Length == 0) || (value is int && (int)value == -1) ? null : value;
             }
             set { Editor2.EditValue = value; }
         }

@@ -137,7 +137,8 @@ namespace OblaVo.Filters.Controls
                 return new SimpleCondition(FieldName, code) { Description = description };
             }
             object value = Value;
-            if (value == null || (value is string && ((string)value).Length == 0))
+            // -1 is a list's "Any": no choice, so no condition.
+            if (value == null || (value is string && ((string)value).Length == 0) || (value is int && (int)value == -1))
             {
                 return null;
             }
