@@ -70,6 +70,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                     if (listType.SortType == ClassificationListSortType.Code)
                     {
                         mListTypePanel.Visible = false;
+                        mCodeRadioButton.Checked = true;
 
                         // Saved code lists cannot switch to another sort type, so the whole type
                         // panel is hidden and the dialog shrinks by its height to drop the empty
