@@ -196,6 +196,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                 CreateUpdateSet();
                 SetData();
 			}
+			else
+			{
+                if (mEditableClassifications == null)
+                {
+                    mEditableClassifications = ClassificationItemsList.NewClassificationItemsList();
+                }
+                DevExpress.XtraEditors.XtraMessageBox.Show(((Exception)args.Result).Message);
+			}
 			Cursor = Cursors.Default;
 		}
 
@@ -429,7 +437,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                 // The editable set is rebuilt only when the dialog stays open, as after Apply.
                 if (result && DialogResult == DialogResult.None)
                 {
-                    CreateUpdateSet();
+                    ClassificationItemsList saved = mEditableClassifications;
+                    mEditableClassifications = ClassificationItemsList.NewClassificationItemsList();
+                    foreach (ClassificationItem item in saved)
+                    {
+                        mEditableClassifications.Add(item.Clone());
+                    }
                 }
                 return result;
             }
