@@ -29,7 +29,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Command_Logic
       {
         return false;
       }
-			return (AuthorisationManager.Instance.IsAllowed((SecurableCommandID.VIEW_OCCURRENCE_COMMAND), occ));
+			return occ != null
+				? (AuthorisationManager.Instance.IsAllowed((SecurableCommandID.VIEW_OCCURRENCE_COMMAND), occ))
+				: (AuthorisationManager.Instance.IsAllowed((SecurableCommandID.VIEW_OCCURRENCE_COMMAND), occProxy));
     }
 		#endregion
 	}
