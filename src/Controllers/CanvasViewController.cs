@@ -95,16 +95,16 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                     changingReportForm = mDataSource.ID != value.ID;
                     // A version change means the stored element list differs and the form has to
                     // be rebuilt; the same ID and version leave the current layout alone.
-                    needToUpdateUIElementList = (mDataSource.Version != ((ReportForm)value).Version);
+                    needToUpdateUIElementList = changingReportForm || (mDataSource.Version != ((ReportForm)value).Version);
                     ((ReportForm)value).PopulateUIElementListFromDelimitedString(UIElementList);
                 }
                 mDataSource = value as ReportForm;
                 if (mDataSource != null)
                 {
-                    if (changingReportForm)
+                    if (needToUpdateUIElementList)
                     {
-                        // The canvas is cleared only when a different report form is assigned,
-                        // before its elements are populated.
+                        // The canvas is cleared only when a different report form or version is
+                        // assigned, before its elements are populated.
                         ClearForm();
                     }
                 }
@@ -119,11 +119,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                         mView.ClearDirty();
 
                         // Fields and layout are only built once the controller is initialized, and
-                        // only for a different report form.
+                        // only for a different report form or version.
                         if (IsInitialized)
                         {
 
-                            if (changingReportForm)
+                            if (needToUpdateUIElementList)
                             {
                                 PopulateFieldsOnForm();
                                 mView.LoadLayoutInfo();
@@ -359,9 +359,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         {
             if (e.Button == MouseButtons.Left)
             {
-                // The canvas rectangle is in parent coordinates, so a release outside it means the
+                // The canvas rectangle is in client coordinates, so a release outside it means the
                 // item was dragged off the canvas and is removed.
-                Rectangle controlRect = new Rectangle(mView.LayoutControl.Location, mView.LayoutControl.Size);
+                Rectangle controlRect = mView.LayoutControl.ClientRectangle;
 
                 // Make sure we don't remove when we're resizing a column (on the db form builder)
                 if (!controlRect.Contains(new Point(e.X, e.Y)) && !IsResizing())
