@@ -75,13 +75,20 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
                 return;
             }
 
-            // With save, the new finding is added to a clone, which is saved after the dialog,
-            // whether it ended with OK or Cancel.
+            // With save, the new finding is added to a clone, which is saved after the dialog
+            // only when it ended with OK.
             var incident = save ? parentIncident.Clone() : parentIncident;
             var parentStage = save ? incident.Stages.ItemByID(stage.ID) : stage;
 
             mIncidentFinding = parentStage.Findings.AddNewOccurrenceIncidentObservationFinding();
             EditObservationFinding(parentWindow, incident, mIncidentFinding);
+
+            // A cancelled dialog takes the new finding out of the stage again.
+            if (mView.DialogResult != DialogResult.OK)
+            {
+                parentStage.Findings.Remove(mIncidentFinding);
+                return;
+            }
 
             if (save)
             {
@@ -315,9 +322,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
                         }
                         else
                         {
-                            // mView is the dialog field set by the observation edit and may be
-                            // null or disposed here, so the message box may have no usable owner.
-                            XtraMessageBox.Show(mView, string.Format("{0} {1}" +
+                            // The message box is owned by the window that started the wizard.
+                            XtraMessageBox.Show(parentWindow, string.Format("{0} {1}" +
                                                           "{2}" +
                                                           "{3}",
                                                           ((BacchusBusinessBase)newWizard.SavedObject).FriendlyName,
