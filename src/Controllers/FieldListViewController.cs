@@ -70,8 +70,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         {
             if (makeActive)
             {
-                // Once deactivated, the agent is null and never rebuilt, so activating again would
-                // make BeginFetchFieldList fail on mFetchUIElementListAgent.Guid.
+                // Once deactivated, the agent is null, so it is rebuilt here before
+                // BeginFetchFieldList reads mFetchUIElementListAgent.Guid.
+                if (mFetchUIElementListAgent == null)
+                {
+                    mFetchUIElementListAgent = new GenericUIWorkResponseAgent(WorkManager.Instance.MyServiceAgentRegistry);
+                    mFetchUIElementListAgent.WorkCompleted += new WorkCompletedHandler(FetchUIElementAgentWorkCompleted);
+                }
                 BeginFetchFieldList();
             }
             else
