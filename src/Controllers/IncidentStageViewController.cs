@@ -109,6 +109,15 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             mView.Activate(makeActive);
             if (makeActive)
             {
+                // Child handlers are re-attached here because deactivation detaches them.
+                mChildDataController.ViewVisibilityChanged -= mChildDataController_ViewVisibilityChanged;
+                mChildDataController.StageSaveRequired -= mChildDataController_StageSaveRequired;
+                mChildDataController.ActionsUpdated -= mChildDataController_ActionsUpdated;
+                mChildDataController.PrintNonConformance -= mChildDataController_PrintNonConformance;
+                mChildDataController.ViewVisibilityChanged += mChildDataController_ViewVisibilityChanged;
+                mChildDataController.StageSaveRequired += mChildDataController_StageSaveRequired;
+                mChildDataController.ActionsUpdated += mChildDataController_ActionsUpdated;
+                mChildDataController.PrintNonConformance += mChildDataController_PrintNonConformance;
                 // Add the child data grid
                 mView.AddChildDataView(mChildDataController.View);
                 // Must run after the child data view is added, because fetching hands the stage
@@ -133,8 +142,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                 // Clearing the stage also unregisters this controller from the old stage through
                 // the Stage setter.
                 mView.Stage = Stage = null;
-                // Handlers are removed here but added in InitializeAppControllerCore, so a
-                // controller that is deactivated and reactivated no longer receives child events.
+                // Handlers are removed here and attached again when the controller is reactivated.
                 mChildDataController.ViewVisibilityChanged -= mChildDataController_ViewVisibilityChanged;
                 mChildDataController.StageSaveRequired -= mChildDataController_StageSaveRequired;
                 mChildDataController.ActionsUpdated -= mChildDataController_ActionsUpdated;
