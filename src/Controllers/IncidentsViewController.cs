@@ -173,8 +173,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                     throw new PluginInitialisationException(Strings.SPluginInitialisationError, ex);
                 }
             });
-            // This subscription is removed on deactivation, so it only exists while the controller
-            // has been initialized and not deactivated since.
+            // This subscription is removed on deactivation and restored on activation.
             mRiskAssessmentController.MetricChanged += mRiskAssessmentController_MetricChanged;
         }
 
@@ -196,6 +195,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             });
 
             if (makeActive) {
+                mRiskAssessmentController.MetricChanged -= mRiskAssessmentController_MetricChanged;
+                mRiskAssessmentController.MetricChanged += mRiskAssessmentController_MetricChanged;
+                foreach (IncidentStageViewController stageController in mStageControllers) {
+                    stageController.StageSaveRequired -= StageController_StageSaveRequired;
+                    stageController.StageSaveRequired += StageController_StageSaveRequired;
+                    stageController.Activate(true);
+                }
                 BeginFetchLookupLists();
             } else {
                 // Stage handlers are detached before the incident is cleared, so stage events
