@@ -167,6 +167,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                 mOccurrencePropertiesViewController.Occurrence = occurrence;
                 this.EnableControls(true);
             }
+            else
+            {
+                mView.Occurrence = null;
+                mOccurrencePropertiesViewController.Occurrence = null;
+                this.UpdateControls(OccurrenceControlSet.None);
+            }
         }
 
         private void EnableControls(bool makeReadOnly)
