@@ -98,11 +98,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 				return false;
 			}
 
-			if (base.IsBackgroundSaveRequired(busObj))
-			{
-				return true;
-			}
-
 			System.Collections.ArrayList attachments = new System.Collections.ArrayList();
 
 			OccurrenceIncident incident = busObj as OccurrenceIncident;
@@ -111,6 +106,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 			// result returns at once. It also stores each finding's ManagedDeletePaths, which
 			// AddFindingsDeleteJobs reads later when it queues remove jobs.
 			if (incident.Stages != null && CheckForDeletedNonConformances(incident))
+			{
+				return true;
+			}
+
+			if (base.IsBackgroundSaveRequired(busObj))
 			{
 				return true;
 			}
@@ -594,11 +594,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 		private void CheckAttachmentFolderName(Attachment attachment)
 		{
 			//protect against blank attachment record being passed.
-			if (attachment != null && attachment.StorageType != FileStorageType.Managed)
+			if (attachment != null && attachment.StorageType == FileStorageType.Managed)
 			{
 				if (attachment.TargetFolderName.Trim().Length == 0)
 				{
-					// Attachments that are not managed and have a blank folder name (whitespace
+					// Managed attachments that have a blank folder name (whitespace
 					// counts as blank after Trim) get a new GUID name, so each one gets its own
 					// folder.
 					attachment.TargetFolderName = System.Guid.NewGuid().ToString();
