@@ -39,7 +39,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         /// <summary>
         /// The fixed keyword search fields defined on the view.
         /// </summary>
-        private string mStaticFields = string.Empty;
+        private string mStaticFields = null;
 
         /// <summary>
         /// Override of the View property of the super class.
@@ -76,10 +76,15 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 
 				BindLookupLists();
 				// The field names set on the view are captured before GetDynamicKeywordFields
-				// appends the dynamic fields. On a second activation this reads back the combined
-				// string written last time, so the dynamic fields would be appended again.
-				mStaticFields = mFilterPaneView.KeywordSearchFilter.FieldName;
+				// appends the dynamic fields. They are captured only once, so later activations
+				// do not read back the combined string written last time.
+				if (mStaticFields == null)
+					mStaticFields = mFilterPaneView.KeywordSearchFilter.FieldName;
 				GetDynamicKeywordFields();
+				mFilterPaneView.SearchClicked -= mFilterPaneView_SearchClicked;
+				mFilterPaneView.SearchClicked += mFilterPaneView_SearchClicked;
+				mFilterPaneView.AdvancedLinkClicked -= mFilterPaneView_AdvancedLinkClicked;
+				mFilterPaneView.AdvancedLinkClicked += mFilterPaneView_AdvancedLinkClicked;
 			}
 			else 
 			{
@@ -90,9 +95,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
                     ((SummaryUIElementLookupList)mFields.SourceList).ListChanged -= FieldListChanged;
                 }
                 mFields = null;
-				// The SaveSearchFolderButtonClicked handler is not removed here. Activation does
-				// not re-add any of the three view handlers, which are attached only in
-				// InitializeAppControllerCore.
+				// The SaveSearchFolderButtonClicked handler is not removed here. Activation
+				// re-adds the search and advanced link handlers removed below.
 				mFilterPaneView.SearchClicked -= mFilterPaneView_SearchClicked;
 				mFilterPaneView.AdvancedLinkClicked -= mFilterPaneView_AdvancedLinkClicked;
 			}
