@@ -94,10 +94,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             mOccurrenceStatusList = CustomisedOccurrenceStatusList.GetOccurrenceStatusList();
 
             BindLookupLists();
-            // The filter's FieldName holds the fixed fields only at this point; PopulateFields
-            // later overwrites it with fixed plus custom fields, so it is read here before that
-            // happens.
-            mStaticFields = ((FixedFilter)((OccurrenceListFilterPane)OccurrenceTaskPaneView.FilterView.FilterControl).KeywordSearchFilter).FieldName;
+            // The filter's FieldName holds the fixed fields only before the first PopulateFields;
+            // PopulateFields overwrites it with fixed plus custom fields, so it is read once,
+            // before that happens.
+            if (string.IsNullOrEmpty(mStaticFields))
+                mStaticFields = ((FixedFilter)((OccurrenceListFilterPane)OccurrenceTaskPaneView.FilterView.FilterControl).KeywordSearchFilter).FieldName;
             GetDynamicKeywordFields();
         }
 
