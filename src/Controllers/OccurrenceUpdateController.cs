@@ -128,7 +128,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             if (item.IsDirty && item.SourceLocation.Length > 0 && item.AbsolutePath.Length == 0)
             {
               // Prepare the job 
-              mFileManager.AddJob(PrepareJob(item, attachment));       
+              IFileJob job = PrepareJob(item, attachment);
+              if (job != null)
+                mFileManager.AddJob(job);
             }
           }
         }
@@ -265,7 +267,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
               job = new FileCopyJob(item.ID, item.SourceLocation, Path.Combine(attachment.TargetLocation, item.RelativePath), attachment.TargetFolderName);
           }
       }
-      job.Tag = TransferJobType.FileRelated;
+      if (job != null)
+        job.Tag = TransferJobType.FileRelated;
       return job;
     }
     #endregion
