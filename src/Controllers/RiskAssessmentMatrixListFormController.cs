@@ -151,6 +151,16 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 
       if (makeActive)
       {
+        // Handlers are removed first so that re-subscribing never adds a duplicate.
+        ListViewController.GridDoubleClicked -= new GridDoubleClickedEventHandler(ListViewController_GridDoubleClicked);
+        ListViewController.DataFetchBegin -= new EventHandler(ListViewController_DataFetchBegin);
+        ListViewController.DataFetchComplete -= new EventHandler(ListViewController_DataFetchComplete);
+        ListViewController.ShowGridMenu -= new ShowGridMenuEventHandler(ListViewController_ShowGridMenu);
+        ListViewController.GridDoubleClicked += new GridDoubleClickedEventHandler(ListViewController_GridDoubleClicked);
+        ListViewController.DataFetchBegin += new EventHandler(ListViewController_DataFetchBegin);
+        ListViewController.DataFetchComplete += new EventHandler(ListViewController_DataFetchComplete);
+        ListViewController.ShowGridMenu += new ShowGridMenuEventHandler(ListViewController_ShowGridMenu);
+
         // Data is refreshed on every activation.
         ListViewController.RefreshData(null);
         mListForm.SetSelection(ListViewController.Selection);
@@ -158,7 +168,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
       else
       {
         // Handlers subscribed during initialisation are removed on deactivation; re-activation
-        // does not add them back.
+        // adds them back.
         ListViewController.GridDoubleClicked -= new GridDoubleClickedEventHandler(ListViewController_GridDoubleClicked);
         ListViewController.DataFetchBegin -= new EventHandler(ListViewController_DataFetchBegin);
         ListViewController.DataFetchComplete -= new EventHandler(ListViewController_DataFetchComplete);
