@@ -32,7 +32,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 
         public void ReopenStagesSaveIncident(IWin32Window parent, BusinessObjectSelection selection)
         {
-            ReopenStages(parent, selection, false);
+            ReopenStages(parent, selection, true);
         }
 
         /// <summary>
