@@ -89,8 +89,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid
 		/// <returns></returns>
 		public object GetEditor(Type editorBaseType)
 		{
-			// Every editor base type gets the same PropertyEditor.
-			return new PropertyEditor();
+			// A PropertyEditor is returned only when it matches the requested editor base type.
+			var lEditor = new PropertyEditor();
+			if( editorBaseType != null && editorBaseType.IsInstanceOfType( lEditor ) )
+				return lEditor;
+			return TypeDescriptor.GetEditor( this, editorBaseType, true );
 		}
 
 		/// <summary>
@@ -167,9 +170,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid
 					if(!int.TryParse(value.ToString(),out lMinSize))
 						break;
 
-					// Only the Size height is taken from the input; the width is taken from the
-					// item's current Height.
-					mLayoutControlItem.MinSize = new System.Drawing.Size( mLayoutControlItem.Height, lMinSize );
+					// Only the Size height is taken from the input; the width is kept from the
+					// item's current MinSize.
+					mLayoutControlItem.MinSize = new System.Drawing.Size( mLayoutControlItem.MinSize.Width, lMinSize );
 					break;
 
 				default:
