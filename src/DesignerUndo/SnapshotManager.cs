@@ -32,7 +32,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerUndo
         public void TakeRedoSnapshot(Snapshot snapshot)
         {
             mRedoStack.Push(snapshot);
-            OnPropertyChanged("HasUndoSnapshot");
+            OnPropertyChanged("HasRedoSnapshot");
         }
 
 //--------------------------------------------------------------------------------
@@ -83,13 +83,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerUndo
             mUndoStack.Clear();
             mRedoStack.Clear();
             OnPropertyChanged("HasUndoSnapshot");
+            OnPropertyChanged("HasRedoSnapshot");
 
         }
 
         internal void ClearRedo()
         {
             mRedoStack.Clear();
-            OnPropertyChanged("HasUndoSnapshot");
+            OnPropertyChanged("HasRedoSnapshot");
         }
     }
 
