@@ -196,6 +196,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Extensibility
                 {
                     disposable.Dispose();
                 }
+                mDataStorageServiceClient = null;
             }
             base.ActivateCore(makeActive);
         }
