@@ -103,8 +103,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 			mAssignItemEdit.AssignData(LookupListCache.Instance.GetList("ReportType"),
                 mDataSource.AssignedTypes, "ReportFormID");
             mAssignItemEdit.ShowNewButton = true;
-            // Each rebinding adds another handler, so a quick add can run once per earlier
-            // binding.
+            // ClearDataBindings removes this handler, so each binding holds only one.
             mAssignItemEdit.QuickAddItem += new EventHandler(mAssignItemEdit_QuickAddItem);
 
 
@@ -133,6 +132,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 			mIsActiveCheckEdit.DataBindings.Clear();
 
 			mAssignItemEdit.ClearData();
+			mAssignItemEdit.QuickAddItem -= new EventHandler(mAssignItemEdit_QuickAddItem);
 
 
 			// Detaching the error provider stops it validating a form that is no longer shown.
