@@ -91,7 +91,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentProperties
             this.repositoryItemSpinEdit1.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
 
             // Init for read-only state.
-            base.UpdateControls(!this.mCanEdit);
+            this.UpdateControls(!this.mCanEdit);
 
             // Wierd
             var cts =  mCostCategoryRepositoryLookUpEdit.OwnerEdit;
