@@ -153,6 +153,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentProperties
                         page.Refresh();
                 }
             }
+
+            base.OnClosing(e);
         }
 
         /// <summary>
