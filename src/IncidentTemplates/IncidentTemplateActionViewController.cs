@@ -43,6 +43,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
     AddEditIncidentTemplateActionDialog
       mActionDialog;
 
+    bool mEditApplied;
+
     public IncidentTemplateActionViewController(StageChildDataViewController parentController)
       {
       mView = new IncidentTemplateActionView();
@@ -210,11 +212,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
     void AddAction()
       {
       // The new action is added to the collection before the dialog opens. Cancelling the dialog
-      // calls CancelEdit on it, but does not remove it from Actions.
+      // calls CancelEdit on it and then removes it from Actions.
       OccurrenceIncidentTemplateAction action =
         mTemplateStage.Actions.AddNewOccurrenceIncidentTemplateAction();
 
+      mEditApplied = false;
       EditAction(action);
+      if (!mEditApplied)
+        mTemplateStage.Actions.Remove(action);
       }
 
     /// <summary>
@@ -251,6 +256,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
           mEditAction.ApplyEdit();
         else
           mEditAction.CancelEdit();
+        mEditApplied = popupResult;
 
         // The handler is detached before the dialog is disposed. If ShowDialog throws, this line
         // and the edit completion above are both skipped.
