@@ -215,6 +215,15 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
                 // The account template is reloaded on every activation, so a change to routing
                 // settings is picked up the next time the form is shown.
                 mAccountTemplate = BusinessObjects.Administration.AccountTemplate.GetAccountTemplate();
+                // Handlers removed on deactivation are attached again, once only.
+                ListViewController.GridDoubleClicked -= ListViewController_GridDoubleClicked;
+                ListViewController.GridDoubleClicked += ListViewController_GridDoubleClicked;
+                ListViewController.DataFetchBegin -= ListViewController_DataFetchBegin;
+                ListViewController.DataFetchBegin += ListViewController_DataFetchBegin;
+                ListViewController.DataFetchComplete -= ListViewController_DataFetchComplete;
+                ListViewController.DataFetchComplete += ListViewController_DataFetchComplete;
+                ListViewController.ShowGridMenu -= ListViewController_ShowGridMenu;
+                ListViewController.ShowGridMenu += ListViewController_ShowGridMenu;
             }
             else
             {
