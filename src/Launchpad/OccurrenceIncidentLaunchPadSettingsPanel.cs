@@ -51,7 +51,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 			this.mSearchFolders = OccurrenceIncidentsModule.OccurrenceIncidentsModuleListCache.SearchFoldersList; 
 
 			// The panel follows live changes to the shared folder list; the handler is removed
-			// only in SaveToSettings, so a panel closed without saving stays subscribed.
+			// in SaveToSettings or when the panel is disposed.
 			this.mSearchFolders.ListChanged += new ListChangedEventHandler(SearchFoldersListChanged);
 			this.LoadSearchFolders();
 
@@ -221,6 +221,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 		{
 			if (disposing)
 			{
+				if (this.mSearchFolders != null)
+				{
+					this.mSearchFolders.ListChanged -= new ListChangedEventHandler(SearchFoldersListChanged);
+				}
+				if (this.mMyFolders != null)
+				{
+					this.mMyFolders.ListChanged -= new ListChangedEventHandler(MyFoldersListChanged);
+				}
 				if (components != null) 
 				{
 					components.Dispose();
