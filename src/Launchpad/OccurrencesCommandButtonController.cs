@@ -23,7 +23,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
         private BarListItemAdapter mReportTypesAdapter;
         private FilteredBindingList<ROSummaryUIElement> mFields;
         /// <summary>
-        /// Holds the filter's original field list, which is read once per activation so dynamic
+        /// Holds the filter's original field list, which is read on the first activation only so dynamic
         /// fields are appended to it and never to each other.
         /// </summary>
         private string mStaticFields = string.Empty;
@@ -62,7 +62,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
         {
             // This must run before any dynamic fields are assigned; a second activation would
             // otherwise read the list that already includes them.
-            mStaticFields = mCommandButtonHost.KeywordSearchFilter.FieldName;
+            if (mFields == null) mStaticFields = mCommandButtonHost.KeywordSearchFilter.FieldName;
 
             mFields = new FilteredBindingList<ROSummaryUIElement>((SummaryUIElementLookupList)LookupListCache.Instance.GetList("SummaryUIElementLookupList"));
             mFields.FilterProvider = new FilterProvider(FilterHelpers.SummaryUIElementFilter);
