@@ -304,19 +304,19 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
 
 		public void PreferencesChanged()
 		{
-			// The filtered lists exist only after Initialize has run. Before that, only the
-			// commands are refreshed.
-			if (mDisplayMyFolders != null)
-				mDisplayMyFolders.ApplyFilter("", mSettings.MyFoldersIDList);
-
-			if (mDisplaySearchFolders != null)
-				mDisplaySearchFolders.ApplyFilter("", mSettings.SearchFoldersIDList);
-
-			// PreferencesChanged may be called from a thread other than the UI thread, so command
-			// state is refreshed through Invoke. Invoke needs the control's handle to exist, so
-			// calling this before the host has a handle will fail.
+			// PreferencesChanged may be called from a thread other than the UI thread, so filters
+			// and command state are refreshed through Invoke. Invoke needs the control's handle to
+			// exist, so calling this before the host has a handle will fail.
 			this.Invoke(new MethodInvoker(delegate()
 			{
+				// The filtered lists exist only after Initialize has run. Before that, only the
+				// commands are refreshed.
+				if (mDisplayMyFolders != null)
+					mDisplayMyFolders.ApplyFilter("", mSettings.MyFoldersIDList);
+
+				if (mDisplaySearchFolders != null)
+					mDisplaySearchFolders.ApplyFilter("", mSettings.SearchFoldersIDList);
+
 				mCommandManager.UpdateAllCommands();
 			}));
 
