@@ -199,6 +199,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Launchpad
             {
                 components.Dispose();
             }
+            if (disposing && (mSearchFolders != null))
+            {
+                mSearchFolders.ListChanged -= SearchFoldersListChanged;
+            }
+            if (disposing && (mMyFolders != null))
+            {
+                mMyFolders.ListChanged -= MyFoldersListChanged;
+            }
             base.Dispose(disposing);
         }
 
