@@ -60,6 +60,19 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
                     }
                     
                     break;
+                // A reset means the source may have been cleared or reloaded, so every wrapper is
+                // rebuilt from it before the notification is passed on.
+                case ListChangedType.Reset:
+                    bool raiseEvents = RaiseListChangedEvents;
+                    RaiseListChangedEvents = false;
+                    Clear();
+                    foreach (ReferenceListItem refItem in mList)
+                    {
+                        Add(new UserDefinedListItemWrapper(refItem, mListDef.DisplayColumn));
+                    }
+                    RaiseListChangedEvents = raiseEvents;
+                    OnListChanged(e);
+                    break;
                 // Other changes are passed on unchanged, so their indexes refer to the source list
                 // and are valid here only while both stay aligned.
                 default:
