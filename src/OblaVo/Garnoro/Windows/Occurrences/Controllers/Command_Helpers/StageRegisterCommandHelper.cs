@@ -489,11 +489,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
             if (stage == null)
                 return;
 
-            // Actions are removed without a per-item CanDeleteAction check, so an unpermitted
-            // action in a mixed selection is removed too.
+            // Each selected action is checked with CanDeleteAction before it is removed.
             foreach (ROIncidentStageActionInfo infoAction in selection)
             {
-                if (infoAction != null)
+                if (infoAction != null && CanDeleteAction(infoAction))
                 {
                     OccurrenceIncidentAction action = stage.Actions.ItemByID(infoAction.ID);
                     if (action != null)
@@ -696,11 +695,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
             if (stage == null || stage.Closed)
                 return;
 
-            // Members are looked up only in the first member's stage, and they are removed without
-            // a per-item CanRemoveTeamMember check.
+            // Members are looked up only in the first member's stage, and each one is checked for
+            // removability and DeleteTeamMember permission before it is removed.
             foreach (ROIncidentStageTeamMemberInfo teamMemberInfo in selection)
             {
-                if (teamMemberInfo != null)
+                if (teamMemberInfo != null && teamMemberInfo.CanRemoveTeamMember && mAuthorisationManager.IsAllowed(SecurableCommandID.DeleteTeamMember, (ROIncidentStageInfo)teamMemberInfo.Parent.Parent))
                 {
                     TeamMember teamMember = stage.TeamMembers.ItemByID(teamMemberInfo.ID);
                     if (teamMember != null)
