@@ -510,6 +510,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
           UIElement element = mDataSource.ElementCollection.ItemByName(i.Name.Replace("LayoutControlItem", ""));
           CustomFieldContainer customField = new CustomFieldContainer(element, i as LayoutControlItem, items.Count > 1);
 
+          mPropertyEditor.Validated -= this.mPropertyEditor_Validated;
+          mPropertyEditor.SelectedGridItemChanged -= this.mPropertyEditor_SelectedGridItemChanged;
           mPropertyEditor.Validated += this.mPropertyEditor_Validated;
           mPropertyEditor.SelectedGridItemChanged += this.mPropertyEditor_SelectedGridItemChanged;
           fields.Add(customField);
@@ -649,8 +651,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
       mCanvasView.SaveLayoutInfo();
       this.mDataSource.SavePropertiesFromElements();
 
-      // SaveReport is raised only for a valid form. When exiting is true, the dialog still closes
-      // even if nothing was saved.
+      // SaveReport is raised only for a valid form. When exiting is true, the dialog closes only
+      // if the form is valid.
       if (this.mDataSource.IsValid)
       {
         // A SaveReport handler must be attached before saving, because the event is invoked
@@ -658,7 +660,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         SaveReport.Invoke(this, new System.EventArgs());
       }
 
-      if (exiting)
+      if (exiting && this.mDataSource.IsValid)
       {
         // Exiting is set first so that FormClosing then skips the dirty check (setting DialogResult
         // on a modal form may raise FormClosing at once).
