@@ -90,9 +90,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // group.
             fields.Add(def);
 
-            // The empty string is passed as the path argument, so the shared occurrence fields
-            // keep their default paths.
-            OccurrenceFields.AddFieldsTo(fields, def, string.Empty, true);
+            // The stage-to-report prefix is passed as the path argument, so the shared occurrence
+            // fields are rooted at the stage like the rest of the catalogue.
+            OccurrenceFields.AddFieldsTo(fields, def, "OccurrenceIncidentStage.IncidentID.", true);
 
             #endregion
 
