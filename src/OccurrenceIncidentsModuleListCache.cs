@@ -38,6 +38,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         private OccurrenceIncidentSettings mIncidentSettings;
         private GenericUIWorkResponseAgent mVirtualFoldersAgent;
         private OccurrenceIncidentCombinedVirtualListFetcher mCombinedListFetcher;
+        private bool mVirtualFoldersFetchPending;
 
         #region Properties
 
@@ -231,9 +232,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         private void BeginGetCombinedVirtualFoldersList(ref IBacchusRootListBase list)
         {
-            // Each call makes a new fetcher and hands its CombinedList back through ref, so
-            // callers bind to that list at once and it is filled in place when the background
-            // fetch ends.
+            // While a fetch is queued the current list is kept, so every caller binds to the
+            // same list and it is filled in place when the background fetch ends.
+            if (mVirtualFoldersFetchPending && list != null)
+                return;
+            // Otherwise a new fetcher is made and its CombinedList handed back through ref.
             mCombinedListFetcher = OccurrenceIncidentCombinedVirtualListFetcher.NewOccurrenceIncidentCombinedVirtualListFetcher();
             list = mCombinedListFetcher.CombinedList;
 
@@ -242,8 +245,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             string methodName = "GetOccurrenceIncidentCombinedVirtualListFetcher";
             ProxyContextBase proxyContext = new WorkMethodProxyContext(assemblyName, className, methodName, true);
             // The work is queued, so the list stays empty and mVirtualFoldersLoaded stays false
-            // until the completion handler runs; reading VirtualFoldersList before then starts
-            // another fetch.
+            // until the completion handler runs; reading VirtualFoldersList before then returns
+            // the same list without starting another fetch.
+            mVirtualFoldersFetchPending = true;
             WorkManager.Instance.DoBackgroundWorkQueued(RequestPriority.Normal, proxyContext, mVirtualFoldersAgent.Guid, new ServiceAgentContext("WorkCompletedCallback"));
         }
 
@@ -251,6 +255,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         {
             // A failed fetch leaves the loaded flag false, so the next read of VirtualFoldersList
             // tries again.
+            mVirtualFoldersFetchPending = false;
             if (!(args.Result is Exception))
             {
                 if (args.Result is OccurrenceIncidentCombinedVirtualListFetcher)
