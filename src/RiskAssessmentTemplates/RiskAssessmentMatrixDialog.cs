@@ -80,10 +80,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates
             mRiskMatrixView.Columns.Clear();
             foreach (MatrixXValue xValue in RiskAssessmentMatrix.MatrixXValuesCollection)
             {
-                // The loop stops at the first deleted X value, so no value after it gets a column.
+                // Deleted X values are skipped and get no column.
                 if (xValue.IsDeleted)
                 {
-                    break;
+                    continue;
                 }
 
                 GridColumn column = mRiskMatrixView.Columns.AddField(xValue.Name);
@@ -254,7 +254,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates
                     object o = hitInfo.HitTest + hitInfo.RowHandle;
                     // Headers are looked up by VisibleIndex, so a position equal to the X count
                     // has no X value and gets no tooltip.
-                    if (pt.Column.VisibleIndex != RiskAssessmentMatrix.MatrixXValuesCollection.Count)
+                    if (pt.Column != null && pt.Column.VisibleIndex != RiskAssessmentMatrix.MatrixXValuesCollection.Count)
                     {
                         e.Info = new ToolTipControlInfo(o, RiskAssessmentMatrix.MatrixXValuesCollection[pt.Column.VisibleIndex].Description);
                     }
@@ -265,8 +265,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.RiskAssessmentTemplates
         private void mRiskMatrixView_CalcRowHeight(object sender, RowHeightEventArgs e)
         {
             // Row heights are sized to fill the grid below the header panel. With the designer
-            // sizes and 5 X values: (287 - 50) / 5 - 13 = 47 - 13 = 34.
-            e.RowHeight = (mRiskMatrixGrid.Height - mRiskMatrixView.ColumnPanelRowHeight) / RiskAssessmentMatrix.MatrixXValuesCollection.Count - 13;
+            // sizes and 5 Y values: (287 - 50) / 5 - 13 = 47 - 13 = 34.
+            e.RowHeight = (mRiskMatrixGrid.Height - mRiskMatrixView.ColumnPanelRowHeight) / RiskAssessmentMatrix.MatrixYValuesCollection.Count - 13;
         }
 
         private void mRiskMatrixView_CustomDrawColumnHeader(object sender, ColumnHeaderCustomDrawEventArgs e)
