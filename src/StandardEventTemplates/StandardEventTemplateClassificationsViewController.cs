@@ -42,6 +42,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 
 			if (makeActive)
 			{
+				if (mGridUninitialised)
+				{
+					mGridController.Initialise();
+					mGridUninitialised = false;
+				}
+
 				// Get Classification lists
 				mClassificationsView.SetClassificationsListTypes((IList)OblaVo.Bacchus.Core.Components.LookupListCache.Instance.GetList("ClassificationListType"));
 			}
@@ -50,6 +56,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 				// Deactivation unbinds the grid before the grid controller is uninitialised.
 				StandardEventTemplate = null;
 				mGridController.Uninitialise();
+				mGridUninitialised = true;
 			}
 
 			base.ActivateCore(makeActive);
@@ -93,6 +100,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
 		private StandardEventTemplateClassificationsGridViewController mGridController;
 		private StandardEventTemplateClassificationsCommandHelper mCommandHelper;
 		private StandardEventTemplate mStandardEventTemplate;
+		private bool mGridUninitialised;
 
 		#endregion Private
 	}
