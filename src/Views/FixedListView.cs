@@ -66,6 +66,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
             {
                 this.mDataSource.CheckList.Remove(this.mListItemsListBoxControl.SelectedItem.ToString());
                 this.RefreshDataSource();
+                this.mListItemsListBoxControl_SelectedIndexChanged(this, EventArgs.Empty);
             }
         }
 
