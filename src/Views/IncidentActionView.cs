@@ -168,7 +168,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                 {
                     OccurrenceIncidentAction currentAction =
                         (OccurrenceIncidentAction)mActionsView.GetRow(e.RowHandle);
-                    if (currentAction.OwnerPersonID > -1)
+                    if (currentAction != null && currentAction.OwnerPersonID > -1)
                     {
                         e.DisplayText = (Controller as IncidentActionsViewController)
                             .GetOwnerDisplayValue(currentAction.OwnerPersonID);
