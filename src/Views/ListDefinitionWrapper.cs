@@ -53,7 +53,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         #region Methods
         private void listcol_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "IsKey")
+            if (e.PropertyName == "IsKey" && ((ListColumn)sender).IsKey)
             {
                 ListColumn col = (ListColumn)sender;
                 foreach (ListColumn c in this)
