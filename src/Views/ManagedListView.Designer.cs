@@ -48,8 +48,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                     //If ListDefinition is null than this is a newly added ui element that needs to link to an existing list
                     if (mDataSource.ListDefinition == null)
                     {
-                        mOldOrNewListRadioGroup.SelectedIndex = 0;
                         mDataSource.ListID = mTableInfoList[0].ID;
+                        if (mOldOrNewListRadioGroup.SelectedIndex == 0)
+                            mOldOrNewListRadioGroup_SelectedIndexChanged(mOldOrNewListRadioGroup, EventArgs.Empty);
+                        else
+                            mOldOrNewListRadioGroup.SelectedIndex = 0;
                     }
                     else
                     {
@@ -61,7 +64,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                 else
                 {
                     //if this is not new then we always want to read the current values
-                    mOldOrNewListRadioGroup.SelectedIndex = 0;
+                    if (mOldOrNewListRadioGroup.SelectedIndex == 0)
+                        mOldOrNewListRadioGroup_SelectedIndexChanged(mOldOrNewListRadioGroup, EventArgs.Empty);
+                    else
+                        mOldOrNewListRadioGroup.SelectedIndex = 0;
                 }
 
                 PerformDataBindings();
