@@ -130,8 +130,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
             {
                 return this.mOccurrence;
             }
-            // The properties list is given null too, but the notes grid keeps its previous notes
-            // when null is assigned, since only a non-null occurrence rebinds it.
+            // The properties list is given null too, and the notes grid is cleared when null is
+            // assigned, since only a non-null occurrence has notes to bind.
             set
             {
                 this.mOccurrence = value;
@@ -139,6 +139,10 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                 if (value != null)
                 {
                     this.mNotesGrid.DataSource = mOccurrence.Notes;
+                }
+                else
+                {
+                    this.mNotesGrid.DataSource = null;
                 }
             }
         }
