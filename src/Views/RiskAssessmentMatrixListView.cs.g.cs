@@ -27,7 +27,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 
         public override void AssignData(System.Collections.IList data)
         {
-            mRiskAssessmentMatrixGrid.DataSource = data;
+            mMatrixBS.DataSource = data;
         }
 
         public override void SelectAll()
