@@ -60,9 +60,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
                     stageToModify = incidentToUpdate.Stages.ItemByID(selectedStage.ID);
                 }
                 // The new action is added to the stage before the dialog opens, and a dialog is
-                // shown for each selected stage in turn.
+                // shown for each selected stage in turn; a cancelled dialog takes it out again.
                 mIncidentAction = stageToModify.Actions.AddNewOccurrenceIncidentAction();
                 EditAction(false, parentWindow, mIncidentAction);
+                if (mView.DialogResult != DialogResult.OK)
+                {
+                    stageToModify.Actions.Remove(mIncidentAction);
+                }
             }
 
             if (save)
