@@ -236,6 +236,7 @@ namespace Occurrences.Tests
             ClassificationItem item = NewClassification();
             BaseDetailsForm form = OpenIncident(incident.ID);
             IncidentFindingsView findings = View<IncidentFindingsView>(form);
+            FrcModal.Run(() => FrcModal.Click(findings, "mObservationFindingItem"), dialog => dialog.DialogResult = DialogResult.Cancel);
             FrcModal.Run(() => FrcModal.Click(findings, "mObservationFindingItem"),
                 dialog =>
                 {

@@ -339,6 +339,7 @@ namespace Occurrences.Tests
             StgUi.Run(() => Assert.True(IncUi.Press(StageView(form), "AddAction")), d => Action(d, "stg first"));
             AppViewBase actions = TabView(form, "mActionsController");
             StgUi.Run(() => Assert.True(IncUi.Press(actions, "AddAction")), d => Action(d, "stg second"));
+            StgUi.Run(() => Assert.True(IncUi.Press(actions, "AddAction")), d => IncUi.Button(d, DialogResult.Cancel));
             SelectRow(actions, "mActionsView", 0);
             StgUi.Run(() => Assert.True(IncUi.Press(actions, "EditAction")), d => Action(d, "stg edited"));
             SelectRow(actions, "mActionsView", 1);
