@@ -285,7 +285,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 					// transferred. Items that already have an absolute path are skipped.
 					if (item.IsDirty && item.SourceLocation.Length > 0 && item.AbsolutePath.Length == 0)
 					{
-						mFileManager.AddJob(PrepareJob(item, attachment, tag));
+						IFileJob job = PrepareJob(item, attachment, tag);
+						if (job != null)
+							mFileManager.AddJob(job);
 					}
 				}
 			}
@@ -622,7 +624,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 					job = new FileCopyJob(item.ID, item.SourceLocation, System.IO.Path.Combine(attachment.TargetLocation, item.RelativePath), attachment.TargetFolderName);
 				}
 			}
-			job.Tag = tag;
+			if (job != null)
+				job.Tag = tag;
 			return job;
 		}
 
