@@ -119,8 +119,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
         private void AddRiskAssessment()
         {
             // The new item is added to the collection before the dialog opens. Cancelling calls
-            // CancelEdit on it rather than an explicit Remove.
-            EditRiskAssessment(mIncidentTemplate.RiskAssessments.AddNewOccurrenceIncidentTemplateRiskAssessment());
+            // CancelEdit on it and then removes it.
+            OccurrenceIncidentTemplateRiskAssessment riskAssessment = mIncidentTemplate.RiskAssessments.AddNewOccurrenceIncidentTemplateRiskAssessment();
+            EditRiskAssessment(riskAssessment);
+            if (mEditDialog.DialogResult != DialogResult.OK)
+                mIncidentTemplate.RiskAssessments.Remove(riskAssessment);
         }
 
         // EditRiskAssessment

@@ -145,21 +145,25 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentTemplates
         
         private void AddStage()
         {
-            EditStage(mIncidentTemplate.Stages.AddNewOccurrenceIncidentTemplateStage());
+            OccurrenceIncidentTemplateStage stage = mIncidentTemplate.Stages.AddNewOccurrenceIncidentTemplateStage();
+            if (!EditStage(stage))
+                mIncidentTemplate.Stages.Remove(stage);
         }
 
-        private void EditStage(OccurrenceIncidentTemplateStage stage)
+        private bool EditStage(OccurrenceIncidentTemplateStage stage)
         {
             // A new stage from AddStage goes through the same edit path; if the dialog is
-            // cancelled, CancelEdit undoes the edit made under BeginEdit.
+            // cancelled, CancelEdit undoes the edit made under BeginEdit and AddStage removes it.
             stage.BeginEdit();
             if (AddEditIncidentTemplateStageDialog.EditTemplateStage(mView, stage))
             {
                 stage.ApplyEdit();
+                return true;
             }
             else
             {
                 stage.CancelEdit();
+                return false;
             }
         }
 
