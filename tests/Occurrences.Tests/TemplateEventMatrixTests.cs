@@ -208,20 +208,25 @@ namespace Occurrences.Tests
                         TplUi.Type(dialog, "mTitleEdit", name);
                         object controller = TplUi.Get(dialog, "mDialogController");
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mStageController"), "mView"), "AddStageCommand");
+                        TplUi.Press(TplUi.Get(TplUi.Get(controller, "mStageController"), "mView"), "AddStageCommand");
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mStageController"), "mView"), "EditWorkflowCommand");
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mClassificationController"), "mView"), "AddClassificationCommand");
                         Assert.True(dialog.Enabled); // given back to the user when the picker closed
                         TplUi.Press(TplUi.Get(TplUi.Get(controller, "mRiskAssessmentController"), "mView"), "AddRiskAssessmentCommand");
+                        TplUi.Press(TplUi.Get(TplUi.Get(controller, "mRiskAssessmentController"), "mView"), "AddRiskAssessmentCommand");
                         TplUi.Press(dialog, "AssignTypesCommand");
                         TplUi.Ok(dialog);
                     },
+                    d => d.DialogResult = DialogResult.Cancel,
                     stage =>
                     {
                         TplUi.Type(stage, "mStageTypeEdit", stageType.ID);
                         TplUi.Press(stage, "AddActionCommand");
+                        TplUi.Press(stage, "AddActionCommand");
                         TplUi.Press(stage, "AddTeamMemberCommand");
                         TplUi.Ok(stage);
                     },
+                    d => d.DialogResult = DialogResult.Cancel,
                     action =>
                     {
                         TplUi.Type(action, "mDetailsEdit", "check the extinguishers");
@@ -235,6 +240,7 @@ namespace Occurrences.Tests
                     },
                     TplUi.Ok,
                     TplUi.PickClassification(item),
+                    d => d.DialogResult = DialogResult.Cancel,
                     TplUi.RiskAssessment("fire spread"),
                     assign =>
                     {
