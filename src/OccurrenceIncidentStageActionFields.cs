@@ -88,7 +88,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
                 // This must run after the header has been added, because the header object is
                 // passed in as the parent.
-                OccurrenceFields.AddFieldsTo(fields, occurrences, string.Empty, true);
+                OccurrenceFields.AddFieldsTo(fields, occurrences, "OccurrenceIncidentAction.StageID.IncidentID.", true);
             }
 
 
