@@ -195,7 +195,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                     var member = (TeamMember)mTeamMembersView.GetRow(e.RowHandle);
 
                     // The flag is true for the department column and false for the name column.
-                    e.DisplayText = (Controller as TeamMembersViewController).GetPersonDisplayValue(member.PersonID, e.Column.FieldName == PersonDepartmentFieldName); 
+                    if (member != null)
+                        e.DisplayText = (Controller as TeamMembersViewController).GetPersonDisplayValue(member.PersonID, e.Column.FieldName == PersonDepartmentFieldName); 
                 }
             }
         }
