@@ -286,6 +286,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 				IncidentDetailsForm.AddMainView((IncidentsView)mIncidentsController.View);
                 mIncidentsController.ParentForm = IncidentDetailsForm;
 				InitialiseListAdapters();
+				// The handlers removed on deactivation are added again, once.
+				mIncidentsController.StageSaveRequired -= new StageSaveRequiredHandler(mIncidentsController_StageSaveRequired);
+				mIncidentsController.StageSaveRequired += new StageSaveRequiredHandler(mIncidentsController_StageSaveRequired);
+				mIncidentsController.PrintNonConformance -= new PrintNonConformanceHandler(mIncidentsController_PrintNonConformance);
+				mIncidentsController.PrintNonConformance += new PrintNonConformanceHandler(mIncidentsController_PrintNonConformance);
 			}
 			else
 			{
