@@ -22,6 +22,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
         private readonly StandardEventTemplateRiskAssessmentsGridViewController mGridController;
         private readonly StandardEventTemplateRiskAssessmentsCommandHelper mCommandHelper;
         private StandardEventTemplate mStandardEventTemplate;
+        private bool mGridUninitialised;
         
         public StandardEventTemplateRiskAssessmentsViewController(IStandardEventTemplateRiskAssessmentsView riskAssessmentsView)
         {
@@ -64,11 +65,17 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
         {
             mRiskAssessmentsView.Activate(makeActive);
             // On deactivation the template is dropped, which unbinds the view, and the grid is
-            // uninitialised. InitializeAppControllerCore has to run again before the grid is used.
+            // uninitialised; activation initialises it again.
+            if (makeActive && mGridUninitialised)
+            {
+                mGridController.Initialise();
+                mGridUninitialised = false;
+            }
             if (makeActive == false)
             {
                 StandardEventTemplate = null;
                 mGridController.Uninitialise();
+                mGridUninitialised = true;
             }
             base.ActivateCore(makeActive);
         }
