@@ -628,11 +628,15 @@ namespace Occurrences.Tests
             FrcModal.Run(() => FrcModal.Click(view, "mNewButton"), dialog =>
             {
                 FrcModal.Type(dialog, "mNameEdit", name);
+                IncUi.Field<RadioButton>(dialog, "mCodeRadioButton").Checked = true;
                 FrcModal.Ok(dialog);
             });
             ClassificationListType list = ClassificationListTypesList.GetClassificationListTypesList(null).Cast<ClassificationListType>().Single(l => l.Name == name);
             string key = "ClassificationItem-" + list.ID;
             Assert.NotNull(OblaVo.Bacchus.CommonTypes.ListFactory.Instance.GetManagedListDescriptorByKey(key));
+            SelectList(view, name);
+            FrcModal.Run(() => FrcModal.Click(view, "mEditButton"), FrcModal.Ok);
+            Assert.Equal(ClassificationListSortType.Code, ClassificationListType.GetClassificationListType(list.ID).SortType);
             SelectList(view, name);
             FrcModal.Click(view, "mArchiveButton");
             Assert.True(ClassificationListType.GetClassificationListType(list.ID).IsArchived);

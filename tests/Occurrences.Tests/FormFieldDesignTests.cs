@@ -101,6 +101,16 @@ namespace Occurrences.Tests
                         // Numbered after the host's reference tables, which the editor linked to first.
                         Assert.True(saved.ListID > ListDefinition.LastHostTableID);
                         Assert.Equal(new[] { "Name", "Code" }, ListDefinition.GetTableDefinition(saved.ListID).Columns);
+                        admin.Select(admin.Controller.Data.Cast<UIElement>().Single(e => e.ID == saved.ID));
+                        dialogs.Answer(f =>
+                        {
+                            Control list = ((Control)DesDialogs.Get(f, "mDataTabPage")).Controls[0];
+                            Assert.Equal(2, ((System.Collections.IList)((DevExpress.XtraGrid.GridControl)DesDialogs.Get(list, "mColumnPropertiesGridControl")).DataSource).Count);
+                            f.DialogResult = DialogResult.Cancel;
+                            return true;
+                        });
+                        admin.Execute("mEditFieldCommand");
+                        dialogs.AssertAllAnswered();
                         break;
                 }
             }

@@ -392,6 +392,7 @@ namespace Occurrences.Tests
                 grid.FocusedRowHandle = 1;
                 IncUi.Field<Button>(costs, "mDeleteSimpleButton").PerformClick();
                 IncUi.Field<Button>(costs, "mRecalculateTotalCostButton").PerformClick();
+                Assert.False(IncUi.All(IncUi.Field<DevExpress.XtraEditors.TextEdit>(costs, "mTotalCostTextEdit")).OfType<TextBoxBase>().Single().ReadOnly);
                 IncUi.Shot("I6-costs");
                 IncUi.Button(d, DialogResult.OK);
             });

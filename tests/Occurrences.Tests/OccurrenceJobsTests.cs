@@ -68,7 +68,7 @@ namespace Occurrences.Tests
         {
             ReportType type = MakeType("TB");
             Occurrence plain = NewSaved(type, "plain");
-            Occurrence inIncident = NewSaved(type, "in incident");
+            Occurrence inIncident = NewSaved(MakeType("TBI"), "in incident");
             OccurrenceIncident incident = OccurrenceIncident.NewOccurrenceIncident(inIncident).Save();
 
             OccurrenceListForm list = OpenList();
@@ -78,7 +78,11 @@ namespace Occurrences.Tests
             BaseDetailsFormController controller = (BaseDetailsFormController)details.FormController;
             Assert.Equal(plain.ID, ((Occurrence)controller.BusinessObject).ID);
             Command(details, controller.CanNavigateBack() ? CommandLogicID.NavigateBack : CommandLogicID.NavigateForward).ExecuteCommand();
-            Assert.NotEqual(plain.ID, ((Occurrence)controller.BusinessObject).ID);
+            Occurrence shown = (Occurrence)controller.BusinessObject;
+            Assert.NotEqual(plain.ID, shown.ID);
+            // The canvas is rebuilt for the other occurrence's form.
+            var canvas = IncUi.All(details).OfType<OblaVo.Bacchus.Windows.Occurrences.Views.CanvasView>().Single();
+            Assert.NotNull(canvas.GetControl(ReportForm.GetReportForm(shown.ReportFormID).ElementCollection[0].ElementName + "control"));
 
             Select(list, inIncident.ID);
             Assert.True(Command(list, CommandLogicID.ModuleOpen).ExecuteCommand());
