@@ -20,16 +20,16 @@ namespace OblaVo.Bacchus.Windows.Occurrences
     public override bool CanExecuteCommand(object obj)
     {
       // A direct cast, so an object that is not an action throws rather than returning false.
-      OccurrenceIncidentAction acton = (OccurrenceIncidentAction)obj;
-      if(acton == null)
+      OccurrenceIncidentAction action = (OccurrenceIncidentAction)obj;
+      if(action == null)
         return false;
-      if(acton.Closed)
+      if(action.Closed)
           return false;
-      if (((OccurrenceIncidentStage)acton.ParentCollection.Parent).WorkflowStatus == WorkflowStatus.New)
+      if (((OccurrenceIncidentStage)action.ParentCollection.Parent).WorkflowStatus == WorkflowStatus.New)
         return false;
-      if (((OccurrenceIncidentStage)acton.ParentCollection.Parent).WorkflowStatus == WorkflowStatus.WIP)
+      if (((OccurrenceIncidentStage)action.ParentCollection.Parent).WorkflowStatus == WorkflowStatus.WIP)
         return false;
-      return AuthorisationManager.Instance.IsAllowed(SecurableCommandID.OccurrenceIncidentActionsStageClose, acton);
+      return AuthorisationManager.Instance.IsAllowed(SecurableCommandID.OccurrenceIncidentActionsStageClose, action);
     }
   }
 }

@@ -42,7 +42,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         private BaseDataField mDataField;
         private FieldCategoryLookupList mCategoryList;
         private BaseEditController mDefaultController;
-        private UserDefinedListFetchHelper mUserDefindListFetchHelper;
+        private UserDefinedListFetchHelper mUserDefinedListFetchHelper;
         private LookupEditController mCategoryLookupEditController;
         private LookupEditController mControlTypeLookupEditController;
         private LookupEditController mDataTypeLookupEditController;
@@ -92,8 +92,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             // The memo controller is not stored in a field.
             new MemoEditController(mToolTipMemoEdit, false);
 
-            mUserDefindListFetchHelper = new UserDefinedListFetchHelper();
-            mUserDefindListFetchHelper.WorkComplete += mUserDefindListFetchHelper_WorkComplete;
+            mUserDefinedListFetchHelper = new UserDefinedListFetchHelper();
+            mUserDefinedListFetchHelper.WorkComplete += mUserDefinedListFetchHelper_WorkComplete;
         }
 
         protected override void InitForm()
@@ -485,7 +485,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                             // If the list is in neither cache, it is fetched in the background.
                             // The WorkComplete handler then sets the controller's list and adds it
                             // to LookupListCache, so later openings find it cached.
-                            mUserDefindListFetchHelper.FetchUserDefinedList(RequestPriority.Interactive, this.mDataSource.ListID);
+                            mUserDefinedListFetchHelper.FetchUserDefinedList(RequestPriority.Interactive, this.mDataSource.ListID);
                         }
                     }
                 }
@@ -757,7 +757,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             }
         }
 
-        private void mUserDefindListFetchHelper_WorkComplete(object sender, WorkCompleteEventArgs args)
+        private void mUserDefinedListFetchHelper_WorkComplete(object sender, WorkCompleteEventArgs args)
         {
             // args.Data is cast directly, so a payload of any other type throws here.
             ListFetchInfo listFetchInfo = (ListFetchInfo)args.Data;

@@ -69,14 +69,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             mHost = host;
             host.ListUpdated += ReferenceListUpdated;
 
-            ROTableInfoList refertenceListItemsList = ROTableInfoList.GetROTableInfoList();
-            foreach (ROTableInfo refertneceListItem in refertenceListItemsList)
+            ROTableInfoList referenceListItemsList = ROTableInfoList.GetROTableInfoList();
+            foreach (ROTableInfo referenceListItem in referenceListItemsList)
             {
-                if (refertneceListItem.FetchContext == "ReferenceListItem")
+                if (referenceListItem.FetchContext == "ReferenceListItem")
                 {
                     // The key "ReferenceListItem-{ID}" must match GetReferenceListKey, which later
                     // finds and removes this registration.
-                    ListFactory.Instance.Register(refertneceListItem.DisplayName, typeof(ReferenceListItem), typeof(ReferenceListItemsList), ModuleKey.OccurrencesKey, true, string.Format("{0}-{1}", "ReferenceListItem", refertneceListItem.ID), refertneceListItem.ID, refertneceListItem.CanDelete);
+                    ListFactory.Instance.Register(referenceListItem.DisplayName, typeof(ReferenceListItem), typeof(ReferenceListItemsList), ModuleKey.OccurrencesKey, true, string.Format("{0}-{1}", "ReferenceListItem", referenceListItem.ID), referenceListItem.ID, referenceListItem.CanDelete);
                 }
             }
 
@@ -319,15 +319,15 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
         private void RefreshManagedListDescriptors()
         {
-            ROTableInfoList referneceListItemsList = ROTableInfoList.GetROTableInfoList();
-            foreach (ROTableInfo refertneceListItem in referneceListItemsList)
+            ROTableInfoList referenceListItemsList = ROTableInfoList.GetROTableInfoList();
+            foreach (ROTableInfo referenceListItem in referenceListItemsList)
             {
-                if (refertneceListItem.FetchContext == "ReferenceListItem")
+                if (referenceListItem.FetchContext == "ReferenceListItem")
                 {
-                    ManagedListDescriptor managedListDescriptorByKey = ListFactory.Instance.GetManagedListDescriptorByKey(GetReferenceListKey(refertneceListItem.ID));
+                    ManagedListDescriptor managedListDescriptorByKey = ListFactory.Instance.GetManagedListDescriptorByKey(GetReferenceListKey(referenceListItem.ID));
                     // Assumes every reference list from the table info already has a descriptor
                     // under the same key that Initialise registered.
-                    managedListDescriptorByKey.CanDelete = refertneceListItem.CanDelete;
+                    managedListDescriptorByKey.CanDelete = referenceListItem.CanDelete;
                     ListFactory.Instance.ForceDescriptorUpdate(managedListDescriptorByKey);
                 }
             }

@@ -79,7 +79,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
         private BarLargeButtonItem mLargePrintItem;
         private BarLargeButtonItem mPrintPreviewItem;
         private BarLargeButtonItem mAddStageItem;
-        private Bar Properti;
+        private Bar mNavigationBar;
         private BarLargeButtonItem mAddNoteItem;
         private BarLargeButtonItem mAddAttachmentItem;
         private BarLargeButtonItem mViewEditPropertiesItem;
@@ -684,7 +684,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             this.mStatusBar = new DevExpress.XtraBars.Bar();
             this.mBusinessObjectModifiedItem = new DevExpress.XtraBars.BarStaticItem();
             this.mIncidentsToolbar = new DevExpress.XtraBars.Bar();
-            this.Properti = new DevExpress.XtraBars.Bar();
+            this.mNavigationBar = new DevExpress.XtraBars.Bar();
             this.mLargeNavigateBackItem = new DevExpress.XtraBars.BarLargeButtonItem();
             this.mLargeNavigateForwardItem = new DevExpress.XtraBars.BarLargeButtonItem();
             this.mMindgeniusBar = new DevExpress.XtraBars.Bar();
@@ -804,7 +804,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             this.mMainMenuBar,
             this.mStatusBar,
             this.mIncidentsToolbar,
-            this.Properti,
+            this.mNavigationBar,
             this.mMindgeniusBar});
             this.mBarManager.Categories.AddRange(new DevExpress.XtraBars.BarManagerCategory[] {
             new DevExpress.XtraBars.BarManagerCategory("File", new System.Guid("46d682c3-89ab-4415-b0dd-6a298fb640c7")),
@@ -1521,19 +1521,19 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             this.mIncidentsToolbar.Text = "Custom 5";
             this.mTextTokenCustomiser.SetTokenFormat(this.mIncidentsToolbar, null);
             // 
-            // Properti
+            // mNavigationBar
             // 
-            this.Properti.BarName = "Naviation Bar";
-            this.Properti.DockCol = 2;
-            this.Properti.DockRow = 1;
-            this.Properti.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
-            this.Properti.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            this.mNavigationBar.BarName = "Naviation Bar";
+            this.mNavigationBar.DockCol = 2;
+            this.mNavigationBar.DockRow = 1;
+            this.mNavigationBar.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
+            this.mNavigationBar.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
             new DevExpress.XtraBars.LinkPersistInfo(this.mLargeNavigateBackItem),
             new DevExpress.XtraBars.LinkPersistInfo(this.mLargeNavigateForwardItem)});
-            this.Properti.OptionsBar.AllowQuickCustomization = false;
-            this.Properti.OptionsBar.DrawDragBorder = false;
-            this.Properti.Text = "Custom 6";
-            this.mTextTokenCustomiser.SetTokenFormat(this.Properti, null);
+            this.mNavigationBar.OptionsBar.AllowQuickCustomization = false;
+            this.mNavigationBar.OptionsBar.DrawDragBorder = false;
+            this.mNavigationBar.Text = "Custom 6";
+            this.mTextTokenCustomiser.SetTokenFormat(this.mNavigationBar, null);
             // 
             // mLargeNavigateBackItem
             // 

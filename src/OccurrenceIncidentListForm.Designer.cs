@@ -29,7 +29,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                                                    TeamMemberSelection = mIncidentRegisterTeamMembersSelection,
                                                    OccurrenceSelection = mIncidentRegisterOccurrencesSelection,
                                                    ClassificationSelection = mIncidentRegisterClassificationsSelection,
-                                                   RiskAssessmentsSelection = mRiskAssessmentsSelction,
+                                                   RiskAssessmentsSelection = mRiskAssessmentsSelection,
                                                    RiskAssessmentsPopup = mRiskAssessmentsPopupmenu
                                                };
             
@@ -105,7 +105,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
             mClassificationsCommandManager.Selection = mIncidentRegisterClassificationsSelection;
 
             mActionRegisterCommandManager.Selection = ActionListView.Selection;
-            mRiskAssessmentsCommandManager.Selection = mRiskAssessmentsSelction;
+            mRiskAssessmentsCommandManager.Selection = mRiskAssessmentsSelection;
 
             mActionRegisterCompleteActionCommand.Tag =
                 Controllers.Command_Helpers.IncidentStageRegisterCommandID.ActionRegisterCompleteAction;

@@ -346,7 +346,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 		private BusinessObjectSelection mIncidentRegisterOccurrencesSelection = new BusinessObjectSelection();
 		private BusinessObjectSelection mIncidentRegisterClassificationsSelection = new BusinessObjectSelection();
 		private BusinessObjectSelection mActionRegisterSelection = new BusinessObjectSelection();
-		private BusinessObjectSelection mRiskAssessmentsSelction = new BusinessObjectSelection();
+		private BusinessObjectSelection mRiskAssessmentsSelection = new BusinessObjectSelection();
 
 		#endregion
 

@@ -470,11 +470,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         {
             // This handler reads mWorkflowIncident, which is set only while the workflow dialog is
             // open. If it fired after the dialog closed, the field would be null here.
-            OccurrenceIncidentStage occurrenceIncidenttStage = mWorkflowIncident.Stages.ItemByID(e.WorkflowItem.RelatedItemID);
+            OccurrenceIncidentStage occurrenceIncidentStage = mWorkflowIncident.Stages.ItemByID(e.WorkflowItem.RelatedItemID);
 
-            if (occurrenceIncidenttStage != null)
+            if (occurrenceIncidentStage != null)
             {
-                e.CustomDisplayText = occurrenceIncidenttStage.StageTypeDescription;
+                e.CustomDisplayText = occurrenceIncidentStage.StageTypeDescription;
             }
         }
 
@@ -582,7 +582,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         public void DeleteOccurrence(IWin32Window parentForm, OccurrenceIncident incident, Occurrence occurrence, bool save)
         {
             // First get an actual instance of the work object.
-            OccurrenceIncident workOj = save ? incident.Clone() : incident;
+            OccurrenceIncident workObj = save ? incident.Clone() : incident;
 
             // In save mode the occurrence is cloned too, so the Contains check below relies on how
             // the collection compares items, not on object identity.
@@ -603,18 +603,18 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             }
 
             // Make sure that the incident's occurrences are loaded
-            workOj.LoadOccurrences();
+            workObj.LoadOccurrences();
 
             // Remove the selected occurrences form the list of occurrences belongs to the incident recommendataions
-            if (workOj.Occurrences.Contains(workOcc))
+            if (workObj.Occurrences.Contains(workOcc))
             {
-                workOj.Occurrences.Remove(workOcc);
+                workObj.Occurrences.Remove(workOcc);
             }
 
             // Save the work object if it's required.
             if (save)
             {
-                SaveIncident(workOj);
+                SaveIncident(workObj);
             }
         }
 

@@ -87,14 +87,14 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
       // With no attachments collection the check runs on an empty array.
       if (occurrence.Attachments != null)
       {
-        foreach (Attachment attch in occurrence.Attachments)
+        foreach (Attachment attachment in occurrence.Attachments)
         {
-          attachments.Add(attch);
+          attachments.Add(attachment);
         }
 
-        foreach (Attachment attch in occurrence.Attachments.DeletedAttachmentsList)
+        foreach (Attachment attachment in occurrence.Attachments.DeletedAttachmentsList)
         {
-          attachments.Add(attch);
+          attachments.Add(attachment);
         }
       }
       return AttachmentStatusCheck.IsBackgroundSaveRequired(attachments.ToArray()); 
@@ -143,9 +143,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
         return;
 
       ArrayList attachmentsToCheck = new ArrayList();
-      foreach (Attachment attchid in Occurrence.Attachments)
+      foreach (Attachment attachment in Occurrence.Attachments)
       {
-        attachmentsToCheck.Add(attchid);
+        attachmentsToCheck.Add(attachment);
       }
       // Deleted attachments are included so their stored files are removed too.
       attachmentsToCheck.AddRange(Occurrence.Attachments.DeletedAttachmentsList);

@@ -258,9 +258,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
                 // The loader is found by naming convention: a public static Get<TypeName>(int) on
                 // the list type, called with the classification list ID. If no such method exists,
                 // the data source stays null.
-                String switchOffName = String.Format("Get{0}", mListDescriptor.ListType.Name);
+                String methodName = String.Format("Get{0}", mListDescriptor.ListType.Name);
                 Type[] parms = { typeof(int) };
-                System.Reflection.MethodInfo method = mListDescriptor.ListType.GetMethod(switchOffName, parms);
+                System.Reflection.MethodInfo method = mListDescriptor.ListType.GetMethod(methodName, parms);
                 if (method != null)
                 {
                     Object[] args = { this.mClassificationListID };

@@ -31,7 +31,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
     using OblaVo.Bacchus.Common.Windows.Selection;
     using OblaVo.Bacchus.Core.Components;
     using OblaVo.CommonStructures;
-    using Point = Gael.Threading.ServiceAgentManagement.ServiceAgentContext;
     using Work = Gael.Threading.WorkMethodProxyContext;
 
     [ManagedListEditor(typeof(ReportType))]
@@ -355,7 +354,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
                 new Work(CAssemblyName, COccurrencesListTypeName, COccurrencesListFetchMethodName,
                          true),
                 mSequencesAgent.Guid,
-                new Point("WorkCompletedCallback"),
+                new ServiceAgentContext("WorkCompletedCallback"),
                 new Type[0],
                 null);
 
@@ -364,7 +363,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
                 new Work(CAssemblyName, CIncidentsListTypeName, CIncidentsFetchMethodName,
                          true),
                 mSequencesAgent.Guid,
-                new Point("WorkCompletedCallback"),
+                new ServiceAgentContext("WorkCompletedCallback"),
                 new Type[0],
                 null);
 
@@ -373,7 +372,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
                 new Work(CAssemblyName, CReportFormListTypeName, CReportFormFetchMethodName,
                          true),
                 mSequencesAgent.Guid,
-                new Point("WorkCompletedCallback"),
+                new ServiceAgentContext("WorkCompletedCallback"),
                 new Type[0],
                 null);
         }

@@ -48,8 +48,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.StandardEventTemplates
         {
             // Opening records is treated as the edit command run against the current selection, so
             // it follows the same rules as running Edit directly.
-            var eventArgs = new Command { Tag = StandardEventTemplateCommandID.EditStandardEventTemplate };
-            mCommandHelper.ExecuteCommand(eventArgs, ListView.Selection);
+            var command = new Command { Tag = StandardEventTemplateCommandID.EditStandardEventTemplate };
+            mCommandHelper.ExecuteCommand(command, ListView.Selection);
         }
 
         public override void ExecuteCommand(Command command, BusinessObjectSelection selection)

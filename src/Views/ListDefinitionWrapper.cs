@@ -19,32 +19,32 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         public ListDefinitionWrapper(ListDefinition def)
         {
             mDefinition = def;
-            ListColumn cloumn;
+            ListColumn column;
             // A new definition starts with one "Name" column as its key, which also becomes the
             // display column.
             if (def.IsNew)
             {
-                cloumn = new ListColumn()
+                column = new ListColumn()
                 {
                     ColumnName = "Name",
                     IsKey = true
                 };
-                cloumn.PropertyChanged += new PropertyChangedEventHandler(listcol_PropertyChanged);
+                column.PropertyChanged += new PropertyChangedEventHandler(listcol_PropertyChanged);
                 def.DisplayColumn = "Name";
                 // Goes through Add, so "Name" is written into def.Columns as well as this list.
-                Add(cloumn);
+                Add(column);
             }
             else
             {
                 foreach (string item in def.Columns)
                 {
-                    cloumn = new ListColumn() { ColumnName = item };
+                    column = new ListColumn() { ColumnName = item };
                     if (def.DisplayColumn == item)
-                        cloumn.IsKey = true;
-                    cloumn.PropertyChanged += new PropertyChangedEventHandler(listcol_PropertyChanged);
+                        column.IsKey = true;
+                    column.PropertyChanged += new PropertyChangedEventHandler(listcol_PropertyChanged);
                     // base.Add skips writing back, since these names already come from
                     // def.Columns.
-                    base.Add(cloumn);
+                    base.Add(column);
                 }
             }
         }
