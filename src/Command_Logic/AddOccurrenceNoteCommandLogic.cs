@@ -25,7 +25,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Command_Logic
                 return false;
             // Both the note permission and an IncidentStatusID other than 2 are required. A status
             // ID of 2 disables the command whatever the permission.
-            return AuthorisationManager.Instance.IsAllowed(SecurableCommandID.AddOccurrenceNote, occurrence) && (occurrence.IncidentStatusID != 2);
+            return AuthorisationManager.Instance.IsAllowed(SecurableCommandID.AddOccurrenceNote, occurrence) && (occurrence.IncidentStatusID != (int)IncidentStatuses.Closed);
         }
     }
 }

@@ -450,7 +450,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 						command.Visible = true;
 						// A StatusID of 2 blocks the transfer, and so does the main occurrence.
 						// The main occurrence cannot be transferred out.
-						command.Enabled = (Incident.StatusID != 2) && (!((Occurrence)selection[0]).IsMain)
+						command.Enabled = (Incident.StatusID != (int)IncidentStatuses.Closed) && (!((Occurrence)selection[0]).IsMain)
 							&& AuthorisationManager.Instance.IsAllowed(SecurableCommandID.EditIncident);
 					}
 					else
@@ -546,7 +546,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 								// incident is closed. A selected object that is neither an
 								// Occurrence nor an OccurrenceIncident throws on the cast.
 								command.Enabled = AuthorisationManager.Instance.IsAllowed(SecurableCommandID.EditOccurrence, attachTarget as Occurrence)
-									&& ((Occurrence)attachTarget).IncidentStatusID != 2;
+									&& ((Occurrence)attachTarget).IncidentStatusID != (int)IncidentStatuses.Closed;
 							}
 							else
 							{

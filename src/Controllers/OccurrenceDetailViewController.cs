@@ -196,7 +196,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
             // other fields to users with investigation rights.
             if (Occurrence.IncidentStatusID != -1)
             {
-                isDocument = isDocument && Occurrence.IncidentStatusID != 2;
+                isDocument = isDocument && Occurrence.IncidentStatusID != (int)IncidentStatuses.Closed;
             }
             else
             {

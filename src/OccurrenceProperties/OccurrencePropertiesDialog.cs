@@ -58,7 +58,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.OccurrenceProperties
             {
                 /* TabPage index 0 */
                 new AttachmentsPropertyPage(this.EditObject,
-                    ((((Occurrence)this.EditObject).IncidentStatusID != 2) && OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed(OblaVo.Bacchus.Security.Common.SecurableCommandID.McrResource_Incident_tab_Attachments, this.EditObject)),
+                    ((((Occurrence)this.EditObject).IncidentStatusID != (int)IncidentStatuses.Closed) && OblaVo.Bacchus.Common.Security.AuthorisationManager.Instance.IsAllowed(OblaVo.Bacchus.Security.Common.SecurableCommandID.McrResource_Incident_tab_Attachments, this.EditObject)),
                     BusinessObjects.CommonTypes.ModuleKey.Occurrences),
                 
                 /* TabPage index 1 */

@@ -139,13 +139,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         {
             switch (viewType)
             {
-                case 1:
+                case (int)IncidentsViewType.Incidents:
                     mIncidentSearchGroup.Visible = false;
                     break;
-                case 2:
+                case (int)IncidentsViewType.Stages:
                     mStageSearchGroup.Visible = false;
                     break;
-                case 3:
+                case (int)IncidentsViewType.Actions:
                     mActionsSearchGroup.Visible = false;
                     break;
                 case -1:
@@ -164,13 +164,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         {
             switch (viewType)
             {
-                case 1:
+                case (int)IncidentsViewType.Incidents:
                     mIncidentSearchGroup.Visible = true;
                     break;
-                case 2:
+                case (int)IncidentsViewType.Stages:
                     mStageSearchGroup.Visible = true;
                     break;
-                case 3:
+                case (int)IncidentsViewType.Actions:
                     mActionsSearchGroup.Visible = true;
                     break;
             }
@@ -184,13 +184,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         {
             switch (viewType)
             {
-                case 1:
+                case (int)IncidentsViewType.Incidents:
                     mIncidentSearchGroup.Expanded = true;
                     break;
-                case 2:
+                case (int)IncidentsViewType.Stages:
                     mStageSearchGroup.Expanded = true;
                     break;
-                case 3:
+                case (int)IncidentsViewType.Actions:
                     mActionsSearchGroup.Expanded = true;
                     break;
             }

@@ -224,19 +224,19 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
                     e.Command.Enabled = 
                         mSelection.Count == 1 &&
                         AuthorisationManager.Instance.IsAllowed(SecurableCommandID.CMD_SEDIT_OCCURRENCE_NOTE, DataSource as ISecurable) 
-                         && DataSource.IncidentStatusID != (int)IncidentStatuses.Closed; // (CR-ID137530: occurrence should be readonly if incident has been closed)
+                         && DataSource.IncidentStatusID != (int)IncidentStatuses.Closed;
                     break;
                 case CommandLogicID.Occurrence_Note_Properties:
                     e.Command.Enabled =
                         AuthorisationManager.Instance.IsAllowed(SecurableCommandID.CMD_SVIEW_OCCURRENCE_NOTE, DataSource as ISecurable) 
-                         && DataSource.IncidentStatusID != (int)IncidentStatuses.Closed; // (CR-ID137530: occurrence should be readonly if incident has been closed)
+                         && DataSource.IncidentStatusID != (int)IncidentStatuses.Closed;
                     break;
                 // Delete takes the whole selection, so any count above zero enables it.
                 case CommandLogicID.Occurrence_Notes_Delete:
                     e.Command.Enabled =
                         mSelection.Count > 0
                         && AuthorisationManager.Instance.IsAllowed(SecurableCommandID.CMD_SDELETE_OCCURRENCE_NOTE, DataSource as ISecurable) 
-                         && DataSource.IncidentStatusID != (int)IncidentStatuses.Closed; // (CR-ID137530: occurrence should be readonly if incident has been closed)
+                         && DataSource.IncidentStatusID != (int)IncidentStatuses.Closed;
                     break;
                 // Showing properties is always enabled, even for a closed incident or without a
                 // permission check, because the helper is asked to open them with the same false

@@ -320,7 +320,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
         {
             // The dialog is opened read-only when IncidentStatusID equals 2. An emptied text keeps
             // the old note text instead of clearing it.
-            var noteText = EditNote(parent, note.NoteText, dataSource.Number, dataSource.IncidentStatusID == 2);
+            var noteText = EditNote(parent, note.NoteText, dataSource.Number, dataSource.IncidentStatusID == (int)IncidentStatuses.Closed);
             if (!string.IsNullOrEmpty(noteText))
             {
                 note.NoteText = noteText;
