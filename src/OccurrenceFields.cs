@@ -123,7 +123,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences
                     }
 
                     string field = string.Format("{0}Occurrence.{1}", prefix, elem.ElementName);
-                    string title = elem.FieldName; ;
+                    string title = elem.FieldName;
                     OblaVo.Metadata.DataType dataType = GetDataType(elem);
                     FieldDef fieldDef = new FieldDef(categoryField, field, title, dataType);
                     fields.Add(fieldDef);

@@ -197,8 +197,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid
 					return mLayoutControlItem.TextVisible ? mLayoutControlItem.Text : string.Empty;
 						
 				case "Minimum Height":
-					var lSize = mLayoutControlItem.MinSize;
-					return lSize.Height;
+					return mLayoutControlItem.MinSize.Height;
 
 				default:
 					throw new ArgumentException( "Property {0} does not exist.", propertyName );

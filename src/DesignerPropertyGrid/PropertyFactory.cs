@@ -111,8 +111,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.DesignerPropertyGrid
         /// </summary>
         private static PropertyDescriptor GetProperty(string name, string category, string tooltip, bool readOnly, bool groupField)
         {
-            FieldPropertyDescriptor desc = new FieldPropertyDescriptor(name, category, tooltip, readOnly, groupField);
-            return desc;
+            return new FieldPropertyDescriptor(name, category, tooltip, readOnly, groupField);
         }
 
         #region Property Logic

@@ -127,8 +127,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.IncidentProperties
 			int count = ((OccurrenceIncident)mDataSource).Costs.Count;
 			// One extra row for the total, added only when there is at least one cost: 3 costs
 			// give 4 rows, 0 give 0.
-			int rowsCount = (count == 0) ? 0 : count + 1; ;
-			return rowsCount;
+			return (count == 0) ? 0 : count + 1;
 		}
 
 		/// <summary>

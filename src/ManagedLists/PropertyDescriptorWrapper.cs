@@ -48,8 +48,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.ManagedLists
 		/// <returns></returns>
 		public override object GetValue(object component)
 		{
-			object lValue = mPropertyDescriptor.GetValue(component);
-			return lValue;
+			return mPropertyDescriptor.GetValue(component);
 		}
 
 		/// <summary>

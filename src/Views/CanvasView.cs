@@ -508,15 +508,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
         static string UTF8ByteArrayToString(Byte[] characters)
         {      
            UTF8Encoding encoding = new UTF8Encoding();        
-           String constructedString = encoding.GetString(characters);
-           return (constructedString);
+           return encoding.GetString(characters);
         }
         
         static Byte[] StringToUTF8ByteArray(string xmlString)
         {      
            UTF8Encoding encoding = new UTF8Encoding();        
-           Byte[] byteArray = encoding.GetBytes(xmlString);
-           return byteArray;
+           return encoding.GetBytes(xmlString);
         }
 
         public void AddDragDropEvent(DragEventHandler dragHandler)

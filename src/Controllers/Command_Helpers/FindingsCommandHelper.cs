@@ -453,7 +453,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
         {
             if (stage.IsNew)
             {
-                if (XtraMessageBox.Show((IWin32Window)parentWindow, Strings.SStageSaveRequiredLabel, Strings.SStageSaveRequiredDialogTitle,
+                if (XtraMessageBox.Show(parentWindow, Strings.SStageSaveRequiredLabel, Strings.SStageSaveRequiredDialogTitle,
                   System.Windows.Forms.MessageBoxButtons.OKCancel,
                   System.Windows.Forms.MessageBoxIcon.Question,
                   System.Windows.Forms.MessageBoxDefaultButton.Button1) != System.Windows.Forms.DialogResult.OK)
