@@ -125,6 +125,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 			{
 				mPluginControl.Visible = true;
 				mLinkIndicatorPanel.Visible = true;
+				// Leads to LinkIndicatorPanelEvaluateProperty, which needs Controller to be set first.
+				mLinkIndicatorPanel.UpdateIndicators();
 			});
 
 			if(this.InvokeRequired)
@@ -135,8 +137,6 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 			{
 				showHideIndicatorPanel();
 			}
-			// Leads to LinkIndicatorPanelEvaluateProperty, which needs Controller to be set first.
-			mLinkIndicatorPanel.UpdateIndicators();
 		}
 
 		public void UpdateVisibility(Object s, QPulsePluginVisibilityChangeEventArgs e)
