@@ -152,7 +152,7 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 
 			if (e.Indicator.PropertyName.Equals("Properties"))
 			{
-				mIncidentsHelper.ShowNotesProperties(ParentForm, Incident, false);
+				mIncidentsHelper.ShowIncidentProperties(ParentForm, Incident, false);
 			}
 		}
 
