@@ -135,8 +135,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Views
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.Controls.Add(this.mTitlePanel);
 			this.Controls.Add(this.mFieldGridControl);
+			this.Controls.Add(this.mTitlePanel);
 			this.Name = "UsedFieldListView";
 			this.Size = new System.Drawing.Size(278, 257);
 			this.mToolTipController.SetSuperTip(this, null);

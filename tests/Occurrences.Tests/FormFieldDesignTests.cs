@@ -561,6 +561,7 @@ namespace Occurrences.Tests
         /// <summary>New form from form management: properties, then the designer (fields, label, spacer, section), save and close.</summary>
         private static void DesDesignNewForm(string name, List<UIElement> fields)
         {
+            bool gridBelowTitle = false;
             using (var admin = new DesAdmin(AdministrationConsole.FormManagement))
             using (var dialogs = new DesDialogs())
             {
@@ -574,6 +575,8 @@ namespace Occurrences.Tests
                 {
                     DesDrop(f, fields.ToArray());
                     CanvasView canvas = (CanvasView)DesDialogs.Get(f, "mCanvasView");
+                    var used = IncUi.Find<OblaVo.Bacchus.Windows.Occurrences.Views.UsedFieldListView>(f);
+                    gridBelowTitle = ((Control)DesDialogs.Get(used, "mFieldGridControl")).Top >= ((Control)DesDialogs.Get(used, "mTitlePanel")).Bottom;
                     foreach (string item in new[] { "Label", "Spacer", "Expandable Section" })
                     {
                         canvas.AddToolBoxItem(item);
@@ -584,6 +587,7 @@ namespace Occurrences.Tests
                 admin.Execute("AddNewFormCommand");
                 dialogs.AssertAllAnswered();
             }
+            Assert.True(gridBelowTitle, "the title covers the used fields");
         }
 
         /// <summary>A management window opened from the host's Administration menu.</summary>
