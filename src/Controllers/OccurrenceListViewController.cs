@@ -163,10 +163,13 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
     {
       if (makeActive)
       {
-        // Subscribed on every activation, so activating twice adds the handler twice.
         mListView.GridViewLayoutUpgrade += new EventHandler<LayoutUpgradeArgs>(ViewLayoutUpgrade);
-        // Columns are added on each activation without removing earlier ones.
+        // Columns are added on each activation; a summary field that already has its column is skipped.
         CreateDynamicColumns(mListView.GetGridView());
+      }
+      else
+      {
+        mListView.GridViewLayoutUpgrade -= new EventHandler<LayoutUpgradeArgs>(ViewLayoutUpgrade);
       }
       base.Activate(makeActive);
     }
@@ -194,7 +197,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
       IEnumerable<OblaVo.Bacchus.Common.Customisation.BusinessObjectFieldDescriptor> fieldDescriptors = businessObjectDescriptor.FieldDescriptors.Where(f => f.IsSummaryField);
       foreach (OblaVo.Bacchus.Common.Customisation.BusinessObjectFieldDescriptor fieldDescriptor in fieldDescriptors)
       {
-        view.Columns.Add(CreateColumn(fieldDescriptor));
+        if (view.Columns.ColumnByName(fieldDescriptor.Name) == null)
+          view.Columns.Add(CreateColumn(fieldDescriptor));
       }
     }
 

@@ -162,6 +162,25 @@ namespace Occurrences.Tests
             Assert.Equal("Oil", Open<OccurrenceListForm>().CurrentLocation);
         }
 
+        /// <summary>A summary field's column is added once, however often the list is activated.</summary>
+        [Fact]
+        public void O4_SummaryFieldColumnIsNotAddedAgainOnActivation()
+        {
+            var title = OblaVo.Bacchus.Common.Windows.Core.BacchusClientMetadata.GetObjectDescriptor("Occurrence").FieldDescriptors.First(f => f.Name == "Title");
+            title.IsSummaryField = true;
+            try
+            {
+                OccurrenceListForm list = OpenList();
+                list.FormController.Activate(false);
+                list.FormController.Activate(true);
+                Assert.Single(ListView(list).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>(), c => c.Name == "Title");
+            }
+            finally
+            {
+                title.IsSummaryField = false;
+            }
+        }
+
         [Fact]
         public void O4_AdvancedSearchIsSavedAsAViewThatLoadsRenamesAndDeletes()
         {
