@@ -701,6 +701,12 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers
 
         private void ListFetchWorkException(object sender, Alsavia.Threading.WorkExceptionEventArgs args)
         {
+            // The failure does not say which list it was, so no list stays flagged as fetching:
+            // the next control for a list starts a fresh fetch, which also binds the pending ones.
+            lock (((ICollection)mFetchingLists).SyncRoot)
+            {
+                mFetchingLists.Clear();
+            }
         }
 
         private void ListFetchWorkComplete(object sender, Alsavia.Threading.WorkCompleteEventArgs args)
