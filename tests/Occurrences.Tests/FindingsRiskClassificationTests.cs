@@ -490,6 +490,25 @@ namespace Occurrences.Tests
             Assert.Contains("Number: " + ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceNumber, IncUi.Field<Label>(window, "mAboutLabel").Text);
         }
 
+        /// <summary>The stage register's delete-finding command deletes the observation (it threw).</summary>
+        [Fact]
+        public void F3_StageRegisterDeletesAnObservation()
+        {
+            ClassificationItem item;
+            OccurrenceIncident incident = NewIncidentWithFinding(out item);
+            var list = (BaseListForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
+            mForms.Add(list);
+            list.Show();
+            list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
+            ROIncidentStageInfo info = ROIncidentStageInfoList.GetROIncidentStageInfoList(null).Cast<ROIncidentStageInfo>().Single(i => i.ID == incident.Stages[0].ID);
+            IncUi.Field<OblaVo.Bacchus.Common.UI.BusinessObjectSelection>(list, "mStageRegisterFindingsSelection").Add(info.IncidentStageChildFindings[0]);
+            var delete = new OblaVo.Bacchus.CommandsCore.Command { Tag = OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers.IncidentStageRegisterCommandID.DeleteFinding };
+            delete.Execute += (sender, e) => list.ListController.ExecuteCommand(e.Command, null);
+            IncUi.Field<OblaVo.Bacchus.CommandsCore.CommandManager>(list, "mStageRegisterFindingsCommandManager").Commands.Add(delete);
+            FrcModal.Run(() => Assert.True(delete.ExecuteCommand()), FrcModal.Ok);
+            Assert.Empty(OccurrenceIncident.GetOccurrenceIncident(incident.ID).Stages[0].Findings);
+        }
+
         /// <summary>The stage register's Findings tab shows each finding's Type as the stage panel does.</summary>
         [Fact]
         public void F3_StageRegisterFindingsShowTheStagePanelsType()

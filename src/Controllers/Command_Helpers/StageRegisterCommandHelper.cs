@@ -74,6 +74,9 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
                 case IncidentStageRegisterCommandID.OpenFinding:
                     this.OpenFindings(mStageRegisterListView.FindingSelection);
                     break;
+                case IncidentStageRegisterCommandID.DeleteFinding:
+                    this.DeleteFindings(mStageRegisterListView.FindingSelection);
+                    break;
                 case IncidentStageRegisterCommandID.OpenTeamMember:
                     this.OpenTeamMember(mStageRegisterListView.TeamMemberSelection);
                     break;
@@ -88,8 +91,8 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
                 case IncidentStageRegisterCommandID.OpenIncident:
                     break;
                 default:
-                    // Any tag without a case here throws, including DeleteFinding and
-                    // ToggledNestedViews, which UpdateCommand handles.
+                    // Any tag without a case here throws, including ToggledNestedViews, which
+                    // UpdateCommand handles.
                     throw new ArgumentOutOfRangeException(string.Format("Unimplemented command {0}", ID));
             }
         }
@@ -579,6 +582,41 @@ namespace OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers
             }
 
             return false;
+        }
+
+        private void DeleteFindings(BusinessObjectSelection selection)
+        {
+            if (selection.Count < 1)
+                return;
+
+            if (!mStageRegisterListView.ConfirmDeleteFindings())
+                return;
+
+            ROOccurrenceIncidentFindingInfo info = selection[0] as ROOccurrenceIncidentFindingInfo;
+            if (info == null)
+                return;
+
+            OccurrenceIncident incident = this.FetchIncident(info.IncidentID);
+            if (incident == null)
+                return;
+            incident = incident.Clone();
+
+            OccurrenceIncidentStage stage = incident.Stages.ItemByID(info.StageID);
+            if (stage == null)
+                return;
+
+            // Each selected finding is checked with the permission of its type before it is removed.
+            foreach (ROOccurrenceIncidentFindingInfo findingInfo in selection)
+            {
+                SecurableCommandID commandID = findingInfo.FindingType == FindingType.FindingNonConformance ? SecurableCommandID.DeleteNonConformance : SecurableCommandID.DeleteFinding;
+                OccurrenceIncidentFinding finding = stage.Findings.FindingByID(findingInfo.ID, findingInfo.FindingType);
+                if (finding != null && mAuthorisationManager.IsAllowed(commandID, findingInfo))
+                {
+                    stage.Findings.Remove(finding);
+                }
+            }
+
+            this.SaveIncident(incident);
         }
 
         #endregion
