@@ -177,12 +177,11 @@ namespace OblaVo.Bacchus.Windows.Occurrences
 
             #region Stages
 
-            // StageTypeID is typed as DepartmentID rather than Int. Changing the type changes how
-            // the field is picked and compared in filters.
+            // StageTypeID is a lookup of stage types, as in the incident fields.
             def = new FieldDef("Stages", true);
             fields.Add(
                 def,
-                new FieldDef(def, "OccurrenceIncidentStage.StageTypeID", DataType.DepartmentID),
+                new FieldDef(def, "OccurrenceIncidentStage.StageTypeID", DataType.LookupList),
                 new FieldDef(def, "OccurrenceIncidentStage.StageTypeID.Name", DataType.String),
                 new FieldDef(def, "OccurrenceIncidentStage.OwnerPersonID", DataType.Int),
                 new FieldDef(def, "OccurrenceIncidentStage.OwnerPersonID.FullName", DataType.String),
