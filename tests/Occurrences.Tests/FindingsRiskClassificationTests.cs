@@ -478,16 +478,23 @@ namespace Occurrences.Tests
         public void F3_StageRegisterOpensNonConformanceFinding()
         {
             OccurrenceIncident incident = AddNonConformance(NewIncident(), -1);
+            BaseListForm list = StageRegisterWithFirstFindingSelected(incident);
+            Assert.True(IncUi.Press(list, "mStageRegisterOpenFindingCommand"));
+            Form window = Application.OpenForms.OfType<OblaVo.Bacchus.Windows.Incidents.IncidentDetailsForm>().Single(f => f.Visible);
+            mForms.Add(window);
+            Assert.Contains("Number: " + ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceNumber, IncUi.Field<Label>(window, "mAboutLabel").Text);
+        }
+
+        /// <summary>The stage register, showing stages, with the incident's first finding selected.</summary>
+        private BaseListForm StageRegisterWithFirstFindingSelected(OccurrenceIncident incident)
+        {
             var list = (BaseListForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
             mForms.Add(list);
             list.Show();
             list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
             ROIncidentStageInfo info = ROIncidentStageInfoList.GetROIncidentStageInfoList(null).Cast<ROIncidentStageInfo>().Single(i => i.ID == incident.Stages[0].ID);
             IncUi.Field<OblaVo.Bacchus.Common.UI.BusinessObjectSelection>(list, "mStageRegisterFindingsSelection").Add(info.IncidentStageChildFindings[0]);
-            Assert.True(IncUi.Press(list, "mStageRegisterOpenFindingCommand"));
-            Form window = Application.OpenForms.OfType<OblaVo.Bacchus.Windows.Incidents.IncidentDetailsForm>().Single(f => f.Visible);
-            mForms.Add(window);
-            Assert.Contains("Number: " + ((OccurrenceIncidentNonConformance)incident.Stages[0].Findings[0]).NonConformanceNumber, IncUi.Field<Label>(window, "mAboutLabel").Text);
+            return list;
         }
 
         /// <summary>The stage register's delete-finding command deletes the observation (it threw).</summary>
@@ -496,12 +503,7 @@ namespace Occurrences.Tests
         {
             ClassificationItem item;
             OccurrenceIncident incident = NewIncidentWithFinding(out item);
-            var list = (BaseListForm)WindowManager.Instance.GetWindow(OccurrenceIncidentsModule.OccurrenceIncidentListFormName);
-            mForms.Add(list);
-            list.Show();
-            list.ListController.ActivateViewType(RegisterGridViewTag.Stages);
-            ROIncidentStageInfo info = ROIncidentStageInfoList.GetROIncidentStageInfoList(null).Cast<ROIncidentStageInfo>().Single(i => i.ID == incident.Stages[0].ID);
-            IncUi.Field<OblaVo.Bacchus.Common.UI.BusinessObjectSelection>(list, "mStageRegisterFindingsSelection").Add(info.IncidentStageChildFindings[0]);
+            BaseListForm list = StageRegisterWithFirstFindingSelected(incident);
             var delete = new OblaVo.Bacchus.CommandsCore.Command { Tag = OblaVo.Bacchus.Windows.Occurrences.Controllers.Command_Helpers.IncidentStageRegisterCommandID.DeleteFinding };
             delete.Execute += (sender, e) => list.ListController.ExecuteCommand(e.Command, null);
             IncUi.Field<OblaVo.Bacchus.CommandsCore.CommandManager>(list, "mStageRegisterFindingsCommandManager").Commands.Add(delete);
